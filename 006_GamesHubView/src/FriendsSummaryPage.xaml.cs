@@ -1,0 +1,139 @@
+namespace GamesHub.View
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Windows;
+    using System.Windows.Controls;
+    using GamesHub.Model;
+    using GamesHub.Resource;
+    using GamesHub.ViewModel;
+
+    using Microsoft.Phone.Controls;
+    using Toolkit.Common;
+
+    /// <content>
+    /// Friends summary page
+    /// </content>
+    public partial class FriendsSummaryPage : PageBase
+    {
+        // Resource directory component name.  Adding a const to prevent future issues.
+        private const string ComponentName = "FriendsSummaryPage";
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="FriendsSummaryPage"/> class.
+        /// </summary>
+        public FriendsSummaryPage()
+            : base(boundToViewModel: false, restoreState: false)
+        {
+            this.InitializeComponent();
+            this.NeedToSaveViewModel = true;
+        }
+
+        /// <summary>
+        /// Raises the System.Windows.Controls.Page.OnNavigatedTo(System.Windows.Navigation.NavigationEventArgs) event.
+        /// </summary>
+        /// <param name="e">A System.Windows.Navigation.NavigationEventArgs that contains the event data.</param>        
+        protected override void OnNavigatedTo(System.Windows.Navigation.NavigationEventArgs e)
+        {
+            // The data context is recovered only on a new navigation. Back and forward navigations
+            // keep the view model the page already holds.
+            if (e != null && e.NavigationMode == System.Windows.Navigation.NavigationMode.New)
+            {
+                this.RecoverMappedUriDataContext(typeof(FriendsSummaryPageViewModel));
+            }
+
+            // The base navigation runs after recovery, so it sees the recovered data context.
+            base.OnNavigatedTo(e);
+        }
+
+        /// <summary>
+        /// Activates the view models
+        /// </summary>
+        protected override void OnViewmodelBaseActivated()
+        {
+            var viewModel = this.DataContext as FriendsSummaryPageViewModel;
+            if (viewModel == null)
+            {
+                throw new InvalidOperationException("DataContext must be of type FriendsSummaryPageViewModel");
+            }
+
+            // Casting to uint together with the Count check keeps the index within the existing
+            // pivot items. The value is cast back to int only after that check.
+            var pivot = (uint)viewModel.ShowingPivot;
+            // If the saved pivot does not exist yet, the pivot's current selection is left
+            // unchanged.
+            if (this.FriendsSummaryPivot.Items.Count > pivot)
+            {
+                this.FriendsSummaryPivot.SelectedIndex = (int)pivot;
+            }
+        }
+
+        /// <summary>
+        /// Sets up the application bar based on the view model passed in
+        /// </summary>
+        /// <param name="viewModelDataContext">View model data context for the friends summary page</param>
+        protected override void SetUpApplicationBar(ViewModelBase viewModelDataContext)
+        {
+            var viewModel = viewModelDataContext as FriendsSummaryPageViewModel;
+            if (viewModel == null)
+            {
+                throw new ArgumentNullException("viewModelDataContext", "Must be not null and of the type FriendsSummaryPageViewModel");
+            }
+
+            var messagesAppBar = GamesHubApplicationBar.CreateDefaultAppBar(viewModel.MessagesViewModel);
+
+            messagesAppBar.AddIconButton(
+                "New",
+                "76x76_Add.png",
+                Resource.AppBar_NewIconText,
+                () => MessageListViewModel.NavigateToSendMessagePage());
+
+            messagesAppBar.AddRefreshMenuItem(
+                () => viewModel.MessagesViewModel.ManualRefreshCommand.Execute(null));
+
+            var friendsAppBar = GamesHubApplicationBar.CreateDefaultAppBar(viewModel.FriendsViewModel);
+
+            friendsAppBar.AddIconButton(
+                "Add",
+                "76x76_Add.png",
+                Resource.AppBar_AddIconText,
+                () => FullFriendListViewModel.LaunchFindAFriend());
+
+            friendsAppBar.AddRefreshMenuItem(
+                () => viewModel.FriendsViewModel.ManualRefreshCommand.Execute(null));
+
+            // The list order must match the pivot item order, messages first and friends second,
+            // because the bar is chosen by the selected pivot position.
+            var socialAppBarMulti = GamesHubApplicationMultiBar.CreateAppBarList(
+                this.FriendsSummaryPivot,
+                new List<GamesHubApplicationBar>()
+                {
+                    messagesAppBar,
+                    friendsAppBar
+                });
+
+            this.ApplicationBarContainer = socialAppBarMulti;
+
+            // Both pivots use full-size bars, so each spacer is set to the default bar size.
+            this.MessagesAppBarSpacer.Height = messagesAppBar.CurrentAppBar.DefaultSize;
+            this.FriendsAppBarSpacer.Height = friendsAppBar.CurrentAppBar.DefaultSize;
+        }
+
+        /// <summary>
+        /// Handles the SelectionChanged event in the Pivot_SelectionChanged method.
+        /// </summary>
+        /// <param name="sender">Represents the event received by the friends summary pivot.</param>
+        /// <param name="e">System.Windows.Controls.SelectedChangedEventArgs that contains the event data.</param>
+        private void Pivot_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            var viewmodel = this.DataContext as FriendsSummaryPageViewModel;
+            var index = this.FriendsSummaryPivot.SelectedIndex;
+            // The pivot reports -1 when it has no selection, and that value would wrap to a large
+            // number in the uint cast, so it is skipped.
+            if (viewmodel != null && index >= 0)
+            {
+                viewmodel.ShowingPivot = (uint)index;
+            }
+        }
+    }
+}

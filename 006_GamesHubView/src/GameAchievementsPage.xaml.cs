@@ -1,0 +1,56 @@
+using Microsoft.Phone.Controls;
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+
+using Toolkit.Common;
+using Toolkit.Performance;
+using GamesHub.ViewModel;
+
+namespace GamesHub.View
+{
+    public partial class GameAchievementsPage : PageBase
+    {
+        public GameAchievementsPage()
+            : base(false, false)
+        {
+            InitializeComponent();
+            this.NeedToSaveViewModel = true;
+        }
+
+        /// <summary>
+        /// Achievements use the minimized bar, so refresh lives in the menu instead of an icon
+        /// button.
+        /// </summary>
+        protected override void SetUpApplicationBar(ViewModelBase viewModelDataContext)
+        {
+            GameAchievementsPageViewModel viewModel = viewModelDataContext as GameAchievementsPageViewModel;
+
+            if (viewModel != null)
+            {
+                var container = GamesHubApplicationBar.CreateMinimizedAppBar(viewModel);
+                // Runs the same command as any other manual refresh, passing no parameter.
+                container.AddRefreshMenuItem(() => viewModel.ManualRefreshCommand.Execute(null));
+
+                this.ApplicationBarContainer = container;
+
+                // Reserves only the minimized bar's height, smaller than the default size used on
+                // other pages.
+                AppBarSpacer.Height = container.CurrentAppBar.MiniSize;
+            }
+            else
+            {
+                throw new ArgumentNullException("viewModelDataContext", "Must not be null and of the type GameAchievementsPageViewModel");
+            }
+        }
+
+        /// <summary>
+        /// Starts the page-enter visual state immediately on load, without transitions.
+        /// </summary>
+        private void PageBase_Loaded(object sender, RoutedEventArgs e)
+        {
+            VisualStateManager.GoToState(this, PageEnterState.Name, false);
+        }
+    }
+}

@@ -1,0 +1,42 @@
+namespace GamesHub.View
+{
+    using System;
+    using Microsoft.Phone.Shell;
+
+    /// <summary>
+    /// Subclasses the icon button class but is added to MenuItems; it records Click twice, like the
+    /// icon button, so PerformClick works.
+    /// </summary>
+    public class GamesHubApplicationBarMenuItem : ApplicationBarIconButton, IGamesHubApplicationBarMenuItem
+    {
+        public event EventHandler Click
+        {
+            add
+            {
+                base.Click += value;
+                this.ClickHandler += value;
+            }
+
+            remove
+            {
+                base.Click -= value;
+                this.ClickHandler -= value;
+            }
+        }
+
+        private event EventHandler ClickHandler;
+
+        public string Name { get; set; }
+
+        /// <summary>
+        /// Raises handlers with null event args, as a tap from code would.
+        /// </summary>
+        public void PerformClick()
+        {
+            if (this.ClickHandler != null)
+            {
+                this.ClickHandler(this, null);
+            }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using Microsoft.Phone.Controls;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using System.IO.IsolatedStorage;
+using System.Windows.Resources;
+
+namespace GamesHub.View
+{
+    public partial class KidsCornerErrorPage : PageBase
+    {
+        public KidsCornerErrorPage()
+            : base(false, false)
+        {
+            InitializeComponent();         
+        }
+
+        /// <summary>
+        /// Exits the whole app through the app-info service, since this error page offers no other
+        /// way on.
+        /// </summary>
+        private void CloseAppButton_Click(object sender, RoutedEventArgs e)
+        {
+            GamesHub.Contracts.ContainerExtensions.AppInfo(Toolkit.Common.Container.Instance).ExitApplication();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows;
+using GamesHub.ViewModel;
+using Visibility = System.Windows.Visibility;
+
+namespace GamesHub.View
+{
+    public partial class SettingsPage : PageBase
+    {
+        public SettingsPage()
+            : base(true, false)
+        {
+            InitializeComponent();
+        }
+    }
+}

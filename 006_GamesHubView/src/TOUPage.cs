@@ -1,0 +1,33 @@
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Controls;
+using GamesHub.ViewModel;
+
+
+namespace GamesHub.View
+{
+    public partial class TOUPage : PageBase
+    {
+        /// <summary>
+        /// Constructor for the Terms of Use Page
+        /// </summary>
+        public TOUPage()
+            : base(true, false)
+        {
+            this.InitializeComponent();
+        }
+
+        protected override void OnBackKeyPress(CancelEventArgs e)
+        {
+            if(e != null)
+            {
+                // Cancelling stops Back from leaving the page; declining the terms is handled by
+                // CancelTOU instead.
+                e.Cancel = true;
+                TOUPageViewModel.CancelTOU();
+            }
+
+            base.OnBackKeyPress(e);
+        }
+    }
+}
