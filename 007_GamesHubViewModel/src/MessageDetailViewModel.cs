@@ -483,13 +483,13 @@ namespace GamesHub.ViewModel
 
             bool success = await MessageDetailViewModel.PerformServiceRequestAndInterpretResponse(
                 messageId,
-                Resource.Resource.MessageDetail_Deleting_Message,
+                Resource.Resource.MessageDetailsPage_DeletingOverlay,
                 service.DeleteMessage,
                 MessageDetailViewModel.DeleteMessageSuccess,
                 MessageDetailViewModel.DeleteMessageFailed,
-                Resource.Resource.MessageDetail_Deleting_ERROR,
-                Resource.Resource.MessageDetail_Deleting_Fail,
-                Resource.Resource.MessageDetail_Deleting_Timeout);
+                Resource.Resource.MessageDetailPage_DeleteMessage_Error,
+                Resource.Resource.MessageDetailPage_DeleteMessage_Failure,
+                Resource.Resource.MessageDetailPage_DeleteMessage_Timeout);
 
             return success;
         }
@@ -523,13 +523,13 @@ namespace GamesHub.ViewModel
 
             bool success = await MessageDetailViewModel.PerformServiceRequestAndInterpretResponse(
                 messageId,
-                Resource.Resource.MessageDetailPage_BlockSenderWaitOverlayText,
+                Resource.Resource.YouProfilePage_UpdatingOverlay,
                 service.BlockUser,
                 MessageDetailViewModel.BlockSenderSuccess,
                 MessageDetailViewModel.BlockSenderFailed,
-                Resource.Resource.MessageDetailPage_BlockUser_MsgFailedBody,
-                Resource.Resource.MessageDetailPage_BlockUser_MsgFailedBody,
-                Resource.Resource.MessageDetailPage_BlockUser_MsgTimedoutBody);
+                Resource.Resource.MessageDetailPage_BlockSender_Error,
+                Resource.Resource.MessageDetailPage_BlockSender_Failure,
+                Resource.Resource.MessageDetailPage_BlockSender_Timeout);
 
             return success;
         }
