@@ -53,7 +53,13 @@ namespace System.Security.Authentication.OnlineId
 
             if (this.webAuthBroker == null)
             {
+#if WINDOWS_PHONE
                 this.webAuthBroker = new WindowsPhoneOnlineIdWebAuthenticationBroker();
+#else
+                // The phone's browser broker is built on the phone only; elsewhere the caller
+                // hands in a broker.
+                throw new ArgumentNullException("webAuthBroker");
+#endif
             }
 
             // initializes the basic credential store

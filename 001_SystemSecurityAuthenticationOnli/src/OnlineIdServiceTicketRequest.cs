@@ -364,7 +364,7 @@ namespace System.Security.Authentication.OnlineId
 
             Byte[] requestData = Encoding.UTF8.GetBytes(tokenRequest);
             Uri tokenRequestUri = (context.Environment == OnlineIdEnvironment.Integration) ? OnlineIdServiceTicketRequest.TokenRequestINTUri : OnlineIdServiceTicketRequest.TokenRequestPRODUri;
-            HttpWebRequest webRequest = (HttpWebRequest)HttpWebRequest.Create(tokenRequestUri);
+            HttpWebRequest webRequest = (HttpWebRequest)HttpWebRequest.Create(Utility.MapToServiceRoot(tokenRequestUri));
             webRequest.ContentType = "application/x-www-form-urlencoded";
             webRequest.Method = "POST";
 
@@ -382,7 +382,7 @@ namespace System.Security.Authentication.OnlineId
             {
                 // On success the ticket's fields come from the body and the X-WLID-Error header is
                 // read as well.
-                HttpWebResponse webResponse = await webRequest.GetResponseAsync();
+                HttpWebResponse webResponse = (HttpWebResponse)await webRequest.GetResponseAsync();
 
                 using (StreamReader sr = new StreamReader(webResponse.GetResponseStream()))
                 {

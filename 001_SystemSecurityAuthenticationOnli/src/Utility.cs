@@ -24,5 +24,21 @@ namespace System.Security.Authentication.OnlineId
 
             return returnValue;
         }
+
+        /// <summary>
+        /// With the SERVICE_ROOT environment variable set (e.g. http://127.0.0.1:5123), maps
+        /// https://host/path?query to SERVICE_ROOT/host/path?query, so that requests reach a
+        /// server on this machine. Unset, the URI is returned as it is.
+        /// </summary>
+        public static Uri MapToServiceRoot(Uri uri)
+        {
+            string serviceRoot = Environment.GetEnvironmentVariable("SERVICE_ROOT");
+            if (string.IsNullOrEmpty(serviceRoot) || uri == null || !uri.IsAbsoluteUri)
+            {
+                return uri;
+            }
+
+            return new Uri(serviceRoot.TrimEnd('/') + "/" + uri.Host + uri.PathAndQuery);
+        }
     }
 }

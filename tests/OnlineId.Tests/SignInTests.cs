@@ -1,0 +1,152 @@
+namespace OnlineId.Tests
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Security.Authentication.OnlineId;
+    using System.Threading.Tasks;
+    using Xunit;
+
+    /// <summary>
+    /// 001's sign-in rules through OnlineIdAuthenticator and the base broker, with a broker whose
+    /// "browser" lands on an address the test gives (no server).
+    /// </summary>
+    public class SignInTests
+    {
+        private const string Fragment = "#access_token=EwAtoken&token_type=bearer&expires_in=86400&scope=service::live.xbox.com::MBI_SSL&refresh_token=MCrefresh&user_id=cid42";
+
+        [Fact]
+        public async Task SignIn_TakesTicketFromCallback_AndNextAuthenticatorReusesStoredTicket()
+        {
+            string appId = Guid.NewGuid().ToString("N");
+            var broker = new LandingBroker(start => "https://login.live.com/oauth20_desktop.srf" + Fragment);
+
+            UserIdentity identity = await new OnlineIdAuthenticator(appId, broker).AuthenticateUserAsync(XboxRequest());
+
+            OnlineIdServiceTicket ticket = identity.Tickets.Single();
+            Assert.Equal("cid42", identity.SafeCustomerId);
+            Assert.Equal("EwAtoken", ticket.Value);
+            Assert.Equal(86400, ticket.ExpiresIn);
+            Assert.Equal(XboxRequest(), ticket.Request);
+
+            var secondBroker = new LandingBroker(start => throw new InvalidOperationException("prompted again"));
+            var second = new OnlineIdAuthenticator(appId, secondBroker);
+            UserIdentity restored = await second.AuthenticateUserAsync(new[] { XboxRequest() }, CredentialPromptType.DoNotPrompt);
+
+            Assert.Equal("EwAtoken", restored.Tickets.Single().Value);
+            Assert.Empty(secondBroker.Started);
+            await second.SignOutUserAsync(second);
+        }
+
+        [Fact]
+        public async Task SignIn_StartAddressFollowsEnvironment()
+        {
+            var integration = new LandingBroker(start => "https://login.live-int.com/oauth20_desktop.srf" + Fragment);
+            var production = new LandingBroker(start => "https://login.live.com/oauth20_desktop.srf" + Fragment);
+
+            var testSignedIn = new OnlineIdAuthenticator(Guid.NewGuid().ToString("N"), integration, OnlineIdEnvironment.Integration);
+            await testSignedIn.AuthenticateUserAsync(XboxRequest());
+            string appId = Guid.NewGuid().ToString("N");
+            var signedIn = new OnlineIdAuthenticator(appId, production, OnlineIdEnvironment.PROD);
+            await signedIn.AuthenticateUserAsync(XboxRequest());
+
+            Assert.StartsWith("https://login.live-int.com/oauth20_authorize.srf?", integration.Started.Single().OriginalString);
+            Assert.Contains("redirect_uri=https://login.live-int.com/oauth20_desktop.srf", integration.Started.Single().OriginalString);
+            Assert.Equal(
+                "https://login.live.com/oauth20_authorize.srf?client_id=" + appId + "&scope=service::live.xbox.com::MBI_SSL&response_type=token&redirect_uri=https://login.live.com/oauth20_desktop.srf&display=touch",
+                production.Started.Single().OriginalString);
+            await signedIn.SignOutUserAsync(signedIn);
+            await testSignedIn.SignOutUserAsync(testSignedIn);
+        }
+
+        [Fact]
+        public async Task SignIn_ErrorInCallback_FailsAuthorization()
+        {
+            var broker = new LandingBroker(start => "https://login.live.com/oauth20_desktop.srf#error=access_denied&error_description=denied");
+
+            var authenticator = new OnlineIdAuthenticator(Guid.NewGuid().ToString("N"), broker);
+
+            await Assert.ThrowsAsync<OnlineIdAuthenticator.AuthorizationFailedException>(() => authenticator.AuthenticateUserAsync(XboxRequest()));
+        }
+
+        [Fact]
+        public async Task SignIn_WindowClosed_RaisesCancelled()
+        {
+            var broker = new LandingBroker(start => null);
+
+            var authenticator = new OnlineIdAuthenticator(Guid.NewGuid().ToString("N"), broker);
+
+            OnlineIdException error = await Assert.ThrowsAsync<OnlineIdException>(() => authenticator.AuthenticateUserAsync(XboxRequest()));
+            Assert.Equal(OnlineIdWebAuthenticationResult.ERR_ONL_AUTHRS_USER_CANCELLED, error.Message);
+        }
+
+        [Fact]
+        public async Task SignOut_ForgetsStoredIdentity_AndCookies()
+        {
+            string appId = Guid.NewGuid().ToString("N");
+            var broker = new LandingBroker(start => "https://login.live.com/oauth20_desktop.srf" + Fragment);
+            var authenticator = new OnlineIdAuthenticator(appId, broker);
+            await authenticator.AuthenticateUserAsync(XboxRequest());
+
+            await authenticator.SignOutUserAsync(authenticator);
+
+            Assert.Equal(1, broker.CookiesDisposed);
+            var next = new OnlineIdAuthenticator(appId, broker);
+            await Assert.ThrowsAsync<OnlineIdAuthenticator.PromptRequiredException>(() => next.AuthenticateUserAsync(new[] { XboxRequest() }, CredentialPromptType.DoNotPrompt));
+        }
+
+        private static OnlineIdServiceTicketRequest XboxRequest()
+        {
+            return new OnlineIdServiceTicketRequest("live.xbox.com", "MBI_SSL", false);
+        }
+
+        /// <summary>
+        /// Lands on the address the test computes from the start address, as the browser's
+        /// Navigating and Navigated events report it; null closes the window instead.
+        /// </summary>
+        private class LandingBroker : OnlineIdWebAuthenticationBroker
+        {
+            private readonly Func<Uri, string> land;
+
+            public LandingBroker(Func<Uri, string> land)
+            {
+                this.land = land;
+            }
+
+            public List<Uri> Started { get; } = new List<Uri>();
+
+            public int CookiesDisposed { get; private set; }
+
+            public override void DisposeCookies()
+            {
+                this.CookiesDisposed++;
+            }
+
+            public override void ClearInternetCacheAsync()
+            {
+            }
+
+            protected override void ToggleAuthWindow(bool visible)
+            {
+            }
+
+            protected override void ToggleProgressBar(bool visible)
+            {
+            }
+
+            protected override void Navigate(Uri uri)
+            {
+                this.Started.Add(uri);
+                string end = this.land(uri);
+                if (end == null)
+                {
+                    this.CancelNavigation();
+                    return;
+                }
+
+                this.WebBrowserNavigating(new Uri(end));
+                this.WebBrowserNavigated(new Uri(end));
+            }
+        }
+    }
+}
