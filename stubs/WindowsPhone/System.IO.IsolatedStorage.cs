@@ -1,0 +1,243 @@
+// Stands in for the Windows Phone platform's System.IO.IsolatedStorage.IsolatedStorageSettings: a
+// key/value store kept in a file under the stand-in's data folder (see WindowsPhone.DataFolder).
+namespace System.IO.IsolatedStorage
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Runtime.Serialization;
+    using System.Xml;
+    using System.Xml.Linq;
+
+    public sealed class IsolatedStorageSettings : IEnumerable<KeyValuePair<string, object>>
+    {
+        private static IsolatedStorageSettings applicationSettings;
+
+        private static readonly object Gate = new object();
+
+        private readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+        private readonly string path;
+
+        private IsolatedStorageSettings(string path)
+        {
+            this.path = path;
+            this.Load();
+        }
+
+        public static IsolatedStorageSettings ApplicationSettings
+        {
+            get
+            {
+                lock (Gate)
+                {
+                    if (applicationSettings == null)
+                    {
+                        applicationSettings = new IsolatedStorageSettings(Path.Combine(WindowsPhone.DataFolder.Root, "__ApplicationSettings"));
+                    }
+
+                    return applicationSettings;
+                }
+            }
+        }
+
+        public int Count
+        {
+            get { return this.values.Count; }
+        }
+
+        public ICollection Keys
+        {
+            get { return this.values.Keys; }
+        }
+
+        public ICollection Values
+        {
+            get { return this.values.Values; }
+        }
+
+        public object this[string key]
+        {
+            get
+            {
+                if (key == null)
+                {
+                    throw new ArgumentNullException("key");
+                }
+
+                return this.values[key];
+            }
+
+            set
+            {
+                if (key == null)
+                {
+                    throw new ArgumentNullException("key");
+                }
+
+                this.values[key] = value;
+            }
+        }
+
+        /// <summary>Host side: forgets the loaded settings so the next use reads the file again.</summary>
+        public static void Reset()
+        {
+            lock (Gate)
+            {
+                applicationSettings = null;
+            }
+        }
+
+        public void Add(string key, object value)
+        {
+            if (key == null)
+            {
+                throw new ArgumentNullException("key");
+            }
+
+            this.values.Add(key, value);
+        }
+
+        public bool Contains(string key)
+        {
+            if (key == null)
+            {
+                throw new ArgumentNullException("key");
+            }
+
+            return this.values.ContainsKey(key);
+        }
+
+        public bool Remove(string key)
+        {
+            if (key == null)
+            {
+                throw new ArgumentNullException("key");
+            }
+
+            return this.values.Remove(key);
+        }
+
+        public void Clear()
+        {
+            this.values.Clear();
+        }
+
+        public bool TryGetValue<T>(string key, out T value)
+        {
+            object stored;
+            if (this.values.TryGetValue(key, out stored))
+            {
+                value = (T)stored;
+                return true;
+            }
+
+            value = default(T);
+            return false;
+        }
+
+        /// <summary>Writes every value (DataContract-serialized with its type name) to the settings file.</summary>
+        public void Save()
+        {
+            XElement root = new XElement("Settings");
+            foreach (KeyValuePair<string, object> pair in this.values)
+            {
+                XElement entry = new XElement("Entry", new XAttribute("Key", pair.Key));
+                if (pair.Value != null)
+                {
+                    Type type = pair.Value.GetType();
+                    entry.Add(new XAttribute("Type", type.AssemblyQualifiedName));
+                    DataContractSerializer serializer = new DataContractSerializer(type);
+                    using (StringWriter text = new StringWriter())
+                    {
+                        using (XmlWriter writer = XmlWriter.Create(text))
+                        {
+                            serializer.WriteObject(writer, pair.Value);
+                        }
+
+                        entry.Add(new XElement("Value", text.ToString()));
+                    }
+                }
+
+                root.Add(entry);
+            }
+
+            Directory.CreateDirectory(Path.GetDirectoryName(this.path));
+            string temporary = this.path + ".tmp";
+            root.Save(temporary);
+            File.Copy(temporary, this.path, true);
+            File.Delete(temporary);
+        }
+
+        public IEnumerator<KeyValuePair<string, object>> GetEnumerator()
+        {
+            return this.values.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return this.values.GetEnumerator();
+        }
+
+        private void Load()
+        {
+            if (!File.Exists(this.path))
+            {
+                return;
+            }
+
+            XElement root = XElement.Load(this.path);
+            foreach (XElement entry in root.Elements("Entry"))
+            {
+                string key = (string)entry.Attribute("Key");
+                string typeName = (string)entry.Attribute("Type");
+                if (typeName == null)
+                {
+                    this.values[key] = null;
+                    continue;
+                }
+
+                Type type = Type.GetType(typeName, false);
+                if (type == null)
+                {
+                    continue;
+                }
+
+                DataContractSerializer serializer = new DataContractSerializer(type);
+                using (XmlReader reader = XmlReader.Create(new StringReader((string)entry.Element("Value"))))
+                {
+                    this.values[key] = serializer.ReadObject(reader);
+                }
+            }
+        }
+    }
+}
+
+namespace WindowsPhone
+{
+    using System;
+    using System.IO;
+
+    /// <summary>
+    /// The stand-in's data folder: one root (environment variable WP_DATA_DIR, default
+    /// &lt;temp&gt;/WindowsPhoneData) for the settings file and the local folder.
+    /// </summary>
+    public static class DataFolder
+    {
+        public static string Root
+        {
+            get
+            {
+                string root = Environment.GetEnvironmentVariable("WP_DATA_DIR");
+                if (string.IsNullOrEmpty(root))
+                {
+                    root = Path.Combine(Path.GetTempPath(), "WindowsPhoneData");
+                }
+
+                Directory.CreateDirectory(root);
+                return root;
+            }
+        }
+    }
+}

@@ -1,0 +1,73 @@
+// Stands in for the Windows Phone platform's Windows.System.Launcher: records each URI or file it was
+// asked to open (nothing is opened) and reports success.
+namespace Windows.System
+{
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.Threading.Tasks;
+    using global::Windows.Foundation;
+    using global::Windows.Storage;
+
+    public static class Launcher
+    {
+        private static readonly List<Uri> launchedUris = new List<Uri>();
+
+        private static readonly List<string> launchedFiles = new List<string>();
+
+        /// <summary>Host side: the URIs asked to be opened, in order.</summary>
+        public static IList<Uri> LaunchedUris
+        {
+            get
+            {
+                lock (launchedUris)
+                {
+                    return new List<Uri>(launchedUris);
+                }
+            }
+        }
+
+        /// <summary>Host side: the file paths asked to be opened, in order.</summary>
+        public static IList<string> LaunchedFiles
+        {
+            get
+            {
+                lock (launchedUris)
+                {
+                    return new List<string>(launchedFiles);
+                }
+            }
+        }
+
+        public static IAsyncOperation<bool> LaunchUriAsync(Uri uri)
+        {
+            if (uri == null)
+            {
+                throw new ArgumentNullException("uri");
+            }
+
+            lock (launchedUris)
+            {
+                launchedUris.Add(uri);
+            }
+
+            Console.WriteLine("Launcher: open " + uri);
+            return Task.FromResult(true).AsAsyncOperation();
+        }
+
+        public static IAsyncOperation<bool> LaunchFileAsync(IStorageFile file)
+        {
+            if (file == null)
+            {
+                throw new ArgumentNullException("file");
+            }
+
+            lock (launchedUris)
+            {
+                launchedFiles.Add(file.Path);
+            }
+
+            Console.WriteLine("Launcher: open file " + file.Path);
+            return Task.FromResult(true).AsAsyncOperation();
+        }
+    }
+}
