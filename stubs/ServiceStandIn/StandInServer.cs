@@ -37,6 +37,8 @@ namespace ServiceStandIn
 
         internal static VideoCatalogue Catalogue { get; private set; }
 
+        internal static VideoAccounts Accounts { get; private set; }
+
         /// <summary>Starts listening on 127.0.0.1 (port 0: any free port); returns the address, e.g. http://127.0.0.1:5123.
         /// When already running, returns the running address.</summary>
         public static string Start(int port)
@@ -97,6 +99,24 @@ namespace ServiceStandIn
             }
         }
 
+        /// <summary>Test hook: lets the purchases of that offer by that account (gamertag or e-mail) go through as paid.</summary>
+        public static void MarkPaid(string account, string offerId)
+        {
+            lock (Gate)
+            {
+                Accounts.MarkPaid(account, offerId);
+            }
+        }
+
+        /// <summary>The telemetry and feedback events received so far, one line each.</summary>
+        public static IReadOnlyList<string> TelemetryEvents()
+        {
+            lock (Gate)
+            {
+                return Accounts.Telemetry.ToList();
+            }
+        }
+
         public static void WaitForShutdown()
         {
             WebApplication running;
@@ -124,6 +144,8 @@ namespace ServiceStandIn
         {
             Failures.Clear();
             Catalogue = new VideoCatalogue(ReadData("catalogue.json"));
+            Accounts = new VideoAccounts(ReadData("accounts.json"), Catalogue);
+            Catalogue.OwnedOffers = Accounts.OwnedOffers;
             routes = new Dictionary<string, Func<Call, Reply>>(StringComparer.OrdinalIgnoreCase)
             {
                 { "mediadiscovery.xboxlive.com", Catalogue.Feed },
@@ -133,6 +155,20 @@ namespace ServiceStandIn
                 { "settings-ssl.xboxlive.com", Catalogue.Configuration },
                 { "images-eds.xboxlive.com", Catalogue.Image },
                 { "caption.xboxlive.com", Catalogue.Caption },
+                { "login.live.com", Accounts.Login },
+                { "login.live-int.com", Accounts.Login },
+                { "user.auth.xboxlive.com", Accounts.UserAuthenticate },
+                { "xsts.auth.xboxlive.com", Accounts.XstsAuthorize },
+                { "accounts.xboxlive.com", Accounts.Profile },
+                { "inventory.xboxlive.com", Accounts.Inventory },
+                { "purchase-gw.xboxlive.com", Accounts.Purchase },
+                { "start.ui.xboxlive.com", Accounts.WebPages },
+                { "commerce.zune.net", Accounts.Billing },
+                { "signals-ratings.xboxlive.com", Accounts.Ratings },
+                { "data.xboxlive.com", Accounts.Events },
+                { "data.vint.xboxlive.com", Accounts.Events },
+                { "musicdelivery-ssl.xboxlive.com", Accounts.Delivery },
+                { "licensing.xboxlive.com", Accounts.Licensing },
             };
         }
 
