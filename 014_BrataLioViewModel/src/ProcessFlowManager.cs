@@ -1,0 +1,16 @@
+using System;
+using System.Threading.Tasks;
+
+namespace BrataLio.ViewModel
+{
+    public static class ProcessFlowManager
+    {
+        /// <summary>
+        /// Runs <paramref name="action"/> on the UI thread after <paramref name="delay"/> milliseconds.
+        /// </summary>
+        public static void DelayAction(Action action, int delay)
+        {
+            Task.Delay(delay).ContinueWith(t => MainVMBase.InstanceBase.Dispatcher.BeginInvoke(action));
+        }
+    }
+}
