@@ -6,11 +6,11 @@ namespace BrataLio.ViewModel
     public static class ProcessFlowManager
     {
         /// <summary>
-        /// Runs <paramref name="action"/> on the UI thread after <paramref name="delay"/> milliseconds.
+        /// Runs <paramref name="action"/> on the UI thread after <paramref name="delay"/> seconds.
         /// </summary>
         public static void DelayAction(Action action, int delay)
         {
-            Task.Delay(delay).ContinueWith(t => MainVMBase.InstanceBase.Dispatcher.BeginInvoke(action));
+            Task.Delay(TimeSpan.FromSeconds(delay)).ContinueWith(t => MainVMBase.InstanceBase.Dispatcher.BeginInvoke(action));
         }
     }
 }
