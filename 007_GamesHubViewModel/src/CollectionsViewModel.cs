@@ -143,7 +143,7 @@ namespace GamesHub.ViewModel
                 GameCollection.Clear();
                 XboxCollection.Clear();
                 HasNonXboxGames = false;
-                CurrentState = ViewModelState.Loading;
+                CurrentState = ViewModelState.LoadingState;
 
                 var collectionItemManager = Container.Instance.ModelManagerService().CollectionItemManager;
                 var contents = await collectionItemManager.GetCurrentData();
@@ -183,7 +183,7 @@ namespace GamesHub.ViewModel
 
                     if (XboxCollection.Count > 0)
                     {
-                        CurrentState = ViewModelState.Normal;
+                        CurrentState = ViewModelState.ValidContentState;
                     }
                     
                 }

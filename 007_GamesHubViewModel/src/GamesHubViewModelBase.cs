@@ -212,7 +212,7 @@ namespace GamesHub.ViewModel
                     {
                         // PreBusy is only set on the first load, so a viewmodel that already has
                         // data keeps its displayed state while it repopulates.
-                        this.CurrentState = ViewModelState.PreBusy;                        
+                        this.CurrentState = ViewModelState.LoadingState;                        
                     }
 
                     try
@@ -221,7 +221,7 @@ namespace GamesHub.ViewModel
                         {
                             populateCacheIsAnticipated = false;
                             this.IsLoaded = true;
-                            this.CurrentState = ViewModelState.Loaded;                            
+                            this.CurrentState = ViewModelState.ValidContentState;                            
                         }
                     }
                     catch(Exception)
@@ -281,8 +281,8 @@ namespace GamesHub.ViewModel
                 }
 
                 // Update the view mode state now
-                ViewModelState failureState = refreshErrorOccur ? ViewModelState.LoadedWithError : ViewModelState.NoData;
-                this.CurrentState = this.IsLoaded ? ViewModelState.Loaded : failureState;
+                ViewModelState failureState = refreshErrorOccur ? ViewModelState.ErrorState : ViewModelState.NoContentState;
+                this.CurrentState = this.IsLoaded ? ViewModelState.ValidContentState : failureState;
             }
 
             return this.IsLoaded;

@@ -218,7 +218,7 @@ namespace GamesHub.ViewModel
                 // view shows the empty state; with no profile loaded the page state is used as is.
                 if (this.YouGamerHasNoRecentGames())
                 {
-                    return ViewModelState.Error;
+                    return ViewModelState.ErrorState;
                 }
 
                 return this.CurrentState;
@@ -233,9 +233,9 @@ namespace GamesHub.ViewModel
         {
             get
             {
-                // Extended data is shown only once the page is Visible and the profile is shared
+                // Extended data is shown only once the page has valid content and the profile is shared
                 // with everyone, or with friends only while this user is a friend.
-                return this.CurrentState == ViewModelState.Visible 
+                return this.CurrentState == ViewModelState.ValidContentState 
                     && (this.IsYouProfileSharedWithMeAsFriend() || this.IsYouProfileSharedWithEveryone());
             }
         }

@@ -1,9 +1,12 @@
 namespace Toolkit.Common
 {
     using System;
+    using System.IO;
     using System.Linq;
     using System.Net;
     using System.Runtime.Serialization;
+    using System.Runtime.Serialization.Json;
+    using System.Text;
 
     /// <summary>
     /// OAuthResult is the OAuth web result parser
@@ -70,5 +73,30 @@ namespace Toolkit.Common
         /// Gets a value indicating Whether SignUpRequested
         /// </summary>
         public bool SignUpRequested { get; private set; }
+
+        /// <summary>
+        /// Reads the answer of the token endpoint to a refresh request (JSON with access_token and,
+        /// when the service issues a new one, refresh_token).
+        /// </summary>
+        /// <param name="refreshToken">The refresh token the request sent; kept when the answer has none.</param>
+        /// <param name="responseData">The JSON answer.</param>
+        /// <returns>The tokens.</returns>
+        /// <exception cref="SerializationException">The answer is not such JSON.</exception>
+        public static OAuthResult FromRefreshResponse(string refreshToken, string responseData)
+        {
+            var serializer = new DataContractJsonSerializer(typeof(OAuthResult));
+            OAuthResult result;
+            using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(responseData)))
+            {
+                result = (OAuthResult)serializer.ReadObject(stream);
+            }
+
+            if (string.IsNullOrEmpty(result.RefreshToken))
+            {
+                result.RefreshToken = refreshToken;
+            }
+
+            return result;
+        }
     }
 }

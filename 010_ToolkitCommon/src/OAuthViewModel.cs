@@ -148,14 +148,13 @@ namespace Toolkit.Common
                 return;
             }
 
-            // Navigating is subscribed here but DeActivate never unsubscribes it, so each
-            // activate/deactivate cycle adds one more handler.
             this.webClient.Navigated += this.WebClient_Navigated;
             this.webClient.NavigationFailed += this.WebClient_NavigationFailed;
             this.webClient.Navigating += this.WebClient_Navigating;
             // Releases any Login or Logout call that is waiting on activation; TrySetResult makes
             // a repeated call harmless.
             this.activationCompletionSource.TrySetResult(true);
+            base.Activate();
         }
 
         /// <summary>
@@ -184,6 +183,7 @@ namespace Toolkit.Common
 
             this.webClient.Navigated -= this.WebClient_Navigated;
             this.webClient.NavigationFailed -= this.WebClient_NavigationFailed;
+            this.webClient.Navigating -= this.WebClient_Navigating;
 
             // The old source is cancelled to release waiters, and a fresh one is created so the
             // next Activate can signal again.
@@ -195,6 +195,7 @@ namespace Toolkit.Common
             // TimeoutException.
             this.cancelTimeoutCompletionSource.TrySetCanceled();
             this.cancelTimeoutCompletionSource = new TaskCompletionSource<bool>();
+            base.DeActivate();
         }
 
         /// <summary>
