@@ -46,6 +46,19 @@ namespace Toolkit.Common
             return container.Resolve<ICacheManager>();
         }
 
+        /// <summary>Resolves the IShell.</summary>
+        /// <param name="container">The container.</param>
+        /// <returns>Returns an instance of the IShell.</returns>
+        [SuppressMessage(
+            "Microsoft.Design",
+            "CA1062:Validate arguments of public methods",
+            MessageId = "0",
+            Justification = "these are extension methods, container will never be null")]
+        public static IShell Shell(this IContainer container)
+        {
+            return container.Resolve<IShell>();
+        }
+
         /// <summary>Gets the application's container from any object.</summary>
         /// <param name="source">The object asking.</param>
         /// <returns>Returns the application's container.</returns>

@@ -2,6 +2,8 @@ namespace Toolkit.Common
 {
     using System;
     using System.ComponentModel;
+    using System.Threading.Tasks;
+    using System.Windows.Controls;
 
     /// <summary>
     /// Entry point to display content and dialogs.
@@ -121,5 +123,17 @@ namespace Toolkit.Common
         ///  Closes a dialog (shrinks it from view).
         /// </summary>
         void CloseDialog();
+    }
+
+    /// <summary>
+    /// The application shell: content, dialogs and overlays (user controls), and whether the first
+    /// page has loaded.
+    /// </summary>
+    public interface IShell : IShellCommon, IShell<UserControl>
+    {
+        /// <summary>
+        /// Gets a task that completes once the first page has loaded.
+        /// </summary>
+        Task<bool> HasPageLoaded { get; }
     }
 }
