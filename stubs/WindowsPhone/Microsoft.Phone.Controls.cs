@@ -224,3 +224,159 @@ namespace Microsoft.Phone.Controls
         }
     }
 }
+
+namespace Microsoft.Phone.Controls
+{
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Navigation;
+
+    public class NavigatingEventArgs : CancelEventArgs
+    {
+        public NavigatingEventArgs(Uri uri)
+        {
+            this.Uri = uri;
+        }
+
+        public Uri Uri { get; private set; }
+    }
+
+    /// <summary>The web browser control: it loads nothing, it keeps the history of what it was sent to and raises its navigation events.</summary>
+    public class WebBrowser : Control
+    {
+        private readonly List<Uri> history = new List<Uri>();
+
+        public event EventHandler<NavigatingEventArgs> Navigating;
+
+        public event EventHandler<NavigationEventArgs> Navigated;
+
+        public event NavigationFailedEventHandler NavigationFailed;
+
+        public event EventHandler<NavigationEventArgs> LoadCompleted;
+
+        public Uri Source
+        {
+            get { return this.history.Count > 0 ? this.history[this.history.Count - 1] : null; }
+            set { this.Navigate(value); }
+        }
+
+        public bool CanGoBack
+        {
+            get { return this.history.Count > 1; }
+        }
+
+        public bool IsScriptEnabled { get; set; }
+
+        public void Navigate(Uri uri)
+        {
+            if (uri == null)
+            {
+                throw new ArgumentNullException("uri");
+            }
+
+            NavigatingEventArgs navigating = new NavigatingEventArgs(uri);
+            if (this.Navigating != null)
+            {
+                this.Navigating(this, navigating);
+            }
+
+            if (navigating.Cancel)
+            {
+                return;
+            }
+
+            if (!uri.IsAbsoluteUri)
+            {
+                if (this.NavigationFailed != null)
+                {
+                    this.NavigationFailed(this, new NavigationFailedEventArgs(uri, new ArgumentException("The URI is not absolute.", "uri")));
+                }
+
+                return;
+            }
+
+            this.history.Add(uri);
+            this.RaiseNavigated(uri);
+        }
+
+        public void GoBack()
+        {
+            if (!this.CanGoBack)
+            {
+                throw new InvalidOperationException("The browser has no history to go back to.");
+            }
+
+            this.history.RemoveAt(this.history.Count - 1);
+            this.RaiseNavigated(this.Source);
+        }
+
+        private void RaiseNavigated(Uri uri)
+        {
+            NavigationEventArgs args = new NavigationEventArgs(null, uri);
+            if (this.Navigated != null)
+            {
+                this.Navigated(this, args);
+            }
+
+            if (this.LoadCompleted != null)
+            {
+                this.LoadCompleted(this, args);
+            }
+        }
+    }
+
+    /// <summary>Base of the toolkit's gesture args (the platform's tap args).</summary>
+    public class DragStartedGestureEventArgs : System.Windows.Input.GestureEventArgs
+    {
+        public Orientation Direction { get; set; }
+    }
+
+    public class DragDeltaGestureEventArgs : System.Windows.Input.GestureEventArgs
+    {
+        public Orientation Direction { get; set; }
+
+        public double HorizontalChange { get; set; }
+
+        public double VerticalChange { get; set; }
+    }
+
+    public class DragCompletedGestureEventArgs : System.Windows.Input.GestureEventArgs
+    {
+        public Orientation Direction { get; set; }
+
+        public double HorizontalChange { get; set; }
+
+        public double VerticalChange { get; set; }
+
+        public double HorizontalVelocity { get; set; }
+
+        public double VerticalVelocity { get; set; }
+    }
+
+    public class PinchStartedGestureEventArgs : System.Windows.Input.GestureEventArgs
+    {
+        private readonly Point[] points;
+
+        public PinchStartedGestureEventArgs(Point first, Point second)
+        {
+            this.points = new[] { first, second };
+        }
+
+        public double Distance { get; set; }
+
+        public Point GetPosition(UIElement relativeTo, int index)
+        {
+            return this.points[index];
+        }
+    }
+
+    public class PinchGestureEventArgs : System.Windows.Input.GestureEventArgs
+    {
+        public double DistanceRatio { get; set; }
+
+        public double TotalAngleDelta { get; set; }
+    }
+}

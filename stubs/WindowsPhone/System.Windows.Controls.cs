@@ -68,11 +68,47 @@ namespace System.Windows.Controls
 
         protected object DefaultStyleKey { get; set; }
 
-        /// <summary>Calls OnApplyTemplate once (there is no template tree here).</summary>
+        private FrameworkElement templateRoot;
+
+        private bool templateApplied;
+
+        /// <summary>Builds the template's tree (when there is a template) and calls OnApplyTemplate, once.</summary>
         public bool ApplyTemplate()
         {
+            if (this.templateApplied)
+            {
+                return false;
+            }
+
+            this.templateApplied = true;
+            ControlTemplate template = this.Template;
+            if (template != null && template.ContentFactory != null)
+            {
+                this.templateRoot = template.ContentFactory(this) as FrameworkElement;
+                if (this.templateRoot != null)
+                {
+                    this.AddLogicalChild(this.templateRoot);
+                }
+            }
+
             this.OnApplyTemplate();
             return true;
+        }
+
+        internal override void OnShowing()
+        {
+            this.ApplyTemplate();
+        }
+
+        internal override IEnumerable<object> LogicalChildren
+        {
+            get
+            {
+                if (this.templateRoot != null)
+                {
+                    yield return this.templateRoot;
+                }
+            }
         }
 
         public virtual void OnApplyTemplate()
@@ -86,7 +122,7 @@ namespace System.Windows.Controls
 
         protected DependencyObject GetTemplateChild(string childName)
         {
-            return this.FindName(childName) as DependencyObject;
+            return this.templateRoot != null ? this.templateRoot.FindName(childName) as DependencyObject : null;
         }
 
         internal override void OnValueChanged(DependencyProperty dp, object oldValue, object newValue)
@@ -123,6 +159,11 @@ namespace System.Windows.Controls
         {
             get
             {
+                foreach (object child in base.LogicalChildren)
+                {
+                    yield return child;
+                }
+
                 object content = this.Content;
                 if (content != null)
                 {
@@ -165,6 +206,11 @@ namespace System.Windows.Controls
         {
             get
             {
+                foreach (object child in base.LogicalChildren)
+                {
+                    yield return child;
+                }
+
                 UIElement content = this.Content;
                 if (content != null)
                 {
@@ -623,6 +669,11 @@ namespace System.Windows.Controls.Primitives
         {
             this.OnClick();
         }
+
+        internal override void OnTapped()
+        {
+            this.OnClick();
+        }
     }
 }
 
@@ -632,5 +683,211 @@ namespace System.Windows.Controls
 
     public class Button : ButtonBase
     {
+    }
+}
+
+namespace System.Windows.Controls
+{
+    using System;
+    using System.Windows;
+    using System.Windows.Controls.Primitives;
+    using System.Windows.Media;
+
+    public enum ScrollBarVisibility
+    {
+        Disabled = 0,
+        Auto = 1,
+        Hidden = 2,
+        Visible = 3,
+    }
+
+    public class ScrollViewer : ContentControl
+    {
+        public double HorizontalOffset { get; private set; }
+
+        public double VerticalOffset { get; private set; }
+
+        public ScrollBarVisibility HorizontalScrollBarVisibility { get; set; }
+
+        public ScrollBarVisibility VerticalScrollBarVisibility { get; set; }
+
+        public void ScrollToVerticalOffset(double offset)
+        {
+            this.VerticalOffset = offset;
+        }
+
+        public void ScrollToHorizontalOffset(double offset)
+        {
+            this.HorizontalOffset = offset;
+        }
+    }
+
+    public class Image : FrameworkElement
+    {
+        public static readonly DependencyProperty SourceProperty =
+            DependencyProperty.Register("Source", typeof(ImageSource), typeof(Image), null);
+
+        public ImageSource Source
+        {
+            get { return (ImageSource)this.GetValue(SourceProperty); }
+            set { this.SetValue(SourceProperty, value); }
+        }
+
+        public Stretch Stretch { get; set; }
+    }
+
+    public class CheckBox : ToggleButton
+    {
+    }
+}
+
+namespace System.Windows.Media
+{
+    public enum Stretch
+    {
+        None = 0,
+        Fill = 1,
+        Uniform = 2,
+        UniformToFill = 3,
+    }
+}
+
+namespace System.Windows.Controls.Primitives
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Windows;
+
+    /// <summary>A two-state button: a click flips IsChecked and raises Checked/Unchecked.</summary>
+    public class ToggleButton : ButtonBase
+    {
+        public static readonly DependencyProperty IsCheckedProperty =
+            DependencyProperty.Register("IsChecked", typeof(bool?), typeof(ToggleButton), new PropertyMetadata(false));
+
+        public event RoutedEventHandler Checked;
+
+        public event RoutedEventHandler Unchecked;
+
+        public bool? IsChecked
+        {
+            get { return (bool?)this.GetValue(IsCheckedProperty); }
+            set { this.SetValue(IsCheckedProperty, value); }
+        }
+
+        protected override void OnClick()
+        {
+            if (this.IsEnabled)
+            {
+                this.IsChecked = this.IsChecked != true;
+            }
+
+            base.OnClick();
+        }
+
+        internal override void OnValueChanged(DependencyProperty dp, object oldValue, object newValue)
+        {
+            base.OnValueChanged(dp, oldValue, newValue);
+            if (dp == IsCheckedProperty && !object.Equals(oldValue, newValue))
+            {
+                RoutedEventHandler handler = (bool?)newValue == true ? this.Checked : this.Unchecked;
+                if (handler != null)
+                {
+                    handler(this, new RoutedEventArgs { OriginalSource = this });
+                }
+            }
+        }
+    }
+
+    /// <summary>A popup: opening it shows its child (Loaded and a layout pass at the host's size).</summary>
+    public sealed class Popup : FrameworkElement
+    {
+        public static readonly DependencyProperty ChildProperty =
+            DependencyProperty.Register("Child", typeof(UIElement), typeof(Popup), null);
+
+        public static readonly DependencyProperty IsOpenProperty =
+            DependencyProperty.Register("IsOpen", typeof(bool), typeof(Popup), new PropertyMetadata(false));
+
+        public event EventHandler Opened;
+
+        public event EventHandler Closed;
+
+        public UIElement Child
+        {
+            get { return (UIElement)this.GetValue(ChildProperty); }
+            set { this.SetValue(ChildProperty, value); }
+        }
+
+        public bool IsOpen
+        {
+            get { return (bool)this.GetValue(IsOpenProperty); }
+            set { this.SetValue(IsOpenProperty, value); }
+        }
+
+        public double HorizontalOffset { get; set; }
+
+        public double VerticalOffset { get; set; }
+
+        internal override IEnumerable<object> LogicalChildren
+        {
+            get
+            {
+                if (this.Child != null)
+                {
+                    yield return this.Child;
+                }
+            }
+        }
+
+        internal override void OnValueChanged(DependencyProperty dp, object oldValue, object newValue)
+        {
+            if (dp == ChildProperty && !object.ReferenceEquals(oldValue, newValue))
+            {
+                this.RemoveLogicalChild(oldValue);
+                this.AddLogicalChild(newValue);
+            }
+
+            base.OnValueChanged(dp, oldValue, newValue);
+            if (dp == IsOpenProperty && !object.Equals(oldValue, newValue))
+            {
+                if ((bool)newValue)
+                {
+                    this.IsRoot = true;
+                    this.RaiseLoaded();
+                    if (this.Opened != null)
+                    {
+                        this.Opened(this, EventArgs.Empty);
+                    }
+                }
+                else
+                {
+                    this.RaiseUnloaded();
+                    if (this.Closed != null)
+                    {
+                        this.Closed(this, EventArgs.Empty);
+                    }
+                }
+            }
+        }
+    }
+}
+
+namespace System.Windows.Shapes
+{
+    using System.Windows;
+    using System.Windows.Media;
+
+    /// <summary>Stands in for the Windows Phone platform's System.Windows.Shapes (shapes keep their values).</summary>
+    public abstract class Shape : FrameworkElement
+    {
+        public Brush Fill { get; set; }
+
+        public Brush Stroke { get; set; }
+
+        public double StrokeThickness { get; set; }
+    }
+
+    public sealed class Polygon : Shape
+    {
+        public PointCollection Points { get; set; }
     }
 }

@@ -69,7 +69,56 @@ namespace System.Windows
 
         public Point RenderTransformOrigin { get; set; }
 
+        public event EventHandler<System.Windows.Input.GestureEventArgs> Tap;
+
+        public event EventHandler<System.Windows.Input.GestureEventArgs> DoubleTap;
+
+        public event EventHandler<System.Windows.Input.GestureEventArgs> Hold;
+
+        public event EventHandler<System.Windows.Input.ManipulationStartedEventArgs> ManipulationStarted;
+
+        public event EventHandler<System.Windows.Input.ManipulationDeltaEventArgs> ManipulationDelta;
+
+        public event EventHandler<System.Windows.Input.ManipulationCompletedEventArgs> ManipulationCompleted;
+
+        public event System.Windows.Input.MouseButtonEventHandler MouseLeftButtonDown;
+
+        public event System.Windows.Input.MouseButtonEventHandler MouseLeftButtonUp;
+
+        public event RoutedEventHandler GotFocus;
+
+        public event RoutedEventHandler LostFocus;
+
         public Size RenderSize { get; internal set; }
+
+        /// <summary>Host side: a tap on this element (raises Tap, then MouseLeftButtonUp; a button also clicks).</summary>
+        public void PerformTap()
+        {
+            if (this.Tap != null)
+            {
+                this.Tap(this, new System.Windows.Input.GestureEventArgs { OriginalSource = this });
+            }
+
+            if (this.MouseLeftButtonUp != null)
+            {
+                this.MouseLeftButtonUp(this, new System.Windows.Input.MouseButtonEventArgs { OriginalSource = this });
+            }
+
+            this.OnTapped();
+        }
+
+        /// <summary>Host side: a touch manipulation starting on this element.</summary>
+        public void PerformManipulationStarted()
+        {
+            if (this.ManipulationStarted != null)
+            {
+                this.ManipulationStarted(this, new System.Windows.Input.ManipulationStartedEventArgs { OriginalSource = this });
+            }
+        }
+
+        internal virtual void OnTapped()
+        {
+        }
 
         public Size DesiredSize { get; internal set; }
 
@@ -122,7 +171,7 @@ namespace System.Windows
     /// An element in the logical tree: it has a parent, a name, a DataContext taken from its parent
     /// when not set, and raises Loaded when its tree is shown.
     /// </summary>
-    public class FrameworkElement : UIElement
+    public partial class FrameworkElement : UIElement
     {
         public static readonly DependencyProperty DataContextProperty =
             DependencyProperty.Register("DataContext", typeof(object), typeof(FrameworkElement), null);
@@ -243,7 +292,25 @@ namespace System.Windows
             }
         }
 
-        public DependencyObject Parent { get; internal set; }
+        private DependencyObject parent;
+
+        public DependencyObject Parent
+        {
+            get
+            {
+                return this.parent;
+            }
+
+            internal set
+            {
+                object oldContext = this.DataContext;
+                this.parent = value;
+                if (!object.ReferenceEquals(oldContext, this.DataContext))
+                {
+                    this.OnDataContextChanged();
+                }
+            }
+        }
 
         /// <summary>Gets a value indicating whether Loaded has been raised and Unloaded not since.</summary>
         internal bool IsLoaded { get; private set; }
@@ -295,7 +362,59 @@ namespace System.Windows
                 element.Parent = this;
                 if (this.IsLoaded)
                 {
-                    element.RaiseLoaded();
+                    this.Dispatcher.BeginInvoke(() =>
+                    {
+                        if (element.Parent == this && this.IsLoaded)
+                        {
+                            element.RaiseLoaded();
+                        }
+                    });
+                }
+            }
+        }
+
+        /// <summary>Gets or sets a value indicating whether this is the application's shown root (sized to the host).</summary>
+        internal bool IsRoot { get; set; }
+
+        /// <summary>Called before Loaded: controls build their template here.</summary>
+        internal virtual void OnShowing()
+        {
+        }
+
+        /// <summary>A layout pass: the element takes its own Width/Height or its parent's size; SizeChanged is raised when that changes.</summary>
+        internal void UpdateSize()
+        {
+            Size parentSize;
+            FrameworkElement parent = this.Parent as FrameworkElement;
+            if (this.IsRoot || parent == null)
+            {
+                Content host = Application.Current != null ? Application.Current.Host.Content : new Content();
+                parentSize = new Size(host.ActualWidth, host.ActualHeight);
+            }
+            else
+            {
+                parentSize = parent.RenderSize;
+            }
+
+            Size size = new Size(double.IsNaN(this.Width) ? parentSize.Width : this.Width, double.IsNaN(this.Height) ? parentSize.Height : this.Height);
+            Size previous = this.RenderSize;
+            if (size.Width == previous.Width && size.Height == previous.Height)
+            {
+                return;
+            }
+
+            this.RenderSize = size;
+            if (this.SizeChanged != null)
+            {
+                this.SizeChanged(this, new SizeChangedEventArgs { OriginalSource = this, NewSize = size, PreviousSize = previous });
+            }
+
+            foreach (object child in new List<object>(this.LogicalChildren))
+            {
+                FrameworkElement element = child as FrameworkElement;
+                if (element != null && element.IsLoaded)
+                {
+                    element.UpdateSize();
                 }
             }
         }
@@ -322,6 +441,7 @@ namespace System.Windows
             }
 
             this.IsLoaded = true;
+            this.OnShowing();
             foreach (object child in new List<object>(this.LogicalChildren))
             {
                 FrameworkElement element = child as FrameworkElement;
@@ -334,6 +454,18 @@ namespace System.Windows
             if (this.Loaded != null)
             {
                 this.Loaded(this, new RoutedEventArgs { OriginalSource = this });
+            }
+
+            FrameworkElement parent = this.Parent as FrameworkElement;
+            if (this.IsRoot || parent == null || parent.RenderSize.Width > 0 || parent.RenderSize.Height > 0)
+            {
+                this.Dispatcher.BeginInvoke(() =>
+                {
+                    if (this.IsLoaded)
+                    {
+                        this.UpdateSize();
+                    }
+                });
             }
         }
 
@@ -357,6 +489,16 @@ namespace System.Windows
             if (this.Unloaded != null)
             {
                 this.Unloaded(this, new RoutedEventArgs { OriginalSource = this });
+            }
+        }
+
+        internal override void OnValueChanged(DependencyProperty dp, object oldValue, object newValue)
+        {
+            base.OnValueChanged(dp, oldValue, newValue);
+            this.OnBoundPropertySet(dp);
+            if (dp == DataContextProperty && !object.ReferenceEquals(oldValue, newValue))
+            {
+                this.OnDataContextChanged();
             }
         }
 

@@ -106,3 +106,182 @@ namespace System.Windows.Media
         }
     }
 }
+
+namespace System.Windows.Media
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Collections.ObjectModel;
+    using System.Windows;
+
+    public sealed class TranslateTransform : Transform
+    {
+        public static readonly DependencyProperty XProperty =
+            DependencyProperty.Register("X", typeof(double), typeof(TranslateTransform), new PropertyMetadata(0.0));
+
+        public static readonly DependencyProperty YProperty =
+            DependencyProperty.Register("Y", typeof(double), typeof(TranslateTransform), new PropertyMetadata(0.0));
+
+        public double X
+        {
+            get { return (double)this.GetValue(XProperty); }
+            set { this.SetValue(XProperty, value); }
+        }
+
+        public double Y
+        {
+            get { return (double)this.GetValue(YProperty); }
+            set { this.SetValue(YProperty, value); }
+        }
+
+        public override Point Transform(Point point)
+        {
+            return new Point(point.X + this.X, point.Y + this.Y);
+        }
+    }
+
+    public sealed class ScaleTransform : Transform
+    {
+        public static readonly DependencyProperty ScaleXProperty =
+            DependencyProperty.Register("ScaleX", typeof(double), typeof(ScaleTransform), new PropertyMetadata(1.0));
+
+        public static readonly DependencyProperty ScaleYProperty =
+            DependencyProperty.Register("ScaleY", typeof(double), typeof(ScaleTransform), new PropertyMetadata(1.0));
+
+        public double ScaleX
+        {
+            get { return (double)this.GetValue(ScaleXProperty); }
+            set { this.SetValue(ScaleXProperty, value); }
+        }
+
+        public double ScaleY
+        {
+            get { return (double)this.GetValue(ScaleYProperty); }
+            set { this.SetValue(ScaleYProperty, value); }
+        }
+
+        public double CenterX { get; set; }
+
+        public double CenterY { get; set; }
+
+        public override Point Transform(Point point)
+        {
+            return new Point(this.CenterX + ((point.X - this.CenterX) * this.ScaleX), this.CenterY + ((point.Y - this.CenterY) * this.ScaleY));
+        }
+    }
+
+    public sealed class CompositeTransform : Transform
+    {
+        public static readonly DependencyProperty TranslateXProperty =
+            DependencyProperty.Register("TranslateX", typeof(double), typeof(CompositeTransform), new PropertyMetadata(0.0));
+
+        public static readonly DependencyProperty TranslateYProperty =
+            DependencyProperty.Register("TranslateY", typeof(double), typeof(CompositeTransform), new PropertyMetadata(0.0));
+
+        public static readonly DependencyProperty ScaleXProperty =
+            DependencyProperty.Register("ScaleX", typeof(double), typeof(CompositeTransform), new PropertyMetadata(1.0));
+
+        public static readonly DependencyProperty ScaleYProperty =
+            DependencyProperty.Register("ScaleY", typeof(double), typeof(CompositeTransform), new PropertyMetadata(1.0));
+
+        public double TranslateX
+        {
+            get { return (double)this.GetValue(TranslateXProperty); }
+            set { this.SetValue(TranslateXProperty, value); }
+        }
+
+        public double TranslateY
+        {
+            get { return (double)this.GetValue(TranslateYProperty); }
+            set { this.SetValue(TranslateYProperty, value); }
+        }
+
+        public double ScaleX
+        {
+            get { return (double)this.GetValue(ScaleXProperty); }
+            set { this.SetValue(ScaleXProperty, value); }
+        }
+
+        public double ScaleY
+        {
+            get { return (double)this.GetValue(ScaleYProperty); }
+            set { this.SetValue(ScaleYProperty, value); }
+        }
+
+        public override Point Transform(Point point)
+        {
+            return new Point((point.X * this.ScaleX) + this.TranslateX, (point.Y * this.ScaleY) + this.TranslateY);
+        }
+    }
+
+    public sealed class TransformCollection : Collection<Transform>
+    {
+    }
+
+    public sealed class TransformGroup : Transform
+    {
+        public TransformGroup()
+        {
+            this.Children = new TransformCollection();
+        }
+
+        public TransformCollection Children { get; set; }
+
+        public override Point Transform(Point point)
+        {
+            foreach (Transform child in this.Children)
+            {
+                point = child.Transform(point);
+            }
+
+            return point;
+        }
+    }
+
+    public sealed class PointCollection : List<Point>
+    {
+    }
+
+    public abstract class ImageSource : DependencyObject
+    {
+    }
+
+    /// <summary>Walks the element tree (the logical tree here: content, children, template root).</summary>
+    public static class VisualTreeHelper
+    {
+        public static int GetChildrenCount(DependencyObject reference)
+        {
+            return Children(reference).Count;
+        }
+
+        public static DependencyObject GetChild(DependencyObject reference, int childIndex)
+        {
+            return Children(reference)[childIndex];
+        }
+
+        public static DependencyObject GetParent(DependencyObject reference)
+        {
+            FrameworkElement element = reference as FrameworkElement;
+            return element != null ? element.Parent : null;
+        }
+
+        private static List<DependencyObject> Children(DependencyObject reference)
+        {
+            List<DependencyObject> children = new List<DependencyObject>();
+            FrameworkElement element = reference as FrameworkElement;
+            if (element != null)
+            {
+                foreach (object child in element.LogicalChildren)
+                {
+                    DependencyObject dependencyObject = child as DependencyObject;
+                    if (dependencyObject != null)
+                    {
+                        children.Add(dependencyObject);
+                    }
+                }
+            }
+
+            return children;
+        }
+    }
+}

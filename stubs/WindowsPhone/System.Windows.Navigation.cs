@@ -69,7 +69,7 @@ namespace System.Windows.Navigation
 
     public class NavigationFailedEventArgs : EventArgs
     {
-        internal NavigationFailedEventArgs(Uri uri, Exception exception)
+        public NavigationFailedEventArgs(Uri uri, Exception exception)
         {
             this.Uri = uri;
             this.Exception = exception;

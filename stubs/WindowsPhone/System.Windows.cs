@@ -211,11 +211,19 @@ namespace System.Windows
             return dp.DefaultValue;
         }
 
+        /// <summary>Raised after a property's value changed (template bindings follow it).</summary>
+        internal event Action<DependencyProperty, object> LocalValueChanged;
+
         internal virtual void OnValueChanged(DependencyProperty dp, object oldValue, object newValue)
         {
             if (object.Equals(oldValue, newValue))
             {
                 return;
+            }
+
+            if (this.LocalValueChanged != null)
+            {
+                this.LocalValueChanged(dp, newValue);
             }
 
             if (dp.Metadata != null && dp.Metadata.PropertyChangedCallback != null)
@@ -461,7 +469,38 @@ namespace System.Windows
 
         public ResourceDictionary Resources { get; set; }
 
-        public UIElement RootVisual { get; set; }
+        private UIElement rootVisual;
+
+        /// <summary>Gets or sets the shown element: setting it shows the tree (templates applied, Loaded, a layout pass at the host's size).</summary>
+        public UIElement RootVisual
+        {
+            get
+            {
+                return this.rootVisual;
+            }
+
+            set
+            {
+                if (object.ReferenceEquals(this.rootVisual, value))
+                {
+                    return;
+                }
+
+                FrameworkElement old = this.rootVisual as FrameworkElement;
+                this.rootVisual = value;
+                if (old != null)
+                {
+                    old.RaiseUnloaded();
+                }
+
+                FrameworkElement root = value as FrameworkElement;
+                if (root != null)
+                {
+                    root.IsRoot = true;
+                    root.RaiseLoaded();
+                }
+            }
+        }
 
         public SilverlightHost Host { get; private set; }
 
@@ -530,18 +569,17 @@ namespace System.Windows
         Justify = 4,
     }
 
+    /// <summary>A template: holds the factory of its content (set by the XAML reader).</summary>
     public abstract class FrameworkTemplate : DependencyObject
     {
+        internal Func<FrameworkElement, DependencyObject> ContentFactory { get; set; }
     }
 
-    /// <summary>A template: holds the factory of its content (set by the XAML reader).</summary>
     public class DataTemplate : FrameworkTemplate
     {
-        internal Func<DependencyObject> ContentFactory { get; set; }
-
         public DependencyObject LoadContent()
         {
-            return this.ContentFactory != null ? this.ContentFactory() : null;
+            return this.ContentFactory != null ? this.ContentFactory(null) : null;
         }
     }
 }
