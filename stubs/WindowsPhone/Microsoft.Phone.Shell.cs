@@ -308,3 +308,135 @@ namespace Microsoft.Phone.Shell
         public Uri IconUri { get; set; }
     }
 }
+
+namespace Microsoft.Phone.Shell
+{
+    using System;
+    using System.Windows;
+    using System.Windows.Media;
+    using Microsoft.Phone.Controls;
+
+    /// <summary>The status bar's progress line and text.</summary>
+    public class ProgressIndicator : DependencyObject
+    {
+        public bool IsVisible { get; set; }
+
+        public bool IsIndeterminate { get; set; }
+
+        public string Text { get; set; }
+
+        public double Value { get; set; }
+    }
+
+    /// <summary>The phone's status bar: values a page sets (attached) and the current page's values (static properties).</summary>
+    public static class SystemTray
+    {
+        public static readonly DependencyProperty IsVisibleProperty =
+            DependencyProperty.RegisterAttached("IsVisible", typeof(bool), typeof(SystemTray), new PropertyMetadata(true));
+
+        public static readonly DependencyProperty OpacityProperty =
+            DependencyProperty.RegisterAttached("Opacity", typeof(double), typeof(SystemTray), new PropertyMetadata(1.0));
+
+        public static readonly DependencyProperty ForegroundColorProperty =
+            DependencyProperty.RegisterAttached("ForegroundColor", typeof(Color), typeof(SystemTray), null);
+
+        public static readonly DependencyProperty BackgroundColorProperty =
+            DependencyProperty.RegisterAttached("BackgroundColor", typeof(Color), typeof(SystemTray), null);
+
+        public static readonly DependencyProperty ProgressIndicatorProperty =
+            DependencyProperty.RegisterAttached("ProgressIndicator", typeof(ProgressIndicator), typeof(SystemTray), null);
+
+        private static readonly DependencyObject NoPage = new DependencyObject();
+
+        public static bool IsVisible
+        {
+            get { return GetIsVisible(CurrentPage); }
+            set { SetIsVisible(CurrentPage, value); }
+        }
+
+        public static double Opacity
+        {
+            get { return GetOpacity(CurrentPage); }
+            set { SetOpacity(CurrentPage, value); }
+        }
+
+        public static Color ForegroundColor
+        {
+            get { return GetForegroundColor(CurrentPage); }
+            set { SetForegroundColor(CurrentPage, value); }
+        }
+
+        public static Color BackgroundColor
+        {
+            get { return GetBackgroundColor(CurrentPage); }
+            set { SetBackgroundColor(CurrentPage, value); }
+        }
+
+        public static ProgressIndicator ProgressIndicator
+        {
+            get { return GetProgressIndicator(CurrentPage); }
+            set { SetProgressIndicator(CurrentPage, value); }
+        }
+
+        /// <summary>Gets the page shown in the root frame (or a stand-in holder when none is shown).</summary>
+        private static DependencyObject CurrentPage
+        {
+            get
+            {
+                PhoneApplicationFrame frame = Application.Current != null ? Application.Current.RootVisual as PhoneApplicationFrame : null;
+                DependencyObject page = frame != null ? frame.Content as DependencyObject : null;
+                return page ?? NoPage;
+            }
+        }
+
+        public static bool GetIsVisible(DependencyObject element)
+        {
+            return (bool)element.GetValue(IsVisibleProperty);
+        }
+
+        public static void SetIsVisible(DependencyObject element, bool isVisible)
+        {
+            element.SetValue(IsVisibleProperty, isVisible);
+        }
+
+        public static double GetOpacity(DependencyObject element)
+        {
+            return (double)element.GetValue(OpacityProperty);
+        }
+
+        public static void SetOpacity(DependencyObject element, double opacity)
+        {
+            element.SetValue(OpacityProperty, opacity);
+        }
+
+        public static Color GetForegroundColor(DependencyObject element)
+        {
+            return (Color)element.GetValue(ForegroundColorProperty);
+        }
+
+        public static void SetForegroundColor(DependencyObject element, Color color)
+        {
+            element.SetValue(ForegroundColorProperty, color);
+        }
+
+        public static Color GetBackgroundColor(DependencyObject element)
+        {
+            return (Color)element.GetValue(BackgroundColorProperty);
+        }
+
+        public static void SetBackgroundColor(DependencyObject element, Color color)
+        {
+            element.SetValue(BackgroundColorProperty, color);
+        }
+
+        public static ProgressIndicator GetProgressIndicator(DependencyObject element)
+        {
+            return (ProgressIndicator)element.GetValue(ProgressIndicatorProperty);
+        }
+
+        public static void SetProgressIndicator(DependencyObject element, ProgressIndicator progressIndicator)
+        {
+            element.SetValue(ProgressIndicatorProperty, progressIndicator);
+        }
+    }
+}

@@ -457,16 +457,6 @@ namespace Windows.Storage.FileProperties
     }
 }
 
-namespace Windows.Storage.Streams
-{
-    /// <summary>File access modes for OpenAsync.</summary>
-    public enum FileAccessMode
-    {
-        Read = 0,
-        ReadWrite = 1,
-    }
-}
-
 namespace System.IO
 {
     using global::System.Threading.Tasks;
