@@ -227,7 +227,7 @@ namespace Windows.Storage.Streams
 
         public uint WriteString(string value)
         {
-            Encoding encoding = this.UnicodeEncoding == UnicodeEncoding.Utf8 ? (Encoding)new UTF8Encoding(false) : this.UnicodeEncoding == UnicodeEncoding.Utf16LE ? new UnicodeEncoding(false, false) : new UnicodeEncoding(true, false);
+            Encoding encoding = this.UnicodeEncoding == UnicodeEncoding.Utf8 ? new UTF8Encoding(false) : this.UnicodeEncoding == UnicodeEncoding.Utf16LE ? Encoding.Unicode : Encoding.BigEndianUnicode;
             byte[] bytes = encoding.GetBytes(value ?? string.Empty);
             this.buffer.Write(bytes, 0, bytes.Length);
             return (uint)bytes.Length;
