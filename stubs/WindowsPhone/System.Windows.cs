@@ -115,6 +115,12 @@ namespace System.Windows
         /// <summary>Finds the property registered under this name by the type or one of its bases (used by the XAML reader).</summary>
         internal static DependencyProperty Find(Type ownerType, string name)
         {
+            for (Type type = ownerType; type != null; type = type.BaseType)
+            {
+                // Properties register in static initializers, which run only on first use of a static field.
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+            }
+
             lock (registered)
             {
                 for (Type type = ownerType; type != null; type = type.BaseType)
