@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Navigation;
 using Microsoft.Phone.Controls;
 using Toolkit.Common;
+using Container = Toolkit.Common.Container;
 using Toolkit.Common.WebClient;
 
 namespace Toolkit

@@ -14,6 +14,7 @@ using System.Windows.Navigation;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;
 using Toolkit.Common;
+using Container = Toolkit.Common.Container;
 
 namespace Toolkit
 {

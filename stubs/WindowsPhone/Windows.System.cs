@@ -8,6 +8,11 @@ namespace Windows.System
     using global::Windows.Foundation;
     using global::Windows.Storage;
 
+    /// <summary>Options of a launch (the phone ignores them; none is read by the project).</summary>
+    public sealed class LauncherOptions
+    {
+    }
+
     public static class Launcher
     {
         private static readonly List<Uri> launchedUris = new List<Uri>();
