@@ -218,25 +218,65 @@ namespace WindowsPhone
 {
     using System;
     using System.IO;
+    using System.IO.IsolatedStorage;
+    using System.Reflection;
 
     /// <summary>
     /// The stand-in's data folder: one root (environment variable WP_DATA_DIR, default
-    /// &lt;temp&gt;/WindowsPhoneData) for the settings file and the local folder.
+    /// &lt;temp&gt;/WindowsPhoneData, read once per process) for the settings file and the app's
+    /// isolated store. As on the phone, the local folder (Windows.Storage) and the isolated store
+    /// (IsolatedStorageFile) are one directory: .NET keeps isolated storage under XDG_DATA_HOME on
+    /// Linux, so that is pointed at the root, and the local folder is the store's directory.
     /// </summary>
     public static class DataFolder
     {
+        private static readonly object Gate = new object();
+
+        private static string root;
+
+        private static string localFolder;
+
         public static string Root
         {
             get
             {
-                string root = Environment.GetEnvironmentVariable("WP_DATA_DIR");
-                if (string.IsNullOrEmpty(root))
+                lock (Gate)
                 {
-                    root = Path.Combine(Path.GetTempPath(), "WindowsPhoneData");
-                }
+                    if (root == null)
+                    {
+                        string configured = Environment.GetEnvironmentVariable("WP_DATA_DIR");
+                        root = Path.GetFullPath(string.IsNullOrEmpty(configured) ? Path.Combine(Path.GetTempPath(), "WindowsPhoneData") : configured);
+                        Directory.CreateDirectory(root);
+                        Environment.SetEnvironmentVariable("XDG_DATA_HOME", root);
+                    }
 
-                Directory.CreateDirectory(root);
-                return root;
+                    return root;
+                }
+            }
+        }
+
+        /// <summary>Gets the app's isolated store directory (the local folder).</summary>
+        public static string LocalFolder
+        {
+            get
+            {
+                string dataRoot = Root;
+                lock (Gate)
+                {
+                    if (localFolder == null)
+                    {
+                        using (IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication())
+                        {
+                            PropertyInfo rootDirectory = typeof(IsolatedStorageFile).GetProperty("RootDirectory", BindingFlags.Instance | BindingFlags.NonPublic);
+                            string storePath = rootDirectory != null ? rootDirectory.GetValue(store, null) as string : null;
+                            localFolder = storePath ?? Path.Combine(dataRoot, "Local");
+                        }
+
+                        Directory.CreateDirectory(localFolder);
+                    }
+
+                    return localFolder;
+                }
             }
         }
     }

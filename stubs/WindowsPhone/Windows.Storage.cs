@@ -1,6 +1,6 @@
 // Stands in for the Windows Phone platform's Windows.Storage namespace: folders and files over a
-// directory on disk (ApplicationData.Current.LocalFolder is <data folder>/Local, see
-// WindowsPhone.DataFolder), with the stream extensions of System.IO.WindowsRuntimeStorageExtensions.
+// directory on disk (ApplicationData.Current.LocalFolder is the app's isolated store under the
+// data folder, see WindowsPhone.DataFolder), with the stream extensions of System.IO.WindowsRuntimeStorageExtensions.
 namespace Windows.Storage
 {
     using global::System;
@@ -399,7 +399,7 @@ namespace Windows.Storage
 
         public StorageFolder LocalFolder
         {
-            get { return Folder("Local"); }
+            get { return new StorageFolder(WindowsPhone.DataFolder.LocalFolder); }
         }
 
         public StorageFolder TemporaryFolder
