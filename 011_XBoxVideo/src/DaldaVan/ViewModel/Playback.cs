@@ -7,7 +7,8 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Windows;
 using System.Windows.Controls;
-using DaldaVan.ViewModel.Enums;
+using XBoxVideo.ViewModel.Enums;
+using XBoxVideo.ViewModel;
 
 namespace DaldaVan.ViewModel
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using XBoxVideo.ViewModel;
 
 namespace DaldaVan.ViewModel
 {

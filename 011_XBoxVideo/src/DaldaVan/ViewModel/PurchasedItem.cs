@@ -1,6 +1,7 @@
 using BrataLio.ViewModel;
 using System;
 using System.Collections.Generic;
+using XBoxVideo.ViewModel;
 
 namespace DaldaVan.ViewModel
 {

@@ -4,6 +4,7 @@ using System.Windows.Input;
 using Microsoft.Phone.Tasks;
 using System.Xml.Linq;
 using BrataLio.ViewModel;
+using XBoxVideo.ViewModel;
 
 namespace DaldaVan.ViewModel
 {

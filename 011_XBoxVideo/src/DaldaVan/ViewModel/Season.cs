@@ -1,4 +1,6 @@
 using BrataLio.ViewModel;
+using XBoxVideo.ViewModel;
+using Enums = XBoxVideo.ViewModel.Enums;
 
 namespace DaldaVan.ViewModel
 {

@@ -2,6 +2,7 @@ using Newtonsoft.Json.Linq;
 using BrataLio.ViewModel;
 using System;
 using System.Linq;
+using XBoxVideo.ViewModel;
 
 namespace DaldaVan.ViewModel
 {

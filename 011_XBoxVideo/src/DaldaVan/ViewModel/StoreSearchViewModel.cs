@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Threading;
 using Newtonsoft.Json.Linq;
 using BrataLio.ViewModel;
+using XBoxVideo.ViewModel;
 
 namespace DaldaVan.ViewModel
 {

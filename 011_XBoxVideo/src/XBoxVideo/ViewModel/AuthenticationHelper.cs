@@ -9,6 +9,7 @@ using Microsoft.Phone.Tasks;
 using System.Net;
 using System.Windows;
 using Newtonsoft.Json;
+using System.Web;
 
 namespace XBoxVideo.ViewModel
 {
@@ -99,7 +100,7 @@ namespace XBoxVideo.ViewModel
         {
             // Uses a new authenticator instance, separate from the field, so signing out does not
             // touch the one that may still own an open sign-in window.
-            var authenticator = new OnlineIdAuthenticator("YOUR_MSA_CLIENT_ID", null, OnlineIdEnvironment.Corporate);
+            var authenticator = new OnlineIdAuthenticator("YOUR_MSA_CLIENT_ID", null, OnlineIdEnvironment.PROD);
             await authenticator.SignOutUserAsync(authenticator);
         }
 
@@ -359,7 +360,7 @@ namespace XBoxVideo.ViewModel
         /// </summary>
         private async Task GetMSATicket(Action<bool, OnlineIdServiceTicket, OnlineIdServiceTicket> callback = null)
         {
-            authenticator = new OnlineIdAuthenticator("YOUR_MSA_CLIENT_ID", null, OnlineIdEnvironment.Corporate);
+            authenticator = new OnlineIdAuthenticator("YOUR_MSA_CLIENT_ID", null, OnlineIdEnvironment.PROD);
 
             authenticator.WebAuthBroker.OnLoginWindowVisibilityChanged += WebAuthBroker_OnLoginWindowVisibilityChanged;
             // The policy name is taken from the enum name, so the string sent is "MBI_SSL";

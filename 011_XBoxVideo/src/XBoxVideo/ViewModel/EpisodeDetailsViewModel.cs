@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
+using DaldaVan.ViewModel;
 
 namespace XBoxVideo.ViewModel
 {

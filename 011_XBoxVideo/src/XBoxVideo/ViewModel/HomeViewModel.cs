@@ -17,6 +17,7 @@ using XBoxVideo.ViewModel.Search;
 using XBoxVideo.Controls;
 #if WINDOWS_PHONE
 using Microsoft.Phone.PersonalInformation;
+using DaldaVan.ViewModel;
 #endif
 #endregion
 

@@ -1,3 +1,4 @@
+using DaldaVan.ViewModel;
 namespace XBoxVideo.ViewModel
 {
     #region Using directives

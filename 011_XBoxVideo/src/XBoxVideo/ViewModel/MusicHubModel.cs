@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Threading;
+using DaldaVan.ViewModel;
 
 namespace XBoxVideo.ViewModel
 {

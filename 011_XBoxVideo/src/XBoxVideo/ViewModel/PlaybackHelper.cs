@@ -6,6 +6,7 @@ using BrataLio.ViewModel;
 using System.IO.IsolatedStorage;
 using System.Xml.Serialization;
 using System.IO;
+using DaldaVan.ViewModel;
 
 namespace XBoxVideo.ViewModel
 {

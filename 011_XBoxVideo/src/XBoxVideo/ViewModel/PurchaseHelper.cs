@@ -7,6 +7,7 @@ using Microsoft.Phone.Tasks;
 using Microsoft.Phone.Controls;
 using Newtonsoft.Json.Linq;
 using Microsoft.Xbox.Music.Platform.Contract.DataModel;
+using DaldaVan.ViewModel;
 
 namespace XBoxVideo.ViewModel
 {

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using XBoxVideo.ViewModel.Enums;
+using DaldaVan.ViewModel;
 
 
 namespace XBoxVideo.ViewModel

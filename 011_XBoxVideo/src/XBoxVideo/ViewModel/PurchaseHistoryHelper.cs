@@ -5,8 +5,9 @@ using System.ComponentModel;
 using System.Linq;
 using BrataLio.ViewModel;
 using Newtonsoft.Json.Linq;
-using XBoxVideo.ViewModel.Constants;
+using static XBoxVideo.ViewModel.Constants;
 using XBoxVideo.ViewModel.Enums;
+using DaldaVan.ViewModel;
 
 namespace XBoxVideo.ViewModel
 {    

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using Newtonsoft.Json.Linq;
+using BrataLio.ViewModel;
 
 namespace XBoxVideo.ViewModel
 {

@@ -65,7 +65,7 @@ namespace XBoxVideo.ViewModel
                 }
 
                 // Any type other than MovieType is sent as TVType.
-                string mediGroup = InventoryType == Enums.InventoryType.MovieType ? "MovieType" : "TVType";
+                string mediGroup = InventoryType == Enums.InventoryType.Movie ? "MovieType" : "TVType";
 
                 // This branch uses the signed-in user's locale, while the episode browse query
                 // uses the app's region culture string.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml.Serialization;
 using Microsoft.Phone.Info;
+using DaldaVan.ViewModel;
 
 namespace XBoxVideo.ViewModel
 {

@@ -6,6 +6,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using XBoxVideo.ViewModel.BLService;
+using DaldaVan.ViewModel;
+using BrataLio.ViewModel;
 namespace XBoxVideo.ViewModel
 {
     /// <summary>

@@ -1,4 +1,6 @@
 using BrataLio.ViewModel;
+using System.Web;
+using DaldaVan.ViewModel;
 
 namespace XBoxVideo.ViewModel
 {

@@ -41,11 +41,11 @@ namespace XBoxVideo.ViewModel
             // Choosing the localized "All Genres" entry means no genre filter, so genre stays null
             // and the genre parameter is left out of the query; any other value is URL-encoded
             // before it goes into the query string.
-            string genre = SelectedGenre == MainViewModel.Instance.GetStringResource("WP8_VIDEO_AllGenresText") ? null : System.Net.HttpUtility.UrlEncode(SelectedGenre);
+            string genre = SelectedGenre == MainViewModel.Instance.GetStringResource("WP8_VIDEO_AllGenresText") ? null : System.Web.HttpUtility.UrlEncode(SelectedGenre);
             // Both the "All Studios" and "All Networks" entries mean no studio filter, since the
             // same property holds the studio for movies and the network for TV series.
             string studio = SelectedStudio == MainViewModel.Instance.GetStringResource("WP8_VIDEO_AllStudiosText") ||
-               SelectedStudio == MainViewModel.Instance.GetStringResource("WP8_VIDEO_AllNetworksText") ? null : System.Net.HttpUtility.UrlEncode(SelectedStudio);
+               SelectedStudio == MainViewModel.Instance.GetStringResource("WP8_VIDEO_AllNetworksText") ? null : System.Web.HttpUtility.UrlEncode(SelectedStudio);
             string sortOption = GetSortOption();
             // The Id carries the sort type, so it only matches the movie or TV request id
             // formatted with the current SortType; if SortType changes after construction, neither

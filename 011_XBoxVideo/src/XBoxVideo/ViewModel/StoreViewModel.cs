@@ -288,7 +288,7 @@ namespace XBoxVideo.ViewModel
 
                         // The tile type comes from the first item only. An empty list gets the TV
                         // tile.
-                        if (NewReleases.Collection.Count > 0 && NewReleases.Collection[0].VideoType == VideoType.Movie)
+                        if (NewReleases.Collection.Count > 0 && NewReleases.Collection[0].VideoType == VideoType.VideoMarketplaceMovie)
                         {
                             this.NewReleases.MovieTileType = TileType.MediumMovieTile;
                         }
@@ -320,7 +320,7 @@ namespace XBoxVideo.ViewModel
                         this.Featured.Collection.Add(video);
                     }
 
-                    if (this.Featured.Collection.Count > 0 && this.Featured.Collection[0].VideoType == VideoType.Movie)
+                    if (this.Featured.Collection.Count > 0 && this.Featured.Collection[0].VideoType == VideoType.VideoMarketplaceMovie)
                     {
                         this.Featured.MovieTileType = TileType.MediumMovieTile;
                     }
@@ -362,7 +362,7 @@ namespace XBoxVideo.ViewModel
                         // The size options are appended with "&", so ImageUrl is expected to
                         // already carry a query string. Movie thumbnails are 219x300 and all other
                         // types are 200x200.
-                        Video.ThumbnailUrl = (Video.VideoType == VideoType.Movie) ?
+                        Video.ThumbnailUrl = (Video.VideoType == VideoType.VideoMarketplaceMovie) ?
                             string.Format("{0}{1}", slot.Element("ImageUrl").Value, "&width=219&height=300&contenttype=image/jpeg&resize=true") :
                             string.Format("{0}{1}", slot.Element("ImageUrl").Value, "&width=200&height=200&contenttype=image/jpeg&resize=true");
 

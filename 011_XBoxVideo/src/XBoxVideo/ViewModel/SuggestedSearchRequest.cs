@@ -1,4 +1,5 @@
 using BrataLio.ViewModel;
+using System.Web;
 
 namespace XBoxVideo.ViewModel
 {

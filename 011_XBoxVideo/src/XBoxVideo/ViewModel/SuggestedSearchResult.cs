@@ -3,6 +3,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Threading;
+using BrataLio.ViewModel;
 
 namespace XBoxVideo.ViewModel
 {

@@ -12,6 +12,7 @@ using BrataLio.ViewModel;
 using Microsoft.Phone.Info;
 using System.Runtime.CompilerServices;
 using XBoxVideo.ViewModel.Helpers;
+using DaldaVan.ViewModel;
 
 namespace XBoxVideo.ViewModel
 {

@@ -8,6 +8,7 @@ using System.Text;
 using System.Windows;
 using System.Threading.Tasks;
 using System.Security.Cryptography;
+using DaldaVan.ViewModel;
 
 namespace XBoxVideo.ViewModel
 {
@@ -494,7 +495,7 @@ namespace XBoxVideo.ViewModel
         {
             // A null video is reported as "TVEpisode", and the other per-video fields are left
             // out.
-            PartBData.Add("MediaType", video != null && video.MediaType == MediaTypes.Movie ? "Movie" : "TVEpisode");             
+            PartBData.Add("MediaType", video != null && video.MediaType == VideoType.VideoMarketplaceMovie ? "Movie" : "TVEpisode");             
             if (video != null)
             {
                 PartBData.Add("ProviderMediaId", video.MediaId);
@@ -506,7 +507,7 @@ namespace XBoxVideo.ViewModel
                 // purchase state.
                 PartBData.Add("AcquisitionType", MainViewModel.Instance.IsAuthenticated ? video.IsPurchased ? "Purchase" : "Stream" : "FreeStream");
                 PartBData.Add("AcquisitionContext", MainViewModel.Instance.IsAuthenticated ? video.IsPurchased ? "Collection" : "Store" : "Store");
-                PartBData.Add("AcquisitionContextType", video.MediaType == MediaTypes.Movie ? "Movie" : "TVEpisode");
+                PartBData.Add("AcquisitionContextType", video.MediaType == VideoType.VideoMarketplaceMovie ? "Movie" : "TVEpisode");
                 PartBData.Add("AcquisitionContextId", video.MediaId);
                 PartBData.Add("PlaybackIsStream", video.OfflineUrl == null ? "0" : "1");
                 PartBData.Add("PlaybackIsTethered", "-1");

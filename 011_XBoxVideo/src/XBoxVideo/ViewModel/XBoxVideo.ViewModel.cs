@@ -242,7 +242,7 @@ namespace XBoxVideo.ViewModel
                         // Movies get a 219x300 portrait thumbnail and everything else a 200x200
                         // square one. The size query is appended with '&', so ImageUrl must
                         // already carry a query string.
-                        video.ThumbnailUrl = video.VideoType == VideoType.MOVIE ?
+                        video.ThumbnailUrl = video.VideoType == VideoType.VideoMarketplaceMovie ?
                                 string.Format(
                                 "{0}{1}", 
                                 sl.Element("ImageUrl").Value,
@@ -264,7 +264,7 @@ namespace XBoxVideo.ViewModel
 
                         // Stop after three items if the third is a movie, otherwise after four.
                         // Only the item just added is checked, so earlier types do not matter.
-                        if (list.Count == 3 && video.VideoType == VideoType.MOVIE)
+                        if (list.Count == 3 && video.VideoType == VideoType.VideoMarketplaceMovie)
                         {
                             break;
                         }
@@ -286,6 +286,8 @@ namespace XBoxVideo.ViewModel
     public class PersonalVideo : Video
     {
         public DateTime DateCreated { get; set; }
+
+        public IsolatedImage SmallImage { get; set; }
     }
 
     public class PurchaseViewModel : ResultItem

@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BrataLio.ViewModel;
+using DaldaVan.ViewModel;
+
+namespace XBoxVideo.ViewModel
+{
+    /// <summary>
+    /// A catalogue or collection title: a movie, series, season, episode or local video. Purchase
+    /// state is looked up in the purchase history on every read.
+    /// </summary>
+    public class Video : ResultItem
+    {
+        private DownloadModel downloadData;
+
+        public Video()
+        {
+            Image = new IsolatedImage(null, MainViewModel.Instance.Placeholders["PreviewVideoSmall"], ImageSize.Medium, false, false, false);
+        }
+
+        public string Name { get; set; }
+
+        public string ThumbnailUrl { get; set; }
+
+        public string ThumbnailUrl_MusicHub { get; set; }
+
+        public string BackgroundImageUrl { get; set; }
+
+        public string ExplanationText { get; set; }
+
+        public string LocalVideoUrl { get; set; }
+
+        public string MediaId { get; set; }
+
+        public string ParentId { get; set; }
+
+        public string ShareUrl { get; set; }
+
+        public VideoType VideoType { get; set; }
+
+        public bool IsCollectionInstance { get; set; }
+
+        public bool ShowDownloadStatusUI { get; set; }
+
+        public double DurationInSeconds { get; set; }
+
+        public bool IsClosedCaptioning { get; set; }
+
+        public List<ClosedCaption> ClosedCaptions { get; set; }
+
+        public List<ProviderContent> ProviderContents { get; set; }
+
+        public LocationInfo StreamLocationInfo { get; set; }
+
+        public IsolatedImage Image { get; set; }
+
+        public string PreviewUrl { get; set; }
+
+        public bool IsPreviewUrlAvailable { get; set; }
+
+        public bool IsAssetLocationCompleted { get; set; }
+
+        public string AssetLocationError { get; set; }
+
+        public bool IsFreePrePurchased { get; set; }
+
+        public string FreePurchaseSignedOffer { get; set; }
+
+        public string FreePurchaseOfferId { get; set; }
+
+        public string DownloadUrl { get; set; }
+
+        public long SizeInBytes { get; set; }
+
+        public bool IsPurchased
+        {
+            get { return PurchaseHistoryHelper.GetStatusIsPurchased(Id); }
+        }
+
+        public bool IsDownloadable
+        {
+            get { return PurchaseHistoryHelper.GetStatusIsDownloadable(Id); }
+        }
+
+        /// <summary>
+        /// The signed-in user's resume entry for this title, created on first read.
+        /// </summary>
+        public PlaybackHistoryItem PlaybackHistoryItem
+        {
+            get { return PlaybackHelper.GetPlaybackItemInstance(Id, DurationInSeconds); }
+        }
+
+        /// <summary>
+        /// Created on first read (also after being set to null) with status None.
+        /// </summary>
+        public DownloadModel DownloadData
+        {
+            get
+            {
+                if (downloadData == null)
+                {
+                    downloadData = new DownloadModel();
+                    downloadData.Status = Enums.DownloadStatus.None;
+                }
+
+                return downloadData;
+            }
+
+            set
+            {
+                downloadData = value;
+                RaisePropertyChanged("DownloadData");
+            }
+        }
+
+        public override void LoadIsoImages()
+        {
+            Image.LoadIsoImageAsync();
+        }
+
+        /// <summary>
+        /// True when the download instance of this title has a licence recorded in the purchase
+        /// history.
+        /// </summary>
+        public bool CheckLicenseAvailabilityonHistory()
+        {
+            MediaInstance mediaInstance = PurchaseHistoryHelper.GetDownloadMediaInstance(Id, ProviderContents);
+            return mediaInstance != null && mediaInstance.IsLicenseAvailable.HasValue && mediaInstance.IsLicenseAvailable.Value;
+        }
+
+        /// <summary>
+        /// Asks the delivery service where the preview of this title streams from. PreviewUrl or
+        /// AssetLocationError is set, then IsAssetLocationCompleted.
+        /// </summary>
+        public void GetPreviewAssetLocation()
+        {
+            var wrh = new WebRequestHelper(RequestMethod.POST, ContentType.Json);
+            wrh.Request = string.Format(Constants.AssetLocationUrl, MainViewModel.Instance.AppSettings.CurrentRegionCultureString);
+            wrh.AcceptHeaderRequired = true;
+            wrh.PostData = string.Format(Constants.AssetLocationRequest, MediaId, "Preview", "false", MainViewModel.Instance.DeviceUniqueId);
+            wrh.DownloadFinished += (s, de) =>
+            {
+                LocationInfo locationInfo = string.IsNullOrEmpty(de.Error) ? LocationInfo.Parse(de.Result) : null;
+                if (locationInfo != null && locationInfo.PlaybackUrl != null)
+                {
+                    PreviewUrl = locationInfo.PlaybackUrl;
+                }
+                else
+                {
+                    AssetLocationError = string.IsNullOrEmpty(de.Error) ? de.Result : de.Error;
+                }
+
+                IsAssetLocationCompleted = true;
+                RaisePropertyChanged("PreviewUrl");
+            };
+            wrh.CallWebService();
+        }
+
+        /// <summary>
+        /// Requests the offline licence of this title's download instance from the licensing
+        /// service. The callback gets (success, error response, error message); on success the
+        /// instance is marked licensed in the purchase history.
+        /// </summary>
+        public void DownloadOfflineLicense(Action<bool, string, string> callback)
+        {
+            MediaInstance mediaInstance = PurchaseHistoryHelper.GetDownloadMediaInstance(Id, ProviderContents);
+            PurchasedItem purchasedItem = PurchaseHistoryHelper.GetPurchasedItem(Id);
+            ProviderOfferInstance offerInstance = ProviderContents == null || mediaInstance == null ? null :
+                ProviderContents.Where(p => p.MediaInstanceID == mediaInstance.MediaInstanceId && p.OfferInstances != null)
+                    .SelectMany(p => p.OfferInstances).FirstOrDefault(o => o.OfferId == purchasedItem.OfferId);
+
+            if (offerInstance == null || MainViewModel.Instance.AuthenticatedUser == null || MainViewModel.Instance.AuthenticatedUser.XSTSLicensingToken == null)
+            {
+                callback(false, null, null);
+                return;
+            }
+
+            var request = new LicenseRequest
+            {
+                ClientChallenge = string.Empty,
+                ClientType = "WinPhone8Video",
+                DeviceName = string.Format(Constants.InventoryDeviceNameFormat, MainViewModel.Instance.DeviceUniqueId),
+                PolicyTicket = offerInstance.SignedLicensePolicyTicket
+            };
+
+            var token = MainViewModel.Instance.AuthenticatedUser.XSTSLicensingToken;
+            var wrh = new WebRequestHelper(RequestMethod.POST, ContentType.Json);
+            wrh.Request = Constants.AcquireLicenseUrl;
+            wrh.AcceptHeaderRequired = true;
+            wrh.Headers = new Dictionary<string, string>();
+            wrh.Headers.Add("Authorization", string.Format("XBL3.0 x={0};{1}", token.DisplayClaims.Xui[0].Uhs, token.Token));
+            wrh.PostData = Serializer.SerializeToJsonString(request);
+            wrh.DownloadFinished += (s, de) =>
+            {
+                XdlcLicenseResponse response = string.IsNullOrEmpty(de.Error) ? XdlcLicenseResponse.Parse(de.Result) : null;
+                if (response != null && response.Keys != null && response.Keys.Count > 0)
+                {
+                    mediaInstance.IsLicenseAvailable = true;
+                    callback(true, null, null);
+                }
+                else
+                {
+                    callback(false, string.IsNullOrEmpty(de.Error) ? de.Result : de.Error, null);
+                }
+            };
+            wrh.CallWebService();
+        }
+    }
+}
