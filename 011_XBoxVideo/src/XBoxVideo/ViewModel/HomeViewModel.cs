@@ -15,9 +15,9 @@ using XboxVideoNative.Service;
 using XBoxVideo.ViewModel.Purchase;
 using XBoxVideo.ViewModel.Search;
 using XBoxVideo.Controls;
+using DaldaVan.ViewModel;
 #if WINDOWS_PHONE
 using Microsoft.Phone.PersonalInformation;
-using DaldaVan.ViewModel;
 #endif
 #endregion
 
