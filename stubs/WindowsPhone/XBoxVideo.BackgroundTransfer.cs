@@ -220,7 +220,9 @@ namespace Windows.Networking.BackgroundTransfer
         /// </summary>
         private sealed class DownloadTransfer : IAsyncOperationWithProgress<DownloadOperation, DownloadOperation>
         {
+            private static int lastId;
             private readonly DownloadOperation operation;
+            private readonly uint id = (uint)Interlocked.Increment(ref lastId);
             private AsyncOperationWithProgressCompletedHandler<DownloadOperation, DownloadOperation> completed;
             private AsyncStatus? finished;
 
@@ -230,6 +232,21 @@ namespace Windows.Networking.BackgroundTransfer
             }
 
             public AsyncOperationProgressHandler<DownloadOperation, DownloadOperation> Progress { get; set; }
+
+            public Exception ErrorCode
+            {
+                get { return null; }
+            }
+
+            public uint Id
+            {
+                get { return this.id; }
+            }
+
+            public AsyncStatus Status
+            {
+                get { return this.finished ?? AsyncStatus.Started; }
+            }
 
             public AsyncOperationWithProgressCompletedHandler<DownloadOperation, DownloadOperation> Completed
             {
@@ -256,6 +273,10 @@ namespace Windows.Networking.BackgroundTransfer
             public void Cancel()
             {
                 this.operation.Cancel();
+            }
+
+            public void Close()
+            {
             }
 
             internal void ReportProgress()
