@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
+using BrataLio.ViewModel;
 
 namespace XBoxVideo.ViewModel
 {

@@ -5,6 +5,7 @@ using System.IO;
 using System.IO.IsolatedStorage;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Media.Imaging;
 using BrataLio.ViewModel;
 using DaldaVan.ViewModel;
 using Microsoft.Phone.Info;
@@ -41,7 +42,6 @@ namespace XBoxVideo.ViewModel
         public MainViewModel()
         {
             instance = this;
-            InstanceBase = this;
             AppLaunchTime = DateTime.Now;
             CacheLifeTime = TimeSpan.FromHours(1);
             DelayInterval = 1;
@@ -54,7 +54,7 @@ namespace XBoxVideo.ViewModel
                 { "x-xbl-contract-version", "3.2" },
                 { "x-xbl-device-type", "WindowsPhone" }
             };
-            Placeholders = new Dictionary<string, string> { { "PreviewVideoSmall", "/Images/PreviewVideoSmall.png" } };
+            Placeholders = new Dictionary<string, BitmapImage> { { "PreviewVideoSmall", new BitmapImage(new Uri("/Images/PreviewVideoSmall.png", UriKind.Relative)) } };
             RatingHistory = new Dictionary<string, string>();
             StoreSearchSuggestions = new ObservableCollection<string>();
             CollectionSearchSuggestions = new ObservableCollection<string>();
@@ -220,7 +220,7 @@ namespace XBoxVideo.ViewModel
 
         public Dictionary<string, string> EdsRequestHeaders { get; private set; }
 
-        public Dictionary<string, string> Placeholders { get; private set; }
+        public Dictionary<string, BitmapImage> Placeholders { get; private set; }
 
         public Dictionary<string, string> RatingHistory { get; private set; }
 

@@ -1,4 +1,5 @@
 using Newtonsoft.Json.Linq;
+using BrataLio.ViewModel;
 
 namespace XBoxVideo.ViewModel
 {

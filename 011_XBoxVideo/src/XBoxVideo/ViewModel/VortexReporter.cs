@@ -9,6 +9,7 @@ using System.Windows;
 using System.Threading.Tasks;
 using System.Security.Cryptography;
 using DaldaVan.ViewModel;
+using BrataLio.ViewModel;
 
 namespace XBoxVideo.ViewModel
 {

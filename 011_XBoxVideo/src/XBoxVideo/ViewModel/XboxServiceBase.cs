@@ -11,9 +11,6 @@ namespace XBoxVideo.ViewModel
     /// </summary>
     public abstract class XboxServiceBase : ServiceRequestBase
     {
-        private bool isEdsRequest;
-        private bool isAuthorizationHeaderRequired;
-
         protected XboxServiceBase()
         {
         }
@@ -23,30 +20,14 @@ namespace XBoxVideo.ViewModel
         {
         }
 
-        public bool IsEdsRequest
-        {
-            get { return isEdsRequest; }
-            set
-            {
-                isEdsRequest = value;
-                AddXboxHeaders();
-            }
-        }
+        public bool IsEdsRequest { get; set; }
 
         /// <summary>
         /// Marks a request to the discovery feeds, which answer XML and need no headers.
         /// </summary>
         public bool IsCompassFeedRequest { get; set; }
 
-        public bool IsAuthorizationHeaderRequired
-        {
-            get { return isAuthorizationHeaderRequired; }
-            set
-            {
-                isAuthorizationHeaderRequired = value;
-                AddXboxHeaders();
-            }
-        }
+        public bool IsAuthorizationHeaderRequired { get; set; }
 
         public Dictionary<string, string> XboxRequestHeaders
         {
@@ -54,10 +35,10 @@ namespace XBoxVideo.ViewModel
         }
 
         /// <summary>
-        /// Adds the headers the flags call for that are not there yet; headers already set are
-        /// kept.
+        /// Before each send, adds the headers the flags call for that are not there yet; headers
+        /// already set are kept.
         /// </summary>
-        protected void AddXboxHeaders()
+        protected override void PrepareRequestHeaders()
         {
             var main = MainViewModel.Instance;
             if (IsEdsRequest)
