@@ -17,6 +17,7 @@ namespace XBoxVideo.ViewModel
         public Video()
         {
             Image = new IsolatedImage(null, MainViewModel.Instance.Placeholders["PreviewVideoSmall"], ImageSize.Medium, false, false, false);
+            ProviderContents = new List<ProviderContent>();
         }
 
         public string Name { get; set; }
