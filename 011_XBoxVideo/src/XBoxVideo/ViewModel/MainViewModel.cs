@@ -17,7 +17,7 @@ namespace XBoxVideo.ViewModel
     /// <summary>
     /// The app's central view model: settings, the signed-in user, shared lists, busy state and
     /// the services every page reaches through Instance. Its settings and user are kept in the
-    /// phone's isolated storage settings.
+    /// phone's isolated storage settings; SaveAppSettings stores the settings.
     /// </summary>
     public class MainViewModel : MainVMBase
     {
@@ -61,11 +61,16 @@ namespace XBoxVideo.ViewModel
             CollectionSearchSuggestionsEntireList = new List<string>();
 
             AppSettings = LoadAppSettings();
+            AppSettings.PackageVersion = typeof(MainViewModel).Assembly.GetName().Version.ToString();
             authenticatedUser = LoadUser();
             isAuthenticated = authenticatedUser.XSTSToken_MMP != null;
 
             HomeViewModel = new HomeViewModel();
             AuthenticationHelper = new AuthenticationHelper();
+            if (BackgroundDownload == null)
+            {
+                BackgroundDownload = new BTService.BlueBTService();
+            }
         }
 
         public static MainViewModel Instance
