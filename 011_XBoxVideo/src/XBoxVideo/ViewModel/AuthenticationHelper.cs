@@ -9,6 +9,7 @@ using Microsoft.Phone.Tasks;
 using System.Net;
 using System.Windows;
 using Newtonsoft.Json;
+using System.Web;
 
 namespace XBoxVideo.ViewModel
 {
