@@ -37,7 +37,7 @@ namespace Toolkit.Common.Tests
             await cache.Save("ModelManager\\Stack.xml", stack);
 
             Assert.True(await cache.ExistInCache("ModelManager\\Stack.xml"));
-            Assert.True(File.Exists(Path.Combine(Storage.Root, "Local", "ModelManager", "Stack.xml")));
+            Assert.True(File.Exists(Path.Combine(WindowsPhone.DataFolder.LocalFolder, "ModelManager", "Stack.xml")));
             var loaded = await cache.Load<XmlSerializableStack<Guid>>("ModelManager\\Stack.xml");
             Assert.Equal(top, loaded.Pop());
             Assert.Equal(bottom, loaded.Pop());
