@@ -1,0 +1,144 @@
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Toolkit.Tests
+{
+    using System;
+    using System.IO;
+    using System.Runtime.Serialization;
+    using System.Threading.Tasks;
+    using System.Windows;
+    using Microsoft.Phone.Controls;
+    using Toolkit.Common;
+    using Container = Toolkit.Common.Container;
+
+    /// <summary>
+    /// The host's part: a fresh data folder, the app's container wiring of the toolkit services,
+    /// and a way to run code on the UI thread.
+    /// </summary>
+    internal static class Phone
+    {
+        static Phone()
+        {
+            Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(Path.GetTempPath(), "ToolkitTests-" + Guid.NewGuid().ToString("N")));
+        }
+
+        public static void RegisterServices()
+        {
+            var threads = new ThreadManager();
+            var storage = new IsolatedStorageManager();
+            var cache = new CacheManager(new Type[0]);
+            Container.Instance.Register<IThreadManager>(() => threads);
+            Container.Instance.Register<IIsolatedStorageManager>(() => storage);
+            Container.Instance.Register<ICacheManager>(() => cache);
+        }
+
+        public static Task OnUI(Action action)
+        {
+            var done = new TaskCompletionSource<bool>();
+            Deployment.Current.Dispatcher.BeginInvoke(() =>
+            {
+                try
+                {
+                    action();
+                    done.SetResult(true);
+                }
+                catch (Exception e)
+                {
+                    done.SetException(e);
+                }
+            });
+            return done.Task;
+        }
+
+        public static async Task<T> Within<T>(Task<T> task)
+        {
+            Assert.Same(task, await Task.WhenAny(task, Task.Delay(5000)));
+            return await task;
+        }
+    }
+
+    /// <summary>
+    /// A page that keeps its context, as the app's page base does.
+    /// </summary>
+    public class TestPage : PhoneApplicationPage, IApplicationPage
+    {
+        private IApplicationPageContext context = PageContext.Empty;
+
+        public TestPage()
+        {
+            Application.LoadComponent(this, new Uri("/Toolkit.Tests;component/TestPage.xaml", UriKind.Relative));
+        }
+
+        public bool NeedToSaveViewModel => true;
+
+        public bool AllowMultipleInstances => true;
+
+        public bool Persistent => false;
+
+        public bool RemoveFromNavigationStack => false;
+
+        public IApplicationPageContext Context
+        {
+            get { return this.context; }
+            set { this.context = value; this.DataContext = value.DataContext; }
+        }
+
+        public bool IsAppBarVisible => false;
+
+        public bool IsUtilityBarVisible => true;
+
+        public bool IsNavigateBackButtonVisible => true;
+
+        public bool IsSystemTrayVisible => true;
+
+        public bool IsAppBarMinimizable => false;
+
+        public bool HandleWebViewObscured => false;
+
+        public void PageNavigatedFrom(ShellNavigationEventArgs navigationArgs)
+        {
+        }
+
+        public void PageNavigatedTo(ShellNavigationEventArgs navigationArgs)
+        {
+        }
+    }
+
+    [DataContract(Namespace = "")]
+    public class NoteViewModel : ViewModelBase
+    {
+        public NoteViewModel()
+            : base(false)
+        {
+        }
+
+        [DataMember]
+        public string Text { get; set; }
+    }
+
+    internal class TestApplication : Application, Toolkit.IApplication
+    {
+        public event EventHandler<ActivationCommandArgs> ActivationCommand;
+
+        public PhoneApplicationFrame RootFrame { get; set; }
+    }
+
+    internal class NoComponents : IShellComponents
+    {
+        public Func<System.Windows.Controls.UserControl> AppBarFactory => null;
+
+        public Func<System.Windows.Controls.UserControl> DrawerFactory => null;
+
+        public Func<System.Windows.Controls.UserControl> BusyNavigationFactory => null;
+
+        public Func<System.Windows.Controls.UserControl> UtilityBarFactory => null;
+
+        public Func<System.Windows.Controls.UserControl> DashboardFactory => null;
+
+        public bool ShowDashboardOnLaunch => false;
+
+        public Uri SplashScreenImageSource => null;
+    }
+}
