@@ -1,6 +1,7 @@
 namespace GamesHub.Model
 {
     using System;
+    using System.IO.IsolatedStorage;
     using Windows.Storage;
     using System.Diagnostics.CodeAnalysis;
     using System.Threading.Tasks;
@@ -38,11 +39,11 @@ namespace GamesHub.Model
             try
             {
                 // Checked first so a cache that was never created is not an error.
-                if (await ContainerExtensions.IsolatedStorageManager(Container.Instance).FolderExists(AssetCacheFolder))
+                if (await Toolkit.Common.ContainerExtensions.IsolatedStorageManager(Container.Instance).FolderExists(AssetCacheFolder))
                 {
                     // Only the contents are removed; the folder itself stays for later use by
                     // GetAssetCacheFolder.
-                    await ContainerExtensions.IsolatedStorageManager(Container.Instance).DeleteFolderContents(AssetCacheFolder);
+                    await Toolkit.Common.ContainerExtensions.IsolatedStorageManager(Container.Instance).DeleteFolderContents(AssetCacheFolder);
                 }
             }            
             catch (IsolatedStorageException)

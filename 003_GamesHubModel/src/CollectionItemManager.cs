@@ -4,6 +4,7 @@ namespace GamesHub.Model
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using System.Globalization;
+    using System.IO.IsolatedStorage;
     using System.Linq;
     using System.Threading.Tasks;
     using Windows.ApplicationModel;

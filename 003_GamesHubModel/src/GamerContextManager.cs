@@ -31,9 +31,8 @@ namespace GamesHub.Model
 
             try
             {
-                // This reads only the cached or stored context and never starts a refresh, so it
-                // can run while another manager's refresh is in progress.
-                GamerContext data = await modelManager.GetCurrentData(false, false);
+                // Reads the cached or stored context, and refreshes it when there is none yet.
+                GamerContext data = await ModelManagerDataHelper.GetCurrentData(modelManager, false, false);
 
                 // A blank locale becomes null, and RefreshData treats null as a reason to skip
                 // localized refreshes.

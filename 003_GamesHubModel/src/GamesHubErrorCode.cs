@@ -2,7 +2,7 @@ namespace GamesHub.Model
 {
     /// <summary>
     /// None is zero, so a default-initialised value means no error; values after Unknown are
-    /// numbered 2 to 5 in order.
+    /// numbered 2 to 7 in order.
     /// </summary>
     public enum GamesHubErrorCode
     {
@@ -11,6 +11,8 @@ namespace GamesHub.Model
         NoNetwork,
         FileReadError,
         FileWriteError,
-        XboxAccountError
+        XboxAccountError,
+        TokenError,
+        AuthStateInvalid
     }
 }

@@ -47,9 +47,8 @@ namespace GamesHub.Model
 
             try
             {
-                // force is always true here, so every refresh asks the service for fresh
-                // notifications.
-                notificationListAndSyncedStatus = await xboxLiveServiceManager.GetInviteNotifications(force: true, locale: serviceLocale);
+                // Only the notifications meant to be shown to the user are asked for.
+                notificationListAndSyncedStatus = await xboxLiveServiceManager.GetInviteNotifications(userVisibleOnly: true, serviceLocale: serviceLocale);
             }
             catch (Exception ex)
             {

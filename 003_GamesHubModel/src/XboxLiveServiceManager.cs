@@ -121,7 +121,7 @@ namespace GamesHub.Model
         {
             // Only the friends section is requested, and the empty gamertag leaves the gamertag
             // parameter blank in the query.
-            const long sectionFlags = (long)ProfileSectionFlags.Friends;
+            const long sectionFlags = (long)ProfileSections.Friends;
             const long friendSectionFlags = (long)FriendsSectionFlags.None;
 
             string endpoint = String.Format(CultureInfo.InvariantCulture, GetProfileUriBase, sectionFlags, friendSectionFlags, String.Empty);

@@ -326,9 +326,9 @@ namespace GamesHub.ViewModel
                         case NotificationType.CompetitionMatch: // fall through
                         case NotificationType.PendingCompetitionMatch:
 
-                            // A synchronized invite never gets a tile here; it only starts the
-                            // server sync. Every other status becomes a your-turn tile.
-                            if (invite.Status == NotificationStatus.Synchronized)
+                            // A read invite never gets a tile here; it only starts the server
+                            // sync. Every other status becomes a your-turn tile.
+                            if (invite.Status == NotificationStatus.Read)
                             {
                                 PerformSyncForInvite(invite, serviceLocale);
                             }
