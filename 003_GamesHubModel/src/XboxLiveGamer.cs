@@ -5,6 +5,7 @@ namespace GamesHub.Model
     using System.Runtime.Serialization;
     using Toolkit.Common;
     using Contracts;
+    using Container = Toolkit.Common.Container;
 
     /// <summary>
     /// Empty namespace keeps serialized element names unqualified.
