@@ -5,8 +5,8 @@
 // in System.Diagnostics.Trace; a package without a thumbnail has no thumbnail token.
 namespace Windows.ApplicationModel
 {
-    using System;
-    using System.Diagnostics;
+    using global::System;
+    using global::System.Diagnostics;
     using Windows.Phone.Storage.SharedAccess;
 
     public sealed class PackageId
@@ -53,10 +53,10 @@ namespace Windows.ApplicationModel
 
 namespace Windows.Phone.Management.Deployment
 {
-    using System;
-    using System.Collections.Generic;
-    using System.IO;
-    using System.Text.Json;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.IO;
+    using global::System.Text.Json;
     using Windows.ApplicationModel;
 
     public static class InstallationManager
@@ -111,7 +111,7 @@ namespace Windows.Phone.Management.Deployment
 
 namespace Windows.ApplicationModel.Store
 {
-    using System;
+    using global::System;
     using Windows.Phone.Management.Deployment;
 
     public static class CurrentApp

@@ -1,10 +1,24 @@
 // Stand-in for Windows.Phone.Storage.SharedAccess.SharedStorageAccessManager: files another app shares
-// by token (here: the package thumbnails of the InstallationManager stand-in).
+// by token (here: the package thumbnails of the InstallationManager stand-in), copied into a local
+// folder on request; and Windows.Storage.NameCollisionOption, which that copy takes.
+namespace Windows.Storage
+{
+    public enum NameCollisionOption
+    {
+        GenerateUniqueName = 0,
+        ReplaceExisting = 1,
+        FailIfExists = 2,
+    }
+}
+
 namespace Windows.Phone.Storage.SharedAccess
 {
-    using System;
-    using System.Collections.Generic;
-    using System.IO;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.IO;
+    using global::System.Threading.Tasks;
+    using Windows.Foundation;
+    using Windows.Storage;
 
     public static class SharedStorageAccessManager
     {
@@ -13,6 +27,22 @@ namespace Windows.Phone.Storage.SharedAccess
         public static string GetSharedFileName(string fileToken)
         {
             return Path.GetFileName(GetSharedFilePath(fileToken));
+        }
+
+        public static IAsyncOperation<StorageFile> CopySharedFileAsync(IStorageFolder destinationFolder, string desiredNewName, NameCollisionOption option, string existingFileToken)
+        {
+            if (destinationFolder == null)
+            {
+                throw new ArgumentNullException("destinationFolder");
+            }
+
+            string source = GetSharedFilePath(existingFileToken);
+            return Task.Run(async () =>
+            {
+                StorageFile copy = await destinationFolder.CreateFileAsync(desiredNewName, (CreationCollisionOption)option);
+                File.Copy(source, copy.Path, true);
+                return copy;
+            }).AsAsyncOperation();
         }
 
         internal static string AddFile(string path)
