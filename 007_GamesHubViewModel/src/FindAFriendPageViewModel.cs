@@ -244,7 +244,8 @@ namespace GamesHub.ViewModel
                 .Show(
                     message,
                     title,
-                    Resource.MessageBox_OKButtonText);
+                    Resource.MessageBox_OKButtonText,
+                    MessageBoxPriority.Default);
 
             // Input is enabled again only after the user dismisses the box.
             this.IsUserInputNeeded = true;

@@ -352,7 +352,8 @@ namespace GamesHub.ViewModel
                     Resource.Resource.MessageDetailPage_BlockUser_Msg_Body,
                     Resource.Resource.MessageDetailPage_BlockUser_Msg_Title,
                     Resource.Resource.AppBar_BlockMenuItem,
-                    Resource.Resource.AppBar_CancelIconText);
+                    Resource.Resource.AppBar_CancelIconText,
+                    MessageBoxPriority.Default);
                 // Only the confirming button, the block item, makes the result true. Cancel, or
                 // dismissing the box, leaves the sender unblocked.
                 bool block = result;
@@ -479,17 +480,17 @@ namespace GamesHub.ViewModel
         /// <returns>Task containing the boolean result.</returns>
         private static async Task<bool> DeleteMessage(uint messageId)
         {
-            IXboxLiveServiceManager service = Container.Instance.ModelManagerService().XboxLiveServiceManager;
+            IXboxLiveServiceManager service = Container.Instance.XboxLiveServiceManager();
 
             bool success = await MessageDetailViewModel.PerformServiceRequestAndInterpretResponse(
                 messageId,
-                Resource.Resource.MessageDetail_Deleting_Message,
+                Resource.Resource.MessageDetailsPage_DeletingOverlay,
                 service.DeleteMessage,
                 MessageDetailViewModel.DeleteMessageSuccess,
                 MessageDetailViewModel.DeleteMessageFailed,
-                Resource.Resource.MessageDetail_Deleting_ERROR,
-                Resource.Resource.MessageDetail_Deleting_Fail,
-                Resource.Resource.MessageDetail_Deleting_Timeout);
+                Resource.Resource.MessageDetailPage_DeleteMessage_Error,
+                Resource.Resource.MessageDetailPage_DeleteMessage_Failure,
+                Resource.Resource.MessageDetailPage_DeleteMessage_Timeout);
 
             return success;
         }
@@ -519,17 +520,17 @@ namespace GamesHub.ViewModel
         /// <returns>Task containing the block result.</returns>
         private static async Task<bool> BlockSender(uint messageId)
         {
-            IXboxLiveServiceManager service = Container.Instance.ModelManagerService().XboxLiveServiceManager;
+            IXboxLiveServiceManager service = Container.Instance.XboxLiveServiceManager();
 
             bool success = await MessageDetailViewModel.PerformServiceRequestAndInterpretResponse(
                 messageId,
-                Resource.Resource.MessageDetailPage_BlockSenderWaitOverlayText,
-                service.BlockUser,
+                Resource.Resource.YouProfilePage_UpdatingOverlay,
+                service.BlockSender,
                 MessageDetailViewModel.BlockSenderSuccess,
                 MessageDetailViewModel.BlockSenderFailed,
-                Resource.Resource.MessageDetailPage_BlockUser_MsgFailedBody,
-                Resource.Resource.MessageDetailPage_BlockUser_MsgFailedBody,
-                Resource.Resource.MessageDetailPage_BlockUser_MsgTimedoutBody);
+                Resource.Resource.MessageDetailPage_BlockSender_Error,
+                Resource.Resource.MessageDetailPage_BlockSender_Failure,
+                Resource.Resource.MessageDetailPage_BlockSender_Timeout);
 
             return success;
         }
@@ -586,7 +587,7 @@ namespace GamesHub.ViewModel
 
             try
             {
-                Container.Instance.UIInterruptService().ShowBlockingWait(blockingWaitOverlayText);
+                Container.Instance.UIInterruptService().ShowBlockingWait(blockingWaitOverlayText, 0);
 
                 string locale = await GamerContextManager.GetAccountLocale();
 
@@ -657,17 +658,17 @@ namespace GamesHub.ViewModel
             {
                 case ServiceResponseStatus.Failure:
                     await Container.Instance.MessageBoxManager()
-                        .Show(failureMessage, string.Empty, Resource.Resource.MessageBox_OKButtonText);
+                        .Show(failureMessage, string.Empty, Resource.Resource.MessageBox_OKButtonText, MessageBoxPriority.Default);
                     break;
 
                 case ServiceResponseStatus.Timedout:
                     await Container.Instance.MessageBoxManager()
-                        .Show(timedoutMessage, string.Empty, Resource.Resource.MessageBox_OKButtonText);
+                        .Show(timedoutMessage, string.Empty, Resource.Resource.MessageBox_OKButtonText, MessageBoxPriority.Default);
                     break;
 
                 case ServiceResponseStatus.Error:
                     await Container.Instance.MessageBoxManager()
-                        .Show(errorMessage, string.Empty, Resource.Resource.MessageBox_OKButtonText);
+                        .Show(errorMessage, string.Empty, Resource.Resource.MessageBox_OKButtonText, MessageBoxPriority.Default);
                     break;
             }
         }

@@ -82,7 +82,7 @@ namespace GamesHub.ViewModel
         /// Initializes a new instance of the ProfilePageViewModel class.
         /// </summary>
         public ProfilePageViewModel()
-            : base(isRemoteLoaded: false)
+            : base(checkNetworkAvailability: false)
         {
             // The achievements child is bound to the gamer tag read at construction; a later
             // change of CurrentGamer does not reach it.

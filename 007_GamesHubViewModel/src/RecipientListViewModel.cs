@@ -46,7 +46,7 @@ namespace GamesHub.ViewModel
         /// Initializes a new instance of the RecipientListViewModel class.
         /// </summary>
         public RecipientListViewModel()
-            : base(isRemoteLoaded: false)
+            : base(checkNetworkAvailability: false)
         {
         }
 
@@ -55,7 +55,7 @@ namespace GamesHub.ViewModel
         /// </summary>
         /// <param name="newRecipientCallBack">Callback for indicating new recipient has been selected</param>
         public RecipientListViewModel(Action<string> newRecipientCallBack)
-            : base(isRemoteLoaded: false)
+            : base(checkNetworkAvailability: false)
         {
             // Only this constructor takes a callback; with the parameterless one, the callback
             // stays null.
