@@ -7,6 +7,7 @@ using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Toolkit.Common;
+using Container = Toolkit.Common.Container;
 
 namespace GamesHub.ViewModel
 {

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Collections.ObjectModel;
 using Toolkit.Common;
+using Container = Toolkit.Common.Container;
 
 namespace GamesHub.ViewModel
 {
