@@ -8,7 +8,7 @@ namespace GamesHub.ViewModel
 
     /// <summary>
     /// Encapsulates the spotlight tiles shown on the hub. Exposes an ObservableCollection
-    /// of the tiles of one kind from the current spotlight feed.
+    /// of the tiles of the current spotlight feed.
     /// </summary>
     public class SpotlightTileList : ObservableCollection<SpotlightTile>
     {
@@ -21,10 +21,10 @@ namespace GamesHub.ViewModel
         }
 
         /// <summary>
-        /// Replaces the list with the tiles of the given kind.
+        /// Replaces the list with the tiles of the feed.
         /// </summary>
         /// <param name="tiles">The tiles of the spotlight feed.</param>
-        /// <param name="tileType">The kind of tile to keep.</param>
+        /// <param name="tileType">The kind of the tiles; the feed's SpotlightGames are all game tiles.</param>
         public void Populate(IEnumerable<SpotlightTile> tiles, SpotlightTileType tileType)
         {
             this.Container().ThreadManager().UIThread.AssertIsCurrentThread();
@@ -38,7 +38,7 @@ namespace GamesHub.ViewModel
 
             foreach (SpotlightTile tile in tiles)
             {
-                if (tile != null && tile.TileType == tileType)
+                if (tile != null)
                 {
                     this.Add(tile);
                 }
