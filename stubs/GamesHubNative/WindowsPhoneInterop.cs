@@ -12,7 +12,7 @@ namespace GamesHubNative
     using System.Text.Json;
     using System.Threading.Tasks;
 
-    public static class WindowsPhoneInterop
+    public static partial class WindowsPhoneInterop
     {
         private const string SignInStateVariable = "GAMESHUB_SIGNIN_STATE";
         private const string GamertagVariable = "GAMESHUB_GAMERTAG";
