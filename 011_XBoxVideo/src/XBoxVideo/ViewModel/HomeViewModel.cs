@@ -15,6 +15,7 @@ using XboxVideoNative.Service;
 using XBoxVideo.ViewModel.Purchase;
 using XBoxVideo.ViewModel.Search;
 using XBoxVideo.Controls;
+using DaldaVan.ViewModel;
 #if WINDOWS_PHONE
 using Microsoft.Phone.PersonalInformation;
 #endif
