@@ -4,6 +4,7 @@ namespace GamesHub.Shell
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using System.Threading.Tasks;
+    using System.Web;
     using System.Windows.Navigation;
     using GamesHub.Contracts;
     using GamesHub.ViewModel;

@@ -1,7 +1,8 @@
 namespace GamesHub.Contracts
 {
     /// <summary>
-    /// Priority of a message box request.
+    /// Priority of a message box request. The message box manager tells three apart (Default, High,
+    /// Informational); callers name the others, which are joined to them here.
     /// </summary>
     public enum MessageBoxPriority
     {
@@ -14,16 +15,16 @@ namespace GamesHub.Contracts
         /// <summary>Information only.</summary>
         Informational,
 
-        /// <summary>Shown with others of its kind.</summary>
-        Batched,
+        /// <summary>Same as Default: shown in turn with the others.</summary>
+        Batched = Default,
 
-        /// <summary>Medium priority.</summary>
-        Medium,
+        /// <summary>Same as Default.</summary>
+        Medium = Default,
 
-        /// <summary>Urgent.</summary>
-        Urgent,
+        /// <summary>Same as High.</summary>
+        Urgent = High,
 
-        /// <summary>Shown at once.</summary>
-        Immediate
+        /// <summary>Same as High.</summary>
+        Immediate = High
     }
 }

@@ -2,7 +2,8 @@
 // avatar scenes of GamesHubSceneSource, the store's Xbox-game check and the acceptance of new terms
 // of use. Nothing is drawn: a scene source keeps which scene is loaded and refuses scene actions
 // that do not fit it. A product is an Xbox game when the stand-in's list of Xbox games (the same
-// list GetTopXboxGamesAsync reads) names it. Terms can only be accepted by a signed-in user.
+// list GetTopXboxGamesAsync reads) names it. Terms can only be accepted by a signed-in user; accepting
+// them clears the terms-needed state (GamesHubShell.cs).
 namespace GamesHubNative
 {
     using System;
@@ -106,7 +107,11 @@ namespace GamesHubNative
         public static Task AcceptTOUAsync()
         {
             int status = GetAuthenticationStatus();
-            if (status != 0)
+            if (status == TermsOfUseNeededStatus)
+            {
+                SetSignedIn();
+            }
+            else if (status != 0)
             {
                 return Task.FromException(new InvalidOperationException("No signed-in user can accept the terms of use.") { HResult = status });
             }
