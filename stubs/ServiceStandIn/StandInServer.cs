@@ -27,7 +27,7 @@ namespace ServiceStandIn
     /// <summary>
     /// Starts and stops the stand-in server; tests start it in-process.
     /// </summary>
-    public static class StandInServer
+    public static partial class StandInServer
     {
         private static readonly object Gate = new object();
         private static readonly List<KeyValuePair<string, int>> Failures = new List<KeyValuePair<string, int>>();
@@ -170,7 +170,11 @@ namespace ServiceStandIn
                 { "musicdelivery-ssl.xboxlive.com", Accounts.Delivery },
                 { "licensing.xboxlive.com", Accounts.Licensing },
             };
+            AddGameRoutes(routes);
         }
+
+        /// <summary>Adds the GamesHub game services (GameServices.cs) to the routes.</summary>
+        static partial void AddGameRoutes(Dictionary<string, Func<Call, Reply>> routes);
 
         private static async Task Handle(HttpContext context)
         {
