@@ -108,6 +108,15 @@ namespace ServiceStandIn
             }
         }
 
+        /// <summary>Test hook: the credentials the user types at the sign-in page (null login: nobody types, the page stays open).</summary>
+        public static void SetKeyboardLogin(string login, string password)
+        {
+            lock (Gate)
+            {
+                Accounts.SetKeyboardLogin(login, password);
+            }
+        }
+
         /// <summary>The telemetry and feedback events received so far, one line each.</summary>
         public static IReadOnlyList<string> TelemetryEvents()
         {

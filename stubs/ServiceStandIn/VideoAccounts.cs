@@ -9,8 +9,11 @@
 // Login protocol for a window-less broker:
 //   GET  https://login.live.com/oauth20_authorize.srf?client_id=&scope=service::<site>::<policy>&response_type=token&redirect_uri=<desktop>
 //        -> 302 to <redirect_uri>#access_token=..&refresh_token=..&expires_in=..&scope=..&token_type=bearer&user_id=..
-//           when the MSPAuth session cookie or a refresh_token parameter is valid; otherwise 200 with an
-//           HTML form (fields login, passwd) that posts to https://login.live.com/ppsecure/post.srf?<same query>.
+//           when the MSPAuth session cookie or a refresh_token parameter is valid. Otherwise the page asks for
+//           credentials: a browser with no user at it (the stand-in broker) gets the answer to the credentials
+//           the configured user types (KeyboardLogin in data/accounts.json, set by StandInServer.SetKeyboardLogin;
+//           wrong ones redirect with #error=access_denied); with none configured, 200 with an HTML form
+//           (fields login, passwd) that posts to https://login.live.com/ppsecure/post.srf?<same query>.
 //   POST https://login.live.com/ppsecure/post.srf?<query> (or the authorize URL) with form login=&passwd=
 //        -> 302 to <redirect_uri>#access_token=... (and Set-Cookie MSPAuth) or to <redirect_uri>#error=access_denied&error_description=...
 //   POST https://login.live.com/oauth20_token.srf  form client_id=&scope=&grant_type=refresh_token&refresh_token=
@@ -45,6 +48,8 @@ namespace ServiceStandIn
         private readonly Dictionary<string, Token> tokens = new Dictionary<string, Token>(StringComparer.Ordinal);
         private readonly Dictionary<string, Flow> flows = new Dictionary<string, Flow>(StringComparer.OrdinalIgnoreCase);
         private readonly List<JsonObject> redeemCodes = new List<JsonObject>();
+        private string keyboardLogin;
+        private string keyboardPassword;
 
         public VideoAccounts(string json, VideoCatalogue catalogue)
         {
@@ -84,6 +89,11 @@ namespace ServiceStandIn
                 this.accounts.Add(account);
             }
 
+            if (data["KeyboardLogin"] != null)
+            {
+                this.SetKeyboardLogin((string)data["KeyboardLogin"]["login"], (string)data["KeyboardLogin"]["passwd"]);
+            }
+
             foreach (JsonObject code in data["RedeemCodes"].AsArray())
             {
                 this.redeemCodes.Add(code);
@@ -92,6 +102,13 @@ namespace ServiceStandIn
 
         /// <summary>Telemetry and feedback events received, one Part A/B line each.</summary>
         public List<string> Telemetry { get; private set; }
+
+        /// <summary>The credentials the user at the sign-in page types (null: nobody types, the page stays open).</summary>
+        public void SetKeyboardLogin(string login, string password)
+        {
+            this.keyboardLogin = login;
+            this.keyboardPassword = password;
+        }
 
         public void MarkPaid(string gamertagOrEmail, string offerId)
         {
@@ -161,20 +178,32 @@ namespace ServiceStandIn
             }
 
             Account account = null;
+            string login = null, password = null;
             if (call.Method == "POST")
             {
                 var form = HttpUtility.ParseQueryString(call.Body ?? string.Empty);
-                account = this.accounts.FirstOrDefault(a => string.Equals(a.Email, form["login"], StringComparison.OrdinalIgnoreCase) && a.Password == form["passwd"]);
-                if (account == null)
-                {
-                    return Redirect(redirect + "#error=access_denied&error_description=" + Uri.EscapeDataString("The account or password is incorrect."));
-                }
+                login = form["login"] ?? string.Empty;
+                password = form["passwd"];
             }
             else
             {
                 var session = this.Valid(Cookie(call, "MSPAuth"), "session");
                 var refresh = this.Valid(call.Arg("refresh_token"), "refresh");
                 account = session != null ? session.Account : refresh != null ? refresh.Account : null;
+                if (account == null)
+                {
+                    login = this.keyboardLogin;
+                    password = this.keyboardPassword;
+                }
+            }
+
+            if (login != null)
+            {
+                account = this.accounts.FirstOrDefault(a => string.Equals(a.Email, login, StringComparison.OrdinalIgnoreCase) && a.Password == password);
+                if (account == null)
+                {
+                    return Redirect(redirect + "#error=access_denied&error_description=" + Uri.EscapeDataString("The account or password is incorrect."));
+                }
             }
 
             if (account == null)
@@ -192,10 +221,10 @@ namespace ServiceStandIn
                 CultureInfo.InvariantCulture,
                 "{0}#access_token={1}&token_type=bearer&expires_in={2}&scope={3}&refresh_token={4}&user_id={5}",
                 redirect,
-                Uri.EscapeDataString(access.Value),
+                access.Value,
                 (int)MsaLifetime.TotalSeconds,
-                Uri.EscapeDataString(scope),
-                Uri.EscapeDataString(refreshToken.Value),
+                scope,
+                refreshToken.Value,
                 account.Cid));
             reply.Headers["Set-Cookie"] = "MSPAuth=" + this.Issue("session", account, service, TimeSpan.FromDays(1)).Value + "; path=/; HttpOnly";
             return reply;
