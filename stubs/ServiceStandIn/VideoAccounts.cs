@@ -313,13 +313,10 @@ namespace ServiceStandIn
         private static JsonObject TokenJson(Token token, bool withGamer)
         {
             var claims = new JsonObject { ["uhs"] = token.Account.Uhs };
-            var named = new JsonObject { ["Uhs"] = token.Account.Uhs };
             if (withGamer)
             {
                 claims["gtg"] = token.Account.Gamertag;
                 claims["xid"] = token.Account.Xuid;
-                named["Gamertag"] = token.Account.Gamertag;
-                named["Xid"] = token.Account.Xuid;
             }
 
             return new JsonObject
@@ -327,7 +324,7 @@ namespace ServiceStandIn
                 ["IssueInstant"] = token.Issued.ToString("o", CultureInfo.InvariantCulture),
                 ["NotAfter"] = token.NotAfter.ToString("o", CultureInfo.InvariantCulture),
                 ["Token"] = token.Value,
-                ["DisplayClaims"] = new JsonObject { ["xui"] = new JsonArray(claims), ["Xui"] = new JsonArray(named) },
+                ["DisplayClaims"] = new JsonObject { ["xui"] = new JsonArray(claims) },
             };
         }
 
