@@ -19,20 +19,6 @@ namespace ServiceStandIn
     using GamesHub.Contracts;
     using Toolkit.Common;
 
-    public static partial class StandInServer
-    {
-        static partial void AddGameRoutes(Dictionary<string, Func<Call, Reply>> routes)
-        {
-            var games = new GameServices(ReadData("gamers.json"));
-            routes["uds-part.xboxlive.com"] = games.Uds;
-            routes["notifications.xboxlive.com"] = games.Notifications;
-            routes["pdlc.xboxlive.com"] = games.GamerContext;
-            routes["avatarread-part.xboxlive.com"] = games.MyAvatar;
-            routes["avatarread.xboxlive.com"] = games.Avatar;
-            routes["windowsphone.xbox.com"] = games.Spotlight;
-        }
-    }
-
     internal sealed class GameServices
     {
         private const uint GamertagDoesNotExist = 2151475815u;

@@ -27,7 +27,7 @@ namespace ServiceStandIn
     /// <summary>
     /// Starts and stops the stand-in server; tests start it in-process.
     /// </summary>
-    public static partial class StandInServer
+    public static class StandInServer
     {
         private static readonly object Gate = new object();
         private static readonly List<KeyValuePair<string, int>> Failures = new List<KeyValuePair<string, int>>();
@@ -180,11 +180,14 @@ namespace ServiceStandIn
                 { "musicdelivery-ssl.xboxlive.com", Accounts.Delivery },
                 { "licensing.xboxlive.com", Accounts.Licensing },
             };
-            AddGameRoutes(routes);
+            var games = new GameServices(ReadData("gamers.json"));
+            routes["uds-part.xboxlive.com"] = games.Uds;
+            routes["notifications.xboxlive.com"] = games.Notifications;
+            routes["pdlc.xboxlive.com"] = games.GamerContext;
+            routes["avatarread-part.xboxlive.com"] = games.MyAvatar;
+            routes["avatarread.xboxlive.com"] = games.Avatar;
+            routes["windowsphone.xbox.com"] = games.Spotlight;
         }
-
-        /// <summary>Adds the GamesHub game services (GameServices.cs) to the routes.</summary>
-        static partial void AddGameRoutes(Dictionary<string, Func<Call, Reply>> routes);
 
         private static async Task Handle(HttpContext context)
         {
