@@ -164,7 +164,6 @@ namespace ServiceStandIn
                 { "settings-ssl.xboxlive.com", Catalogue.Configuration },
                 { "images-eds.xboxlive.com", Catalogue.Image },
                 { "caption.xboxlive.com", Catalogue.Caption },
-                { "tvblacklist.xboxlive.com", Catalogue.Blacklist },
                 { "login.live.com", Accounts.Login },
                 { "login.live-int.com", Accounts.Login },
                 { "user.auth.xboxlive.com", Accounts.UserAuthenticate },
