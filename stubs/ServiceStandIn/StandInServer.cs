@@ -108,6 +108,15 @@ namespace ServiceStandIn
             }
         }
 
+        /// <summary>Test hook: the credentials the user types at the sign-in page (null login: nobody types, the page stays open).</summary>
+        public static void SetKeyboardLogin(string login, string password)
+        {
+            lock (Gate)
+            {
+                Accounts.SetKeyboardLogin(login, password);
+            }
+        }
+
         /// <summary>The telemetry and feedback events received so far, one line each.</summary>
         public static IReadOnlyList<string> TelemetryEvents()
         {
@@ -170,6 +179,13 @@ namespace ServiceStandIn
                 { "musicdelivery-ssl.xboxlive.com", Accounts.Delivery },
                 { "licensing.xboxlive.com", Accounts.Licensing },
             };
+            var games = new GameServices(ReadData("gamers.json"));
+            routes["uds-part.xboxlive.com"] = games.Uds;
+            routes["notifications.xboxlive.com"] = games.Notifications;
+            routes["pdlc.xboxlive.com"] = games.GamerContext;
+            routes["avatarread-part.xboxlive.com"] = games.MyAvatar;
+            routes["avatarread.xboxlive.com"] = games.Avatar;
+            routes["windowsphone.xbox.com"] = games.Spotlight;
         }
 
         private static async Task Handle(HttpContext context)
