@@ -16,6 +16,7 @@ using Microsoft.Phone.Shell;
 using Toolkit;
 using Toolkit.Common;
 using Windows.Phone.ApplicationModel;
+using ActivatedEventArgs = Microsoft.Phone.Shell.ActivatedEventArgs;
 
 namespace GamesHub
 {
@@ -136,13 +137,13 @@ namespace GamesHub
         {
             // Launching fires only on a fresh start. Activated repeats the same initialization for
             // resumes.
-            InitializationManager initializationManager = Container.Instance.InitializationManager();
+            IInitializationManager initializationManager = Container.Instance.InitializationManager();
             initializationManager.InitializeSystems();
         }
 
         private void Application_Activated(object sender, ActivatedEventArgs e)
         {
-            InitializationManager initializationManager = Container.Instance.InitializationManager();
+            IInitializationManager initializationManager = Container.Instance.InitializationManager();
             initializationManager.InitializeSystems();
 
             // A preserved instance resumes with its in-memory collection, which is marked stale so
