@@ -1,10 +1,10 @@
-// Stand-in for System.Windows.Media.Imaging.BitmapImage (Silverlight). Nothing is decoded or drawn:
+// Stand-in for System.Windows.Media.Imaging.BitmapImage (Silverlight), an image source. Nothing is decoded or drawn:
 // the image keeps the address it was made from, or the bytes SetSource read.
 namespace System.Windows.Media.Imaging
 {
     using System.IO;
 
-    public sealed class BitmapImage
+    public sealed class BitmapImage : ImageSource
     {
         private byte[] source;
 
