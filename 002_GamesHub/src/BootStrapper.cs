@@ -81,11 +81,13 @@ namespace GamesHub
             container.Register<INetworkStatusIndicator>(() => networkStatusIndicator);
 
             var serviceInvoker = new ServiceInvoker();
+            var settingsServiceManager = new SettingsServiceManager();
             var xboxLiveServiceManager = new XboxLiveServiceManager();
             var modelManagerService = new ModelManagerService();
             var accountStatusManager = new AccountStatusManager();
             var xceProvider = new GamesHubXCEProvider();
             container.Register<IServiceInvoker>(() => serviceInvoker);
+            container.Register<ISettingsServiceManager>(() => settingsServiceManager);
             container.Register<IXboxLiveServiceManager>(() => xboxLiveServiceManager);
             container.Register<IModelManagerService>(() => modelManagerService);
             container.Register<ICurrentGamer>(() => modelManagerService.ProfileManager);

@@ -1,6 +1,6 @@
 // Stands in for the GamesHub game services: uds-part (Friend.svc, Message.svc, GameData.svc,
 // Profile.svc), notifications (Notifications.svc), pdlc (gamer context), avatarread(-part)
-// (Manifest.svc) and windowsphone.xbox.com (Spotlight/HubFeed). Answers and request bodies are
+// (Manifest.svc) and windowsphone.xbox.com (Spotlight/HubFeed, Settings). Answers and request bodies are
 // the GamesHub.Contracts classes written and read with DataContractSerializer. The caller is the
 // gamertag in the token header the invoker sends (X-PartnerAuthorization or X-Authorization:
 // "XBL1.0 x=<gamertag>"). Gamers, friends, games, achievements, messages and notifications are
@@ -32,6 +32,7 @@ namespace ServiceStandIn
         private readonly List<Message> messages = new List<Message>();
         private readonly List<Notification> notifications = new List<Notification>();
         private readonly List<JsonObject> spotlight = new List<JsonObject>();
+        private readonly Settings settings;
         private uint nextMessageId = 1000;
         private int nextNotificationId = 1;
 
@@ -116,6 +117,8 @@ namespace ServiceStandIn
             {
                 this.spotlight.Add(tile);
             }
+
+            this.settings = new Settings { XblSupportedCountries = (string)data["Settings"]["XblSupportedCountries"], GoldSupportedCountries = (string)data["Settings"]["GoldSupportedCountries"] };
         }
 
         // ---------------------------------------------------------------- hosts
@@ -284,9 +287,15 @@ namespace ServiceStandIn
             return gamer == null ? Error(404, GamertagDoesNotExist) : Manifest(gamer);
         }
 
-        /// <summary>windowsphone.xbox.com/{locale}/Spotlight/HubFeed: the spotlight tiles shown in that locale.</summary>
+        /// <summary>windowsphone.xbox.com/{locale}/Spotlight/HubFeed: the spotlight tiles shown in that locale;
+        /// windowsphone.xbox.com/Settings (no token): the regions Xbox Live and Gold are offered in.</summary>
         public Reply Spotlight(Call call)
         {
+            if (call.Method == "GET" && call.Path.Trim('/').Equals("Settings", StringComparison.OrdinalIgnoreCase))
+            {
+                return Xml(this.settings);
+            }
+
             var parts = call.Path.Trim('/').Split('/');
             if (parts.Length != 3 || !parts[1].Equals("Spotlight", StringComparison.OrdinalIgnoreCase) || !parts[2].Equals("HubFeed", StringComparison.OrdinalIgnoreCase))
             {
