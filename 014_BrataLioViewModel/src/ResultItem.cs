@@ -13,6 +13,11 @@ namespace BrataLio.ViewModel
         private string error;
         private bool isBusy;
 
+        public ResultItem()
+        {
+            ClassID = GetType().Name;
+        }
+
         public static bool IsAppInstancePreserved
         {
             get { return MainVMBase.IsAppInstancePreserved; }
@@ -26,7 +31,7 @@ namespace BrataLio.ViewModel
         public string Id { get; set; }
 
         /// <summary>
-        /// Selects the view that shows this result.
+        /// Selects the view that shows this result; the class name unless set.
         /// </summary>
         public string ClassID { get; set; }
 
