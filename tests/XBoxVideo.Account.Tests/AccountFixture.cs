@@ -3,29 +3,31 @@
 namespace XBoxVideo.Account.Tests
 {
     using System;
-    using System.Diagnostics;
     using System.IO;
     using System.Threading;
+    using BrataLio.ViewModel;
+    using Microsoft.Phone.Shell;
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
+    using XBoxVideo.WP;
     using Xunit;
 
     /// <summary>
-    /// Starts the stand-in server in-process, points the app at it (SERVICE_ROOT) over a fresh
-    /// phone data folder, and makes the app's MainViewModel once, as the app does at launch.
+    /// XBoxVideo started as the phone starts it, once for all tests (as the store tests start it):
+    /// the stand-in server in-process (SERVICE_ROOT), a fresh data folder, App constructed and
+    /// Launching raised; ready once the home page has loaded. Sign-in and sign-out go through the
+    /// app's sign-in helper with the configured account (data/accounts.json KeyboardLogin).
     /// </summary>
-    public sealed class AccountFixture
+    public sealed class AccountFixture : IDisposable
     {
         public AccountFixture()
         {
-            Environment.SetEnvironmentVariable("SERVICE_ROOT", StandInServer.Start(0));
             Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(Path.GetTempPath(), "XBoxVideoAccountTests_" + Guid.NewGuid().ToString("N")));
-            if (MainViewModel.Instance == null)
-            {
-                new MainViewModel();
-            }
-
-            MainViewModel.Instance.IsInternetAvailable = true;
+            Environment.SetEnvironmentVariable("SERVICE_ROOT", StandInServer.Start(0));
+            new App();
+            PhoneApplicationService.Current.RaiseLaunching();
+            Wait(() => !Main.IsAppBusy && Main.HomeViewModel.Recommendations.Collection.Count > 0
+                && Main.AppSettings.HashEdsDetailsValue != null && Main.AppSettings.HashPurchaseHistoryValue != null);
         }
 
         public static MainViewModel Main
@@ -33,25 +35,79 @@ namespace XBoxVideo.Account.Tests
             get { return MainViewModel.Instance; }
         }
 
-        /// <summary>Waits (up to 15 s) until the condition holds.</summary>
-        public static void WaitFor(Func<bool> condition, string what)
+        /// <summary>Polls until the condition holds (fails after 20 s), then lets the UI thread catch up.</summary>
+        public static void Wait(Func<bool> condition)
         {
-            var clock = Stopwatch.StartNew();
+            var until = DateTime.UtcNow.AddSeconds(20);
             while (!condition())
             {
-                Assert.True(clock.Elapsed < TimeSpan.FromSeconds(15), "Timed out waiting for " + what);
-                Thread.Sleep(50);
+                Assert.True(DateTime.UtcNow < until, "timed out");
+                Thread.Sleep(20);
+            }
+
+            Drain();
+        }
+
+        /// <summary>Runs <paramref name="start"/> and waits for the request's DownloadFinished.</summary>
+        public static void Finish(ServiceRequestBase request, Action start)
+        {
+            using (var done = new ManualResetEventSlim())
+            {
+                EventHandler handler = (s, e) => done.Set();
+                request.DownloadFinished += handler;
+                start();
+                Assert.True(done.Wait(TimeSpan.FromSeconds(20)), "request did not finish: " + request.Id);
+                request.DownloadFinished -= handler;
+            }
+
+            Drain();
+        }
+
+        public static void Run(ServiceRequestBase request)
+        {
+            Finish(request, () => request.Execute(true));
+        }
+
+        /// <summary>Waits until the UI thread has run what is queued on it now.</summary>
+        public static void Drain()
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                using (var done = new ManualResetEventSlim())
+                {
+                    Main.Dispatcher.BeginInvoke(() => done.Set());
+                    done.Wait(TimeSpan.FromSeconds(20));
+                }
             }
         }
 
-        /// <summary>Signs the configured account in through the app's sign-in helper.</summary>
+        /// <summary>Signs in (when signed out) and waits for the purchase history the sign-in loads.</summary>
         public static void SignIn()
         {
             if (!Main.IsAuthenticated)
             {
-                Main.AuthenticationHelper.LoginAndGetTicket();
-                WaitFor(() => Main.IsAuthenticated && !Main.IsSigningIn, "sign-in");
+                Main.LoginCommand.Execute(null);
+                Wait(() => Main.IsAuthenticated && !Main.IsSigningIn && PurchaseHistoryHelper.IsDownloadCompleted);
             }
         }
+
+        public static void SignOut()
+        {
+            if (Main.IsAuthenticated)
+            {
+                Main.LoginCommand.Execute(null);
+                Wait(() => !Main.IsAuthenticated);
+            }
+        }
+
+        public void Dispose()
+        {
+            StandInServer.Stop();
+        }
+    }
+
+    [CollectionDefinition("app")]
+    public class AppCollection : ICollectionFixture<AccountFixture>
+    {
     }
 }

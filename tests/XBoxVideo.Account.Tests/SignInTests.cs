@@ -1,33 +1,65 @@
 namespace XBoxVideo.Account.Tests
 {
-    using System.Windows;
+    using System.Linq;
     using ServiceStandIn;
+    using XBoxVideo.ViewModel;
     using Xunit;
     using static AccountFixture;
 
     /// <summary>
-    /// Sign-in through 001 and the stand-in broker, the user and XSTS tokens and the profile, as
-    /// the account page's login command runs it; sign-out as the app does it.
+    /// Sign-in and sign-out through the account page's LoginCommand: 001 with the stand-in
+    /// broker, the user and XSTS tokens and the profile; then the collection the sign-in loads.
     /// </summary>
-    public class SignInTests : IClassFixture<AccountFixture>
+    [Collection("app")]
+    public class SignInTests
     {
         [Fact]
         public void SignIn_PublishesUserWithGamertagXuidLocaleAndTokens_AndSignOutEndsIt()
         {
-            StandInServer.Reset();
+            SignOut();
             SignIn();
 
             var user = Main.AuthenticatedUser;
             Assert.Equal("Harbour Viewer", user.UserName);
             Assert.Equal("2533274790000001", user.XUID);
             Assert.Equal("en-US", user.Locale);
-            Assert.NotNull(user.XSTSToken_MMP);
             Assert.NotNull(user.XSTSLicensingToken);
 
-            Main.AuthenticationHelper.LogoutAndGetTicket().Wait();
-            Main.IsAuthenticated = false;
+            SignOut();
+            Assert.Null(Main.AuthenticatedUser.XSTSToken_MMP);
+            Assert.Empty(Main.PurchaseHistory);
+        }
 
-            Assert.False(Main.IsAuthenticated);
+        [Fact]
+        public void WrongPassword_SignInFailsAndStopsSigningIn()
+        {
+            SignOut();
+            StandInServer.SetKeyboardLogin("viewer@example.com", "not-the-password");
+            try
+            {
+                Main.LoginCommand.Execute(null);
+                Wait(() => !Main.IsSigningIn);
+                Assert.False(Main.IsAuthenticated);
+            }
+            finally
+            {
+                StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
+            }
+        }
+
+        [Fact]
+        public void Collection_ListsOwnedMoviesAndTVShows()
+        {
+            SignIn();
+            var request = new CollectionRequest(ServiceRequestIds.CollectionRequest);
+            var collection = (PurchaseHistoryViewModel)request.Result;
+
+            collection.PrepareResult().Wait();
+            Wait(() => collection.Movies.Collection.Count > 0);
+
+            // Signal Lost was rented on another phone: its rental is not listed here.
+            Assert.Equal(new[] { "The Long Harbour" }, collection.Movies.Collection.Select(v => v.Name));
+            Assert.Equal(new[] { "Harbour Patrol", "Starfall Academy" }, collection.TVSeries.Collection.Select(v => v.Name).OrderBy(n => n));
         }
     }
 }

@@ -5,6 +5,7 @@ using System.IO;
 using System.IO.IsolatedStorage;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using BrataLio.ViewModel;
 using DaldaVan.ViewModel;
@@ -34,6 +35,7 @@ namespace XBoxVideo.ViewModel
         private int activeDownloadCount;
         private ObservableCollection<PurchasedItem> purchaseHistory = new ObservableCollection<PurchasedItem>();
         private string deviceUniqueId;
+        private ICommand loginCommand;
 
         /// <summary>
         /// Becomes the Instance, loads the stored settings and user, then builds the home view
@@ -147,6 +149,23 @@ namespace XBoxVideo.ViewModel
         }
 
         public bool ExecuteLoginCommandOnAcceptTerms { get; set; }
+
+        /// <summary>
+        /// Signs in when signed out (the purchase history loads once the user is in) and signs
+        /// out when signed in.
+        /// </summary>
+        public ICommand LoginCommand
+        {
+            get
+            {
+                if (loginCommand == null)
+                {
+                    loginCommand = new RelayCommand(OnLoginCommand);
+                }
+
+                return loginCommand;
+            }
+        }
 
         public bool IsOverlayOpen
         {
@@ -269,6 +288,22 @@ namespace XBoxVideo.ViewModel
                 }
 
                 return deviceUniqueId;
+            }
+        }
+
+        private void OnLoginCommand()
+        {
+            if (IsAuthenticated)
+            {
+                AuthenticationHelper.LogoutAndGetTicket();
+                AuthenticatedUser = null;
+                PurchaseHistory = null;
+                PurchaseHistoryHelper.IsDownloadCompleted = false;
+                IsAuthenticated = false;
+            }
+            else if (!IsSigningIn)
+            {
+                AuthenticationHelper.LoginAndGetTicket(() => PurchaseHistoryHelper.LoadPurchaseHistory());
             }
         }
 
