@@ -416,7 +416,7 @@ namespace ServiceStandIn
             return Reply.Json(answer.ToJsonString());
         }
 
-        /// <summary>purchase-gw.xboxlive.com/purchases: a signed offer bought with no payment instrument.</summary>
+        /// <summary>purchase-gw.xboxlive.com/purchases: a signed offer bought with no payment instrument (only a free one, or one a test marked paid, goes through).</summary>
         public Reply Purchase(Call call)
         {
             if (!call.Path.Equals("/purchases", StringComparison.OrdinalIgnoreCase) || call.Method != "POST")
@@ -448,7 +448,7 @@ namespace ServiceStandIn
                 return Reply.Json(new JsonObject { ["code"] = "AlreadyOwned", ["description"] = "The offer is already owned." }.ToJsonString(), 409);
             }
 
-            if (!account.PaidOffers.Contains(offer.OfferId))
+            if (offer.Price > 0 && !account.PaidOffers.Contains(offer.OfferId))
             {
                 return Reply.Json(new JsonObject { ["code"] = "PaymentRequired", ["description"] = "The purchase was not paid." }.ToJsonString(), 402);
             }

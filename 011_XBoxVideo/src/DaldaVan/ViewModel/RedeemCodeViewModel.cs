@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Security;
 using System.Windows.Input;
 using Microsoft.Phone.Tasks;
 using System.Xml.Linq;
@@ -170,7 +171,20 @@ namespace DaldaVan.ViewModel
 
         private void OnRedeemCodeCommand()
         {
+            ResetValues();
+            if (string.IsNullOrWhiteSpace(this.RedeemCode))
+            {
+                this.IsRedeemingFailed = true;
+                this.ErrorMessage = MainViewModel.Instance.GetStringResource("WP8_VIDEO_BlankRedeemCodeErrorMessage");
+                return;
+            }
 
+            MainViewModel.Instance.SetAppBusy(Constants.State_RedeemCodeVerification, true);
+            var verifyTokenRequest = new WebRequestHelper(RequestMethod.POST);
+            verifyTokenRequest.Request = string.Format(Constants.VerifyTokenUrl, MainViewModel.Instance.AppSettings.CurrentRegionCultureString);
+            verifyTokenRequest.PostData = string.Format(Constants.VerifyTokenRequestData, SecurityElement.Escape(this.RedeemCode.Trim()));
+            verifyTokenRequest.DownloadFinished += verifyTokenRequest_DownloadFinished;
+            verifyTokenRequest.CallWebService();
         }
 
         /// <summary>
@@ -211,12 +225,30 @@ namespace DaldaVan.ViewModel
             }
         }
 
+        /// <summary>
+        /// Buys the verified movie offer with the code as payment.
+        /// </summary>
         private void RedeemMovie()
         {
+            SendRedeemPurchase("https://commerce.zune.net/{0}/billing/purchase", Constants.RedeemMovieRequestData, this.mediaOfferId, redeemMovieRequest_DownloadFinished);
         }
 
+        /// <summary>
+        /// Buys the verified points bundle with the code as payment.
+        /// </summary>
         private void RedeemPoints()
         {
+            SendRedeemPurchase(Constants.RedeemPointsUrl, Constants.RedeemPointsRequestData, this.billingOfferId, redeemPointsRequest_DownloadFinished);
+        }
+
+        private void SendRedeemPurchase(string url, string body, string offerId, WebRequestHelper.DownloadFinishedEventHandler finished)
+        {
+            MainViewModel.Instance.SetAppBusy(Constants.State_RedeemCodeProcess, true);
+            var request = new WebRequestHelper(RequestMethod.POST);
+            request.Request = string.Format(url, MainViewModel.Instance.AppSettings.CurrentRegionCultureString);
+            request.PostData = string.Format(body, SecurityElement.Escape(offerId), SecurityElement.Escape(this.RedeemCode.Trim()));
+            request.DownloadFinished += finished;
+            request.CallWebService();
         }
 
         private void OnViewMovieDetailsCommand()

@@ -20,8 +20,7 @@ namespace XBoxVideo.ViewModel
         #region Public Members
 
         /// <summary>
-        /// The PurchaseRequest object is built but not used afterwards. Only the navigation to the
-        /// formatted page takes effect.
+        /// After the inventory check, registers the purchase request and opens its page.
         /// </summary>
         public static void InitiatePurchase(string id, string offerId, string signedOffer, PurchaseAction purchaseAction)
         {
@@ -32,7 +31,7 @@ namespace XBoxVideo.ViewModel
                     string pageToNavigate = string.Format(ServiceRequestIds.PurchaseRequest, id);
                     var purchaseRequest = new PurchaseRequest(pageToNavigate, id, offerId, signedOffer, purchaseAction);
 
-                    MainVMBase.InstanceBase.Navigate(pageToNavigate);
+                    MainVMBase.InstanceBase.AddServiceAndNavigate(purchaseRequest);
                 }
                 else
                 {
