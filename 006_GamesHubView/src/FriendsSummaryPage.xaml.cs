@@ -23,7 +23,7 @@ namespace GamesHub.View
         /// Initializes a new instance of the <see cref="FriendsSummaryPage"/> class.
         /// </summary>
         public FriendsSummaryPage()
-            : base(boundToViewModel: false, restoreState: false)
+            : base(suppressAccountErrors: false, isMainPage: false)
         {
             this.InitializeComponent();
             this.NeedToSaveViewModel = true;

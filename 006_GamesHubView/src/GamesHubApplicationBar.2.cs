@@ -26,7 +26,7 @@ namespace GamesHub.View
         void Cleanup();
     }
 
-    public interface IGamesHubApplicationBarMenuItem : Microsoft.Phone.Shell.IApplicationBarMenuItem
+    public partial interface IGamesHubApplicationBarMenuItem : Microsoft.Phone.Shell.IApplicationBarMenuItem
     {
         /// <summary>
         /// Lets menu items be found by name.

@@ -5,10 +5,8 @@ namespace GamesHub.View
     /// <summary>
     /// Adds a Name for lookups and PerformClick so a click can be raised from code.
     /// </summary>
-    public interface IGamesHubApplicationBarMenuItem : IApplicationBarMenuItem
+    public partial interface IGamesHubApplicationBarMenuItem : IApplicationBarMenuItem
     {
-        string Name { get; set; }
-        
         void PerformClick();
     }
 }

@@ -28,7 +28,7 @@ namespace GamesHub.View
         /// Initializes a new instance of the <see cref="MainPage" /> class.
         /// </summary>
         public MainPage()
-            : base(boundToViewModel: false, restoreState: true)
+            : base(suppressAccountErrors: false, isMainPage: true)
         {
             this.InitializeComponent();
             this.NeedToSaveViewModel = true;

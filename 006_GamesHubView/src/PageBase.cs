@@ -19,6 +19,7 @@ namespace GamesHub.View
     using Microsoft.Phone.Shell;
     using Toolkit;
     using Toolkit.Common;
+    using Container = Toolkit.Common.Container;
 
     /// <summary>
     /// Base class for the application's pages.

@@ -24,9 +24,8 @@ namespace GamesHub.View
 
         protected override void OnNavigatedTo(System.Windows.Navigation.NavigationEventArgs e)
         {
-            // Only a back navigation recovers the saved view model; a forward navigation gets a
-            // new one.
-            if (e != null && e.NavigationMode == System.Windows.Navigation.NavigationMode.Back)
+            // A deep link arrives as a new navigation and brings the view model UriMapper built.
+            if (e != null && e.NavigationMode == System.Windows.Navigation.NavigationMode.New)
             {
                 this.RecoverMappedUriDataContext(typeof(ProfileLoadPageViewModel));
             }

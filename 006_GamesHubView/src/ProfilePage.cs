@@ -31,7 +31,7 @@ namespace GamesHub.View
 
         protected override void OnNavigatedTo(NavigationEventArgs e)
         {
-            if (e != null && e.NavigationMode == NavigationMode.Back)
+            if (e != null && e.NavigationMode == NavigationMode.New)
             {
                 this.RecoverMappedUriDataContext(typeof(ProfilePageViewModel));
             }
@@ -47,9 +47,8 @@ namespace GamesHub.View
             if (dataContext != null)
             {
                 var showingPivot = dataContext.ShowingPivot;
-                // Pivot indexes run from zero, so this test still lets showingPivot equal
-                // Items.Count. In that case SelectedIndex would point one past the last item.
-                if (this.AchievementsPivot.Items.Count >= showingPivot)
+                // Pivot indexes run from zero, so showingPivot must be below Items.Count.
+                if (this.AchievementsPivot.Items.Count > showingPivot)
                 {
                     // Brings back the pivot the user last had open, which Pivot_SelectionChanged
                     // stores.

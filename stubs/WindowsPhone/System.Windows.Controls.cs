@@ -701,7 +701,7 @@ namespace System.Windows.Controls
         Visible = 3,
     }
 
-    public class ScrollViewer : ContentControl
+    public partial class ScrollViewer : ContentControl
     {
         public double HorizontalOffset { get; private set; }
 

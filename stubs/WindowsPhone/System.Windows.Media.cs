@@ -68,7 +68,7 @@ namespace System.Windows.Media
 namespace System.Windows.Media
 {
     /// <summary>Named colours.</summary>
-    public static class Colors
+    public static partial class Colors
     {
         public static Color Black
         {

@@ -1,0 +1,30 @@
+#pragma warning disable 1591
+
+namespace GamesHub.View {
+    
+    
+    /// <summary>
+    /// TOUPage
+    /// </summary>
+    public partial class TOUPage : GamesHub.View.PageBase {
+        
+        internal System.Windows.Controls.StackPanel LayoutRoot;
+        
+        private bool _contentLoaded;
+        
+        /// <summary>
+        /// InitializeComponent
+        /// </summary>
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public void InitializeComponent() {
+            if (_contentLoaded) {
+                return;
+            }
+            _contentLoaded = true;
+            System.Windows.Application.LoadComponent(this, new System.Uri("/GamesHub.View;component/Pages/TOUPage.xaml", System.UriKind.Relative));
+            this.LayoutRoot = ((System.Windows.Controls.StackPanel)(this.FindName("LayoutRoot")));
+        }
+    }
+}
+
+#pragma warning restore 1591
