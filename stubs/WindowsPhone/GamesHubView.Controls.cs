@@ -291,8 +291,20 @@ namespace System.Windows.Controls.Primitives
             set { this.SetValue(SelectedItemProperty, value); }
         }
 
+        /// <summary>Once shown, a selector with items has one selected (the first unless one was chosen).</summary>
+        internal override void OnShowing()
+        {
+            base.OnShowing();
+            this.OnItemsChanged();
+        }
+
         internal override void OnItemsChanged()
         {
+            if (!this.IsLoaded && this.SelectedItem == null)
+            {
+                return;
+            }
+
             int index = this.SelectedItem != null ? this.Items.IndexOf(this.SelectedItem) : -1;
             if (index < 0 && this.Items.Count > 0)
             {
