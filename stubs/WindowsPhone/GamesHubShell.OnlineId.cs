@@ -36,31 +36,20 @@ namespace Windows.Security.Authentication.OnlineId
 
     public sealed class OnlineIdServiceTicket
     {
-        internal OnlineIdServiceTicket(OnlineIdServiceTicketRequest request, string value)
+        internal OnlineIdServiceTicket(string value)
         {
-            this.Request = request;
             this.Value = value;
         }
 
-        public OnlineIdServiceTicketRequest Request { get; private set; }
-
         public string Value { get; private set; }
-
-        public int ErrorCode
-        {
-            get { return 0; }
-        }
     }
 
     public sealed class UserIdentity
     {
-        internal UserIdentity(string safeCustomerId, IReadOnlyList<OnlineIdServiceTicket> tickets)
+        internal UserIdentity(IReadOnlyList<OnlineIdServiceTicket> tickets)
         {
-            this.SafeCustomerId = safeCustomerId;
             this.Tickets = tickets;
         }
-
-        public string SafeCustomerId { get; private set; }
 
         public IReadOnlyList<OnlineIdServiceTicket> Tickets { get; private set; }
     }
@@ -101,9 +90,9 @@ namespace Windows.Security.Authentication.OnlineId
             }
 
             List<OnlineIdServiceTicket> tickets = requestList
-                .Select(r => new OnlineIdServiceTicket(r, "t=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(account + "&" + r.Service + "&" + r.Policy))))
+                .Select(r => new OnlineIdServiceTicket("t=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(account + "&" + r.Service + "&" + r.Policy))))
                 .ToList();
-            return Task.FromResult(new UserIdentity(Convert.ToBase64String(Encoding.UTF8.GetBytes(account)), tickets)).AsAsyncOperation();
+            return Task.FromResult(new UserIdentity(tickets)).AsAsyncOperation();
         }
 
         /// <summary>
