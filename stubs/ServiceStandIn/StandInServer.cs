@@ -212,7 +212,16 @@ namespace ServiceStandIn
             if (reply.Body != null)
             {
                 context.Response.ContentType = reply.ContentType;
-                await context.Response.Body.WriteAsync(reply.Body, 0, reply.Body.Length);
+                context.Response.ContentLength = reply.Body.Length;
+                for (int offset = 0; offset < reply.Body.Length; offset += 65536)
+                {
+                    await context.Response.Body.WriteAsync(reply.Body, offset, Math.Min(65536, reply.Body.Length - offset));
+                    if (reply.ChunkDelayMs > 0)
+                    {
+                        await context.Response.Body.FlushAsync();
+                        await Task.Delay(reply.ChunkDelayMs);
+                    }
+                }
             }
         }
 
@@ -313,6 +322,9 @@ namespace ServiceStandIn
         public byte[] Body { get; set; }
 
         public Dictionary<string, string> Headers { get; private set; }
+
+        /// <summary>A pause after each 64 KB of the body (0: sent at once), as a slow download is.</summary>
+        public int ChunkDelayMs { get; set; }
 
         public static Reply Text(int status, string contentType, string text)
         {

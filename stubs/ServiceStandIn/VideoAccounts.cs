@@ -685,9 +685,29 @@ namespace ServiceStandIn
             return Reply.Empty(200);
         }
 
-        /// <summary>musicdelivery-ssl.xboxlive.com: asset locations (downloads, streams, previews) are always refused.</summary>
+        /// <summary>musicdelivery-ssl.xboxlive.com: asset locations (downloads, streams, previews) are always refused.
+        /// GET /content/{MediaInstanceID}, a catalogue's download address, serves that download's protected file (1 MB,
+        /// slowly); it plays only with a licence, which is never issued.</summary>
         public Reply Delivery(Call call)
         {
+            if (call.Method == "GET" && call.Path.StartsWith("/content/", StringComparison.OrdinalIgnoreCase))
+            {
+                var mediaInstance = call.Path.Substring("/content/".Length);
+                if (!this.catalogue.Entries.SelectMany(e => e.Offers).Any(o => o.Delivery == "Progressive" && string.Equals(o.MediaInstanceId, mediaInstance, StringComparison.OrdinalIgnoreCase)))
+                {
+                    return null;
+                }
+
+                var seed = SHA256.HashData(Encoding.UTF8.GetBytes(mediaInstance.ToLowerInvariant()));
+                var file = new byte[1 << 20];
+                for (int i = 0; i < file.Length; i++)
+                {
+                    file[i] = (byte)(seed[i % seed.Length] ^ (i >> 5));
+                }
+
+                return new Reply { Status = 200, ContentType = "video/x-ms-wmv", Body = file, ChunkDelayMs = 60 };
+            }
+
             var account = this.Caller(call, XboxRelyingParty);
             if (account == null)
             {

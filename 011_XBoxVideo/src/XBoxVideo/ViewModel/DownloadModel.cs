@@ -20,6 +20,8 @@ namespace XBoxVideo.ViewModel
         private string rentExpiryTime;
         private int downloadProgress;
         private ICommand cancelDownloadCommand;
+        private ICommand startDownloadCommand;
+        private ICommand removeDownloadCommand;
         private IAsyncOperationWithProgress<DownloadOperation, DownloadOperation> listenedTransfer;
 
         /// <summary>
@@ -40,6 +42,8 @@ namespace XBoxVideo.ViewModel
         public Guid Guid { get; set; }
 
         public string DownloadUrl { get; set; }
+
+        public long SizeInBytes { get; set; }
 
         public string ExternalFilePath { get; set; }
 
@@ -95,6 +99,34 @@ namespace XBoxVideo.ViewModel
             }
         }
 
+        [JsonIgnore]
+        public ICommand StartDownloadCommand
+        {
+            get
+            {
+                if (startDownloadCommand == null)
+                {
+                    startDownloadCommand = new RelayCommand(OnStartDownloadCommand);
+                }
+
+                return startDownloadCommand;
+            }
+        }
+
+        [JsonIgnore]
+        public ICommand RemoveDownloadCommand
+        {
+            get
+            {
+                if (removeDownloadCommand == null)
+                {
+                    removeDownloadCommand = new RelayCommand(OnRemoveDownloadCommand);
+                }
+
+                return removeDownloadCommand;
+            }
+        }
+
         /// <summary>
         /// Takes the title's id, name, address and series or season from the video, for the
         /// signed-in user.
@@ -104,6 +136,7 @@ namespace XBoxVideo.ViewModel
             Id = video.Id;
             DisplayName = video.Name;
             DownloadUrl = video.DownloadUrl;
+            SizeInBytes = video.SizeInBytes;
             ParentId = video.ParentId;
             if (MainViewModel.Instance.AuthenticatedUser != null)
             {
@@ -188,6 +221,45 @@ namespace XBoxVideo.ViewModel
                     operation.AttachAsync().Cancel();
                 }
             }
+        }
+
+        /// <summary>
+        /// Starts the background download of DownloadUrl into the user's download folder when a
+        /// transfer slot and the disk space are free, then follows its progress.
+        /// </summary>
+        private async void OnStartDownloadCommand()
+        {
+            IBTService service = MainViewModel.BackgroundDownload;
+            if (!service.AllowDownload)
+            {
+                MessageHelper.ShowMessage(MainViewModel.Instance.GetStringResource("WP8_VIDEO_MaxParallelDownloadReachedText"));
+                return;
+            }
+
+            await service.InitializeDownloadLocation(this);
+            if (service.IsDiskSpaceAvailable(SizeInBytes))
+            {
+                Status = DownloadStatus.Downloading;
+                if (service.Download(this))
+                {
+                    AttachProgressListener();
+                }
+                else
+                {
+                    Status = DownloadStatus.None;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Stops following the download and deletes it (its file and its entry).
+        /// </summary>
+        private void OnRemoveDownloadCommand()
+        {
+            DetachProgressListener();
+            MainViewModel.BackgroundDownload.RemoveDownloaded(this);
+            ResetDownloadProgress();
+            Status = DownloadStatus.None;
         }
 
         private void OnCancelDownloadCommand()

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using Windows.Networking.BackgroundTransfer;
 
 namespace XBoxVideo.ViewModel
@@ -8,6 +9,16 @@ namespace XBoxVideo.ViewModel
     /// </summary>
     public interface IBTService
     {
+        bool AllowDownload { get; }
+
+        Task InitializeDownloadLocation(DownloadModel item);
+
+        bool IsDiskSpaceAvailable(long spaceRequired, bool increaseQuotaSpace = true);
+
+        bool Download(DownloadModel item);
+
+        bool RemoveDownloaded(DownloadModel item);
+
         bool CancelDownload(DownloadModel item);
 
         DownloadOperation GetDownloadInstance(Guid guid);

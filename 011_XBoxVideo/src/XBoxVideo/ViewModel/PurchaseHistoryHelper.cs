@@ -562,9 +562,9 @@ namespace XBoxVideo.ViewModel
             if (purchasedInstance.MediaInstances == null)
                 return null;
             // SD is preferred; HD is used only when no usable SD download license exists.
-            var mediaInstance = purchasedInstance.MediaInstances.Where(p => (p.LicenseRight == LicenseRight.PurchaseDownload || p.LicenseRight == LicenseRight.SeasonPurchase || p.LicenseRight == LicenseRight.Rent) && ((p.IsLicenseAvailable.HasValue && p.IsLicenseAvailable.Value) || !p.IsLicenseAvailable.HasValue) && p.VideoDefinition == VideoDefinitionType.SD).FirstOrDefault();
+            var mediaInstance = purchasedInstance.MediaInstances.Where(p => (p.LicenseRight == LicenseRight.Purchase || p.LicenseRight == LicenseRight.SeasonPurchase || p.LicenseRight == LicenseRight.Rent) && ((p.IsLicenseAvailable.HasValue && p.IsLicenseAvailable.Value) || !p.IsLicenseAvailable.HasValue) && p.VideoDefinition == VideoDefinitionType.SD).FirstOrDefault();
             if (mediaInstance == null)
-                mediaInstance = purchasedInstance.MediaInstances.Where(p => (p.LicenseRight == LicenseRight.PurchaseDownload || p.LicenseRight == LicenseRight.SeasonPurchase || p.LicenseRight == LicenseRight.Rent) && ((p.IsLicenseAvailable.HasValue && p.IsLicenseAvailable.Value) || !p.IsLicenseAvailable.HasValue) && p.VideoDefinition == VideoDefinitionType.HD).FirstOrDefault();
+                mediaInstance = purchasedInstance.MediaInstances.Where(p => (p.LicenseRight == LicenseRight.Purchase || p.LicenseRight == LicenseRight.SeasonPurchase || p.LicenseRight == LicenseRight.Rent) && ((p.IsLicenseAvailable.HasValue && p.IsLicenseAvailable.Value) || !p.IsLicenseAvailable.HasValue) && p.VideoDefinition == VideoDefinitionType.HD).FirstOrDefault();
             return mediaInstance;
         }
 
