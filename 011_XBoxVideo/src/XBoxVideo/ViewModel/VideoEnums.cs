@@ -68,10 +68,10 @@ namespace XBoxVideo.ViewModel
 
     public enum RatingUrlType
     {
-        All,
         MediaId,
         ReadAll,
-        UseSyncToken
+        UseSyncToken,
+        All = ReadAll
     }
 
     public enum PostMessageType
