@@ -4,6 +4,8 @@ namespace XBoxVideo.Account.Tests
 {
     using System;
     using System.IO;
+    using System.Net.Http;
+    using System.Text;
     using System.Threading;
     using BrataLio.ViewModel;
     using Microsoft.Phone.Shell;
@@ -97,6 +99,19 @@ namespace XBoxVideo.Account.Tests
             {
                 Main.LoginCommand.Execute(null);
                 Wait(() => !Main.IsAuthenticated);
+            }
+        }
+
+        /// <summary>
+        /// Posts to a web page or its message endpoint as the phone's browser would (through
+        /// SERVICE_ROOT) and returns the answer's text.
+        /// </summary>
+        public static string Post(string url, string body, string type)
+        {
+            using (var client = new HttpClient())
+            {
+                var uri = new Uri(url);
+                return client.PostAsync(Environment.GetEnvironmentVariable("SERVICE_ROOT") + "/" + uri.Host + uri.PathAndQuery, new StringContent(body, Encoding.UTF8, type)).Result.Content.ReadAsStringAsync().Result;
             }
         }
 

@@ -2,7 +2,6 @@ namespace XBoxVideo.Account.Tests
 {
     using System;
     using System.Linq;
-    using System.Net.Http;
     using System.Text.RegularExpressions;
     using System.Threading.Tasks;
     using DaldaVan.ViewModel;
@@ -35,12 +34,12 @@ namespace XBoxVideo.Account.Tests
 
             // What the purchase page's browser does: open the flow, answer its authRequest with
             // an XSTS token for the party it names, and read its last message.
-            var first = PurchaseHelper.ParseNewMktPlcPurchaseBrowserPostMessage(Page(string.Format(Constants.PurchaseUrl_NewMarketplace, action), "Offer=" + Uri.EscapeDataString(purchase.SignedOffer) + "&FlowId=" + purchase.FlowId + "&client=Phone"));
+            var first = PurchaseHelper.ParseNewMktPlcPurchaseBrowserPostMessage(Regex.Match(Post(string.Format(Constants.PurchaseUrl_NewMarketplace, action), "Offer=" + Uri.EscapeDataString(purchase.SignedOffer) + "&FlowId=" + purchase.FlowId + "&client=Phone", "application/x-www-form-urlencoded"), "id=\"postMessage\">(.*?)</script>").Groups[1].Value);
             Assert.Equal(PostMessageType.AuthRequest, first.MessageType);
             var token = new TaskCompletionSource<XASTokenResponse>();
             Main.AuthenticationHelper.GetXToken(Main.AuthenticatedUser.MSATicket, first.RelyingParty, "live.xbox.com", "RETAIL", (ok, response, error) => token.SetResult(response));
             var xsts = token.Task.Result;
-            string answer = Post("https://start.ui.xboxlive.com/message", "{\"message\":\"authResponse\",\"relyingParty\":\"" + first.RelyingParty + "\",\"auth\":\"XBL3.0 x=" + xsts.DisplayClaims.Xui[0].Uhs + ";" + xsts.Token + "\",\"flowId\":\"" + purchase.FlowId + "\"}");
+            string answer = Post("https://start.ui.xboxlive.com/message", "{\"message\":\"authResponse\",\"relyingParty\":\"" + first.RelyingParty + "\",\"auth\":\"XBL3.0 x=" + xsts.DisplayClaims.Xui[0].Uhs + ";" + xsts.Token + "\",\"flowId\":\"" + purchase.FlowId + "\"}", "application/json");
 
             Assert.Equal(PostMessageType.Error, PurchaseHelper.ParseNewMktPlcPurchaseBrowserPostMessage(answer).MessageType);
             Assert.Contains("PaymentRequired", answer);
@@ -92,27 +91,6 @@ namespace XBoxVideo.Account.Tests
             Main.ServiceFactory.AddService(request);
             Run(request);
             return (MovieDetailsViewModel)request.Result;
-        }
-
-        /// <summary>Posts a form to the web page and returns its first postMessage.</summary>
-        private static string Page(string url, string form)
-        {
-            string html = Send(url, new StringContent(form, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded"));
-            return Regex.Match(html, "id=\"postMessage\">(.*?)</script>").Groups[1].Value;
-        }
-
-        private static string Post(string url, string json)
-        {
-            return Send(url, new StringContent(json, System.Text.Encoding.UTF8, "application/json"));
-        }
-
-        private static string Send(string url, HttpContent content)
-        {
-            using (var client = new HttpClient())
-            {
-                var uri = new Uri(url);
-                return client.PostAsync(Environment.GetEnvironmentVariable("SERVICE_ROOT") + "/" + uri.Host + uri.PathAndQuery, content).Result.Content.ReadAsStringAsync().Result;
-            }
         }
     }
 }
