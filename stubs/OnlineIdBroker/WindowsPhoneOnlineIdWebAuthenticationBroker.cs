@@ -3,7 +3,7 @@
 // it requests the start address (mapped through SERVICE_ROOT), follows the server's redirects and
 // reports each address to the base class as the browser's Navigating/Navigated events would, until
 // the redirect_uri of the start address is reached. A chain that ends anywhere else counts as the
-// user closing the window (CancelNavigation).
+// user closing the window (CancelNavigation); with no answer at all the window stays open.
 namespace System.Security.Authentication.OnlineId
 {
     using System.Net;
@@ -96,8 +96,12 @@ namespace System.Security.Authentication.OnlineId
             }
             catch (Exception)
             {
-                // No answer (no server, a broken address, a timeout): the browser would show its
-                // error page.
+                // No answer (no network, no server, a timeout): the browser shows its error page;
+                // a sign-in window stays open until the user goes back (OnBackNavigation).
+                if (endUri != null)
+                {
+                    return;
+                }
             }
 
             if (loaded || endUri == null)

@@ -1,6 +1,8 @@
 namespace XBoxVideo.Account.Tests
 {
+    using System;
     using System.Linq;
+    using System.Threading;
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
     using Xunit;
@@ -44,6 +46,31 @@ namespace XBoxVideo.Account.Tests
             finally
             {
                 StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
+            }
+        }
+
+        [Fact]
+        public void NoNetwork_SignInWindowStaysOnItsErrorPage_AndBackEndsTheSignIn()
+        {
+            SignOut();
+            string root = Environment.GetEnvironmentVariable("SERVICE_ROOT");
+            Environment.SetEnvironmentVariable("SERVICE_ROOT", "http://127.0.0.1:9");
+            try
+            {
+                bool windowOpen = false;
+                Main.AuthenticationHelper.OnLoginWindowVisibilityChanged += (s, e) => windowOpen = e.IsWindowOpened;
+                Main.LoginCommand.Execute(null);
+                Wait(() => windowOpen);
+                Thread.Sleep(500);
+                Assert.True(Main.IsSigningIn);
+
+                Assert.True(Main.AuthenticationHelper.OnBackKeyPress());
+                Assert.False(Main.IsSigningIn);
+                Assert.False(Main.IsAuthenticated);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("SERVICE_ROOT", root);
             }
         }
 
