@@ -180,7 +180,7 @@ namespace DaldaVan.ViewModel
             }
 
             MainViewModel.Instance.SetAppBusy(Constants.State_RedeemCodeVerification, true);
-            var verifyTokenRequest = new WebRequestHelper(RequestMethod.POST);
+            var verifyTokenRequest = new WebRequestHelper(RequestMethod.POST, ContentType.Xml);
             verifyTokenRequest.Request = string.Format(Constants.VerifyTokenUrl, MainViewModel.Instance.AppSettings.CurrentRegionCultureString);
             verifyTokenRequest.PostData = string.Format(Constants.VerifyTokenRequestData, SecurityElement.Escape(this.RedeemCode.Trim()));
             verifyTokenRequest.DownloadFinished += verifyTokenRequest_DownloadFinished;
@@ -244,7 +244,7 @@ namespace DaldaVan.ViewModel
         private void SendRedeemPurchase(string url, string body, string offerId, WebRequestHelper.DownloadFinishedEventHandler finished)
         {
             MainViewModel.Instance.SetAppBusy(Constants.State_RedeemCodeProcess, true);
-            var request = new WebRequestHelper(RequestMethod.POST);
+            var request = new WebRequestHelper(RequestMethod.POST, ContentType.Xml);
             request.Request = string.Format(url, MainViewModel.Instance.AppSettings.CurrentRegionCultureString);
             request.PostData = string.Format(body, SecurityElement.Escape(offerId), SecurityElement.Escape(this.RedeemCode.Trim()));
             request.DownloadFinished += finished;

@@ -373,11 +373,11 @@ namespace XBoxVideo.ViewModel
 
             if (userIdentity != null)
             {
-                // FirstOrDefault returns null when no ticket matches this service, and reading
-                // .Value on the next line would then throw.
+                // FirstOrDefault returns null when no ticket matches this service, which fails
+                // the sign-in like a missing ticket value.
                 var xboxTicket = userIdentity.Tickets.FirstOrDefault(t => t.Request.Service == "live.xbox.com");
 
-                if (xboxTicket.Value != null)
+                if (xboxTicket != null && xboxTicket.Value != null)
                     callback.Invoke(true, xboxTicket, null);
                 else
                     callback.Invoke(false, null, null);

@@ -321,7 +321,7 @@ namespace XBoxVideo.ViewModel
 
             string baseUrl = @"https://musicdelivery-ssl.xboxlive.com/v2/{0}/video/asset/location";
 
-            var wrh = new WebRequestHelper(RequestMethod.POST, ContentType.Json);
+            var wrh = new WebRequestHelper(RequestMethod.POST, ContentType.Xml);
             wrh.Request = string.Format(baseUrl, MainViewModel.Instance.AppSettings.CurrentRegionCultureString);
             
             wrh.AcceptHeaderRequired = true;

@@ -136,7 +136,7 @@ namespace XBoxVideo.ViewModel
         /// </summary>
         public void GetPreviewAssetLocation()
         {
-            var wrh = new WebRequestHelper(RequestMethod.POST, ContentType.Json);
+            var wrh = new WebRequestHelper(RequestMethod.POST, ContentType.Xml);
             wrh.Request = string.Format(Constants.AssetLocationUrl, MainViewModel.Instance.AppSettings.CurrentRegionCultureString);
             wrh.AcceptHeaderRequired = true;
             wrh.PostData = string.Format(Constants.AssetLocationRequest, MediaId, "Preview", "false", MainViewModel.Instance.DeviceUniqueId);

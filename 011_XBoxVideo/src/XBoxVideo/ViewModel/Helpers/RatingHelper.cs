@@ -15,7 +15,7 @@ namespace XBoxVideo.ViewModel.Helpers
         /// </summary>
         public static async Task AddRating(double ratingValue, string id, string mediaType)
         {
-            var data = new WebRequestHelper(RequestMethod.POST, ContentType.ApplicationJson);
+            var data = new WebRequestHelper(RequestMethod.POST, ContentType.Xml);
             data.Request = string.Format("https://signals-ratings.xboxlive.com/users/xuid({0})/ratings?locale={1}",
                         MainViewModel.Instance.AuthenticatedUser.XUID, 
                         MainViewModel.Instance.AppSettings.CurrentLanguage.ToUpper()) + "&deviceType=XblWinClient";
