@@ -2,6 +2,7 @@ namespace XBoxVideo.Store.Tests
 {
     using System.Linq;
     using DaldaVan.ViewModel;
+    using ServiceStandIn;
     using XBoxVideo.ViewModel;
     using Xunit;
     using static VideoApp;
@@ -157,6 +158,35 @@ namespace XBoxVideo.Store.Tests
             Assert.Equal(new[] { "Harbour Lights (Short)", "The Long Harbour" }, search.Movies.Collection.Select(v => v.Name).OrderBy(n => n));
             Assert.Equal("Harbour Patrol", search.TVSeries.Collection.Single().Name);
             Assert.Null(search.AllPivotErrorMessage);
+        }
+
+        [Fact]
+        public void CollectionSearch_FindsTheSignedInUsersOwnTitles()
+        {
+            StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
+            Main.AuthenticationHelper.LoginAndGetTicket().Wait();
+            Wait(() => Main.IsAuthenticated);
+            try
+            {
+                PurchaseHistoryHelper.LoadPurchaseHistory();
+                Wait(() => PurchaseHistoryHelper.IsDownloadCompleted);
+                Main.SearchTerm = "harbour";
+
+                var request = new CollectionSearchRequest(ServiceRequestIds.CollectionSearchRequest, Main.SearchTerm);
+                Main.ServiceFactory.AddService(request);
+                Run(request);
+                var search = (CollectionSearchViewModel)request.Result;
+
+                Assert.Equal(new[] { "Harbour Patrol", "The Long Harbour" }, search.AllVideos.Collection.Select(v => v.Name).OrderBy(n => n));
+                Assert.Equal("The Long Harbour", search.Movies.Collection.Single().Name);
+                Assert.Null(search.AllPivotErrorMessage);
+            }
+            finally
+            {
+                Main.IsAuthenticated = false;
+                Main.AuthenticatedUser = null;
+                Main.PurchaseHistory = null;
+            }
         }
     }
 }

@@ -100,7 +100,7 @@ namespace XBoxVideo.ViewModel
         {
             // Uses a new authenticator instance, separate from the field, so signing out does not
             // touch the one that may still own an open sign-in window.
-            var authenticator = new OnlineIdAuthenticator("YOUR_MSA_CLIENT_ID", null, OnlineIdEnvironment.Integration);
+            var authenticator = new OnlineIdAuthenticator("YOUR_MSA_CLIENT_ID", new WindowsPhoneOnlineIdWebAuthenticationBroker(), OnlineIdEnvironment.Integration);
             await authenticator.SignOutUserAsync(authenticator);
         }
 
@@ -360,7 +360,7 @@ namespace XBoxVideo.ViewModel
         /// </summary>
         private async Task GetMSATicket(Action<bool, OnlineIdServiceTicket, OnlineIdServiceTicket> callback = null)
         {
-            authenticator = new OnlineIdAuthenticator("YOUR_MSA_CLIENT_ID", null, OnlineIdEnvironment.Integration);
+            authenticator = new OnlineIdAuthenticator("YOUR_MSA_CLIENT_ID", new WindowsPhoneOnlineIdWebAuthenticationBroker(), OnlineIdEnvironment.Integration);
 
             authenticator.WebAuthBroker.OnLoginWindowVisibilityChanged += WebAuthBroker_OnLoginWindowVisibilityChanged;
             // The policy name is taken from the enum name, so the string sent is "MBI_SSL";
