@@ -101,9 +101,6 @@ namespace DaldaVan.ViewModel
                     }
                 MainVMBase.InstanceBase.Dispatcher.BeginInvoke(new Action<string>((s) =>
                 {
-                    Movies.Collection.Clear();
-                    TVSeries.Collection.Clear();
-                    AllVideos.Collection.Clear();
                     // The paging request is looked up by this view model. Its available record
                     // count is set only on the first page, at offset zero.
                     var request = MainVMBase.InstanceBase.ServiceFactory.GetService(this) as IPagingServiceRequest;
@@ -133,7 +130,7 @@ namespace DaldaVan.ViewModel
                     base.SetResult(data);
                     //updating offset count in servicerequest
                     if (request != null)
-                        request.Offset = moviesList.Count + tvSeriesList.Count;
+                        request.Offset += moviesList.Count + tvSeriesList.Count;
                 }), "");
             }
         }

@@ -8,6 +8,10 @@ namespace XBoxVideo.ViewModel
     {
         public string SearchTerm { get; set; }
 
+        public CollectionSearchRequest()
+        {
+        }
+
         public CollectionSearchRequest(string id, string searchTerm)
             : base(id, true)
         {

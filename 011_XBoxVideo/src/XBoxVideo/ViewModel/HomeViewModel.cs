@@ -522,9 +522,9 @@ namespace XBoxVideo.ViewModel
                         MainVMBase.InstanceBase.Dispatcher.BeginInvoke(new Action<string>((s) =>
                         {
                             NewTVVideo1 = Result.NewStoreList[0];
-                            NewTVVideo2 = Result.NewStoreList[1];
-                            NewTVVideo3 = Result.NewStoreList[2];
-                            NewTVVideo4 = Result.NewStoreList[3];                            
+                            NewTVVideo2 = count > 1 ? Result.NewStoreList[1] : null;
+                            NewTVVideo3 = count > 2 ? Result.NewStoreList[2] : null;
+                            NewTVVideo4 = count > 3 ? Result.NewStoreList[3] : null;                            
                             MainViewModel.Instance.SetAppBusy("HomePage_NewTV", false);
                         }), "");
                     }
@@ -548,15 +548,16 @@ namespace XBoxVideo.ViewModel
                     Result = newMoviesRequest.Result as NewStoreViewModel;
                     if (Result.NewStoreList != null)
                     {
-                        for (int i = 0; i < 3; i++)
+                        int count = Math.Min(3, Result.NewStoreList.Count);
+                        for (int i = 0; i < count; i++)
                         {
                              Result.NewStoreList[i].LoadIsoImages();
                         }
                         MainVMBase.InstanceBase.Dispatcher.BeginInvoke(new Action<string>((s) =>
                         {
-                            NewMovieVideo1 = Result.NewStoreList[0];
-                            NewMovieVideo2 = Result.NewStoreList[1];
-                            NewMovieVideo3 = Result.NewStoreList[2];                          
+                            NewMovieVideo1 = count > 0 ? Result.NewStoreList[0] : null;
+                            NewMovieVideo2 = count > 1 ? Result.NewStoreList[1] : null;
+                            NewMovieVideo3 = count > 2 ? Result.NewStoreList[2] : null;                          
                             MainViewModel.Instance.SetAppBusy("HomePage_NewMovies", false);
                         }), "");
                     }

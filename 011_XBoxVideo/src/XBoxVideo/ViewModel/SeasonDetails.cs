@@ -478,13 +478,13 @@ namespace XBoxVideo.ViewModel
 
         /// <summary>
         /// Asks the service whether the offer of the selected format is fully playable. Every path
-        /// clears the busy flag and passes false when there are no offers, the reply is empty or
+        /// clears the busy flag and passes false when no offer has that format, the reply is empty or
         /// handling fails.
         /// </summary>
         public void CkeckToBlockList(Action<bool> callback)
         {
             MainViewModel.Instance.SetAppBusy("SeasonBlackListInProcess", true);
-            if (OfferInstanceDetails.OfferDetailsList != null && OfferInstanceDetails.OfferDetailsList.Count > 0)
+            if (OfferInstanceDetails.OfferDetailsList != null && OfferInstanceDetails.OfferDetailsList.Any(p => p.VideoFormatType == selectedVideoFormat))
             {
                 // The id must parse as a Guid for the call below.
                 string offerInstanceId = OfferInstanceDetails.OfferDetailsList.Where(p => p.VideoFormatType == selectedVideoFormat).FirstOrDefault().OfferInstanceId;

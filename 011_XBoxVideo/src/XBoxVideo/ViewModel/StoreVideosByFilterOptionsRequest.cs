@@ -208,7 +208,7 @@ namespace XBoxVideo.ViewModel
                 // StorePageSortOrder member makes Enum.Parse throw when an older saved state is
                 // restored.
                 SortType = (StorePageSortOrder)Enum.Parse(typeof(StorePageSortOrder), stateInfo["SortType"]);
-                Result = new StoreViewModel { Id = Id };
+                Result = new VideoCollection { Id = Id };
             }
         }
 

@@ -70,8 +70,6 @@ namespace XBoxVideo.ViewModel
                     }
                 }
 
-                // IsStudiosLoaded is set only on the JSON path; the XML path sets IsGenresLoaded
-                // instead.
                 StoreViewModelParent.IsStudiosLoaded = true;
             }
             
@@ -149,7 +147,7 @@ namespace XBoxVideo.ViewModel
                     }                   
                 }
 
-                StoreViewModelParent.IsGenresLoaded = true;
+                StoreViewModelParent.IsStudiosLoaded = true;
             }
         }
     }

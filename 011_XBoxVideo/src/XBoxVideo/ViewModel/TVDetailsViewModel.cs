@@ -574,6 +574,9 @@ namespace XBoxVideo.ViewModel
                     {
                         this.SelectedIndex = Convert.ToInt32(serviceRequest.SelectedIndex);
                         this.selectedSeasonId = serviceRequest.SelectedSeasonId;
+                        if (!isSeasonListFirstTimeLoaded)
+                            LoadSelectedSeasonDetails(this.selectedSeasonId);
+                        isSeasonListFirstTimeLoaded = true;
                     }
                     else if (!isSeasonListFirstTimeLoaded)
                     {
