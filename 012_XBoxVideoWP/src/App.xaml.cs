@@ -79,8 +79,9 @@ namespace XBoxVideo.WP
 
         /// <summary>
         /// Reads the region configuration (which stores the current region has), fetches the EDS
-        /// field hashes, then loads the home page: recommendations once the generic hash is in,
-        /// and the spotlight, which goes on to new TV and new movies.
+        /// field hashes, then loads the home page: recommendations once the generic hash is in, a
+        /// signed-in user's purchase history (the collection; the stored one offline), and the
+        /// spotlight, which goes on to new TV and new movies.
         /// </summary>
         private void Start()
         {
@@ -103,6 +104,15 @@ namespace XBoxVideo.WP
                 HashHelper.GenerateBrowseHashValue();
                 HashHelper.GeneratePurchaseHistoryHashValue();
                 HashHelper.GenerateGenericHashValue();
+
+                if (main.IsAuthenticated && main.IsInternetAvailable)
+                {
+                    PurchaseHistoryHelper.LoadPurchaseHistory();
+                }
+                else if (main.IsAuthenticated)
+                {
+                    PurchaseHistoryHelper.LoadPurchaseHistoryFromCache();
+                }
 
                 main.HomeViewModel.LoadSpotlight();
             });

@@ -44,6 +44,7 @@ namespace XBoxVideo.Example
             Console.WriteLine("New TV: " + Names(home.NewTVVideo1, home.NewTVVideo2, home.NewTVVideo3, home.NewTVVideo4));
             Console.WriteLine("New movies: " + Names(home.NewMovieVideo1, home.NewMovieVideo2, home.NewMovieVideo3));
             Console.WriteLine("Recommended: " + Names(home.Recommendations.Collection.ToArray()));
+            Console.WriteLine("Collection: " + Names(home.CollectionMovies.Collection.Concat(home.CollectiontvSeries.Collection).ToArray()));
             Console.WriteLine("Personal videos: " + (home.PersonalVideos == null ? 0 : home.PersonalVideos.Collection.Count));
             PhoneApplicationService.Current.RaiseClosing();
             return string.IsNullOrEmpty(home.SpotLightVideo1.Name) ? 1 : 0;
