@@ -705,7 +705,7 @@ namespace ServiceStandIn
                     file[i] = (byte)(seed[i % seed.Length] ^ (i >> 5));
                 }
 
-                return new Reply { Status = 200, ContentType = "video/x-ms-wmv", Body = file, ChunkDelayMs = 60 };
+                return new Reply { Status = 200, ContentType = "video/x-ms-wmv", Body = file, ChunkDelayMs = 100 };
             }
 
             var account = this.Caller(call, XboxRelyingParty);

@@ -291,11 +291,11 @@ namespace XBoxVideo.ViewModel
             }
         }
 
-        private void OnLoginCommand()
+        private async void OnLoginCommand()
         {
             if (IsAuthenticated)
             {
-                AuthenticationHelper.LogoutAndGetTicket();
+                await AuthenticationHelper.LogoutAndGetTicket();
                 AuthenticatedUser = null;
                 PurchaseHistory = null;
                 PurchaseHistoryHelper.IsDownloadCompleted = false;
