@@ -185,5 +185,13 @@ namespace BrataLio.ViewModel
             JObject obj = token as JObject;
             return obj != null ? obj[key] : null;
         }
+
+        /// <summary>
+        /// Sets the value kept under the key, adding the key or replacing what it held.
+        /// </summary>
+        public static void AddDictionaryValue(this IDictionary<string, object> dictionary, string key, object value)
+        {
+            dictionary[key] = value;
+        }
     }
 }

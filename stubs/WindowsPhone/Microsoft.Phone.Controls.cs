@@ -245,7 +245,7 @@ namespace Microsoft.Phone.Controls
     }
 
     /// <summary>The web browser control: it loads nothing, it keeps the history of what it was sent to and raises its navigation events.</summary>
-    public class WebBrowser : Control
+    public partial class WebBrowser : Control
     {
         private readonly List<Uri> history = new List<Uri>();
 

@@ -216,6 +216,7 @@ namespace Microsoft.Phone.Shell
     }
 
     /// <summary>The page's bar: keeps its buttons and menu items.</summary>
+    [System.Windows.Markup.ContentProperty("Buttons")]
     public class ApplicationBar : IApplicationBar
     {
         public ApplicationBar()

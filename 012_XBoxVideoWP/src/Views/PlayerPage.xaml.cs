@@ -24,6 +24,7 @@ using Microsoft.Phone.Shell;
 using Microsoft.PlayerFramework;
 using Microsoft.Web.Media.SmoothStreaming;
 using XBoxVideo.ViewModel;
+using DaldaVan.ViewModel;
 using BrataLio.ViewModel.Messaging;
 using XBoxVideo.WP.Controls;
 using Microsoft.PlayerFramework.TTML.CaptionSettings;
@@ -694,7 +695,7 @@ namespace XBoxVideo.WP.Views
                 LicenseAcquirerMDS mdsLicenseAcquirer = Player.LicenseAcquirer as LicenseAcquirerMDS;
                 MediaInstance mediaInstance = PurchaseHistoryHelper.GetStreamingMediaInstance(video.Id);
 
-                if (video.MediaType == VideoType.Movie && mediaInstance.LicenseRight == Enums.LicenseRight.Rental &&  mdsLicenseAcquirer.WasRequested == false)
+                if (video.MediaType == VideoType.Movie && mediaInstance.LicenseRight == Enums.LicenseRight.Rent &&  mdsLicenseAcquirer.WasRequested == false)
                 {
                     LicenseAcquirerData licenseAcquirerData = video.GetLicenseAcquirerData();
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using DaldaVan.ViewModel;
 
@@ -18,9 +19,17 @@ namespace XBoxVideo.ViewModel
     }
 
     /// <summary>
-    /// The player's licence acquirer for one streaming title and concurrency mode.
+    /// Why a licence could not be had.
     /// </summary>
-    public class LicenseAcquirerMDS
+    public class LicenseFailureEventArgs : EventArgs
+    {
+    }
+
+    /// <summary>
+    /// The player's licence acquirer for one streaming title and concurrency mode. The player asks
+    /// it for a licence when it opens protected media; WasRequested tells whether it was asked.
+    /// </summary>
+    public class LicenseAcquirerMDS : System.Windows.Media.LicenseAcquirer
     {
         public LicenseAcquirerMDS(LicenseAcquirerData data, ConcurrencyMode mode)
         {
@@ -31,5 +40,11 @@ namespace XBoxVideo.ViewModel
         public LicenseAcquirerData Data { get; private set; }
 
         public ConcurrencyMode Mode { get; private set; }
+
+        public bool WasRequested { get; private set; }
+
+        public event EventHandler<XdlcLicenseResponse> LicenseAcquired;
+
+        public event EventHandler<LicenseFailureEventArgs> LicenseAcquiringFailed;
     }
 }

@@ -113,7 +113,8 @@ namespace XBoxVideo.ViewModel
     {
         Play,
         PlayResume,
-        Stop
+        Stop,
+        Pause
     }
 
     public enum XASTokenType

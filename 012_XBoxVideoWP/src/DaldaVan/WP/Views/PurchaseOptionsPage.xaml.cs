@@ -1,8 +1,8 @@
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using DaldaVan.UI.Helper;
-using DaldaVan.ViewModel;
+using XBoxVideo.UI.Helper;
+using XBoxVideo.ViewModel;
 using BrataLio.BaseUI;
 using BrataLio.ViewModel;
 
@@ -55,11 +55,11 @@ namespace DaldaVan.WP.Views
 
             if (StreamingRadioButton.IsChecked.Value)
             {
-                item = dataContext.RentOffers.FirstOrDefault(o => o.DeliveryFormatType == DeliveryFormat.OnlineStreaming);
+                item = dataContext.RentOffers.FirstOrDefault(o => o.DeliveryFormatType == DeliveryFormat.Streaming);
             }
             else
             {
-                item = dataContext.RentOffers.FirstOrDefault(o => o.DeliveryFormatType == DeliveryFormat.Download);
+                item = dataContext.RentOffers.FirstOrDefault(o => o.DeliveryFormatType == DeliveryFormat.Progressive);
             }
 
             // With no rent offer for the chosen format, no purchase starts and the click does

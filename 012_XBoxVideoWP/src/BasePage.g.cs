@@ -1,0 +1,27 @@
+#pragma warning disable 1591
+
+namespace XBoxVideo.Views {
+    
+    
+    public partial class BasePage : Microsoft.Phone.Controls.PhoneApplicationPage {
+        
+        internal System.Windows.Controls.Grid LayoutRoot;
+        
+        private bool _contentLoaded;
+        
+        /// <summary>
+        /// InitializeComponent
+        /// </summary>
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public void InitializeComponent() {
+            if (_contentLoaded) {
+                return;
+            }
+            _contentLoaded = true;
+            System.Windows.Application.LoadComponent(this, new System.Uri("/XBoxVideo.WP;component/BasePage.xaml", System.UriKind.Relative));
+            this.LayoutRoot = ((System.Windows.Controls.Grid)(this.FindName("LayoutRoot")));
+        }
+    }
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,178 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Navigation;
+using BrataLio.BaseUI;
+using BrataLio.ViewModel;
+using DaldaVan.WP.Views;
+using Microsoft.Phone.Controls;
+using XBoxVideo.ViewModel;
+using XBoxVideo.WP.Views;
+
+namespace XBoxVideo.Views
+{
+    /// <summary>
+    /// The app's one page. /BasePage.xaml?id=&lt;request id&gt; shows the result of the request kept
+    /// under that id, in the view its ClassID selects (the result's type name when it has none).
+    /// </summary>
+    public partial class BasePage : PhoneApplicationPage
+    {
+        private const string ServiceStateKey = "BasePage.Service";
+
+        private static readonly Dictionary<string, Type> Views = new Dictionary<string, Type>
+        {
+            { "HomeViewModel", typeof(HomePage) },
+            { Constants.MovieStoreClassID, typeof(MovieStorePage) },
+            { Constants.TVStoreClassID, typeof(TVStorePage) },
+            { "MovieDetailsViewModel", typeof(MovieDetailsPage) },
+            { "EpisodeDetailsViewModel", typeof(EpisodeDetailsView) },
+            { Constants.PlayerClassId, typeof(PlayerPage) },
+            { Constants.MusicHubClassId, typeof(MusicHubLandingPage) },
+            { Constants.ActiveDownloadsClassID, typeof(DownloadsPage) },
+            { Constants.FeedbackClassID, typeof(FeedbackPage) },
+            { Constants.PurchaseOptionsClassID, typeof(PurchaseOptionsPage) },
+            { Constants.AcceptTOSClassID, typeof(AcceptTOSPage) },
+            { Constants.AccountClassId, typeof(AccountInfoPage) },
+            { "PurchaseHistoryViewModel", typeof(PurchaseHistoryPage) },
+        };
+
+        private static BasePage current;
+
+        private bool isLeavingBack;
+
+        public BasePage()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// True once the page shown has told its view it is shown; false makes the next arrival
+        /// on a page tell its view again.
+        /// </summary>
+        public static new bool IsLoaded { get; set; }
+
+        /// <summary>
+        /// The view showing the request's result.
+        /// </summary>
+        public BaseUserControl View { get; private set; }
+
+        /// <summary>
+        /// The request whose result the page shows.
+        /// </summary>
+        public IServiceRequest Service { get; private set; }
+
+        /// <summary>
+        /// The app is about to go back from the page shown: the page tells its view it is left
+        /// backwards.
+        /// </summary>
+        public static void HandleBackNavigation()
+        {
+            if (current != null)
+            {
+                current.isLeavingBack = true;
+            }
+        }
+
+        /// <summary>
+        /// Home is shown again after the back stack was unwound: the page brings its view into
+        /// sight (an animation on the phone).
+        /// </summary>
+        public void HomePageTransition()
+        {
+            LayoutRoot.Visibility = Visibility.Visible;
+            if (View != null)
+            {
+                View.Visibility = Visibility.Visible;
+            }
+        }
+
+        /// <summary>
+        /// The view type that shows results of the given class, or null.
+        /// </summary>
+        public static Type GetViewType(ResultItem result)
+        {
+            Type viewType;
+            string classId = result.ClassID ?? result.GetType().Name;
+            return Views.TryGetValue(classId, out viewType) ? viewType : null;
+        }
+
+        protected override async void OnNavigatedTo(NavigationEventArgs e)
+        {
+            base.OnNavigatedTo(e);
+            current = this;
+            isLeavingBack = false;
+            bool isBack = e.NavigationMode == NavigationMode.Back;
+            if (View == null)
+            {
+                string id;
+                NavigationContext.QueryString.TryGetValue("id", out id);
+                IServiceRequest service = MainVMBase.InstanceBase.ServiceFactory.GetService(id);
+                object saved;
+                if (service == null && State.TryGetValue(ServiceStateKey, out saved))
+                {
+                    service = await MainVMBase.InstanceBase.ServiceFactory.RestoreService((StateInfo)saved);
+                }
+
+                if (service == null || service.Result == null)
+                {
+                    MainVMBase.InstanceBase.HandleError("No request is kept under the id " + id);
+                    return;
+                }
+
+                Type viewType = GetViewType(service.Result);
+                if (viewType == null)
+                {
+                    MainVMBase.InstanceBase.HandleError("No view shows results of class " + (service.Result.ClassID ?? service.Result.GetType().Name));
+                    return;
+                }
+
+                Service = service;
+                View = (BaseUserControl)Activator.CreateInstance(viewType);
+                View.DataContext = service.Result;
+                LayoutRoot.Children.Add(View);
+                ServiceRequestBase request = service as ServiceRequestBase;
+                if (request != null && !request.IsLoaded)
+                {
+                    request.Execute();
+                }
+            }
+
+            ApplicationBar = View.ApplicationBar;
+            if (!IsLoaded)
+            {
+                IsLoaded = true;
+                View.CallResultUserControlLoaded(this, isBack);
+            }
+        }
+
+        protected override void OnNavigatedFrom(NavigationEventArgs e)
+        {
+            base.OnNavigatedFrom(e);
+            IsLoaded = false;
+            if (View == null)
+            {
+                return;
+            }
+
+            ServiceRequestBase request = Service as ServiceRequestBase;
+            if (e.NavigationMode == NavigationMode.New && request != null)
+            {
+                State[ServiceStateKey] = request.WriteToState();
+            }
+
+            bool isBack = isLeavingBack || e.NavigationMode == NavigationMode.Back;
+            isLeavingBack = false;
+            View.CallNavigatedFrom(e, isBack);
+        }
+
+        protected override void OnBackKeyPress(CancelEventArgs e)
+        {
+            base.OnBackKeyPress(e);
+            if (View != null)
+            {
+                View.CallBackNavigation(e);
+            }
+        }
+    }
+}

@@ -1,0 +1,438 @@
+// Stands in for the Windows Phone platform's and phone toolkit's Microsoft.Phone.Controls as
+// XBoxVideo's pages use them (Pivot, Panorama, LongListSelector, ListPicker, ContextMenu,
+// CustomMessageBox): items and selection are kept, a custom message box prints its text and is
+// answered on the UI thread with the button WP_MESSAGEBOX_RESULT names (OK: left, Cancel: right;
+// left when unset); nothing is drawn.
+namespace Microsoft.Phone.Controls
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Controls.Primitives;
+
+    public class Pivot : Selector
+    {
+        public object Title { get; set; }
+
+        internal override bool SelectsFirstItem
+        {
+            get { return true; }
+        }
+    }
+
+    public class PivotItem : ContentControl
+    {
+        public object Header { get; set; }
+    }
+
+    public class Panorama : Selector
+    {
+        private object defaultItem;
+
+        public object Title { get; set; }
+
+        /// <summary>Gets or sets the item the panorama opens on; it becomes the selected item.</summary>
+        public object DefaultItem
+        {
+            get
+            {
+                return this.defaultItem;
+            }
+
+            set
+            {
+                this.defaultItem = value;
+                this.SelectedItem = value;
+            }
+        }
+
+        internal override bool SelectsFirstItem
+        {
+            get { return true; }
+        }
+    }
+
+    public class PanoramaItem : ContentControl
+    {
+        public object Header { get; set; }
+    }
+
+    public enum LongListSelectorLayoutMode
+    {
+        List = 0,
+        Grid = 1,
+    }
+
+    /// <summary>A list with a header; ScrollTo records the item (or header) scrolled to.</summary>
+    public class LongListSelector : Selector
+    {
+        public object ListHeader { get; set; }
+
+        public object ListFooter { get; set; }
+
+        public bool IsGroupingEnabled { get; set; }
+
+        public LongListSelectorLayoutMode LayoutMode { get; set; }
+
+        public Size GridCellSize { get; set; }
+
+        /// <summary>Gets the item last scrolled to.</summary>
+        public object ScrolledTo { get; private set; }
+
+        public void ScrollTo(object item)
+        {
+            if (item != this.ListHeader && !this.Items.Contains(item))
+            {
+                throw new ArgumentException("The item is not in the list.", "item");
+            }
+
+            this.ScrolledTo = item;
+        }
+    }
+
+    public class ListPicker : Selector
+    {
+        public object Header { get; set; }
+
+        public string FullModeHeader { get; set; }
+
+        public DataTemplate FullModeItemTemplate { get; set; }
+    }
+
+    /// <summary>A context menu: opening it raises Opened, closing Closed.</summary>
+    public class ContextMenu : ItemsControl
+    {
+        public static readonly DependencyProperty IsOpenProperty =
+            DependencyProperty.Register("IsOpen", typeof(bool), typeof(ContextMenu), new PropertyMetadata(false));
+
+        public event RoutedEventHandler Opened;
+
+        public event RoutedEventHandler Closed;
+
+        public bool IsOpen
+        {
+            get { return (bool)this.GetValue(IsOpenProperty); }
+            set { this.SetValue(IsOpenProperty, value); }
+        }
+
+        internal override void OnValueChanged(DependencyProperty dp, object oldValue, object newValue)
+        {
+            base.OnValueChanged(dp, oldValue, newValue);
+            if (dp == IsOpenProperty && !object.Equals(oldValue, newValue))
+            {
+                RoutedEventHandler handler = (bool)newValue ? this.Opened : this.Closed;
+                if (handler != null)
+                {
+                    handler(this, new RoutedEventArgs { OriginalSource = this });
+                }
+            }
+        }
+    }
+
+    public class MenuItem : ContentControl
+    {
+        public event RoutedEventHandler Click;
+
+        public object Header { get; set; }
+
+        /// <summary>Host side: taps the item.</summary>
+        public void PerformClick()
+        {
+            if (this.Click != null)
+            {
+                this.Click(this, new RoutedEventArgs { OriginalSource = this });
+            }
+        }
+    }
+
+    /// <summary>Attaches a context menu to an element (the menu takes the element's data).</summary>
+    public static class ContextMenuService
+    {
+        public static readonly DependencyProperty ContextMenuProperty =
+            DependencyProperty.RegisterAttached("ContextMenu", typeof(ContextMenu), typeof(ContextMenuService), null);
+
+        public static ContextMenu GetContextMenu(DependencyObject element)
+        {
+            return (ContextMenu)element.GetValue(ContextMenuProperty);
+        }
+
+        public static void SetContextMenu(DependencyObject element, ContextMenu value)
+        {
+            element.SetValue(ContextMenuProperty, value);
+            FrameworkElement owner = element as FrameworkElement;
+            if (owner != null && value != null)
+            {
+                value.DataContext = owner.DataContext;
+            }
+        }
+    }
+
+    public enum CustomMessageBoxResult
+    {
+        LeftButton = 0,
+        RightButton = 1,
+        None = 2,
+    }
+
+    public class DismissedEventArgs : EventArgs
+    {
+        public DismissedEventArgs(CustomMessageBoxResult result)
+        {
+            this.Result = result;
+        }
+
+        public CustomMessageBoxResult Result { get; private set; }
+    }
+
+    public class DismissingEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public DismissingEventArgs(CustomMessageBoxResult result)
+        {
+            this.Result = result;
+        }
+
+        public CustomMessageBoxResult Result { get; private set; }
+    }
+
+    /// <summary>
+    /// The toolkit's message box with two buttons: Show prints caption and message, and the box is
+    /// dismissed on the UI thread with the button WP_MESSAGEBOX_RESULT names.
+    /// </summary>
+    public class CustomMessageBox : ContentControl
+    {
+        private static readonly List<string> shown = new List<string>();
+
+        private bool isOpen;
+
+        public event EventHandler<DismissingEventArgs> Dismissing;
+
+        public event EventHandler<DismissedEventArgs> Dismissed;
+
+        /// <summary>Host side: the captions and messages shown, in order.</summary>
+        public static IList<string> Shown
+        {
+            get
+            {
+                lock (shown)
+                {
+                    return new List<string>(shown);
+                }
+            }
+        }
+
+        public string Caption { get; set; }
+
+        public string Message { get; set; }
+
+        public object LeftButtonContent { get; set; }
+
+        public object RightButtonContent { get; set; }
+
+        public bool IsFullScreen { get; set; }
+
+        public void Show()
+        {
+            lock (shown)
+            {
+                shown.Add(this.Caption + ": " + this.Message);
+            }
+
+            Console.WriteLine("CustomMessageBox: {0}: {1} [{2}] [{3}]", this.Caption, this.Message, this.LeftButtonContent, this.RightButtonContent);
+            this.isOpen = true;
+            string answer = Environment.GetEnvironmentVariable("WP_MESSAGEBOX_RESULT");
+            CustomMessageBoxResult result = string.Equals(answer, "Cancel", StringComparison.OrdinalIgnoreCase) ? CustomMessageBoxResult.RightButton : CustomMessageBoxResult.LeftButton;
+            this.Dispatcher.BeginInvoke(() => this.Close(result));
+        }
+
+        public void Dismiss()
+        {
+            this.Close(CustomMessageBoxResult.None);
+        }
+
+        private void Close(CustomMessageBoxResult result)
+        {
+            if (!this.isOpen)
+            {
+                return;
+            }
+
+            if (this.Dismissing != null)
+            {
+                DismissingEventArgs dismissing = new DismissingEventArgs(result);
+                this.Dismissing(this, dismissing);
+                if (dismissing.Cancel)
+                {
+                    return;
+                }
+            }
+
+            this.isOpen = false;
+            if (this.Dismissed != null)
+            {
+                this.Dismissed(this, new DismissedEventArgs(result));
+            }
+        }
+    }
+}
+
+namespace Microsoft.Phone.Controls
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Controls.Primitives;
+
+    public class NotifyEventArgs : EventArgs
+    {
+        public NotifyEventArgs(string value)
+        {
+            this.Value = value;
+        }
+
+        public string Value { get; private set; }
+    }
+
+    /// <summary>The browser's script side: scripts it is asked to run are kept; the page's window.external.notify is raised by the host.</summary>
+    public partial class WebBrowser
+    {
+        private readonly List<string> scripts = new List<string>();
+
+        public event EventHandler<NotifyEventArgs> ScriptNotify;
+
+        /// <summary>Gets the scripts run so far, as "name(arg, ...)" (host side).</summary>
+        public IList<string> InvokedScripts
+        {
+            get { return this.scripts.AsReadOnly(); }
+        }
+
+        public object InvokeScript(string scriptName, params string[] args)
+        {
+            if (!this.IsScriptEnabled)
+            {
+                throw new InvalidOperationException("Scripts are not enabled on this browser.");
+            }
+
+            this.scripts.Add(scriptName + "(" + string.Join(", ", args ?? new string[0]) + ")");
+            return null;
+        }
+
+        /// <summary>Host side: the loaded page calls window.external.notify(value).</summary>
+        public void Notify(string value)
+        {
+            if (this.ScriptNotify != null)
+            {
+                this.ScriptNotify(this, new NotifyEventArgs(value));
+            }
+        }
+    }
+
+    /// <summary>The toolkit's list with a selection mode: items can be checked while IsSelectionEnabled is on.</summary>
+    public class LongListMultiSelector : ItemsControl
+    {
+        public static readonly DependencyProperty IsSelectionEnabledProperty =
+            DependencyProperty.Register("IsSelectionEnabled", typeof(bool), typeof(LongListMultiSelector), new PropertyMetadata(false));
+
+        private readonly List<object> selectedItems = new List<object>();
+
+        public event SelectionChangedEventHandler SelectionChanged;
+
+        public event DependencyPropertyChangedEventHandler IsSelectionEnabledChanged;
+
+        public bool IsSelectionEnabled
+        {
+            get { return (bool)this.GetValue(IsSelectionEnabledProperty); }
+            set { this.SetValue(IsSelectionEnabledProperty, value); }
+        }
+
+        /// <summary>Gets or sets a value that turns the selection mode on (or off, clearing the selection) whatever is selected.</summary>
+        public bool EnforceIsSelectionEnabled
+        {
+            get
+            {
+                return this.IsSelectionEnabled;
+            }
+
+            set
+            {
+                if (!value)
+                {
+                    this.ClearSelection();
+                }
+
+                this.IsSelectionEnabled = value;
+            }
+        }
+
+        public IList SelectedItems
+        {
+            get { return this.selectedItems; }
+        }
+
+        public object ListHeader { get; set; }
+
+        /// <summary>Host side: checks or unchecks an item (turns the selection mode on).</summary>
+        public void SetSelected(object item, bool selected)
+        {
+            if (!this.Items.Contains(item))
+            {
+                throw new ArgumentException("The item is not in the list.", "item");
+            }
+
+            if (selected == this.selectedItems.Contains(item))
+            {
+                return;
+            }
+
+            if (selected)
+            {
+                this.selectedItems.Add(item);
+                this.IsSelectionEnabled = true;
+            }
+            else
+            {
+                this.selectedItems.Remove(item);
+            }
+
+            if (this.SelectionChanged != null)
+            {
+                this.SelectionChanged(this, new SelectionChangedEventArgs(selected ? new ArrayList() : new ArrayList { item }, selected ? new ArrayList { item } : new ArrayList()) { OriginalSource = this });
+            }
+        }
+
+        internal override void OnValueChanged(DependencyProperty dp, object oldValue, object newValue)
+        {
+            base.OnValueChanged(dp, oldValue, newValue);
+            if (dp == IsSelectionEnabledProperty && !object.Equals(oldValue, newValue))
+            {
+                if (!(bool)newValue)
+                {
+                    this.ClearSelection();
+                }
+
+                if (this.IsSelectionEnabledChanged != null)
+                {
+                    this.IsSelectionEnabledChanged(this, new DependencyPropertyChangedEventArgs(dp, oldValue, newValue));
+                }
+            }
+        }
+
+        private void ClearSelection()
+        {
+            if (this.selectedItems.Count == 0)
+            {
+                return;
+            }
+
+            ArrayList removed = new ArrayList(this.selectedItems);
+            this.selectedItems.Clear();
+            if (this.SelectionChanged != null)
+            {
+                this.SelectionChanged(this, new SelectionChangedEventArgs(removed, new ArrayList()) { OriginalSource = this });
+            }
+        }
+    }
+}
