@@ -5,10 +5,8 @@ using System.Windows;
 using System.Windows.Navigation;
 using BrataLio.BaseUI;
 using BrataLio.ViewModel;
-using DaldaVan.WP.Views;
 using Microsoft.Phone.Controls;
 using XBoxVideo.ViewModel;
-using XBoxVideo.WP.Views;
 
 namespace XBoxVideo.Views
 {
@@ -20,21 +18,21 @@ namespace XBoxVideo.Views
     {
         private const string ServiceStateKey = "BasePage.Service";
 
-        private static readonly Dictionary<string, Type> Views = new Dictionary<string, Type>
+        private static readonly Dictionary<string, string> Views = new Dictionary<string, string>
         {
-            { "HomeViewModel", typeof(HomePage) },
-            { Constants.MovieStoreClassID, typeof(MovieStorePage) },
-            { Constants.TVStoreClassID, typeof(TVStorePage) },
-            { "MovieDetailsViewModel", typeof(MovieDetailsPage) },
-            { "EpisodeDetailsViewModel", typeof(EpisodeDetailsView) },
-            { Constants.PlayerClassId, typeof(PlayerPage) },
-            { Constants.MusicHubClassId, typeof(MusicHubLandingPage) },
-            { Constants.ActiveDownloadsClassID, typeof(DownloadsPage) },
-            { Constants.FeedbackClassID, typeof(FeedbackPage) },
-            { Constants.PurchaseOptionsClassID, typeof(PurchaseOptionsPage) },
-            { Constants.AcceptTOSClassID, typeof(AcceptTOSPage) },
-            { Constants.AccountClassId, typeof(AccountInfoPage) },
-            { "PurchaseHistoryViewModel", typeof(PurchaseHistoryPage) },
+            { "HomeViewModel", "XBoxVideo.WP.Views.HomePage" },
+            { Constants.MovieStoreClassID, "XBoxVideo.WP.Views.MovieStorePage" },
+            { Constants.TVStoreClassID, "XBoxVideo.WP.Views.TVStorePage" },
+            { "MovieDetailsViewModel", "XBoxVideo.WP.Views.MovieDetailsPage" },
+            { "EpisodeDetailsViewModel", "XBoxVideo.WP.Views.EpisodeDetailsView" },
+            { Constants.PlayerClassId, "XBoxVideo.WP.Views.PlayerPage" },
+            { Constants.MusicHubClassId, "XBoxVideo.WP.Views.MusicHubLandingPage" },
+            { Constants.ActiveDownloadsClassID, "XBoxVideo.WP.Views.DownloadsPage" },
+            { Constants.FeedbackClassID, "XBoxVideo.WP.Views.FeedbackPage" },
+            { Constants.PurchaseOptionsClassID, "DaldaVan.WP.Views.PurchaseOptionsPage" },
+            { Constants.AcceptTOSClassID, "XBoxVideo.WP.Views.AcceptTOSPage" },
+            { Constants.AccountClassId, "XBoxVideo.WP.Views.AccountInfoPage" },
+            { "PurchaseHistoryViewModel", "XBoxVideo.WP.Views.PurchaseHistoryPage" },
         };
 
         private static BasePage current;
@@ -92,9 +90,9 @@ namespace XBoxVideo.Views
         /// </summary>
         public static Type GetViewType(ResultItem result)
         {
-            Type viewType;
+            string viewName;
             string classId = result.ClassID ?? result.GetType().Name;
-            return Views.TryGetValue(classId, out viewType) ? viewType : null;
+            return Views.TryGetValue(classId, out viewName) ? typeof(BasePage).Assembly.GetType(viewName) : null;
         }
 
         protected override async void OnNavigatedTo(NavigationEventArgs e)

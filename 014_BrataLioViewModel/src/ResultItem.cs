@@ -65,6 +65,16 @@ namespace BrataLio.ViewModel
             }
         }
 
+        /// <summary>
+        /// True while the result's page is pinned to Start.
+        /// </summary>
+        public bool IsPinnedToTile { get; set; }
+
+        /// <summary>
+        /// Whether the pinned tile may be wide.
+        /// </summary>
+        public bool SupportsWideTile { get; set; }
+
         public virtual CustomTileData PinTileData
         {
             get { return null; }

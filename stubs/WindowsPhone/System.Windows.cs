@@ -298,7 +298,7 @@ namespace System.Windows
     }
 
     /// <summary>Keyed resources (a plain dictionary).</summary>
-    public class ResourceDictionary : DependencyObject, IDictionary<object, object>
+    public partial class ResourceDictionary : DependencyObject, IDictionary<object, object>
     {
         private readonly Dictionary<object, object> items = new Dictionary<object, object>();
 
@@ -327,7 +327,7 @@ namespace System.Windows
             get
             {
                 object value;
-                return this.items.TryGetValue(key, out value) ? value : null;
+                return this.items.TryGetValue(key, out value) ? value : this.FindMerged(key);
             }
 
             set

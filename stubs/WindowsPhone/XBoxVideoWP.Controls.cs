@@ -358,11 +358,18 @@ namespace System.Windows.Controls
 
     public class ProgressBar : Control
     {
+        public static readonly DependencyProperty ValueProperty =
+            DependencyProperty.Register("Value", typeof(double), typeof(ProgressBar), new PropertyMetadata(0.0));
+
         public double Minimum { get; set; }
 
         public double Maximum { get; set; }
 
-        public double Value { get; set; }
+        public double Value
+        {
+            get { return (double)this.GetValue(ValueProperty); }
+            set { this.SetValue(ValueProperty, value); }
+        }
 
         public bool IsIndeterminate { get; set; }
     }
@@ -403,6 +410,49 @@ namespace System.Windows.Controls
                     this.UncheckOthers(childElement);
                 }
             }
+        }
+    }
+}
+
+namespace System.Windows
+{
+    using System.Collections.ObjectModel;
+
+    /// <summary>Merged dictionaries: a key not in the dictionary itself is looked up in them, the last added first.</summary>
+    public partial class ResourceDictionary
+    {
+        private Collection<ResourceDictionary> mergedDictionaries;
+
+        public Collection<ResourceDictionary> MergedDictionaries
+        {
+            get
+            {
+                if (this.mergedDictionaries == null)
+                {
+                    this.mergedDictionaries = new Collection<ResourceDictionary>();
+                }
+
+                return this.mergedDictionaries;
+            }
+        }
+
+        private object FindMerged(object key)
+        {
+            if (this.mergedDictionaries == null)
+            {
+                return null;
+            }
+
+            for (int i = this.mergedDictionaries.Count - 1; i >= 0; i--)
+            {
+                object value = this.mergedDictionaries[i][key];
+                if (value != null)
+                {
+                    return value;
+                }
+            }
+
+            return null;
         }
     }
 }

@@ -320,6 +320,20 @@ namespace Microsoft.Phone.Controls
             return null;
         }
 
+        /// <summary>Gets the body last posted by Navigate(uri, postData, headers) (host side).</summary>
+        public byte[] PostedData { get; private set; }
+
+        /// <summary>Gets the headers sent with the last post (host side).</summary>
+        public string PostedHeaders { get; private set; }
+
+        /// <summary>Navigates with a POST of <paramref name="postData"/>; the body and headers are kept.</summary>
+        public void Navigate(Uri uri, byte[] postData, string additionalHeaders)
+        {
+            this.PostedData = postData;
+            this.PostedHeaders = additionalHeaders;
+            this.Navigate(uri);
+        }
+
         /// <summary>Host side: the loaded page calls window.external.notify(value).</summary>
         public void Notify(string value)
         {

@@ -105,7 +105,7 @@ namespace XBoxVideo.WP.Views
             switch (element.Status)
             {
                 case DownloadStatus.Paused:
-                case DownloadStatus.Completed:
+                case DownloadStatus.Downloaded:
                 case DownloadStatus.Error:
                 case DownloadStatus.Waiting:
                     e.Handled = false;

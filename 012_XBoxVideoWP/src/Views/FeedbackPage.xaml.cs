@@ -7,6 +7,7 @@ using XBoxVideo.UI.Helper;
 using XBoxVideo.ViewModel;
 using XBoxVideo.Views;
 using BrataLio.BaseUI;
+using BrataLio.ViewModel;
 
 namespace XBoxVideo.WP.Views
 {

@@ -120,7 +120,7 @@ namespace XBoxVideo.WP.Views
             if (dataContext.NoResult)
             {
                 MessageHelper.ShowMessage(MainViewModel.Instance.GetStringResource("WP8_VIDEO_VideoNotAvailableText"));
-                PurchaseHistoryHelper.RemoveFromCollection(dataContext.Id, VideoType.Movie);
+                PurchaseHistoryHelper.RemoveFromCollection(dataContext.Id, VideoType.VideoMarketplaceMovie);
                 MainViewModel.Instance.CollectionCommand.Execute(null);
                 MainViewModel.Instance.HomeViewModel.LoadCollection();
 

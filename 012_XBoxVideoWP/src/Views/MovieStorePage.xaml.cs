@@ -137,7 +137,7 @@ namespace XBoxVideo.WP.Views
                 switch (MovieStorePivot.SelectedIndex)
                 {
                     case 0:
-                        this.dataContext.SelectedSortorder = StorePageSortOrder.NewReleases;
+                        this.dataContext.SelectedSortorder = StorePageSortOrder.ReleaseDate;
                         // New releases also reload after a resume from tombstoning without a
                         // preserved instance. The loaded flag is set even when no load was needed.
                         if (!(this.dataContext.IsNewReleasesLoaded)
@@ -149,7 +149,7 @@ namespace XBoxVideo.WP.Views
                         this.dataContext.IsNewReleasesLoaded = true;
                         break;
                     case 2:
-                        this.dataContext.SelectedSortorder = StorePageSortOrder.TopSelling;
+                        this.dataContext.SelectedSortorder = StorePageSortOrder.SevenDaysPurchaseCount;
                         if (!(this.dataContext.IsTopSellingLoaded))
                         {
                             this.dataContext.LoadVideos();
@@ -161,7 +161,7 @@ namespace XBoxVideo.WP.Views
                         TopSellingVideoListingControl.CallResultUserControlLoaded();
                         break;
                     case 3:
-                        this.dataContext.SelectedSortorder = StorePageSortOrder.TopRentals;
+                        this.dataContext.SelectedSortorder = StorePageSortOrder.SevenDaysRentalCount;
                         if (!(this.dataContext.IsTopRentalsLoaded))
                         {
                             this.dataContext.LoadVideos();
@@ -171,7 +171,7 @@ namespace XBoxVideo.WP.Views
                         TopRentalsVideoListingControl.CallResultUserControlLoaded();
                         break;
                     case 4:
-                        this.dataContext.SelectedSortorder = StorePageSortOrder.TopRated;
+                        this.dataContext.SelectedSortorder = StorePageSortOrder.AllTimeUserRating;
                         if (!(this.dataContext.IsTopRatedLoaded))
                         {
                             this.dataContext.LoadVideos();
@@ -234,7 +234,7 @@ namespace XBoxVideo.WP.Views
 
                 if (MovieStorePivot.SelectedItem == NewPivotItem)
                 {
-                    this.dataContext.SelectedSortorder = StorePageSortOrder.NewReleases;
+                    this.dataContext.SelectedSortorder = StorePageSortOrder.ReleaseDate;
                     if (!(this.dataContext.IsNewReleasesLoaded))
                     {
                         this.dataContext.LoadVideos();

@@ -284,7 +284,7 @@ namespace XBoxVideo.WP.Views
         {
             isNavigatingToDetails = true;
 
-            if (video.MediaType == VideoType.Movie)
+            if (video.MediaType == VideoType.VideoMarketplaceMovie)
             {
                 MovieDetailsRequest request = MainViewModel.Instance.ServiceFactory.GetService(string.Format(ServiceRequestIds.MovieDetailsRequest, video.Id)) as MovieDetailsRequest;
                 if (request == null)
@@ -323,24 +323,24 @@ namespace XBoxVideo.WP.Views
             {
                 // Movies and personal videos use DisplayName, and episodes use Name. The last
                 // argument is true only for movies.
-                string name = (video.MediaType == VideoType.Movie || video.MediaType == VideoType.PersonalVideo) ? video.DisplayName : video.Name;
+                string name = (video.MediaType == VideoType.VideoMarketplaceMovie || video.MediaType == VideoType.LocalVideo) ? video.DisplayName : video.Name;
 
-                if (video.MediaType == VideoType.PersonalVideo)
+                if (video.MediaType == VideoType.LocalVideo)
                 {
                     if (video.WideTileImage.Value != null)
                     {
-                        UIPinHelper.UpdateLiveTile_PersonalVideos(name, video.WideTileImage.Value, video.MediaType == VideoType.Movie ? true : false);
+                        UIPinHelper.UpdateLiveTile_PersonalVideos(name, video.WideTileImage.Value, video.MediaType == VideoType.VideoMarketplaceMovie ? true : false);
                     }
                     else
                     {
-                        UIPinHelper.UpdateLiveTile_PersonalVideos(name, null, video.MediaType == VideoType.Movie ? true : false);
+                        UIPinHelper.UpdateLiveTile_PersonalVideos(name, null, video.MediaType == VideoType.VideoMarketplaceMovie ? true : false);
                     }
                 }
                 else
                 {
                     if (video.WideTileImage.Value != null)
                     {
-                        UIPinHelper.UpdateLiveTile(name, video.WideTileImage.Value, video.MediaType == VideoType.Movie ? true : false);
+                        UIPinHelper.UpdateLiveTile(name, video.WideTileImage.Value, video.MediaType == VideoType.VideoMarketplaceMovie ? true : false);
                     }
                 }
             }
@@ -378,7 +378,7 @@ namespace XBoxVideo.WP.Views
                     {
                         XBoxVideo.WP.UserControls.PinTileMusicHubControl MusicHubControlCstm = Application.Current.Resources["PinTileMusicHubControl"] as XBoxVideo.WP.UserControls.PinTileMusicHubControl;
 
-                        string tilepath = XBoxVideo.WP.Helpers.UIPinHelper.ComposeTileMusicHubAndWriteToDisk(@"/shared/ShellContent/MediaHistoryTile.jpg", MusicHubControlCstm, video.MusicHubImage.Value, video.MediaType == VideoType.Movie ? true : false);
+                        string tilepath = XBoxVideo.WP.Helpers.UIPinHelper.ComposeTileMusicHubAndWriteToDisk(@"/shared/ShellContent/MediaHistoryTile.jpg", MusicHubControlCstm, video.MusicHubImage.Value, video.MediaType == VideoType.VideoMarketplaceMovie ? true : false);
 
                         MediaHistoryItem MediaHistoryItemObj = new MediaHistoryItem();
 
@@ -525,7 +525,7 @@ namespace XBoxVideo.WP.Views
                 if (isPlaybackFailed == false)
                 {
                     //Update live tile if video not completed
-                    if (video.IsPurchased || video.MediaType == VideoType.PersonalVideo)
+                    if (video.IsPurchased || video.MediaType == VideoType.LocalVideo)
                     {
                         if (Player.Position > TimeSpan.Zero && isPlaybackEnded == false)
                         {
@@ -695,7 +695,7 @@ namespace XBoxVideo.WP.Views
                 LicenseAcquirerMDS mdsLicenseAcquirer = Player.LicenseAcquirer as LicenseAcquirerMDS;
                 MediaInstance mediaInstance = PurchaseHistoryHelper.GetStreamingMediaInstance(video.Id);
 
-                if (video.MediaType == VideoType.Movie && mediaInstance.LicenseRight == Enums.LicenseRight.Rent &&  mdsLicenseAcquirer.WasRequested == false)
+                if (video.MediaType == VideoType.VideoMarketplaceMovie && mediaInstance.LicenseRight == Enums.LicenseRight.Rent &&  mdsLicenseAcquirer.WasRequested == false)
                 {
                     LicenseAcquirerData licenseAcquirerData = video.GetLicenseAcquirerData();
 
@@ -1155,7 +1155,7 @@ namespace XBoxVideo.WP.Views
             isPlaybackEnded = false;
             Player.MediaStarted -= Player_MediaStarted;
 
-            if ((video.IsPurchased && MainViewModel.Instance.IsAuthenticated) || video.MediaType == VideoType.PersonalVideo)
+            if ((video.IsPurchased && MainViewModel.Instance.IsAuthenticated) || video.MediaType == VideoType.LocalVideo)
             {
                 Task.Run(() =>
                 {
@@ -1219,7 +1219,7 @@ namespace XBoxVideo.WP.Views
         /// </summary>
         private void Player_CurrentStateChanged(object sender, RoutedEventArgs e)
         {
-            if(video.MediaType == VideoType.PersonalVideo)
+            if(video.MediaType == VideoType.LocalVideo)
             {
                 return;
             }

@@ -520,7 +520,7 @@ namespace XBoxVideo.WP.Views
                 MainViewModel.Instance.HomeViewModel.RaisePropertyChanged("PersonalVideos");
                 MainViewModel.Instance.HomeViewModel.RaisePropertyChanged("HasPersonalVideosCollection");
             }
-            else if (datacontext.RecentlyPlayedVideo != null && datacontext.RecentlyPlayedVideo.VideoType == VideoType.LocallyStored)
+            else if (datacontext.RecentlyPlayedVideo != null && datacontext.RecentlyPlayedVideo.VideoType == VideoType.LocalVideo)
             {
                 // If the recently played video was a local one that was just deleted, it is
                 // cleared so it is not shown anymore.

@@ -11,6 +11,7 @@ using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;
 using XBoxVideo.ViewModel;
 using XBoxVideo.WP.Helpers;
+using XBoxVideo.WP.UserControls;
 
 #endregion
 
@@ -142,7 +143,7 @@ namespace XBoxVideo.WP.Views
 				switch (MovieStorePivot.SelectedIndex)
 				{
 					case 0:
-						dataContext.SelectedSortorder = StorePageSortOrder.ReleaseDateNewToOld;
+						dataContext.SelectedSortorder = StorePageSortOrder.ReleaseDate;
 						// After tombstoning the new-release list is reloaded even if its flag says
 						// loaded.
 						if (!dataContext.IsNewReleasesLoaded || (!MainVMBase.IsAppInstancePreserved && MainVMBase.IsFromTombStoning))
@@ -154,7 +155,7 @@ namespace XBoxVideo.WP.Views
 						break;
 					
 					case 2:
-						dataContext.SelectedSortorder = StorePageSortOrder.MostPopular;
+						dataContext.SelectedSortorder = StorePageSortOrder.SevenDaysPurchaseCount;
 						if (!dataContext.IsTopSellingLoaded)
 						{
 							dataContext.LoadVideos();
@@ -169,7 +170,7 @@ namespace XBoxVideo.WP.Views
 						break;
 
 					case 3:
-						dataContext.SelectedSortorder = StorePageSortOrder.Rating;
+						dataContext.SelectedSortorder = StorePageSortOrder.AllTimeUserRating;
 						if (!dataContext.IsTopRatedLoaded)
 						{
 							dataContext.LoadVideos();
@@ -251,7 +252,7 @@ namespace XBoxVideo.WP.Views
 					// load is repeated here.
 					if (MovieStorePivot.SelectedItem == NewPivotItem)
 					{
-						dataContext.SelectedSortorder = StorePageSortOrder.ReleaseDateNewToOld;
+						dataContext.SelectedSortorder = StorePageSortOrder.ReleaseDate;
 						if (!dataContext.IsNewReleasesLoaded)
 							dataContext.LoadVideos();
 					}

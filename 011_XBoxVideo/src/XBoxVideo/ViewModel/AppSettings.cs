@@ -41,6 +41,18 @@ namespace XBoxVideo.ViewModel
 
         public bool IsSupportingTVStore { get; set; }
 
+        public bool IsSupportingLastNightShow { get; set; }
+
+        /// <summary>
+        /// The player repeats a title when it ends.
+        /// </summary>
+        public bool IsRepeatOn { get; set; }
+
+        /// <summary>
+        /// The caption language last chosen in the player (null: captions off).
+        /// </summary>
+        public string SelectedClosedCaptionLanguage { get; set; }
+
         public bool IsTermsAccepted { get; set; }
 
         public string MinVideoSignInSupportedVersion { get; set; }

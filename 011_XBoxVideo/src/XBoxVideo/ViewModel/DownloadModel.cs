@@ -122,6 +122,17 @@ namespace XBoxVideo.ViewModel
         /// Follows the running background transfer of this item, if there is one, so that
         /// DownloadProgress moves with it.
         /// </summary>
+        /// <summary>
+        /// Follows the progress of each of the downloads.
+        /// </summary>
+        public static void AttachDownloadsStatus(List<DownloadModel> downloads)
+        {
+            foreach (DownloadModel download in downloads)
+            {
+                download.AttachProgressListener();
+            }
+        }
+
         public void AttachProgressListener()
         {
             if (MainViewModel.BackgroundDownload == null || Guid == Guid.Empty || listenedTransfer != null)

@@ -10,6 +10,8 @@ namespace XBoxVideo.ViewModel
     {
         public string MediaId { get; set; }
 
+        public string EpisodeId { get; set; }
+
         public EpisodeDetailsRequest()
         {
         }

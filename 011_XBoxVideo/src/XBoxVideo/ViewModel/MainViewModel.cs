@@ -19,7 +19,7 @@ namespace XBoxVideo.ViewModel
     /// the services every page reaches through Instance. Its settings and user are kept in the
     /// phone's isolated storage settings; SaveAppSettings stores the settings.
     /// </summary>
-    public class MainViewModel : MainVMBase
+    public partial class MainViewModel : MainVMBase
     {
         private static MainViewModel instance;
 
@@ -155,6 +155,10 @@ namespace XBoxVideo.ViewModel
             {
                 isOverlayOpen = value;
                 RaisePropertyChanged("IsOverlayOpen");
+                if (OverlayVisibilityChanged != null)
+                {
+                    OverlayVisibilityChanged(this, EventArgs.Empty);
+                }
             }
         }
 
@@ -175,6 +179,10 @@ namespace XBoxVideo.ViewModel
             {
                 isDownloadInitiating = value;
                 RaisePropertyChanged("IsDownloadInitiating");
+                if (DownloadInitiationChanged != null)
+                {
+                    DownloadInitiationChanged(this, EventArgs.Empty);
+                }
             }
         }
 

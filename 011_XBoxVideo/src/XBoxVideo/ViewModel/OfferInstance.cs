@@ -17,6 +17,11 @@ namespace XBoxVideo.ViewModel
         public List<OfferDetail> OfferDetailsList { get; set; }
 
         /// <summary>
+        /// Whether the offer chosen is bought or rented.
+        /// </summary>
+        public PurchaseAction SelectedPurchaseType { get; set; }
+
+        /// <summary>
         /// The offers a purchase can be made from: the same list as OfferDetailsList.
         /// </summary>
         public IEnumerable<OfferDetail> AvailablePurchaseOptions

@@ -17,7 +17,8 @@ namespace XBoxVideo.ViewModel
     public enum PlaybackType
     {
         Stream,
-        Download
+        Download,
+        Personal
     }
 
     public enum VideoFormat

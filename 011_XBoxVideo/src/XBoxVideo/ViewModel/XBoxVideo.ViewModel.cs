@@ -288,6 +288,29 @@ namespace XBoxVideo.ViewModel
         public DateTime DateCreated { get; set; }
 
         public IsolatedImage SmallImage { get; set; }
+
+        /// <summary>
+        /// Plays the video from the phone's library in the player.
+        /// </summary>
+        public System.Windows.Input.ICommand PlayCommand
+        {
+            get
+            {
+                return new RelayCommand(() =>
+                {
+                    DaldaVan.ViewModel.PlayBack playBack = new DaldaVan.ViewModel.PlayBack
+                    {
+                        Id = Id,
+                        DisplayName = Name,
+                        Name = Name,
+                        MediaType = VideoType.LocalVideo,
+                        PlaybackType = PlaybackType.Personal,
+                        PlayerSource = new Uri(LocalVideoUrl),
+                    };
+                    MainViewModel.Instance.AddServiceAndNavigate(new PlayerRequest(string.Format(ServiceRequestIds.PlayerRequest, Id), playBack));
+                });
+            }
+        }
     }
 
     public class PurchaseViewModel : ResultItem

@@ -19,7 +19,9 @@ namespace XBoxVideo.ViewModel.Enums
         WaitingForExternalPower,
         Downloading,
         Downloaded,
-        Cancelled
+        Cancelled,
+        Paused,
+        Error
     }
 
     /// <summary>

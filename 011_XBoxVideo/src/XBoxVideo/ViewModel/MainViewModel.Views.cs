@@ -1,0 +1,147 @@
+using System;
+using System.Windows;
+using System.Windows.Input;
+using BrataLio.ViewModel;
+
+namespace XBoxVideo.ViewModel
+{
+    /// <summary>
+    /// What the pages take from the main view model: the app bar's commands, the search and
+    /// update overlays, and the network check.
+    /// </summary>
+    public partial class MainViewModel
+    {
+        private bool showSearch;
+
+        public event EventHandler OverlayVisibilityChanged;
+
+        public event EventHandler DownloadInitiationChanged;
+
+        public event EventHandler InternetAvailabilityChanged;
+
+        public event EventHandler SearchOverlayRequested;
+
+        /// <summary>
+        /// Signs in, or signs out when signed in.
+        /// </summary>
+        public ICommand LoginCommand
+        {
+            get
+            {
+                return new RelayCommand(async () =>
+                {
+                    if (IsAuthenticated)
+                    {
+                        await AuthenticationHelper.LogoutAndGetTicket();
+                        IsAuthenticated = false;
+                    }
+                    else
+                    {
+                        await AuthenticationHelper.LoginAndGetTicket();
+                    }
+                });
+            }
+        }
+
+        /// <summary>
+        /// Opens the account page.
+        /// </summary>
+        public ICommand SettingsCommand
+        {
+            get { return new RelayCommand(() => AddServiceAndNavigate(new AccountInfoRequest(ServiceRequestIds.AccountInfoRequest))); }
+        }
+
+        /// <summary>
+        /// Opens the search overlay.
+        /// </summary>
+        public ICommand SearchCommand
+        {
+            get { return new RelayCommand(() => ShowSearch = true); }
+        }
+
+        /// <summary>
+        /// Opens the collection (purchase history) page.
+        /// </summary>
+        public ICommand CollectionCommand
+        {
+            get
+            {
+                return new RelayCommand(() =>
+                {
+                    IServiceRequest service = ServiceFactory.GetService(ServiceRequestIds.CollectionRequest) ?? new CollectionRequest(ServiceRequestIds.CollectionRequest);
+                    AddServiceAndNavigate(service);
+                });
+            }
+        }
+
+        /// <summary>
+        /// Showing or hiding the search overlay tells those waiting on it.
+        /// </summary>
+        public bool ShowSearch
+        {
+            get { return showSearch; }
+            set
+            {
+                showSearch = value;
+                RaisePropertyChanged("ShowSearch");
+                if (SearchOverlayRequested != null)
+                {
+                    SearchOverlayRequested(this, EventArgs.Empty);
+                }
+            }
+        }
+
+        public bool IsBlankOverlayOpen { get; set; }
+
+        public bool IsUpdateOverlayPopsUp { get; set; }
+
+        public bool IsMediumBlockUpdateRequired { get; set; }
+
+        /// <summary>
+        /// Minutes between two checks of a streaming lease.
+        /// </summary>
+        public double ConcurrencyCheckInterval
+        {
+            get { return 5; }
+        }
+
+        public void ClearAllAppBusy()
+        {
+            lock (busyKeys)
+            {
+                busyKeys.Clear();
+            }
+
+            RaisePropertyChanged("IsAppBusy");
+        }
+
+        /// <summary>
+        /// Checks the network, keeps the answer in IsInternetAvailable (telling those waiting when
+        /// it changed) and hands it to the callback on the UI thread.
+        /// </summary>
+        public void GetNetworkAvailability(Action<bool> callback)
+        {
+            bool available = IsNetworkOnline;
+            bool changed = available != IsInternetAvailable;
+            IsInternetAvailable = available;
+            Dispatcher.BeginInvoke(() =>
+            {
+                if (changed && InternetAvailabilityChanged != null)
+                {
+                    InternetAvailabilityChanged(this, EventArgs.Empty);
+                }
+
+                callback(available);
+            });
+        }
+
+        /// <summary>
+        /// Saves the settings and ends the app.
+        /// </summary>
+        public void ExitApplication()
+        {
+            SaveAppSettings();
+            Application.Current.Terminate();
+        }
+    }
+}
