@@ -55,7 +55,7 @@ namespace Microsoft.Phone.Controls
     }
 
     /// <summary>A list with an optional header above its items.</summary>
-    public class LongListSelector : Selector
+    public partial class LongListSelector : Selector
     {
         public static readonly DependencyProperty ListHeaderProperty =
             DependencyProperty.Register("ListHeader", typeof(object), typeof(LongListSelector), null);

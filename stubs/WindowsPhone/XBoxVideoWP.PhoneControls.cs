@@ -1,8 +1,8 @@
 // Stands in for the Windows Phone platform's and phone toolkit's Microsoft.Phone.Controls as
-// XBoxVideo's pages use them (Pivot, Panorama, LongListSelector, ListPicker, ContextMenu,
-// CustomMessageBox): items and selection are kept, a custom message box prints its text and is
-// answered on the UI thread with the button WP_MESSAGEBOX_RESULT names (OK: left, Cancel: right;
-// left when unset); nothing is drawn.
+// XBoxVideo's pages use them beyond GamesHub's (LongListSelector.ScrollTo, ListPicker,
+// LongListMultiSelector, CustomMessageBox, the web browser's scripts and posts): a custom message
+// box prints its text and is answered on the UI thread with the button WP_MESSAGEBOX_RESULT names
+// (OK: left, Cancel: right; left when unset); nothing is drawn.
 namespace Microsoft.Phone.Controls
 {
     using System;
@@ -12,73 +12,10 @@ namespace Microsoft.Phone.Controls
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
 
-    public class Pivot : Selector
+    /// <summary>Scrolling a long list: the item (or header) scrolled to is kept.</summary>
+    public partial class LongListSelector
     {
-        public object Title { get; set; }
-
-        internal override bool SelectsFirstItem
-        {
-            get { return true; }
-        }
-    }
-
-    public class PivotItem : ContentControl
-    {
-        public object Header { get; set; }
-    }
-
-    public class Panorama : Selector
-    {
-        private object defaultItem;
-
-        public object Title { get; set; }
-
-        /// <summary>Gets or sets the item the panorama opens on; it becomes the selected item.</summary>
-        public object DefaultItem
-        {
-            get
-            {
-                return this.defaultItem;
-            }
-
-            set
-            {
-                this.defaultItem = value;
-                this.SelectedItem = value;
-            }
-        }
-
-        internal override bool SelectsFirstItem
-        {
-            get { return true; }
-        }
-    }
-
-    public class PanoramaItem : ContentControl
-    {
-        public object Header { get; set; }
-    }
-
-    public enum LongListSelectorLayoutMode
-    {
-        List = 0,
-        Grid = 1,
-    }
-
-    /// <summary>A list with a header; ScrollTo records the item (or header) scrolled to.</summary>
-    public class LongListSelector : Selector
-    {
-        public object ListHeader { get; set; }
-
-        public object ListFooter { get; set; }
-
-        public bool IsGroupingEnabled { get; set; }
-
-        public LongListSelectorLayoutMode LayoutMode { get; set; }
-
-        public Size GridCellSize { get; set; }
-
-        /// <summary>Gets the item last scrolled to.</summary>
+        /// <summary>Gets the item last scrolled to (host side).</summary>
         public object ScrolledTo { get; private set; }
 
         public void ScrollTo(object item)
@@ -99,74 +36,6 @@ namespace Microsoft.Phone.Controls
         public string FullModeHeader { get; set; }
 
         public DataTemplate FullModeItemTemplate { get; set; }
-    }
-
-    /// <summary>A context menu: opening it raises Opened, closing Closed.</summary>
-    public class ContextMenu : ItemsControl
-    {
-        public static readonly DependencyProperty IsOpenProperty =
-            DependencyProperty.Register("IsOpen", typeof(bool), typeof(ContextMenu), new PropertyMetadata(false));
-
-        public event RoutedEventHandler Opened;
-
-        public event RoutedEventHandler Closed;
-
-        public bool IsOpen
-        {
-            get { return (bool)this.GetValue(IsOpenProperty); }
-            set { this.SetValue(IsOpenProperty, value); }
-        }
-
-        internal override void OnValueChanged(DependencyProperty dp, object oldValue, object newValue)
-        {
-            base.OnValueChanged(dp, oldValue, newValue);
-            if (dp == IsOpenProperty && !object.Equals(oldValue, newValue))
-            {
-                RoutedEventHandler handler = (bool)newValue ? this.Opened : this.Closed;
-                if (handler != null)
-                {
-                    handler(this, new RoutedEventArgs { OriginalSource = this });
-                }
-            }
-        }
-    }
-
-    public class MenuItem : ContentControl
-    {
-        public event RoutedEventHandler Click;
-
-        public object Header { get; set; }
-
-        /// <summary>Host side: taps the item.</summary>
-        public void PerformClick()
-        {
-            if (this.Click != null)
-            {
-                this.Click(this, new RoutedEventArgs { OriginalSource = this });
-            }
-        }
-    }
-
-    /// <summary>Attaches a context menu to an element (the menu takes the element's data).</summary>
-    public static class ContextMenuService
-    {
-        public static readonly DependencyProperty ContextMenuProperty =
-            DependencyProperty.RegisterAttached("ContextMenu", typeof(ContextMenu), typeof(ContextMenuService), null);
-
-        public static ContextMenu GetContextMenu(DependencyObject element)
-        {
-            return (ContextMenu)element.GetValue(ContextMenuProperty);
-        }
-
-        public static void SetContextMenu(DependencyObject element, ContextMenu value)
-        {
-            element.SetValue(ContextMenuProperty, value);
-            FrameworkElement owner = element as FrameworkElement;
-            if (owner != null && value != null)
-            {
-                value.DataContext = owner.DataContext;
-            }
-        }
     }
 
     public enum CustomMessageBoxResult
