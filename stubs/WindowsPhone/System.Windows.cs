@@ -343,7 +343,7 @@ namespace System.Windows
 
         public bool Contains(object key)
         {
-            return this.items.ContainsKey(key);
+            return this.items.ContainsKey(key) || this.FindMerged(key) != null;
         }
 
         public bool ContainsKey(object key)
