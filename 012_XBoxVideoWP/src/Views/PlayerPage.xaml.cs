@@ -25,6 +25,7 @@ using Microsoft.PlayerFramework;
 using Microsoft.Web.Media.SmoothStreaming;
 using XBoxVideo.ViewModel;
 using DaldaVan.ViewModel;
+using Enums = XBoxVideo.ViewModel.Enums;
 using BrataLio.ViewModel.Messaging;
 using XBoxVideo.WP.Controls;
 using Microsoft.PlayerFramework.TTML.CaptionSettings;
@@ -1076,7 +1077,7 @@ namespace XBoxVideo.WP.Views
                 // isolated storage stream.
                 if (!string.IsNullOrEmpty(video.OfflineUrl))
                 {
-                    if(video.OfflineFileLocation == Enums.DownloadLocation.LocalAppFolder)
+                    if(video.OfflineFileLocation == Enums.DownloadLocation.PhoneStorage)
                     {
                         Player.Source = new Uri(video.OfflineUrl);
                     }
