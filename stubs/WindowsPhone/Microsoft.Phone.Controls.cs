@@ -44,7 +44,7 @@ namespace Microsoft.Phone.Controls
         public bool IsLocked { get; internal set; }
     }
 
-    public class PhoneApplicationFrame : Frame
+    public partial class PhoneApplicationFrame : Frame
     {
         public event EventHandler<CancelEventArgs> BackKeyPress;
 

@@ -319,3 +319,12 @@ namespace Microsoft.Phone.Controls
         }
     }
 }
+
+namespace Microsoft.Phone.Controls
+{
+    /// <summary>The frame's full-screen mode (the system tray and app bar area given to the page).</summary>
+    public partial class PhoneApplicationFrame
+    {
+        public bool FullScreen { get; set; }
+    }
+}
