@@ -20,7 +20,7 @@ namespace XBoxVideo.ViewModel
     /// the services every page reaches through Instance. Its settings and user are kept in the
     /// phone's isolated storage settings; SaveAppSettings stores the settings.
     /// </summary>
-    public class MainViewModel : MainVMBase
+    public partial class MainViewModel : MainVMBase
     {
         private static MainViewModel instance;
 
@@ -174,6 +174,10 @@ namespace XBoxVideo.ViewModel
             {
                 isOverlayOpen = value;
                 RaisePropertyChanged("IsOverlayOpen");
+                if (OverlayVisibilityChanged != null)
+                {
+                    OverlayVisibilityChanged(this, EventArgs.Empty);
+                }
             }
         }
 
@@ -194,6 +198,10 @@ namespace XBoxVideo.ViewModel
             {
                 isDownloadInitiating = value;
                 RaisePropertyChanged("IsDownloadInitiating");
+                if (DownloadInitiationChanged != null)
+                {
+                    DownloadInitiationChanged(this, EventArgs.Empty);
+                }
             }
         }
 
