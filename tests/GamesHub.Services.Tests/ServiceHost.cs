@@ -1,0 +1,154 @@
+// The tests share Container.Instance, SERVICE_ROOT and the in-process stand-in server, so they run
+// one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace GamesHub.Services.Tests
+{
+    using System;
+    using System.IO;
+    using System.Threading.Tasks;
+    using System.Windows;
+    using GamesHub.Contracts;
+    using GamesHub.Model;
+    using GamesHub.ViewModel;
+    using GamesHubNative;
+    using ServiceStandIn;
+    using Toolkit;
+    using Toolkit.Common;
+    using Container = Toolkit.Common.Container;
+
+    /// <summary>
+    /// One stand-in server per test class, on loopback, with SERVICE_ROOT pointing at it.
+    /// </summary>
+    public sealed class StandInFixture : IDisposable
+    {
+        public StandInFixture()
+        {
+            if (Environment.GetEnvironmentVariable("WP_DATA_DIR") == null)
+            {
+                Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(Path.GetTempPath(), "GamesHub.Services.Tests-" + Guid.NewGuid().ToString("N")));
+            }
+
+            this.Root = StandInServer.Start(0);
+        }
+
+        public string Root { get; }
+
+        public void Dispose()
+        {
+            StandInServer.Stop();
+        }
+    }
+
+    /// <summary>
+    /// Wires the model's services into the container as the app's start-up does (one shared
+    /// instance each) and runs model calls on the UI thread, for the gamer GAMESHUB_GAMERTAG names.
+    /// Each test gets a fresh wiring and the server's seeded state.
+    /// </summary>
+    public abstract class ServiceTestBase : IDisposable
+    {
+        protected const string Me = "GamesHubPlayer";
+
+        private readonly string root;
+
+        protected ServiceTestBase(StandInFixture server)
+        {
+            this.root = server.Root;
+            StandInServer.Reset();
+            this.SignInAs(Me);
+        }
+
+        protected ModelManagerService Models { get; private set; }
+
+        protected IXboxLiveServiceManager Service
+        {
+            get { return Container.Instance.XboxLiveServiceManager(); }
+        }
+
+        /// <summary>Wires the services afresh for a signed-in gamer (the native stand-in's token is the gamertag).</summary>
+        protected void SignInAs(string gamertag, string serviceRoot = null)
+        {
+            Environment.SetEnvironmentVariable("GAMESHUB_GAMERTAG", gamertag);
+            Environment.SetEnvironmentVariable(ServiceInvoker.ServiceRootVariable, serviceRoot ?? this.root);
+
+            IContainer container = Container.Instance;
+            container.UnregisterAll();
+            var threadManager = new ThreadManager();
+            var isolatedStorageManager = new IsolatedStorageManager();
+            var cacheManager = new CacheManager(new[] { typeof(GameInfo), typeof(Achievement), typeof(MessageSummary), typeof(InvitationNotification), typeof(ProfileEx) });
+            var networkConnectionUtility = new NetworkConnectionUtility();
+            var tokenManager = new NativeTokenManager();
+            var networkStatusIndicator = new NetworkStatusIndicatorManager();
+            var serviceInvoker = new ServiceInvoker();
+            var xboxLiveServiceManager = new XboxLiveServiceManager();
+            var modelManagerService = new ModelManagerService();
+            var settingsServiceManager = new SettingsServiceManager();
+            container.Register<IThreadManager>(() => threadManager);
+            container.Register<IIsolatedStorageManager>(() => isolatedStorageManager);
+            container.Register<ICacheManager>(() => cacheManager);
+            container.Register<INetworkConnectionUtility>(() => networkConnectionUtility);
+            container.Register<ITokenManager>(() => tokenManager);
+            container.Register<INetworkStatusIndicator>(() => networkStatusIndicator);
+            container.Register<IServiceInvoker>(() => serviceInvoker);
+            container.Register<IXboxLiveServiceManager>(() => xboxLiveServiceManager);
+            container.Register<IModelManagerService>(() => modelManagerService);
+            container.Register<ICurrentGamer>(() => modelManagerService.ProfileManager);
+            container.Register<ISettingsServiceManager>(() => settingsServiceManager);
+            this.Models = modelManagerService;
+        }
+
+        /// <summary>The account locale, as the view models get it before a service call.</summary>
+        protected string Locale()
+        {
+            return OnUi(() => GamerContextManager.GetAccountLocale());
+        }
+
+        /// <summary>Runs model work on the UI thread, as the view models do, and waits for it.</summary>
+        protected static T OnUi<T>(Func<Task<T>> work)
+        {
+            var result = new TaskCompletionSource<T>();
+            Deployment.Current.Dispatcher.BeginInvoke(new Action(async () =>
+            {
+                try
+                {
+                    result.SetResult(await work());
+                }
+                catch (Exception exception)
+                {
+                    result.SetException(exception);
+                }
+            }));
+            return result.Task.GetAwaiter().GetResult();
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable(ServiceInvoker.ServiceRootVariable, null);
+            Environment.SetEnvironmentVariable("GAMESHUB_GAMERTAG", null);
+            Container.Instance.UnregisterAll();
+        }
+
+        /// <summary>
+        /// The token manager's part for these tests (005's TokenManager needs the shell's start-up):
+        /// tokens come from the native sign-in stand-in, as TokenManager gets them.
+        /// </summary>
+        private sealed class NativeTokenManager : ITokenManager
+        {
+            public XboxAccountStatus AccountStatus => XboxAccountStatus.Active;
+
+            public bool IsXboxAccountSetUpAndSignedIn => true;
+
+            public void Initialize()
+            {
+            }
+
+            public void Refresh()
+            {
+            }
+
+            public Task<string> GetToken(TokenType tokenType) => WindowsPhoneInterop.GetPartnerTokenAsync(tokenType.ToString());
+
+            public Task<string> GetMsaTicket(bool retypeCredentials = false) => Task.FromResult<string>(null);
+        }
+    }
+}
