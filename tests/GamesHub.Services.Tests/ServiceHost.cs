@@ -15,6 +15,7 @@ namespace GamesHub.Services.Tests
     using ServiceStandIn;
     using Toolkit;
     using Toolkit.Common;
+    using Windows.Storage;
     using Container = Toolkit.Common.Container;
 
     /// <summary>
@@ -24,11 +25,7 @@ namespace GamesHub.Services.Tests
     {
         public StandInFixture()
         {
-            if (Environment.GetEnvironmentVariable("WP_DATA_DIR") == null)
-            {
-                Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(Path.GetTempPath(), "GamesHub.Services.Tests-" + Guid.NewGuid().ToString("N")));
-            }
-
+            Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(AppContext.BaseDirectory, "phone-data"));
             this.Root = StandInServer.Start(0);
         }
 
@@ -65,9 +62,16 @@ namespace GamesHub.Services.Tests
             get { return Container.Instance.XboxLiveServiceManager(); }
         }
 
-        /// <summary>Wires the services afresh for a signed-in gamer (the native stand-in's token is the gamertag).</summary>
+        /// <summary>Wires the services afresh, with no cached data, for a signed-in gamer (the native
+        /// stand-in's token is the gamertag).</summary>
         protected void SignInAs(string gamertag, string serviceRoot = null)
         {
+            string cache = Path.Combine(ApplicationData.Current.LocalFolder.Path, "ModelManager");
+            if (Directory.Exists(cache))
+            {
+                Directory.Delete(cache, true);
+            }
+
             Environment.SetEnvironmentVariable("GAMESHUB_GAMERTAG", gamertag);
             Environment.SetEnvironmentVariable(ServiceInvoker.ServiceRootVariable, serviceRoot ?? this.root);
 
