@@ -11,7 +11,7 @@ namespace GamesHub.Services.Tests
     using GamesHub.Contracts;
     using GamesHub.Model;
     using GamesHub.ViewModel;
-    using GamesHubNative;
+    using GamesHub.Shell;
     using ServiceStandIn;
     using Toolkit;
     using Toolkit.Common;
@@ -81,7 +81,8 @@ namespace GamesHub.Services.Tests
             var isolatedStorageManager = new IsolatedStorageManager();
             var cacheManager = new CacheManager(new[] { typeof(GameInfo), typeof(Achievement), typeof(MessageSummary), typeof(InvitationNotification), typeof(ProfileEx) });
             var networkConnectionUtility = new NetworkConnectionUtility();
-            var tokenManager = new NativeTokenManager();
+            var initializationManager = new StartedSystems();
+            var tokenManager = new TokenManager();
             var networkStatusIndicator = new NetworkStatusIndicatorManager();
             var serviceInvoker = new ServiceInvoker();
             var xboxLiveServiceManager = new XboxLiveServiceManager();
@@ -91,6 +92,7 @@ namespace GamesHub.Services.Tests
             container.Register<IIsolatedStorageManager>(() => isolatedStorageManager);
             container.Register<ICacheManager>(() => cacheManager);
             container.Register<INetworkConnectionUtility>(() => networkConnectionUtility);
+            container.Register<IInitializationManager>(() => initializationManager);
             container.Register<ITokenManager>(() => tokenManager);
             container.Register<INetworkStatusIndicator>(() => networkStatusIndicator);
             container.Register<IServiceInvoker>(() => serviceInvoker);
@@ -133,26 +135,22 @@ namespace GamesHub.Services.Tests
         }
 
         /// <summary>
-        /// The token manager's part for these tests (005's TokenManager needs the shell's start-up):
-        /// tokens come from the native sign-in stand-in, as TokenManager gets them.
+        /// The app's start-up has run (settings, store link and game services ready): the systems
+        /// InitializationManager starts after the first page loads, which these tests have no page for.
         /// </summary>
-        private sealed class NativeTokenManager : ITokenManager
+        private sealed class StartedSystems : IInitializationManager
         {
-            public XboxAccountStatus AccountStatus => XboxAccountStatus.Active;
+            public Task ZMktReady => Task.CompletedTask;
 
-            public bool IsXboxAccountSetUpAndSignedIn => true;
+            public Task SettingsReady => Task.CompletedTask;
 
-            public void Initialize()
+            public Task GameFoundationReady => Task.CompletedTask;
+
+            public void InitializeSystems()
             {
             }
 
-            public void Refresh()
-            {
-            }
-
-            public Task<string> GetToken(TokenType tokenType) => WindowsPhoneInterop.GetPartnerTokenAsync(tokenType.ToString());
-
-            public Task<string> GetMsaTicket(bool retypeCredentials = false) => Task.FromResult<string>(null);
+            public Task ReAuthenticate() => Task.CompletedTask;
         }
     }
 }
