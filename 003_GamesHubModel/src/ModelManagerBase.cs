@@ -205,7 +205,7 @@ namespace GamesHub.Model
                     catch (WebException exception)
                     {
                         this.refreshTaskCompletionSource.TrySetException(
-                            new ModelException("ModelManagerBase: Failed to refresh data. Network Error.", exception));
+                            new ModelException(GamesHubErrorCode.NoNetwork, "ModelManagerBase: Failed to refresh data. Network Error.", exception));
                     }
                     catch (Exception exception)
                     {
