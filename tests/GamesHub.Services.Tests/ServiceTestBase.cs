@@ -19,7 +19,7 @@ namespace GamesHub.Services.Tests
     using Container = Toolkit.Common.Container;
 
     /// <summary>
-    /// One stand-in server per test class, on loopback, with SERVICE_ROOT pointing at it.
+    /// One stand-in server per test class, on loopback; its phone data folder beside the tests.
     /// </summary>
     public sealed class StandInFixture : IDisposable
     {
