@@ -13,6 +13,11 @@ namespace BrataLio.ViewModel
         private string error;
         private bool isBusy;
 
+        public ResultItem()
+        {
+            ClassID = GetType().Name;
+        }
+
         public static bool IsAppInstancePreserved
         {
             get { return MainVMBase.IsAppInstancePreserved; }
@@ -26,7 +31,7 @@ namespace BrataLio.ViewModel
         public string Id { get; set; }
 
         /// <summary>
-        /// Selects the view that shows this result.
+        /// Selects the view that shows this result; the class name unless set.
         /// </summary>
         public string ClassID { get; set; }
 
@@ -64,6 +69,16 @@ namespace BrataLio.ViewModel
                 RaisePropertyChanged("IsBusy");
             }
         }
+
+        /// <summary>
+        /// True while the result's page is pinned to Start.
+        /// </summary>
+        public bool IsPinnedToTile { get; set; }
+
+        /// <summary>
+        /// Whether the pinned tile may be wide.
+        /// </summary>
+        public bool SupportsWideTile { get; set; }
 
         public virtual CustomTileData PinTileData
         {

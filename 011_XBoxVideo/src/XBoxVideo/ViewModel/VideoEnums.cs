@@ -17,7 +17,8 @@ namespace XBoxVideo.ViewModel
     public enum PlaybackType
     {
         Stream,
-        Download
+        Download,
+        Personal
     }
 
     public enum VideoFormat
@@ -113,7 +114,8 @@ namespace XBoxVideo.ViewModel
     {
         Play,
         PlayResume,
-        Stop
+        Stop,
+        Pause
     }
 
     public enum XASTokenType
