@@ -42,7 +42,7 @@ namespace XBoxVideo.Account.Tests
             Assert.False(movie.IsUserRated);
 
             RatingHelper.AddRating(4, movie.MediaId, "Movie").Wait();
-            Main.RatingHistory.Clear();
+            Main.RatingHistory.Clear(); // read it back from the service, not the local history
             movie = Details("4fed0e00-96c7-5e49-b262-1e578d9a97fc");
             Wait(() => movie.IsUserRated);
 
