@@ -1,28 +1,31 @@
 namespace GamesHub.Model
 {
+    using System.IO;
     using System.Threading.Tasks;
     using GamesHub.Contracts;
     using Toolkit.Common;
 
     /// <summary>
-    /// Reads the app's service settings (the regions Xbox Live and Gold are offered in) from the
-    /// games site. They are read before sign-in, so the request carries no token.
+    /// Provides the service settings the app ships with (Settings.xml, embedded in this assembly).
     /// </summary>
     public class SettingsServiceManager : ISettingsServiceManager
     {
-        /// <summary>The settings endpoint.</summary>
-        private const string GetSettingsUri = "https://windowsphone.xbox.com/Settings"; // GET
+        /// <summary>
+        /// Name of the embedded settings file.
+        /// </summary>
+        private const string SettingsResourceName = "GamesHub.Model.Settings.xml";
 
         /// <summary>
         /// Gets the settings.
         /// </summary>
-        /// <returns>The settings the service answers.</returns>
+        /// <returns>The settings read from the shipped file.</returns>
         public async Task<Settings> GetSettings()
         {
-            ServiceRequest request = XboxLiveServiceHelper.CreateGetRequest(GetSettingsUri);
-            request.UseToken = false;
-            string payload = await Container.Instance.ServiceInvoker().GetResponse(request);
-            return new XmlParser<Settings>().Parse(payload);
+            using (Stream stream = typeof(SettingsServiceManager).Assembly.GetManifestResourceStream(SettingsResourceName))
+            using (var reader = new StreamReader(stream))
+            {
+                return new XmlParser<Settings>().Parse(await reader.ReadToEndAsync());
+            }
         }
     }
 }
