@@ -28,8 +28,7 @@ namespace GamesHub.Example
             }
 
             MainViewModel main = Start(TimeSpan.FromSeconds(30));
-            string shown = OnUI(() => Describe(main));
-            Console.WriteLine(shown);
+            Console.WriteLine(Describe(main));
             PhoneApplicationService.Current.RaiseClosing();
             return main.CollectionsViewModel.XboxCollection.Count > 0 && main.SocialViewModel.CurrentGamer != null ? 0 : 1;
         }
@@ -74,6 +73,11 @@ namespace GamesHub.Example
         /// own profile, unread messages and notifications.
         /// </summary>
         public static string Describe(MainViewModel main)
+        {
+            return OnUI(() => Shown(main));
+        }
+
+        private static string Shown(MainViewModel main)
         {
             var gamer = main.SocialViewModel.CurrentGamer;
             var tiles = main.NotificationsViewModel.NotificationTiles;
