@@ -4,6 +4,7 @@ namespace GamesHub
     using GamesHub.Contracts;
     using GamesHub.Model;
     using GamesHub.Shell;
+    using GamesHub.View;
     using GamesHub.ViewModel;
     using Toolkit;
     using Toolkit.Common;
@@ -71,6 +72,7 @@ namespace GamesHub
             var localizationService = new LocalizationService();
             var loggingService = new LoggingService();
             var networkStatusIndicator = new NetworkStatusIndicatorManager();
+            var uiInterruptService = new UiInterruptService();
             container.Register<IAppInfo>(() => appInfo);
             container.Register<ITokenManager>(() => tokenManager);
             container.Register<IMessageBoxManager>(() => messageBoxManager);
@@ -79,6 +81,7 @@ namespace GamesHub
             container.Register<ILocalizationService>(() => localizationService);
             container.Register<ILoggingService>(() => loggingService);
             container.Register<INetworkStatusIndicator>(() => networkStatusIndicator);
+            container.Register<IUiInterruptService>(() => uiInterruptService);
 
             var serviceInvoker = new ServiceInvoker();
             var settingsServiceManager = new SettingsServiceManager();

@@ -30,7 +30,7 @@ namespace GamesHub.Example
             MainViewModel main = Start(TimeSpan.FromSeconds(30));
             Console.WriteLine(Describe(main));
             PhoneApplicationService.Current.RaiseClosing();
-            return main.CollectionsViewModel.XboxCollection.Count > 0 && main.SocialViewModel.CurrentGamer != null ? 0 : 1;
+            return OnUI(() => IsLoaded(main)) ? 0 : 1;
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace GamesHub.Example
                 "Try now: " + Names(main.CollectionsViewModel.XboxCollection.OfType<TryNowItemViewModel>()),
                 "Other games: " + Names(main.CollectionsViewModel.GameCollection),
                 "Spotlight: " + string.Join(" | ", main.SpotlightViewModel.SpotlightGameTiles.Select(t => t.AppUrl.Type + " " + (t.AppUrl.Target ?? t.AppUrl.TargetId.ToString()))),
-                "Profile: " + (gamer == null ? "(none)" : gamer.GamerTag + ", " + gamer.GamerScore + " G, " + gamer.MembershipLevel + ", \"" + gamer.Motto + "\""),
+                "Profile: " + (gamer == null || string.IsNullOrEmpty(gamer.GamerTag) ? "(none)" : gamer.GamerTag + ", " + gamer.GamerScore + " G, " + gamer.MembershipLevel + ", \"" + gamer.Motto + "\""),
                 "Unread messages: " + string.Join(" | ", tiles.OfType<MessageNotificationTile>().Select(t => t.SenderGamertag + ": " + t.Message)),
                 "Notifications: " + string.Join(" | ", tiles.Select(t => t.NotificationType + " from " + t.SenderGamertag)));
         }
@@ -95,7 +95,7 @@ namespace GamesHub.Example
         private static bool IsLoaded(MainViewModel main)
         {
             return main.CollectionsViewModel.XboxCollection.Count > 0
-                && main.SocialViewModel.CurrentGamer != null
+                && main.SocialViewModel.CurrentGamer != null && !string.IsNullOrEmpty(main.SocialViewModel.CurrentGamer.GamerTag)
                 && main.SpotlightViewModel.SpotlightGameTiles.Count > 0
                 && main.NotificationsViewModel.NotificationTiles.Count > 0;
         }
