@@ -1,7 +1,10 @@
 // Stands in for the generated WCF proxy of the TV blacklist service, whose endpoint is not known
-// here. It answers as the service does for an offer it does not know: not fully playable.
+// here. It answers from the blacklist it ships (data/tv-blacklist.txt, or the file that the setting
+// XBOXVIDEO_TV_BLACKLIST names): an offer on the list is not fully playable, any other offer is.
 using System;
 using System.ComponentModel;
+using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 
 namespace XBoxVideo.ViewModel.BLService
@@ -37,7 +40,9 @@ namespace XBoxVideo.ViewModel.BLService
                 var handler = this.IsFullyPlayableCompleted;
                 if (handler != null)
                 {
-                    handler(this, new IsFullyPlayableCompletedEventArgs("{\"" + offerInstanceId + "\":false}", null, false, null));
+                    string path = Environment.GetEnvironmentVariable("XBOXVIDEO_TV_BLACKLIST") ?? Path.Combine(AppContext.BaseDirectory, "data", "tv-blacklist.txt");
+                    bool blacklisted = File.ReadLines(path).Any(line => Guid.TryParse(line.Trim(), out Guid id) && id == offerInstanceId);
+                    handler(this, new IsFullyPlayableCompletedEventArgs("{\"" + offerInstanceId + "\":" + (!blacklisted).ToString().ToLowerInvariant() + "}", null, false, null));
                 }
             });
         }
