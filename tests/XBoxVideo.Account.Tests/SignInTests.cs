@@ -1,0 +1,92 @@
+namespace XBoxVideo.Account.Tests
+{
+    using System;
+    using System.Linq;
+    using System.Threading;
+    using ServiceStandIn;
+    using XBoxVideo.ViewModel;
+    using Xunit;
+    using static AccountFixture;
+
+    /// <summary>
+    /// Sign-in and sign-out through the account page's LoginCommand: 001 with the stand-in
+    /// broker, the user and XSTS tokens and the profile; then the collection the sign-in loads.
+    /// </summary>
+    [Collection("app")]
+    public class SignInTests
+    {
+        [Fact]
+        public void SignIn_PublishesUserWithGamertagXuidLocaleAndTokens_AndSignOutEndsIt()
+        {
+            SignOut();
+            SignIn();
+
+            var user = Main.AuthenticatedUser;
+            Assert.Equal("Harbour Viewer", user.UserName);
+            Assert.Equal("2533274790000001", user.XUID);
+            Assert.Equal("en-US", user.Locale);
+            Assert.NotNull(user.XSTSLicensingToken);
+
+            SignOut();
+            Assert.Null(Main.AuthenticatedUser.XSTSToken_MMP);
+            Assert.Empty(Main.PurchaseHistory);
+        }
+
+        [Fact]
+        public void WrongPassword_SignInFailsAndStopsSigningIn()
+        {
+            SignOut();
+            StandInServer.SetKeyboardLogin("viewer@example.com", "not-the-password");
+            try
+            {
+                Main.LoginCommand.Execute(null);
+                Wait(() => !Main.IsSigningIn);
+                Assert.False(Main.IsAuthenticated);
+            }
+            finally
+            {
+                StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
+            }
+        }
+
+        [Fact]
+        public void NoNetwork_SignInWindowStaysOnItsErrorPage_AndBackEndsTheSignIn()
+        {
+            SignOut();
+            string root = Environment.GetEnvironmentVariable("SERVICE_ROOT");
+            Environment.SetEnvironmentVariable("SERVICE_ROOT", "http://127.0.0.1:9");
+            try
+            {
+                bool windowOpen = false;
+                Main.AuthenticationHelper.OnLoginWindowVisibilityChanged += (s, e) => windowOpen = e.IsWindowOpened;
+                Main.LoginCommand.Execute(null);
+                Wait(() => windowOpen);
+                Thread.Sleep(500);
+                Assert.True(Main.IsSigningIn);
+
+                Assert.True(Main.AuthenticationHelper.OnBackKeyPress());
+                Assert.False(Main.IsSigningIn);
+                Assert.False(Main.IsAuthenticated);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("SERVICE_ROOT", root);
+            }
+        }
+
+        [Fact]
+        public void Collection_ListsOwnedMoviesAndTVShows()
+        {
+            SignIn();
+            var request = new CollectionRequest(ServiceRequestIds.CollectionRequest);
+            var collection = (PurchaseHistoryViewModel)request.Result;
+
+            collection.PrepareResult().Wait();
+            Wait(() => collection.Movies.Collection.Count > 0);
+
+            // Signal Lost was rented on another phone: its rental is not listed here.
+            Assert.Equal(new[] { "The Long Harbour" }, collection.Movies.Collection.Select(v => v.Name));
+            Assert.Equal(new[] { "Harbour Patrol", "Starfall Academy" }, collection.TVSeries.Collection.Select(v => v.Name).OrderBy(n => n));
+        }
+    }
+}
