@@ -18,6 +18,7 @@ namespace Windows.Networking.BackgroundTransfer
     {
         Idle,
         Running,
+        PausedByApplication,
         Completed,
         Canceled,
         Error
@@ -106,6 +107,7 @@ namespace Windows.Networking.BackgroundTransfer
         private readonly StorageFile resultFile;
         private readonly string method;
         private readonly CancellationTokenSource cancel = new CancellationTokenSource();
+        private readonly ManualResetEventSlim unpaused = new ManualResetEventSlim(true);
         private DownloadTransfer transfer;
 
         internal DownloadOperation(Uri requestedUri, StorageFile resultFile, BackgroundTransferGroup group, string method)
@@ -149,6 +151,21 @@ namespace Windows.Networking.BackgroundTransfer
             return this.transfer;
         }
 
+        /// <summary>
+        /// The transfer stops after the chunk it is writing and waits until resumed (or cancelled).
+        /// </summary>
+        public void Pause()
+        {
+            this.unpaused.Reset();
+            this.Progress = new BackgroundDownloadProgress { BytesReceived = this.Progress.BytesReceived, TotalBytesToReceive = this.Progress.TotalBytesToReceive, Status = BackgroundTransferStatus.PausedByApplication };
+        }
+
+        public void Resume()
+        {
+            this.Progress = new BackgroundDownloadProgress { BytesReceived = this.Progress.BytesReceived, TotalBytesToReceive = this.Progress.TotalBytesToReceive, Status = BackgroundTransferStatus.Running };
+            this.unpaused.Set();
+        }
+
         internal void Cancel()
         {
             this.cancel.Cancel();
@@ -186,8 +203,9 @@ namespace Windows.Networking.BackgroundTransfer
                         {
                             await output.WriteAsync(buffer, 0, read, this.cancel.Token);
                             received += (ulong)read;
-                            this.Progress = new BackgroundDownloadProgress { BytesReceived = received, TotalBytesToReceive = total, Status = BackgroundTransferStatus.Running };
+                            this.Progress = new BackgroundDownloadProgress { BytesReceived = received, TotalBytesToReceive = total, Status = this.unpaused.IsSet ? BackgroundTransferStatus.Running : BackgroundTransferStatus.PausedByApplication };
                             this.transfer.ReportProgress();
+                            this.unpaused.Wait(this.cancel.Token);
                         }
 
                         this.Progress = new BackgroundDownloadProgress { BytesReceived = received, TotalBytesToReceive = total == 0 ? received : total, Status = BackgroundTransferStatus.Completed };

@@ -12,7 +12,7 @@ namespace XBoxVideo.WP.Helpers
         /// enableOnNetworkAvailable is true, and otherwise leaves it as it is. Items in the exclude
         /// arrays are never touched in either case.
         /// </summary>
-        public static void SetOfflineState(ApplicationBar applicationBar, bool enableOnNetworkAvailable = false, ApplicationBarIconButton[] excludeButtons = null, ApplicationBarMenuItem[] excludeMenus = null)
+        public static void SetOfflineState(ApplicationBar applicationBar, bool enableOnNetworkAvailable = false, ApplicationBarIconButton[] excludeButtons = null, params ApplicationBarMenuItem[] excludeMenus)
         {
             if (!MainViewModel.Instance.IsInternetAvailable)
             {

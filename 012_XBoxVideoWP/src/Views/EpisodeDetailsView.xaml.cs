@@ -3,6 +3,7 @@ namespace XBoxVideo.WP.Views
     using System;
     using System.ComponentModel;
     using System.Windows;
+    using BrataLio.ViewModel;
     using XBoxVideo.ViewModel;
     using XBoxVideo.ViewModel.Enums;
     using XBoxVideo.UI.Helper;
@@ -349,13 +350,13 @@ namespace XBoxVideo.WP.Views
                     this.ApplicationBar.IsVisible = false;
                     switch (this.dataContext.DownloadData.Status)
                     {
-                        case DownloadStatus.Pause:
-                        case DownloadStatus.Download:
+                        case DownloadStatus.Paused:
+                        case DownloadStatus.None:
                             {
                                 this.ExecuteDownloadAction();
                                 break;
                             }
-                        case DownloadStatus.Queue:
+                        case DownloadStatus.Waiting:
                             {
                                 this.dataContext.DownloadData.ResumeDownloadCommand.Execute(null);
                                 break;
@@ -486,7 +487,7 @@ namespace XBoxVideo.WP.Views
             //// Delay required to wait for litargy to cancel the download item and show download option to user ////
             Action reset = () =>
             {
-                this.dataContext.DownloadData.Status = DownloadStatus.Download;
+                this.dataContext.DownloadData.Status = DownloadStatus.None;
                 this.ArrangeAppBar();
             };
             // After the delay, the status is forced back to Download so the download button is
@@ -613,7 +614,7 @@ namespace XBoxVideo.WP.Views
         {
             // A paused item keeps its current bar. Any other status rebuilds it, for example to
             // show the stream button after a finished download.
-            if (this.dataContext.DownloadData.Status != DownloadStatus.Pause)
+            if (this.dataContext.DownloadData.Status != DownloadStatus.Paused)
             {
                 this.ArrangeAppBar();
             }
@@ -789,8 +790,8 @@ namespace XBoxVideo.WP.Views
             //// Rearrange appbar as per the state - download state could be download / pause / queue / start download / resume download / delete download / stream  ////
             switch (this.dataContext.DownloadData.Status)
             {
-                case DownloadStatus.Download:
-                case DownloadStatus.Pause:
+                case DownloadStatus.None:
+                case DownloadStatus.Paused:
                     {
                         // A cancel leaves the bar minimized, so the normal mode is restored when
                         // the download button comes back.
@@ -820,7 +821,7 @@ namespace XBoxVideo.WP.Views
 
                 // Play means the episode is on the device, so stream offers going back to
                 // streaming, which removes the download.
-                case DownloadStatus.Play:
+                case DownloadStatus.Downloaded:
                     {
                         this.downloadOrStreamAppBarButton = this.Resources["StreamingButton"] as ApplicationBarIconButton;
                         this.ApplicationBar.Buttons.Add(this.downloadOrStreamAppBarButton);

@@ -899,7 +899,7 @@ namespace XBoxVideo.WP.Views
 
                     case DownloadStatus.Error:
                     case DownloadStatus.Downloading:
-                    case DownloadStatus.Queued:
+                    case DownloadStatus.Waiting:
                     case DownloadStatus.Pending:
                         // Error is grouped with the in-progress states, so a failed download
                         // offers Cancel rather than Download.
@@ -907,7 +907,7 @@ namespace XBoxVideo.WP.Views
                         this.ApplicationBar.Buttons.Add(downloadOrStreamAppBarButton);
                         break;
 
-                    case DownloadStatus.Completed:
+                    case DownloadStatus.Downloaded:
                         downloadOrStreamAppBarButton = this.Resources["StreamingButton"] as ApplicationBarIconButton;
                         this.ApplicationBar.Buttons.Add(downloadOrStreamAppBarButton);
                         // A completed download also refreshes the page state.

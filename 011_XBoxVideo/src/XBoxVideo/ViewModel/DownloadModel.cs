@@ -14,7 +14,7 @@ namespace XBoxVideo.ViewModel
     /// A download of one title for one user. The stored list in the app settings keeps these
     /// between runs; the background transfer is found again by Guid.
     /// </summary>
-    public class DownloadModel : ResultItem
+    public partial class DownloadModel : ResultItem
     {
         private DownloadStatus status;
         private string rentExpiryTime;
@@ -54,8 +54,10 @@ namespace XBoxVideo.ViewModel
             get { return status; }
             set
             {
+                DownloadStatus previous = status;
                 status = value;
                 RaisePropertyChanged("Status");
+                OnStatusChanged(previous);
             }
         }
 

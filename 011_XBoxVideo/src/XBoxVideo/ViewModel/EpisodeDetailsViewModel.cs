@@ -137,6 +137,14 @@ namespace XBoxVideo.ViewModel
             }
         }
 
+        /// <summary>
+        /// Whether the title is in the collection and not removed from it.
+        /// </summary>
+        public bool IsActiveInCollection
+        {
+            get { return PurchaseHistoryHelper.IsActiveInCollection(Id, VideoType.VideoMarketplaceEpisode); }
+        }
+
         #region Switching Video Format
 
         private bool isHDSelected;

@@ -22,28 +22,6 @@ namespace XBoxVideo.ViewModel
         public event EventHandler SearchOverlayRequested;
 
         /// <summary>
-        /// Signs in, or signs out when signed in.
-        /// </summary>
-        public ICommand LoginCommand
-        {
-            get
-            {
-                return new RelayCommand(async () =>
-                {
-                    if (IsAuthenticated)
-                    {
-                        await AuthenticationHelper.LogoutAndGetTicket();
-                        IsAuthenticated = false;
-                    }
-                    else
-                    {
-                        await AuthenticationHelper.LoginAndGetTicket();
-                    }
-                });
-            }
-        }
-
-        /// <summary>
         /// Opens the account page.
         /// </summary>
         public ICommand SettingsCommand

@@ -337,6 +337,14 @@ namespace XBoxVideo.ViewModel
         }
 
         /// <summary>
+        /// Whether the title is in the collection and not removed from it.
+        /// </summary>
+        public bool IsActiveInCollection
+        {
+            get { return PurchaseHistoryHelper.IsActiveInCollection(Id, VideoType.VideoMarketplaceMovie); }
+        }
+
+        /// <summary>
         /// Gets or sets a value indicating whether [no result] is selected.
         /// </summary>
         /// <value>

@@ -56,6 +56,8 @@ namespace XBoxVideo.ViewModel
 
         public IsolatedImage Image { get; set; }
 
+        public IsolatedImage WideTileImage { get; set; }
+
         public string PreviewUrl { get; set; }
 
         public bool IsPreviewUrlAvailable { get; set; }
@@ -154,6 +156,46 @@ namespace XBoxVideo.ViewModel
 
                 IsAssetLocationCompleted = true;
                 RaisePropertyChanged("PreviewUrl");
+            };
+            wrh.CallWebService();
+        }
+
+        /// <summary>
+        /// Asks the delivery service where this title's download instance downloads from. The
+        /// callback gets (success, the location with its DownloadUrl, error).
+        /// </summary>
+        public void GetAssetLocationForDownload(Action<bool, LocationOutput, string> callback)
+        {
+            MediaInstance mediaInstance = PurchaseHistoryHelper.GetDownloadMediaInstance(Id, ProviderContents);
+            if (mediaInstance == null)
+            {
+                callback(false, null, null);
+                return;
+            }
+
+            var wrh = new WebRequestHelper(RequestMethod.POST, ContentType.Xml);
+            wrh.Request = string.Format(Constants.AssetLocationUrl, MainViewModel.Instance.AppSettings.CurrentRegionCultureString);
+            wrh.AcceptHeaderRequired = true;
+            User user = MainViewModel.Instance.AuthenticatedUser;
+            if (user != null && user.XSTSToken_MMP != null)
+            {
+                wrh.Headers = new Dictionary<string, string>();
+                wrh.Headers.Add("Authorization", string.Format("XBL3.0 x={0};{1}", user.XSTSToken_MMP.DisplayClaims.Xui[0].Uhs, user.XSTSToken_MMP.Token));
+            }
+
+            wrh.PostData = string.Format(Constants.AssetLocationRequest, mediaInstance.MediaInstanceId.Replace("urn:uuid:", "").ToUpper(), mediaInstance.LicenseRight, "true", MainViewModel.Instance.DeviceUniqueId);
+            wrh.DownloadFinished += (s, de) =>
+            {
+                AssetLocation location = string.IsNullOrEmpty(de.Error) ? AssetLocation.Parse(de.Result) : null;
+                LocationOutput output = location != null && location.LocationOutputs != null ? location.LocationOutputs.FirstOrDefault() : null;
+                if (output != null && output.DownloadUrl != null)
+                {
+                    callback(true, output, null);
+                }
+                else
+                {
+                    callback(false, null, string.IsNullOrEmpty(de.Error) ? de.Result : de.Error);
+                }
             };
             wrh.CallWebService();
         }

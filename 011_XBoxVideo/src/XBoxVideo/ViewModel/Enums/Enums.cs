@@ -21,7 +21,11 @@ namespace XBoxVideo.ViewModel.Enums
         Downloaded,
         Cancelled,
         Paused,
-        Error
+        Error,
+        Pending,
+        Start,
+        Resume,
+        Delete
     }
 
     /// <summary>
