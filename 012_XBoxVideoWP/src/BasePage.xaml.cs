@@ -12,7 +12,8 @@ namespace XBoxVideo.Views
 {
     /// <summary>
     /// The app's one page. /BasePage.xaml?id=&lt;request id&gt; shows the result of the request kept
-    /// under that id, in the view its ClassID selects (the result's type name when it has none).
+    /// under that id, in the view its ClassID selects (the result's type name when it has none);
+    /// with no id it shows home.
     /// </summary>
     public partial class BasePage : PhoneApplicationPage
     {
@@ -104,7 +105,15 @@ namespace XBoxVideo.Views
             if (View == null)
             {
                 string id;
-                NavigationContext.QueryString.TryGetValue("id", out id);
+                if (!NavigationContext.QueryString.TryGetValue("id", out id))
+                {
+                    // The app's first page, /BasePage.xaml, shows home.
+                    id = ServiceRequestIds.HomeRequest;
+                    if (MainVMBase.InstanceBase.ServiceFactory.GetService(id) == null)
+                    {
+                        MainVMBase.InstanceBase.ServiceFactory.AddService(new HomePageRequest(id));
+                    }
+                }
                 IServiceRequest service = MainVMBase.InstanceBase.ServiceFactory.GetService(id);
                 object saved;
                 if (service == null && State.TryGetValue(ServiceStateKey, out saved))
