@@ -257,10 +257,20 @@ namespace Microsoft.Phone.Controls
 
         public event EventHandler<NavigationEventArgs> LoadCompleted;
 
+        /// <summary>Setting null leaves the page shown (Source then reads null).</summary>
         public Uri Source
         {
             get { return this.history.Count > 0 ? this.history[this.history.Count - 1] : null; }
-            set { this.Navigate(value); }
+            set
+            {
+                if (value == null)
+                {
+                    this.history.Clear();
+                    return;
+                }
+
+                this.Navigate(value);
+            }
         }
 
         public bool CanGoBack

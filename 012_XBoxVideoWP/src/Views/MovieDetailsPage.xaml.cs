@@ -1079,7 +1079,7 @@ namespace XBoxVideo.WP.Views
                             }
 
                             request.Result = purchaseOptionsViewModel;
-                            MainVMBase.InstanceBase.Navigate(ServiceRequestIds.PurchaseOptionsRequest);
+                            MainVMBase.InstanceBase.AddServiceAndNavigate(request);
 
                             vortexPageActionString = "Rent";
                         }

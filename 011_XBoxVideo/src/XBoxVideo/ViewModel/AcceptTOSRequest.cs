@@ -11,7 +11,7 @@ namespace XBoxVideo.ViewModel
             : base(id, false)
         {            
             Result = new AcceptTOSViewModel { Token = token };
-            Result.ClassID = Constants.MusicHubClassId;
+            Result.ClassID = Constants.AcceptTOSClassID;
 
             // Marked loaded at construction, since this request builds its result locally and sets
             // no request string.
@@ -20,8 +20,7 @@ namespace XBoxVideo.ViewModel
 
         protected override void PrepareRequestString()
         {
-            // The class ID set in the constructor is overwritten here, so the value a caller sees
-            // depends on whether the request string was prepared.
+            // The same class ID the constructor sets, so the terms page shows either way.
             Result.ClassID = "AcceptTOSViewModel";
             Result.DisplayName = string.Empty;
         }        

@@ -38,7 +38,7 @@ namespace XBoxVideo.ViewModel
         }
 
         /// <summary>
-        /// Opens the collection (purchase history) page.
+        /// Opens the collection (purchase history) page on its movies.
         /// </summary>
         public ICommand CollectionCommand
         {
@@ -46,7 +46,7 @@ namespace XBoxVideo.ViewModel
             {
                 return new RelayCommand(() =>
                 {
-                    IServiceRequest service = ServiceFactory.GetService(ServiceRequestIds.CollectionRequest) ?? new CollectionRequest(ServiceRequestIds.CollectionRequest);
+                    IServiceRequest service = ServiceFactory.GetService(ServiceRequestIds.CollectionRequest) ?? new CollectionRequest(ServiceRequestIds.CollectionRequest) { PivotName = Constants.CollectionPageMoviePivotName };
                     AddServiceAndNavigate(service);
                 });
             }
