@@ -1,6 +1,7 @@
 namespace XBoxVideo.Account.Tests
 {
     using System.IO;
+    using System.Threading;
     using XBoxVideo.ViewModel;
     using XBoxVideo.ViewModel.Enums;
     using Xunit;
@@ -15,7 +16,7 @@ namespace XBoxVideo.Account.Tests
     public class DownloadTests
     {
         [Fact]
-        public void Download_StartCancelThenDownloadAndRemove_WritesAndDeletesTheFile()
+        public void Download_StartCancelThenPauseResumeAndRemove_WritesAndDeletesTheFile()
         {
             SignIn();
             var request = new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, "81269b36-1b18-53b5-8ca8-abaae0ecc993"), null) { VideoId = "81269b36-1b18-53b5-8ca8-abaae0ecc993" };
@@ -34,6 +35,14 @@ namespace XBoxVideo.Account.Tests
 
             details.DownloadData = null;
             var download = Start(details);
+            Wait(() => download.DownloadProgress > 0);
+            bool stopped = false;
+            download.ItemDownloadCompleted += (sender, e) => stopped = true;
+            download.PauseDownloadCommand.Execute(null);
+            Thread.Sleep(2000);
+            Assert.True(stopped);
+            Assert.Equal(DownloadStatus.Paused, download.Status);
+            download.ResumeDownloadCommand.Execute(null);
             Wait(() => download.Status == DownloadStatus.Downloaded);
             Assert.Equal(1 << 20, new FileInfo(download.ExternalFilePath).Length);
             Assert.Contains(download.OwnerId, download.ExternalFilePath);
