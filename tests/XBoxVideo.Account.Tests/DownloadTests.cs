@@ -52,6 +52,22 @@ namespace XBoxVideo.Account.Tests
             Assert.DoesNotContain(download, Main.AppSettings.DownloadItems);
         }
 
+        [Fact]
+        public void RemoveFromCollection_HidesTheOwnedMovie()
+        {
+            SignIn();
+            var request = new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, "81269b36-1b18-53b5-8ca8-abaae0ecc993"), null) { VideoId = "81269b36-1b18-53b5-8ca8-abaae0ecc993" };
+            Main.ServiceFactory.AddService(request);
+            Run(request);
+            var details = (MovieDetailsViewModel)request.Result;
+            Assert.True(details.IsActiveInCollection);
+
+            details.DownloadData.PopulateBasicDetails(details);
+            details.DownloadData.RemoveFromCollectionCommand.Execute(null);
+            Assert.False(details.IsActiveInCollection);
+            SignOut();
+        }
+
         private static DownloadModel Start(MovieDetailsViewModel details)
         {
             var download = details.DownloadData;
