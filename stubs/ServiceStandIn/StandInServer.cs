@@ -99,15 +99,6 @@ namespace ServiceStandIn
             }
         }
 
-        /// <summary>Test hook: lets the purchases of that offer by that account (gamertag or e-mail) go through as paid.</summary>
-        public static void MarkPaid(string account, string offerId)
-        {
-            lock (Gate)
-            {
-                Accounts.MarkPaid(account, offerId);
-            }
-        }
-
         /// <summary>Test hook: the credentials the user types at the sign-in page (null login: nobody types, the page stays open).</summary>
         public static void SetKeyboardLogin(string login, string password)
         {

@@ -3,8 +3,8 @@
 // accounts profile, inventory, purchase-gw purchases, the start.ui web pages (terms, purchase),
 // commerce redeem-code billing, ratings (signals-ratings), telemetry (data.xboxlive.com), and
 // the asset-location and PlayReady licence services. Accounts are seeded from data/accounts.json.
-// Billing answers unpaid unless a test marked the offer paid (StandInServer.MarkPaid); asset
-// location, licences and leases are always refused.
+// Billing answers unpaid: only a free offer is granted; asset location, licences and leases are
+// always refused.
 //
 // Login protocol for a window-less broker:
 //   GET  https://login.live.com/oauth20_authorize.srf?client_id=&scope=service::<site>::<policy>&response_type=token&redirect_uri=<desktop>
@@ -46,7 +46,8 @@ namespace ServiceStandIn
         private readonly VideoCatalogue catalogue;
         private readonly List<Account> accounts = new List<Account>();
         private readonly Dictionary<string, Token> tokens = new Dictionary<string, Token>(StringComparer.Ordinal);
-        private readonly Dictionary<string, Flow> flows = new Dictionary<string, Flow>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>The open web-page flows by flow id: true for the terms page, false for a purchase page.</summary>
+        private readonly Dictionary<string, bool> flows = new Dictionary<string, bool>(StringComparer.OrdinalIgnoreCase);
         private readonly List<JsonObject> redeemCodes = new List<JsonObject>();
         private string keyboardLogin;
         private string keyboardPassword;
@@ -110,26 +111,10 @@ namespace ServiceStandIn
             this.keyboardPassword = password;
         }
 
-        public void MarkPaid(string gamertagOrEmail, string offerId)
-        {
-            this.AccountNamed(gamertagOrEmail).PaidOffers.Add(offerId);
-        }
-
         public ICollection<string> OwnedOffers(Call call)
         {
             var account = this.Caller(call, null);
             return account == null ? null : account.Inventory.Select(i => i.Offer.OfferId).ToList();
-        }
-
-        private Account AccountNamed(string name)
-        {
-            var account = this.accounts.FirstOrDefault(a => string.Equals(a.Gamertag, name, StringComparison.OrdinalIgnoreCase) || string.Equals(a.Email, name, StringComparison.OrdinalIgnoreCase));
-            if (account == null)
-            {
-                throw new ArgumentException("No stand-in account " + name);
-            }
-
-            return account;
         }
 
         // ---------------------------------------------------------------- login.live.com
@@ -416,7 +401,7 @@ namespace ServiceStandIn
             return Reply.Json(answer.ToJsonString());
         }
 
-        /// <summary>purchase-gw.xboxlive.com/purchases: a signed offer bought with no payment instrument (only a free one, or one a test marked paid, goes through).</summary>
+        /// <summary>purchase-gw.xboxlive.com/purchases: a signed offer bought with no payment instrument (only a free one goes through).</summary>
         public Reply Purchase(Call call)
         {
             if (!call.Path.Equals("/purchases", StringComparison.OrdinalIgnoreCase) || call.Method != "POST")
@@ -438,7 +423,7 @@ namespace ServiceStandIn
                 return Reply.Json(new JsonObject { ["code"] = "InvalidRequest", ["description"] = "A known signed offer and an order id are required." }.ToJsonString(), 400);
             }
 
-            if (offer.Price > 0 && Find(body, "type") == "None")
+            if (offer.Price > 0)
             {
                 return Reply.Json(new JsonObject { ["code"] = "PaymentInstrumentRequired", ["description"] = "This offer is not free." }.ToJsonString(), 400);
             }
@@ -446,11 +431,6 @@ namespace ServiceStandIn
             if (account.Inventory.Any(i => i.Offer == offer && i.End > DateTime.UtcNow))
             {
                 return Reply.Json(new JsonObject { ["code"] = "AlreadyOwned", ["description"] = "The offer is already owned." }.ToJsonString(), 409);
-            }
-
-            if (offer.Price > 0 && !account.PaidOffers.Contains(offer.OfferId))
-            {
-                return Reply.Json(new JsonObject { ["code"] = "PaymentRequired", ["description"] = "The purchase was not paid." }.ToJsonString(), 402);
             }
 
             account.Grant(offer, DateTime.UtcNow, offer.Right == "Rent" ? 14 : (int?)null);
@@ -476,19 +456,15 @@ namespace ServiceStandIn
                     return Reply.Text(400, "text/html", "<html><body>FlowId is required</body></html>");
                 }
 
-                var flow = new Flow { Id = flowId, Terms = path == "/accepttou", Action = call.Arg("purchaseAction") };
-                if (!flow.Terms)
+                var terms = path == "/accepttou";
+                if (!terms && this.SignedOffer(form["Offer"]) == null && this.catalogue.FindOffer(form["Offer"] ?? string.Empty) == null)
                 {
-                    flow.Offer = this.SignedOffer(form["Offer"]) ?? this.catalogue.FindOffer(form["Offer"] ?? string.Empty);
-                    if (flow.Offer == null)
-                    {
-                        return Reply.Text(404, "text/html", "<html><body>Unknown offer</body></html>");
-                    }
+                    return Reply.Text(404, "text/html", "<html><body>Unknown offer</body></html>");
                 }
 
-                this.flows[flowId] = flow;
-                var first = new JsonObject { ["message"] = "authRequest", ["relyingParty"] = flow.Terms ? "http://uxservices.xboxlive.com" : XboxRelyingParty, ["flowId"] = flowId };
-                var page = "<html><head><title>" + (flow.Terms ? "Terms of use" : "Purchase") + "</title><script type=\"application/json\" id=\"postMessage\">"
+                this.flows[flowId] = terms;
+                var first = new JsonObject { ["message"] = "authRequest", ["relyingParty"] = terms ? "http://uxservices.xboxlive.com" : XboxRelyingParty, ["flowId"] = flowId };
+                var page = "<html><head><title>" + (terms ? "Terms of use" : "Purchase") + "</title><script type=\"application/json\" id=\"postMessage\">"
                     + first.ToJsonString() + "</script></head><body></body></html>";
                 return Reply.Text(200, "text/html", page);
             }
@@ -496,37 +472,33 @@ namespace ServiceStandIn
             if (call.Method == "POST" && path == "/message")
             {
                 var message = ParseJson(call.Body);
-                Flow flow;
-                if (message == null || (string)message["message"] != "authResponse" || !this.flows.TryGetValue((string)message["flowId"] ?? string.Empty, out flow))
+                var flowId = message == null ? null : (string)message["flowId"];
+                bool terms;
+                if (message == null || (string)message["message"] != "authResponse" || !this.flows.TryGetValue(flowId ?? string.Empty, out terms))
                 {
                     return Reply.Json(new JsonObject { ["message"] = "error", ["status"] = "UnknownFlow" }.ToJsonString());
                 }
 
                 var token = this.FromHeader((string)message["auth"]);
-                var answer = new JsonObject { ["flowId"] = flow.Id };
+                var answer = new JsonObject { ["flowId"] = flowId };
                 if (token == null || token.Kind != "xsts" || token.Scope != (string)message["relyingParty"])
                 {
                     answer["message"] = "error";
                     answer["status"] = "Unauthorized";
                 }
-                else if (flow.Terms)
+                else if (terms)
                 {
                     token.Account.TermsAccepted = true;
                     answer["message"] = "done";
                 }
-                else if (!token.Account.PaidOffers.Contains(flow.Offer.OfferId))
+                else
                 {
+                    // Billing answers unpaid: a purchase page never takes a payment.
                     answer["message"] = "error";
                     answer["status"] = "PaymentRequired";
                 }
-                else
-                {
-                    token.Account.Grant(flow.Offer, DateTime.UtcNow, flow.Offer.Right == "Rent" ? 14 : (int?)null);
-                    answer["message"] = "done";
-                    answer["offerIds"] = new JsonArray(flow.Offer.OfferId);
-                }
 
-                this.flows.Remove(flow.Id);
+                this.flows.Remove(flowId);
                 return Reply.Json(answer.ToJsonString());
             }
 
@@ -871,7 +843,6 @@ namespace ServiceStandIn
             {
                 this.Inventory = new List<Owned>();
                 this.Ratings = new Dictionary<string, Rating>(StringComparer.OrdinalIgnoreCase);
-                this.PaidOffers = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             }
 
             public string Email { get; set; }
@@ -902,9 +873,6 @@ namespace ServiceStandIn
             public Dictionary<string, Rating> Ratings { get; private set; }
 
             public int RatingVersion { get; private set; }
-
-            /// <summary>Offers a test marked paid; only these purchases go through.</summary>
-            public HashSet<string> PaidOffers { get; private set; }
 
             public void Grant(VideoCatalogue.Offer offer, DateTime obtained, int? days)
             {
@@ -963,17 +931,6 @@ namespace ServiceStandIn
             public DateTime Issued { get; set; }
 
             public DateTime NotAfter { get; set; }
-        }
-
-        private sealed class Flow
-        {
-            public string Id { get; set; }
-
-            public bool Terms { get; set; }
-
-            public string Action { get; set; }
-
-            public VideoCatalogue.Offer Offer { get; set; }
         }
     }
 }
