@@ -1,5 +1,5 @@
 // Stands in for the Xbox video account services: the Microsoft-account login (login.live.com
-// authorize page, credential post, token refresh, logout), user.auth and XSTS token issuing, the
+// authorize page and token refresh), user.auth and XSTS token issuing, the
 // accounts profile, inventory, purchase-gw purchases, the start.ui web pages (terms, purchase),
 // commerce redeem-code billing, ratings (signals-ratings), telemetry (data.xboxlive.com), and
 // the asset-location and PlayReady licence services. Accounts are seeded from data/accounts.json.
@@ -9,15 +9,11 @@
 // Login protocol for a window-less broker:
 //   GET  https://login.live.com/oauth20_authorize.srf?client_id=&scope=service::<site>::<policy>&response_type=token&redirect_uri=<desktop>
 //        -> 302 to <redirect_uri>#access_token=..&refresh_token=..&expires_in=..&scope=..&token_type=bearer&user_id=..
-//           when the MSPAuth session cookie or a refresh_token parameter is valid. Otherwise the page asks for
-//           credentials: a browser with no user at it (the stand-in broker) gets the answer to the credentials
-//           the configured user types (KeyboardLogin in data/accounts.json, set by StandInServer.SetKeyboardLogin;
-//           wrong ones redirect with #error=access_denied); with none configured, 200 with an HTML form
-//           (fields login, passwd) that posts to https://login.live.com/ppsecure/post.srf?<same query>.
-//   POST https://login.live.com/ppsecure/post.srf?<query> (or the authorize URL) with form login=&passwd=
-//        -> 302 to <redirect_uri>#access_token=... (and Set-Cookie MSPAuth) or to <redirect_uri>#error=access_denied&error_description=...
+//           (and Set-Cookie MSPAuth) when the MSPAuth session cookie or a refresh_token parameter is valid.
+//           Otherwise the page asks for credentials: a browser with no user at it (the stand-in broker) gets the
+//           answer to the credentials the configured user types (KeyboardLogin in data/accounts.json, set by
+//           StandInServer.SetKeyboardLogin); wrong ones redirect to <redirect_uri>#error=access_denied&error_description=...
 //   POST https://login.live.com/oauth20_token.srf  form client_id=&scope=&grant_type=refresh_token&refresh_token=
-//   GET  https://login.live.com/oauth20_logout.srf  ends the MSPAuth session.
 // Web pages (terms, purchase): POST https://start.ui.xboxlive.com/AcceptTou or /Purchase?purchaseAction= with form
 // Offer=&FlowId= answers a page whose first postMessage is in <script type="application/json" id="postMessage">;
 // the app's answer ({"message":"authResponse","auth":"XBL3.0 x=uhs;token","flowId":..}) is POSTed as JSON to
@@ -28,7 +24,6 @@ namespace ServiceStandIn
     using System.Collections.Generic;
     using System.Globalization;
     using System.Linq;
-    using System.Net;
     using System.Security.Cryptography;
     using System.Text;
     using System.Text.Json.Nodes;
@@ -104,7 +99,7 @@ namespace ServiceStandIn
         /// <summary>Telemetry and feedback events received, one Part A/B line each.</summary>
         public List<string> Telemetry { get; private set; }
 
-        /// <summary>The credentials the user at the sign-in page types (null: nobody types, the page stays open).</summary>
+        /// <summary>The credentials the user at the sign-in page types.</summary>
         public void SetKeyboardLogin(string login, string password)
         {
             this.keyboardLogin = login;
@@ -122,7 +117,7 @@ namespace ServiceStandIn
         public Reply Login(Call call)
         {
             var path = call.Path.ToLowerInvariant();
-            if (path == "/oauth20_authorize.srf" || path == "/ppsecure/post.srf")
+            if (path == "/oauth20_authorize.srf")
             {
                 return this.Authorize(call);
             }
@@ -130,24 +125,6 @@ namespace ServiceStandIn
             if (path == "/oauth20_token.srf" && call.Method == "POST")
             {
                 return this.Refresh(call);
-            }
-
-            if (path == "/oauth20_desktop.srf")
-            {
-                return Reply.Text(200, "text/html", "<html><body></body></html>");
-            }
-
-            if (path == "/oauth20_logout.srf")
-            {
-                var session = Cookie(call, "MSPAuth");
-                if (session != null)
-                {
-                    this.tokens.Remove(session);
-                }
-
-                var reply = Reply.Text(200, "text/html", "<html><body>Signed out</body></html>");
-                reply.Headers["Set-Cookie"] = "MSPAuth=; expires=Thu, 01 Jan 1970 00:00:00 GMT; path=/";
-                return reply;
             }
 
             return null;
@@ -162,41 +139,13 @@ namespace ServiceStandIn
                 return Reply.Text(400, "text/html", "<html><body>invalid_request: client_id, redirect_uri and a service:: scope are required</body></html>");
             }
 
-            Account account = null;
-            string login = null, password = null;
-            if (call.Method == "POST")
-            {
-                var form = HttpUtility.ParseQueryString(call.Body ?? string.Empty);
-                login = form["login"] ?? string.Empty;
-                password = form["passwd"];
-            }
-            else
-            {
-                var session = this.Valid(Cookie(call, "MSPAuth"), "session");
-                var refresh = this.Valid(call.Arg("refresh_token"), "refresh");
-                account = session != null ? session.Account : refresh != null ? refresh.Account : null;
-                if (account == null)
-                {
-                    login = this.keyboardLogin;
-                    password = this.keyboardPassword;
-                }
-            }
-
-            if (login != null)
-            {
-                account = this.accounts.FirstOrDefault(a => string.Equals(a.Email, login, StringComparison.OrdinalIgnoreCase) && a.Password == password);
-                if (account == null)
-                {
-                    return Redirect(redirect + "#error=access_denied&error_description=" + Uri.EscapeDataString("The account or password is incorrect."));
-                }
-            }
-
+            var signedIn = this.Valid(Cookie(call, "MSPAuth"), "session") ?? this.Valid(call.Arg("refresh_token"), "refresh");
+            var account = signedIn != null
+                ? signedIn.Account
+                : this.accounts.FirstOrDefault(a => string.Equals(a.Email, this.keyboardLogin, StringComparison.OrdinalIgnoreCase) && a.Password == this.keyboardPassword);
             if (account == null)
             {
-                var action = "https://login.live.com/ppsecure/post.srf" + (call.Query.Count > 0 ? "?" + string.Join("&", call.Query.AllKeys.Select(k => k + "=" + Uri.EscapeDataString(call.Query[k]))) : string.Empty);
-                var page = "<html><head><title>Sign in</title></head><body><form method=\"post\" action=\"" + WebUtility.HtmlEncode(action) + "\">"
-                    + "<input type=\"email\" name=\"login\"/><input type=\"password\" name=\"passwd\"/><input type=\"submit\" value=\"Sign in\"/></form></body></html>";
-                return Reply.Text(200, "text/html", page);
+                return Redirect(redirect + "#error=access_denied&error_description=" + Uri.EscapeDataString("The account or password is incorrect."));
             }
 
             var service = scope.Split(new[] { "::" }, StringSplitOptions.None)[1];
