@@ -35,8 +35,6 @@ namespace ServiceStandIn
         private static string address;
         private static Dictionary<string, Func<Call, Reply>> routes;
 
-        internal static VideoCatalogue Catalogue { get; private set; }
-
         internal static VideoAccounts Accounts { get; private set; }
 
         /// <summary>Starts listening on 127.0.0.1 (port 0: any free port); returns the address, e.g. http://127.0.0.1:5123.
@@ -143,18 +141,18 @@ namespace ServiceStandIn
         private static void Seed()
         {
             Failures.Clear();
-            Catalogue = new VideoCatalogue(ReadData("catalogue.json"));
-            Accounts = new VideoAccounts(ReadData("accounts.json"), Catalogue);
-            Catalogue.OwnedOffers = Accounts.OwnedOffers;
+            var catalogue = new VideoCatalogue(ReadData("catalogue.json"));
+            Accounts = new VideoAccounts(ReadData("accounts.json"), catalogue);
+            var games = new GameServices(ReadData("gamers.json"));
             routes = new Dictionary<string, Func<Call, Reply>>(StringComparer.OrdinalIgnoreCase)
             {
-                { "mediadiscovery.xboxlive.com", Catalogue.Feed },
-                { "eds-anon.xboxlive.com", Catalogue.Eds },
-                { "eds.xboxlive.com", Catalogue.Eds },
-                { "ssl-api.bing.com", Catalogue.Suggestions },
-                { "settings-ssl.xboxlive.com", Catalogue.Configuration },
-                { "images-eds.xboxlive.com", Catalogue.Image },
-                { "caption.xboxlive.com", Catalogue.Caption },
+                { "mediadiscovery.xboxlive.com", catalogue.Feed },
+                { "eds-anon.xboxlive.com", catalogue.Eds },
+                { "eds.xboxlive.com", catalogue.Eds },
+                { "ssl-api.bing.com", catalogue.Suggestions },
+                { "settings-ssl.xboxlive.com", catalogue.Configuration },
+                { "images-eds.xboxlive.com", catalogue.Image },
+                { "caption.xboxlive.com", catalogue.Caption },
                 { "login.live.com", Accounts.Login },
                 { "login.live-int.com", Accounts.Login },
                 { "user.auth.xboxlive.com", Accounts.UserAuthenticate },
@@ -169,14 +167,13 @@ namespace ServiceStandIn
                 { "data.vint.xboxlive.com", Accounts.Events },
                 { "musicdelivery-ssl.xboxlive.com", Accounts.Delivery },
                 { "licensing.xboxlive.com", Accounts.Licensing },
+                { "uds-part.xboxlive.com", games.Uds },
+                { "notifications.xboxlive.com", games.Notifications },
+                { "pdlc.xboxlive.com", games.GamerContext },
+                { "avatarread-part.xboxlive.com", games.MyAvatar },
+                { "avatarread.xboxlive.com", games.Avatar },
+                { "windowsphone.xbox.com", games.Spotlight },
             };
-            var games = new GameServices(ReadData("gamers.json"));
-            routes["uds-part.xboxlive.com"] = games.Uds;
-            routes["notifications.xboxlive.com"] = games.Notifications;
-            routes["pdlc.xboxlive.com"] = games.GamerContext;
-            routes["avatarread-part.xboxlive.com"] = games.MyAvatar;
-            routes["avatarread.xboxlive.com"] = games.Avatar;
-            routes["windowsphone.xbox.com"] = games.Spotlight;
         }
 
         private static async Task Handle(HttpContext context)

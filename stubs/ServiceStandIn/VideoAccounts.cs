@@ -736,7 +736,7 @@ namespace ServiceStandIn
         {
             XNamespace ns = CommerceNamespace;
             var error = new XElement(ns + "Error", new XElement(ns + "ErrorCode", code), new XElement(ns + "Description", description));
-            return Reply.Text(status, "application/xml", new XDocument(error).ToString(SaveOptions.DisableFormatting));
+            return Reply.Xml(new XDocument(error).ToString(SaveOptions.DisableFormatting), status);
         }
 
         private static JsonObject ParseJson(string body)
