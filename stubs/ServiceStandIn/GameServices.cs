@@ -485,8 +485,8 @@ namespace ServiceStandIn
         /// <summary>games?gamertags=a[,b]&amp;pageStart=&amp;pageCount=: one games list per gamertag, over the page of the games any of them played.</summary>
         private Reply Games(Call call)
         {
-            var tags = (call.Arg("gamertags") ?? string.Empty).Split(',').Select(t => this.Named(t.Trim())).ToList();
-            if (tags.Count == 0 || tags.Any(t => t == null))
+            var tags = this.NamedIn(call);
+            if (tags == null)
             {
                 return Error(404, GamertagDoesNotExist);
             }
@@ -514,13 +514,13 @@ namespace ServiceStandIn
         /// <summary>achievements?gamertags=a[,b]&amp;gameId=: each gamer's achievements of that game.</summary>
         private Reply Achievements(Call call)
         {
-            var tags = (call.Arg("gamertags") ?? string.Empty).Split(',').Select(t => this.Named(t.Trim())).ToList();
-            uint gameId;
-            if (tags.Any(t => t == null))
+            var tags = this.NamedIn(call);
+            if (tags == null)
             {
                 return Error(404, GamertagDoesNotExist);
             }
 
+            uint gameId;
             if (!uint.TryParse(call.Arg("gameId"), out gameId) || this.Game(gameId) == null)
             {
                 return Error(400, InvalidArgument);
@@ -646,7 +646,7 @@ namespace ServiceStandIn
                 var hidden = gamer != viewer && (gamer.Sharing == ProfileSharing.Blocked || (gamer.Sharing == ProfileSharing.FriendsOnly && !this.AreFriends(gamer, viewer)));
                 profile.GamerTag = gamer.Gamertag;
                 profile.DisplayName = gamer.DisplayName ?? gamer.Gamertag;
-                profile.GamerScore = gamer.Played.Sum(p => p.Earned.Keys.Sum(k => (int)p.Game.Source["Achievements"].AsArray().First(a => (string)a["Key"] == k)["Gamerscore"]));
+                profile.GamerScore = (int)gamer.Played.Sum(p => Score(p));
                 profile.MembershipLevel = gamer.Membership;
                 profile.Motto = hidden ? string.Empty : gamer.Motto;
                 profile.Location = hidden ? string.Empty : gamer.Location;
@@ -673,15 +673,14 @@ namespace ServiceStandIn
 
         private GameInfo ToGameInfo(Played played)
         {
-            var achievements = played.Game.Source["Achievements"].AsArray();
             return new GameInfo
             {
                 Id = played.Game.Id,
                 Name = played.Game.Name,
-                ImageUrl = string.Format(CultureInfo.InvariantCulture, "http://tiles.xbox.com/consoleAssets/{0:X8}/en-US/smallboxart.jpg", played.Game.Id),
-                Gamerscore = (uint)achievements.Where(a => played.Earned.ContainsKey((string)a["Key"])).Sum(a => (int)a["Gamerscore"]),
+                ImageUrl = BoxArt(played.Game),
+                Gamerscore = Score(played),
                 AchievementsEarned = (uint)played.Earned.Count,
-                TotalAchievements = (uint)achievements.Count,
+                TotalAchievements = (uint)played.Game.Source["Achievements"].AsArray().Count,
             };
         }
 
@@ -698,8 +697,19 @@ namespace ServiceStandIn
                 GameDisplayName = note.Game.Name,
                 SessionId = note.SessionId,
                 SentTime = note.Sent,
-                Images = new List<NotificationImage> { new NotificationImage { ImageUrl = string.Format(CultureInfo.InvariantCulture, "http://tiles.xbox.com/consoleAssets/{0:X8}/en-US/smallboxart.jpg", note.Game.Id) } },
+                Images = new List<NotificationImage> { new NotificationImage { ImageUrl = BoxArt(note.Game) } },
             };
+        }
+
+        /// <summary>The gamerscore a gamer earned in a game.</summary>
+        private static uint Score(Played played)
+        {
+            return (uint)played.Game.Source["Achievements"].AsArray().Where(a => played.Earned.ContainsKey((string)a["Key"])).Sum(a => (int)a["Gamerscore"]);
+        }
+
+        private static string BoxArt(GameTitle game)
+        {
+            return string.Format(CultureInfo.InvariantCulture, "http://tiles.xbox.com/consoleAssets/{0:X8}/en-US/smallboxart.jpg", game.Id);
         }
 
         private static Reply Manifest(Gamer gamer)
@@ -712,11 +722,16 @@ namespace ServiceStandIn
         /// <summary>The gamer named in the token header; no header: 401, an unknown gamertag: 401.</summary>
         private Gamer Caller(Call call, out Reply refusal)
         {
-            var header = call.Header("X-PartnerAuthorization") ?? call.Header("X-Authorization");
-            var at = header == null ? -1 : header.LastIndexOf("x=", StringComparison.Ordinal);
-            var gamer = at < 0 ? null : this.Named(header.Substring(at + 2).Trim());
+            var gamer = this.Named(Call.XblClaims(call.Header("X-PartnerAuthorization") ?? call.Header("X-Authorization"), "1.0"));
             refusal = gamer == null ? Error(401, FrontDoorError) : null;
             return gamer;
+        }
+
+        /// <summary>The gamers named in ?gamertags=a[,b]; null when any of them is unknown.</summary>
+        private List<Gamer> NamedIn(Call call)
+        {
+            var named = (call.Arg("gamertags") ?? string.Empty).Split(',').Select(this.Named).ToList();
+            return named.Contains(null) ? null : named;
         }
 
         private Gamer Named(string gamertag)

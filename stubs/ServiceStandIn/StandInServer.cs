@@ -30,7 +30,7 @@ namespace ServiceStandIn
     public static class StandInServer
     {
         private static readonly object Gate = new object();
-        private static readonly List<KeyValuePair<string, int>> Failures = new List<KeyValuePair<string, int>>();
+        private static readonly List<string> Failures = new List<string>();
         private static WebApplication app;
         private static string address;
         private static Dictionary<string, Func<Call, Reply>> routes;
@@ -87,13 +87,12 @@ namespace ServiceStandIn
             }
         }
 
-        /// <summary>Test hook: the next <paramref name="count"/> requests whose /host/path starts with
-        /// <paramref name="prefix"/> get a 500 answer.</summary>
-        public static void FailNext(string prefix, int count = 1)
+        /// <summary>Test hook: the next request whose /host/path starts with <paramref name="prefix"/> gets a 500 answer.</summary>
+        public static void FailNext(string prefix)
         {
             lock (Gate)
             {
-                Failures.Add(new KeyValuePair<string, int>(prefix.ToLowerInvariant(), count));
+                Failures.Add(prefix.ToLowerInvariant());
             }
         }
 
@@ -216,18 +215,11 @@ namespace ServiceStandIn
         private static Reply Route(Call call)
         {
             var target = ("/" + call.Host + call.Path).ToLowerInvariant();
-            for (int i = 0; i < Failures.Count; i++)
+            var failure = Failures.FindIndex(prefix => target.StartsWith(prefix, StringComparison.Ordinal));
+            if (failure >= 0)
             {
-                if (target.StartsWith(Failures[i].Key, StringComparison.Ordinal))
-                {
-                    Failures[i] = new KeyValuePair<string, int>(Failures[i].Key, Failures[i].Value - 1);
-                    if (Failures[i].Value <= 0)
-                    {
-                        Failures.RemoveAt(i);
-                    }
-
-                    return Reply.Text(500, "text/plain", "stand-in failure requested by a test");
-                }
+                Failures.RemoveAt(failure);
+                return Reply.Text(500, "text/plain", "stand-in failure requested by a test");
             }
 
             Func<Call, Reply> service;
@@ -276,6 +268,14 @@ namespace ServiceStandIn
         public Dictionary<string, string> Headers { get; private set; }
 
         public string Body { get; private set; }
+
+        /// <summary>What an Xbox token ("XBL{version} x={claims}", as a header or a page's auth message) carries after
+        /// "x=": the gamertag for GamesHub (1.0), "uhs;token" for XBoxVideo (3.0); null for any other value.</summary>
+        public static string XblClaims(string value, string version)
+        {
+            var prefix = "XBL" + version + " x=";
+            return value != null && value.StartsWith(prefix, StringComparison.Ordinal) ? value.Substring(prefix.Length) : null;
+        }
 
         public string Header(string name)
         {

@@ -339,11 +339,11 @@ namespace ServiceStandIn
                     ["itemType"] = i.Offer.Entry.Kind,
                     ["productId"] = i.Offer.OfferId,
                     ["offerInstanceId"] = i.Offer.OfferInstanceId,
-                    ["beginDate"] = i.Begin.ToString("o", CultureInfo.InvariantCulture),
+                    ["beginDate"] = i.Obtained.ToString("o", CultureInfo.InvariantCulture),
                     ["endDate"] = i.End.ToString("o", CultureInfo.InvariantCulture),
                     ["obtained"] = i.Obtained.ToString("o", CultureInfo.InvariantCulture),
                     ["state"] = i.End < DateTime.UtcNow ? "Expired" : "Enabled",
-                    ["deviceName"] = i.DeviceName,
+                    ["deviceName"] = "Windows Phone",
                 }).ToArray()),
                 ["pagingInfo"] = paging,
             };
@@ -369,17 +369,17 @@ namespace ServiceStandIn
             var offer = this.SignedOffer(Find(body, "signedOffer"));
             if (offer == null || string.IsNullOrEmpty(Find(body, "orderId")))
             {
-                return Reply.Json(new JsonObject { ["code"] = "InvalidRequest", ["description"] = "A known signed offer and an order id are required." }.ToJsonString(), 400);
+                return CodeError(400, "InvalidRequest", "A known signed offer and an order id are required.");
             }
 
             if (offer.Price > 0)
             {
-                return Reply.Json(new JsonObject { ["code"] = "PaymentInstrumentRequired", ["description"] = "This offer is not free." }.ToJsonString(), 400);
+                return CodeError(400, "PaymentInstrumentRequired", "This offer is not free.");
             }
 
             if (account.Inventory.Any(i => i.Offer == offer && i.End > DateTime.UtcNow))
             {
-                return Reply.Json(new JsonObject { ["code"] = "AlreadyOwned", ["description"] = "The offer is already owned." }.ToJsonString(), 409);
+                return CodeError(409, "AlreadyOwned", "The offer is already owned.");
             }
 
             account.Grant(offer, DateTime.UtcNow, offer.Right == "Rent" ? 14 : (int?)null);
@@ -463,12 +463,8 @@ namespace ServiceStandIn
                 return null;
             }
 
-            XDocument request;
-            try
-            {
-                request = XDocument.Parse(call.Body ?? string.Empty);
-            }
-            catch (System.Xml.XmlException)
+            var request = ParseXml(call.Body);
+            if (request == null)
             {
                 return CommerceError(400, "C101A401", "The request is not valid XML.");
             }
@@ -533,19 +529,15 @@ namespace ServiceStandIn
             var xuid = path.Substring("/users/xuid(".Length, path.Length - "/users/xuid(".Length - ")/ratings".Length);
             if (xuid != account.Xuid)
             {
-                return Reply.Json(new JsonObject { ["code"] = "Forbidden", ["description"] = "Ratings belong to another user." }.ToJsonString(), 403);
+                return CodeError(403, "Forbidden", "Ratings belong to another user.");
             }
 
             if (call.Method == "POST")
             {
-                XDocument post;
-                try
+                var post = ParseXml(call.Body);
+                if (post == null)
                 {
-                    post = XDocument.Parse(call.Body ?? string.Empty);
-                }
-                catch (System.Xml.XmlException)
-                {
-                    return Reply.Json(new JsonObject { ["code"] = "BadRequest", ["description"] = "A MediaRatingsPost XML body is required." }.ToJsonString(), 400);
+                    return CodeError(400, "BadRequest", "A MediaRatingsPost XML body is required.");
                 }
 
                 foreach (var rating in post.Descendants().Where(e => e.Name.LocalName == "UserRating"))
@@ -556,7 +548,7 @@ namespace ServiceStandIn
                     if (value == null || mediaId == null || !value.Value.EndsWith("OUTOF5", StringComparison.Ordinal)
                         || !int.TryParse(value.Value.Substring(0, value.Value.Length - 6), out stars) || stars < 0 || stars > 5)
                     {
-                        return Reply.Json(new JsonObject { ["code"] = "BadRequest", ["description"] = "Each UserRating needs a MediaId and an nOUTOF5 rating." }.ToJsonString(), 400);
+                        return CodeError(400, "BadRequest", "Each UserRating needs a MediaId and an nOUTOF5 rating.");
                     }
 
                     var mediaType = rating.Elements().FirstOrDefault(e => e.Name.LocalName == "MediaType");
@@ -635,17 +627,9 @@ namespace ServiceStandIn
                 return CommerceError(401, "C00D2763", "Sign in to play this video.");
             }
 
-            string instance = null;
-            try
-            {
-                var element = XDocument.Parse(call.Body ?? string.Empty).Descendants().FirstOrDefault(e => e.Name.LocalName == "InstanceID");
-                instance = element == null ? null : element.Value;
-            }
-            catch (System.Xml.XmlException)
-            {
-            }
-
-            var owned = instance != null && account.Inventory.Any(i => i.End > DateTime.UtcNow && string.Equals(i.Offer.MediaInstanceId, instance, StringComparison.OrdinalIgnoreCase));
+            var request = ParseXml(call.Body);
+            var instance = request == null ? null : request.Descendants().FirstOrDefault(e => e.Name.LocalName == "InstanceID");
+            var owned = instance != null && account.Inventory.Any(i => i.End > DateTime.UtcNow && string.Equals(i.Offer.MediaInstanceId, instance.Value, StringComparison.OrdinalIgnoreCase));
             return owned
                 ? CommerceError(403, "C00D277F", "The licence server refuses to deliver this video here.")
                 : CommerceError(403, "C00D2781", "This video is not in your collection.");
@@ -654,7 +638,7 @@ namespace ServiceStandIn
         /// <summary>licensing.xboxlive.com: PlayReady licences and leases, always refused.</summary>
         public Reply Licensing(Call call)
         {
-            return Reply.Json(new JsonObject { ["code"] = "LicenseDenied", ["description"] = "No licence is issued for this content." }.ToJsonString(), 403);
+            return CodeError(403, "LicenseDenied", "No licence is issued for this content.");
         }
 
         // ---------------------------------------------------------------- helpers
@@ -675,12 +659,8 @@ namespace ServiceStandIn
 
         private Token FromHeader(string header)
         {
-            if (header == null || !header.StartsWith("XBL3.0 x=", StringComparison.Ordinal))
-            {
-                return null;
-            }
-
-            var parts = header.Substring("XBL3.0 x=".Length).Split(new[] { ';' }, 2);
+            var claims = Call.XblClaims(header, "3.0");
+            var parts = claims == null ? new string[0] : claims.Split(new[] { ';' }, 2);
             var token = parts.Length == 2 ? this.Valid(parts[1], "xsts") : null;
             return token != null && token.Account.Uhs == parts[0] ? token : null;
         }
@@ -737,6 +717,24 @@ namespace ServiceStandIn
             XNamespace ns = CommerceNamespace;
             var error = new XElement(ns + "Error", new XElement(ns + "ErrorCode", code), new XElement(ns + "Description", description));
             return Reply.Xml(new XDocument(error).ToString(SaveOptions.DisableFormatting), status);
+        }
+
+        private static Reply CodeError(int status, string code, string description)
+        {
+            return Reply.Json(new JsonObject { ["code"] = code, ["description"] = description }.ToJsonString(), status);
+        }
+
+        /// <summary>A request's XML body; null when it is not XML.</summary>
+        private static XDocument ParseXml(string body)
+        {
+            try
+            {
+                return XDocument.Parse(body ?? string.Empty);
+            }
+            catch (System.Xml.XmlException)
+            {
+                return null;
+            }
         }
 
         private static JsonObject ParseJson(string body)
@@ -829,9 +827,7 @@ namespace ServiceStandIn
                 {
                     Offer = offer,
                     Obtained = obtained,
-                    Begin = obtained,
                     End = days.HasValue ? obtained.AddDays(days.Value) : new DateTime(9999, 12, 31, 0, 0, 0, DateTimeKind.Utc),
-                    DeviceName = "Windows Phone",
                 });
             }
 
@@ -848,11 +844,7 @@ namespace ServiceStandIn
 
             public DateTime Obtained { get; set; }
 
-            public DateTime Begin { get; set; }
-
             public DateTime End { get; set; }
-
-            public string DeviceName { get; set; }
         }
 
         internal sealed class Rating
