@@ -1,0 +1,168 @@
+using Xunit;
+
+// The tests share Container.Instance, the phone's statics, the stand-ins' settings and the server.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace GamesHub.Jobs.Tests
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Diagnostics;
+    using System.IO;
+    using System.Threading;
+    using System.Threading.Tasks;
+    using System.Windows;
+    using GamesHub.Contracts;
+    using GamesHub.Model;
+    using GamesHub.Shell;
+    using GamesHub.View;
+    using GamesHub.ViewModel;
+    using Microsoft.Phone.Shell;
+    using Microsoft.Xna.Framework.GamerServices;
+    using ServiceStandIn;
+    using Toolkit.Common;
+
+    /// <summary>
+    /// The phone's part, as the example does it: a fresh data folder, the stand-in server, App
+    /// constructed (its BootStrapper wires the container), Launching raised, the main page opened.
+    /// Pages are opened through the app's Conductor; each page opens its view model when navigated
+    /// to, as it does on the phone.
+    /// </summary>
+    internal static class Phone
+    {
+        public const string SignInState = "GAMESHUB_SIGNIN_STATE";
+
+        private static readonly SemaphoreSlim Navigations = new SemaphoreSlim(0);
+
+        static Phone()
+        {
+            Environment.SetEnvironmentVariable(ServiceInvoker.ServiceRootVariable, StandInServer.Start(0));
+            Trace.Listeners.Add(Launches);
+        }
+
+        /// <summary>Gets the package launches the installed-packages stand-in writes to the trace.</summary>
+        public static LaunchListener Launches { get; } = new LaunchListener();
+
+        public static IConductor Conductor => Container.Instance.Conductor();
+
+        /// <summary>
+        /// Starts the app as the phone does and returns the main page's view model once the hub is
+        /// signed in with the game services.
+        /// </summary>
+        public static async Task<MainViewModel> Start(string signInState = "SignedIn", bool network = true)
+        {
+            Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(Path.GetTempPath(), "JobsTests-" + Guid.NewGuid().ToString("N")));
+            Environment.SetEnvironmentVariable(SignInState, signInState);
+            Microsoft.Phone.Net.NetworkInformation.DeviceNetworkInformation.SetNetworkAvailable(network);
+            StandInServer.Reset();
+            Guide.Answer = null;
+            Guide.Shown.Clear();
+
+            await OnUI(() =>
+            {
+                new App();
+                App.RootFrame.Navigated += (sender, e) => Navigations.Release();
+                PhoneApplicationService.Current.RaiseLaunching();
+            });
+            PageBase main = await Open(() => App.RootFrame.Navigate(PageUri.Main));
+            await Within(Container.Instance.InitializationManager().GameFoundationReady);
+            return await OnUI(() => Assert.IsType<MainViewModel>(main.DataContext));
+        }
+
+        /// <summary>Runs a navigation on the UI thread and returns the view model of the page it opens.</summary>
+        public static async Task<T> Open<T>(Action<IConductor> navigate)
+        {
+            PageBase page = await Open(() => navigate(Conductor));
+            return await OnUI(() => Assert.IsType<T>(page.DataContext));
+        }
+
+        public static async Task<PageBase> Open(Action navigate)
+        {
+            await OnUI(navigate);
+            Assert.True(await Navigations.WaitAsync(10000), "The frame did not navigate.");
+            return await OnUI(() => Assert.IsAssignableFrom<PageBase>(App.RootFrame.Content));
+        }
+
+        public static Task OnUI(Action action)
+        {
+            return OnUI(() =>
+            {
+                action();
+                return true;
+            });
+        }
+
+        public static Task<T> OnUI<T>(Func<T> work)
+        {
+            var done = new TaskCompletionSource<T>();
+            Deployment.Current.Dispatcher.BeginInvoke(() =>
+            {
+                try
+                {
+                    done.SetResult(work());
+                }
+                catch (Exception e)
+                {
+                    done.SetException(e);
+                }
+            });
+            return done.Task;
+        }
+
+        /// <summary>Waits (up to ten seconds) until the condition, read on the UI thread, holds.</summary>
+        public static async Task Until(Func<bool> condition, string what)
+        {
+            for (int i = 0; i < 200; i++)
+            {
+                if (await OnUI(condition))
+                {
+                    return;
+                }
+
+                await Task.Delay(50);
+            }
+
+            Assert.Fail("Never happened: " + what);
+        }
+
+        public static async Task Within(Task task)
+        {
+            Assert.Same(task, await Task.WhenAny(task, Task.Delay(10000)));
+            await task;
+        }
+    }
+
+    /// <summary>
+    /// Keeps the package launches the installed-packages stand-in writes to the trace.
+    /// </summary>
+    internal sealed class LaunchListener : TraceListener
+    {
+        private readonly List<string> launches = new List<string>();
+
+        public string[] All
+        {
+            get
+            {
+                lock (this.launches)
+                {
+                    return this.launches.ToArray();
+                }
+            }
+        }
+
+        public override void Write(string message)
+        {
+        }
+
+        public override void WriteLine(string message)
+        {
+            if (message != null && message.StartsWith("Package.Launch ", StringComparison.Ordinal))
+            {
+                lock (this.launches)
+                {
+                    this.launches.Add(message.Substring("Package.Launch ".Length));
+                }
+            }
+        }
+    }
+}
