@@ -1,17 +1,20 @@
 // Stand-in for the parts of the native GamesHubNative component that GamesHub.ViewModel calls: the
 // avatar scenes of GamesHubSceneSource, the store's Xbox-game check and the acceptance of new terms
-// of use. Nothing is drawn: a scene source keeps which scene is loaded and refuses scene actions
-// that do not fit it. A product is an Xbox game when the stand-in's list of Xbox games (the same
+// of use. Nothing is drawn: a scene source keeps which scene is loaded (LoadedScene), refuses scene actions
+// that do not fit it and records the reactions it plays (Reactions). A product is an Xbox game when the stand-in's list of Xbox games (the same
 // list GetTopXboxGamesAsync reads) names it. Terms can only be accepted by a signed-in user; accepting
 // them clears the terms-needed state (GamesHubShell.cs).
 namespace GamesHubNative
 {
     using System;
+    using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
 
     public sealed partial class GamesHubSceneSource
     {
+        private readonly List<string> reactions = new List<string>();
+
         private SceneKind loadedScene;
 
         private enum SceneKind
@@ -54,14 +57,28 @@ namespace GamesHubNative
             this.Require(SceneKind.Profile);
         }
 
+        /// <summary>Host side: the scene loaded (None, Profile, Achievement, MessageDetails, SendMessage).</summary>
+        public string LoadedScene
+        {
+            get { return this.loadedScene.ToString(); }
+        }
+
+        /// <summary>Host side: the reactions the profile scene has played (Tap, Shake), in order.</summary>
+        public IList<string> Reactions
+        {
+            get { return this.reactions.AsReadOnly(); }
+        }
+
         public void ProfileSceneTap()
         {
             this.Require(SceneKind.Profile);
+            this.reactions.Add("Tap");
         }
 
         public void ProfileSceneShake()
         {
             this.Require(SceneKind.Profile);
+            this.reactions.Add("Shake");
         }
 
         public void MessageSceneSend()

@@ -1,9 +1,11 @@
 // Stands in for the Windows Phone platform's Microsoft.Devices.Sensors accelerometer (used by
-// GamesHub.ViewModel's AccelerometerManager for shake detection). There is no sensor here, so
-// no reading ever arrives; a disposed accelerometer refuses to start.
+// GamesHub.ViewModel's AccelerometerManager for shake detection). There is no sensor here: a
+// reading arrives only when the host moves the phone (Move); a disposed accelerometer refuses to
+// start.
 namespace Microsoft.Devices.Sensors
 {
     using System;
+    using System.Collections.Generic;
     using System.Numerics;
 
     /// <summary>
@@ -48,6 +50,8 @@ namespace Microsoft.Devices.Sensors
     /// </summary>
     public sealed class Accelerometer : IDisposable
     {
+        private static readonly List<Accelerometer> Started = new List<Accelerometer>();
+
         private bool disposed;
 
         public event EventHandler<SensorReadingEventArgs<AccelerometerReading>> CurrentValueChanged;
@@ -58,11 +62,39 @@ namespace Microsoft.Devices.Sensors
             {
                 throw new AccelerometerFailedException("The accelerometer has been disposed.");
             }
+
+            lock (Started)
+            {
+                Started.Add(this);
+            }
         }
 
         public void Dispose()
         {
             this.disposed = true;
+            lock (Started)
+            {
+                Started.Remove(this);
+            }
+        }
+
+        /// <summary>Host side: the phone is moved; each started accelerometer reports the reading.</summary>
+        public static void Move(Vector3 acceleration)
+        {
+            Accelerometer[] started;
+            lock (Started)
+            {
+                started = Started.ToArray();
+            }
+
+            foreach (Accelerometer accelerometer in started)
+            {
+                EventHandler<SensorReadingEventArgs<AccelerometerReading>> handler = accelerometer.CurrentValueChanged;
+                if (handler != null)
+                {
+                    handler(accelerometer, new SensorReadingEventArgs<AccelerometerReading>(new AccelerometerReading(acceleration)));
+                }
+            }
         }
     }
 }

@@ -1,0 +1,75 @@
+namespace GamesHub.Jobs.Tests
+{
+    using System.Linq;
+    using System.Numerics;
+    using System.Threading.Tasks;
+    using GamesHub.ViewModel;
+    using GamesHubNative;
+    using Microsoft.Devices.Sensors;
+    using Xunit;
+
+    /// <summary>
+    /// The own profile: the social pane of the main page (SocialViewModel), ProfilePageViewModel
+    /// with its recent games (GameAchievementsViewModel) and one game's achievements
+    /// (GameAchievementsPageViewModel).
+    /// </summary>
+    public class ProfileJobs
+    {
+        [Fact]
+        public async Task TheOwnProfileShowsTheGamerAndTheAvatar()
+        {
+            MainViewModel main = await Phone.Start();
+            await Phone.Until(() => main.SocialViewModel.CurrentGamer != null, "the gamer is loaded");
+
+            ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => main.SocialViewModel.NavigateToProfile.Execute(null));
+            // The avatar overlay hands the view model its renderer's scene, as on the page.
+            var scene = new GamesHubSceneSource();
+            await Phone.OnUI(() => profile.SetupAvatar(scene));
+            await Phone.Until(() => profile.CurrentGamer != null && profile.CurrentState == Toolkit.Common.ViewModelState.ValidContentState, "the profile is loaded");
+            await Phone.OnUI(() =>
+            {
+                Assert.Equal("GamesHubPlayer", profile.CurrentGamer.GamerTag);
+                Assert.Equal(875, profile.CurrentGamer.GamerScore);
+                Assert.Equal("Always one more level", profile.CurrentGamer.Motto);
+            });
+            await Phone.Until(() => scene.LoadedScene == "Profile", "the avatar is shown");
+        }
+
+        [Fact]
+        public async Task TheAvatarPlaysWhenTappedAndShaken()
+        {
+            MainViewModel main = await Phone.Start();
+            // The avatar overlay hands the view model its renderer's scene, as on the page.
+            var scene = new GamesHubSceneSource();
+            await Phone.Until(() => main.SocialViewModel.CurrentGamer != null, "the gamer is loaded");
+            await Phone.OnUI(() => main.SetupAvatar(scene));
+            await Phone.Until(() => scene.LoadedScene == "Profile", "the avatar is shown");
+
+            await Phone.OnUI(() => main.SocialViewModel.TapAvatar.Execute(null));
+
+            foreach (float x in new[] { 2f, -2f, 2f, -2f })
+            {
+                Accelerometer.Move(new Vector3(x, 0, 0));
+            }
+
+            await Phone.Until(() => scene.Reactions.SequenceEqual(new[] { "Tap", "Shake" }), "the avatar answers a shake");
+        }
+
+        [Fact]
+        public async Task RecentGamesArePagedAndAGameShowsItsAchievements()
+        {
+            await Phone.Start();
+            ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => c.NavigateToAchievements());
+            GameAchievementsViewModel games = profile.GameAchievementsViewModel;
+            await Phone.Until(() => games.Games.Count == 20, "the first page of games is shown");
+
+            await Phone.OnUI(() => games.ShowMoreData());
+            await Phone.Until(() => games.Games.Count == 23, "the second page of games is shown");
+
+            ExtendedGameInfoViewModel game = await Phone.OnUI(() => games.Games.First(g => g.GameTitle == "Sky Foundry"));
+            GameAchievementsPageViewModel page = await Phone.Open<GameAchievementsPageViewModel>(c => games.NavigateToGameAchievements.Execute(game.GameInfo));
+            await Phone.Until(() => page.Achievements.Count == 5, "the game's achievements are shown");
+            await Phone.OnUI(() => Assert.Contains(page.Achievements, a => a.Name == "Sky Foundry Rookie"));
+        }
+    }
+}
