@@ -9,6 +9,7 @@ namespace GamesHub.Jobs.Tests
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.IO;
+    using System.Net.Http;
     using System.Threading;
     using System.Threading.Tasks;
     using System.Windows;
@@ -81,6 +82,16 @@ namespace GamesHub.Jobs.Tests
             await OnUI(navigate);
             Assert.True(await Navigations.WaitAsync(10000), "The frame did not navigate.");
             return await OnUI(() => Assert.IsAssignableFrom<PageBase>(App.RootFrame.Content));
+        }
+
+        /// <summary>Asks the stand-in server, as the signed-in gamer, what it now holds at /host/path.</summary>
+        public static async Task<string> AskServer(string hostAndPath)
+        {
+            using (var client = new HttpClient())
+            {
+                client.DefaultRequestHeaders.Add("X-Authorization", "XBL1.0 x=GamesHubPlayer");
+                return await client.GetStringAsync(Environment.GetEnvironmentVariable(ServiceInvoker.ServiceRootVariable) + hostAndPath);
+            }
         }
 
         public static Task OnUI(Action action)

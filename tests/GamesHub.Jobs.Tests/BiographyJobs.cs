@@ -1,0 +1,62 @@
+namespace GamesHub.Jobs.Tests
+{
+    using System.Threading.Tasks;
+    using GamesHub.ViewModel;
+    using Xunit;
+
+    /// <summary>
+    /// Reading and editing a biography (BiographyPageViewModel, EditBiographyPageViewModel) and the
+    /// settings page (SettingsPageViewModel).
+    /// </summary>
+    public class BiographyJobs
+    {
+        [Fact]
+        public async Task ABiographyShowsTheGamersOwnWords()
+        {
+            await Phone.Start();
+            ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => c.NavigateToProfile());
+            await Phone.Until(() => profile.CurrentGamer != null, "the profile is loaded");
+
+            BiographyPageViewModel own = await Phone.Open<BiographyPageViewModel>(c => profile.NavigateToBiography.Execute(null));
+            await Phone.Until(() => own.Motto == "Always one more level", "the own motto is shown");
+            await Phone.OnUI(() => Assert.Equal("Racing games by day, puzzles by night.", own.Bio));
+
+            await Phone.Open(() => Phone.Conductor.GoBack());
+            BiographyPageViewModel friend = await Phone.Open<BiographyPageViewModel>(c => c.NavigateToBiographyDetails("Coral Queen"));
+            await Phone.Until(() => friend.Bio == "Collector of rare achievements.", "the friend's biography is shown");
+            await Phone.OnUI(() => Assert.Equal("Lisbon", friend.Location));
+        }
+
+        [Fact]
+        public async Task AnEditedProfileIsSavedAndShown()
+        {
+            await Phone.Start();
+            BiographyPageViewModel biography = await Phone.Open<BiographyPageViewModel>(c => c.NavigateToBiographyDetails("GamesHubPlayer"));
+            await Phone.Until(() => biography.Location == "Seattle", "the biography is shown");
+
+            EditBiographyPageViewModel edit = await Phone.Open<EditBiographyPageViewModel>(c => BiographyPageViewModel.NavigateToEditBiographyPage());
+            await Phone.Until(() => edit.Location == "Seattle", "the profile is ready to edit");
+            await Phone.OnUI(() =>
+            {
+                edit.Motto = "Speed first";
+                edit.Location = "Tacoma";
+                Assert.True(edit.SaveEnabled);
+                edit.SaveChanges();
+            });
+
+            // Saving goes back to the biography, which shows what the service now holds.
+            await Phone.Until(() => App.RootFrame.Content is GamesHub.View.BiographyPage, "the page goes back");
+            await Phone.Until(() => biography.Motto == "Speed first" && biography.Location == "Tacoma", "the saved profile is shown");
+            Assert.Contains("Tacoma", await Phone.AskServer("/uds-part.xboxlive.com/Profile.svc/profile?sectionFlags=5&friendsSectionFlags=0&gamerTag=GamesHubPlayer"));
+        }
+
+        [Fact]
+        public async Task SettingsShowTheAppVersion()
+        {
+            await Phone.Start();
+            SettingsPageViewModel settings = await Phone.Open<SettingsPageViewModel>(c => MainViewModel.LaunchSettings(null, null));
+            string version = typeof(App).Assembly.GetName().Version.ToString();
+            await Phone.OnUI(() => Assert.Equal(string.Format(GamesHub.Resource.Resource.SettingsPage_VersionNumber, version), settings.VersionString));
+        }
+    }
+}
