@@ -71,6 +71,7 @@ namespace GamesHub
             var localizationService = new LocalizationService();
             var loggingService = new LoggingService();
             var networkStatusIndicator = new NetworkStatusIndicatorManager();
+            var uiInterruptService = new GamesHub.View.UiInterruptService();
             container.Register<IAppInfo>(() => appInfo);
             container.Register<ITokenManager>(() => tokenManager);
             container.Register<IMessageBoxManager>(() => messageBoxManager);
@@ -79,6 +80,7 @@ namespace GamesHub
             container.Register<ILocalizationService>(() => localizationService);
             container.Register<ILoggingService>(() => loggingService);
             container.Register<INetworkStatusIndicator>(() => networkStatusIndicator);
+            container.Register<IUiInterruptService>(() => uiInterruptService);
 
             var serviceInvoker = new ServiceInvoker();
             var xboxLiveServiceManager = new XboxLiveServiceManager();

@@ -15,7 +15,7 @@ namespace GamesHub.Jobs.Tests
         {
             await Phone.Start();
             ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => c.NavigateToProfile());
-            await Phone.Until(() => profile.CurrentGamer != null, "the profile is loaded");
+            await Phone.Until(() => profile.CurrentGamer?.GamerTag == "GamesHubPlayer", "the profile is loaded");
 
             BiographyPageViewModel own = await Phone.Open<BiographyPageViewModel>(c => profile.NavigateToBiography.Execute(null));
             await Phone.Until(() => own.Motto == "Always one more level", "the own motto is shown");

@@ -18,14 +18,9 @@ namespace GamesHub.Jobs.Tests
         {
             MainViewModel main = await Phone.Start();
 
-            await Phone.Until(() => main.SocialViewModel.CurrentGamer != null && main.SpotlightViewModel.SpotlightGameTiles.Count > 0 && main.NotificationsViewModel.NotificationTiles.Count > 0, "the hub's panes are loaded");
-            await Phone.OnUI(() =>
-            {
-                Assert.Equal("GamesHubPlayer", main.SocialViewModel.CurrentGamer.GamerTag);
-                Assert.Contains(main.CollectionsViewModel.XboxCollection, i => i.Name == "Rally Sprint");
-            });
+            await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer" && main.SpotlightViewModel.SpotlightGameTiles.Count > 0 && main.NotificationsViewModel.NotificationTiles.Count > 0, "the hub's panes are loaded");
+            await Phone.OnUI(() => Assert.Contains(main.CollectionsViewModel.XboxCollection, i => i.Name == "Rally Sprint"));
         }
-    
 
         [Fact]
         public async Task SpotlightTilesOpenTheirGameOrPage()

@@ -33,7 +33,7 @@ namespace GamesHub.Jobs.Tests
     {
         public const string SignInState = "GAMESHUB_SIGNIN_STATE";
 
-        private static readonly SemaphoreSlim Navigations = new SemaphoreSlim(0);
+        private static SemaphoreSlim navigations;
 
         static Phone()
         {
@@ -52,6 +52,16 @@ namespace GamesHub.Jobs.Tests
         /// </summary>
         public static async Task<MainViewModel> Start(string signInState = "SignedIn", bool network = true)
         {
+            PageBase main = await StartAt(PageUri.Main, signInState, network);
+            return await OnUI(() => Assert.IsType<MainViewModel>(main.DataContext));
+        }
+
+        /// <summary>
+        /// Starts the app as the phone does with this link (a page or a /Protocol deep link) as its
+        /// first navigation; returns the page the frame shows.
+        /// </summary>
+        public static async Task<PageBase> StartAt(Uri link, string signInState = "SignedIn", bool network = true)
+        {
             Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(Path.GetTempPath(), "JobsTests-" + Guid.NewGuid().ToString("N")));
             Environment.SetEnvironmentVariable(SignInState, signInState);
             Microsoft.Phone.Net.NetworkInformation.DeviceNetworkInformation.SetNetworkAvailable(network);
@@ -62,12 +72,20 @@ namespace GamesHub.Jobs.Tests
             await OnUI(() =>
             {
                 new App();
-                App.RootFrame.Navigated += (sender, e) => Navigations.Release();
+                var shown = navigations = new SemaphoreSlim(0);
+                App.RootFrame.Navigated += (sender, e) => shown.Release();
                 PhoneApplicationService.Current.RaiseLaunching();
             });
-            PageBase main = await Open(() => App.RootFrame.Navigate(PageUri.Main));
+            PageBase first = await Open(() => App.RootFrame.Navigate(link));
             await Within(Container.Instance.InitializationManager().GameFoundationReady);
-            return await OnUI(() => Assert.IsType<MainViewModel>(main.DataContext));
+            return first;
+        }
+
+        /// <summary>Waits for the next navigation and returns the view model of the page it opens.</summary>
+        public static async Task<T> Next<T>()
+        {
+            Assert.True(await navigations.WaitAsync(10000), "The frame did not navigate.");
+            return await OnUI(() => Assert.IsType<T>(((PageBase)App.RootFrame.Content).DataContext));
         }
 
         /// <summary>Runs a navigation on the UI thread and returns the view model of the page it opens.</summary>
@@ -80,7 +98,7 @@ namespace GamesHub.Jobs.Tests
         public static async Task<PageBase> Open(Action navigate)
         {
             await OnUI(navigate);
-            Assert.True(await Navigations.WaitAsync(10000), "The frame did not navigate.");
+            Assert.True(await navigations.WaitAsync(10000), "The frame did not navigate.");
             return await OnUI(() => Assert.IsAssignableFrom<PageBase>(App.RootFrame.Content));
         }
 

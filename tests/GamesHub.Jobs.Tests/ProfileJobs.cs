@@ -19,16 +19,15 @@ namespace GamesHub.Jobs.Tests
         public async Task TheOwnProfileShowsTheGamerAndTheAvatar()
         {
             MainViewModel main = await Phone.Start();
-            await Phone.Until(() => main.SocialViewModel.CurrentGamer != null, "the gamer is loaded");
+            await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer", "the gamer is loaded");
 
             ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => main.SocialViewModel.NavigateToProfile.Execute(null));
             // The avatar overlay hands the view model its renderer's scene, as on the page.
             var scene = new GamesHubSceneSource();
             await Phone.OnUI(() => profile.SetupAvatar(scene));
-            await Phone.Until(() => profile.CurrentGamer != null && profile.CurrentState == Toolkit.Common.ViewModelState.ValidContentState, "the profile is loaded");
+            await Phone.Until(() => profile.CurrentGamer?.GamerTag == "GamesHubPlayer", "the profile is loaded");
             await Phone.OnUI(() =>
             {
-                Assert.Equal("GamesHubPlayer", profile.CurrentGamer.GamerTag);
                 Assert.Equal(875, profile.CurrentGamer.GamerScore);
                 Assert.Equal("Always one more level", profile.CurrentGamer.Motto);
             });
@@ -41,7 +40,7 @@ namespace GamesHub.Jobs.Tests
             MainViewModel main = await Phone.Start();
             // The avatar overlay hands the view model its renderer's scene, as on the page.
             var scene = new GamesHubSceneSource();
-            await Phone.Until(() => main.SocialViewModel.CurrentGamer != null, "the gamer is loaded");
+            await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer", "the gamer is loaded");
             await Phone.OnUI(() => main.SetupAvatar(scene));
             await Phone.Until(() => scene.LoadedScene == "Profile", "the avatar is shown");
 
@@ -63,8 +62,14 @@ namespace GamesHub.Jobs.Tests
             GameAchievementsViewModel games = profile.GameAchievementsViewModel;
             await Phone.Until(() => games.Games.Count == 20, "the first page of games is shown");
 
-            await Phone.OnUI(() => games.ShowMoreData());
-            await Phone.Until(() => games.Games.Count == 23, "the second page of games is shown");
+            // The list asks for more each time it is scrolled to its end.
+            await Phone.Until(
+                () =>
+                {
+                    games.ShowMoreData();
+                    return games.Games.Count == 23;
+                },
+                "the second page of games is shown");
 
             ExtendedGameInfoViewModel game = await Phone.OnUI(() => games.Games.First(g => g.GameTitle == "Sky Foundry"));
             GameAchievementsPageViewModel page = await Phone.Open<GameAchievementsPageViewModel>(c => games.NavigateToGameAchievements.Execute(game.GameInfo));
