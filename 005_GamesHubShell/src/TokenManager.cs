@@ -93,6 +93,12 @@ namespace GamesHub.Shell
                         case 0x80153F3A:
                             accountStatus = XboxAccountStatus.AccountSuspended;
                             break;
+                        case 0x80153F40:
+                            accountStatus = XboxAccountStatus.MustSetUpXboxAccount;
+                            break;
+                        case 0x80153F41:
+                            accountStatus = XboxAccountStatus.TermsOfUseRequired;
+                            break;
                         case 0x8015190D:
                             accountStatus = XboxAccountStatus.InsufficentBuffer;
                             break;

@@ -66,7 +66,7 @@ namespace GamesHub.Shell.Tests
         {
             await Phone.RegisterServices("0x" + WindowsPhoneInterop.TermsOfUseNeededStatus.ToString("X8"));
             var tokens = new TokenManager();
-            Assert.Equal(XboxAccountStatus.Unknown, tokens.AccountStatus);
+            Assert.Equal(XboxAccountStatus.TermsOfUseRequired, tokens.AccountStatus);
 
             new Launcher().LaunchAcceptTOU();
 

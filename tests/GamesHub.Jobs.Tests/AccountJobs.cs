@@ -1,0 +1,42 @@
+namespace GamesHub.Jobs.Tests
+{
+    using System.Threading.Tasks;
+    using GamesHub.Resource;
+    using GamesHub.ViewModel;
+    using Microsoft.Phone.Shell;
+    using Microsoft.Xna.Framework.GamerServices;
+    using Xunit;
+
+    /// <summary>
+    /// Setting up an Xbox account from the hub (MainViewModel.AccountSetupCommand) and accepting new
+    /// terms of use (TOUPageViewModel).
+    /// </summary>
+    public class AccountJobs
+    {
+        [Fact]
+        public async Task AnAccountWithoutXboxIsSetUpFromTheHub()
+        {
+            MainViewModel main = await Phone.Start("0x80153F40");
+            await Phone.OnUI(() => Assert.False(main.SocialViewModel.ShowSocial));
+            Guide.Answer = 0;
+            await Phone.OnUI(() => main.AccountSetupCommand.Execute(null));
+            await Phone.Until(() => Guide.Shown.Contains(Resource.ErrorMessage_NoXboxAccount), "the hub offers to join Xbox");
+
+            await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer", "the hub shows the new gamer");
+        }
+    
+
+        [Fact]
+        public async Task NewTermsOfUseAreOfferedAndAccepted()
+        {
+            MainViewModel main = await Phone.Start("0x80153F41");
+            // The hub's Refresh meets the account's state and opens the terms.
+            await Phone.OnUI(() => main.Refresh(null, null));
+            TOUPageViewModel terms = await Phone.Next<TOUPageViewModel>();
+
+            await Phone.OnUI(() => terms.AcceptCommand.Execute(null));
+            await Phone.Until(() => App.RootFrame.Content is GamesHub.View.MainPage, "the hub is shown again");
+            await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer", "the hub shows the gamer");
+        }
+    }
+}
