@@ -416,7 +416,7 @@ namespace ServiceStandIn
             return Reply.Json(answer.ToJsonString());
         }
 
-        /// <summary>purchase-gw.xboxlive.com/purchases: a signed offer bought with no payment instrument.</summary>
+        /// <summary>purchase-gw.xboxlive.com/purchases: a signed offer bought with no payment instrument (only a free one, or one a test marked paid, goes through).</summary>
         public Reply Purchase(Call call)
         {
             if (!call.Path.Equals("/purchases", StringComparison.OrdinalIgnoreCase) || call.Method != "POST")
@@ -448,7 +448,7 @@ namespace ServiceStandIn
                 return Reply.Json(new JsonObject { ["code"] = "AlreadyOwned", ["description"] = "The offer is already owned." }.ToJsonString(), 409);
             }
 
-            if (!account.PaidOffers.Contains(offer.OfferId))
+            if (offer.Price > 0 && !account.PaidOffers.Contains(offer.OfferId))
             {
                 return Reply.Json(new JsonObject { ["code"] = "PaymentRequired", ["description"] = "The purchase was not paid." }.ToJsonString(), 402);
             }
@@ -685,9 +685,29 @@ namespace ServiceStandIn
             return Reply.Empty(200);
         }
 
-        /// <summary>musicdelivery-ssl.xboxlive.com: asset locations (downloads, streams, previews) are always refused.</summary>
+        /// <summary>musicdelivery-ssl.xboxlive.com: asset locations (downloads, streams, previews) are always refused.
+        /// GET /content/{MediaInstanceID}, a catalogue's download address, serves that download's protected file (1 MB,
+        /// slowly); it plays only with a licence, which is never issued.</summary>
         public Reply Delivery(Call call)
         {
+            if (call.Method == "GET" && call.Path.StartsWith("/content/", StringComparison.OrdinalIgnoreCase))
+            {
+                var mediaInstance = call.Path.Substring("/content/".Length);
+                if (!this.catalogue.Entries.SelectMany(e => e.Offers).Any(o => o.Delivery == "Progressive" && string.Equals(o.MediaInstanceId, mediaInstance, StringComparison.OrdinalIgnoreCase)))
+                {
+                    return null;
+                }
+
+                var seed = SHA256.HashData(Encoding.UTF8.GetBytes(mediaInstance.ToLowerInvariant()));
+                var file = new byte[1 << 20];
+                for (int i = 0; i < file.Length; i++)
+                {
+                    file[i] = (byte)(seed[i % seed.Length] ^ (i >> 5));
+                }
+
+                return new Reply { Status = 200, ContentType = "video/x-ms-wmv", Body = file, ChunkDelayMs = 100 };
+            }
+
             var account = this.Caller(call, XboxRelyingParty);
             if (account == null)
             {

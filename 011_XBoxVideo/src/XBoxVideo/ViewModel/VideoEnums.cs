@@ -17,7 +17,8 @@ namespace XBoxVideo.ViewModel
     public enum PlaybackType
     {
         Stream,
-        Download
+        Download,
+        Personal
     }
 
     public enum VideoFormat
@@ -68,10 +69,10 @@ namespace XBoxVideo.ViewModel
 
     public enum RatingUrlType
     {
-        All,
         MediaId,
         ReadAll,
-        UseSyncToken
+        UseSyncToken,
+        All = ReadAll
     }
 
     public enum PostMessageType
@@ -113,7 +114,8 @@ namespace XBoxVideo.ViewModel
     {
         Play,
         PlayResume,
-        Stop
+        Stop,
+        Pause
     }
 
     public enum XASTokenType
