@@ -3,18 +3,17 @@ namespace GamesHub.Jobs.Tests
     using System.Threading.Tasks;
     using GamesHub.Resource;
     using GamesHub.ViewModel;
-    using Microsoft.Phone.Shell;
     using Microsoft.Xna.Framework.GamerServices;
     using Xunit;
 
     /// <summary>
-    /// Setting up an Xbox account from the hub (MainViewModel.AccountSetupCommand) and accepting new
-    /// terms of use (TOUPageViewModel).
+    /// Setting up and linking an Xbox account from the hub (MainViewModel.AccountSetupCommand,
+    /// AccountLinkingCommand) and accepting new terms of use (TOUPageViewModel).
     /// </summary>
     public class AccountJobs
     {
         [Fact]
-        public async Task AnAccountWithoutXboxIsSetUpFromTheHub()
+        public async Task AnAccountWithoutXboxIsSetUpAndLinkedFromTheHub()
         {
             MainViewModel main = await Phone.Start("0x80153F40");
             await Phone.OnUI(() => Assert.False(main.SocialViewModel.ShowSocial));
@@ -23,6 +22,9 @@ namespace GamesHub.Jobs.Tests
             await Phone.Until(() => Guide.Shown.Contains(Resource.ErrorMessage_NoXboxAccount), "the hub offers to join Xbox");
 
             await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer", "the hub shows the new gamer");
+
+            await Phone.OnUI(() => main.AccountLinkingCommand.Execute(null));
+            await Phone.Until(() => Windows.System.Launcher.LaunchedUris.Contains(new System.Uri("https://windowsphone.xbox.com/Mobile/AccountLinking")), "the account linking page opens");
         }
     
 

@@ -3,6 +3,7 @@ namespace GamesHub.Jobs.Tests
     using System.Linq;
     using System.Numerics;
     using System.Threading.Tasks;
+    using GamesHub.Contracts;
     using GamesHub.ViewModel;
     using GamesHubNative;
     using Microsoft.Devices.Sensors;
@@ -10,8 +11,8 @@ namespace GamesHub.Jobs.Tests
 
     /// <summary>
     /// The own profile: the social pane of the main page (SocialViewModel), ProfilePageViewModel
-    /// with its recent games (GameAchievementsViewModel) and one game's achievements
-    /// (GameAchievementsPageViewModel).
+    /// with its recent games (GameAchievementsViewModel), one game's achievements
+    /// (GameAchievementsPageViewModel) and an achievement's details (ExtendedGameAchievementsViewModel).
     /// </summary>
     public class ProfileJobs
     {
@@ -35,7 +36,7 @@ namespace GamesHub.Jobs.Tests
         }
 
         [Fact]
-        public async Task TheAvatarPlaysWhenTappedAndShaken()
+        public async Task TheAvatarPlaysWhenTappedAndShakenAndOpensItsEditor()
         {
             MainViewModel main = await Phone.Start();
             // The avatar overlay hands the view model its renderer's scene, as on the page.
@@ -52,10 +53,14 @@ namespace GamesHub.Jobs.Tests
             }
 
             await Phone.Until(() => scene.Reactions.SequenceEqual(new[] { "Tap", "Shake" }), "the avatar answers a shake");
+
+            // The avatar editor is not installed here, so its store page opens.
+            await Phone.OnUI(() => main.SocialViewModel.LaunchAvatarEditor.Execute(null));
+            await Phone.Until(() => Windows.System.Launcher.LaunchedUris.Contains(new System.Uri("ms-windows-store://navigate/?appid=31e9b772-1d92-e011-986b-78e7d1fa76f8")), "the avatar editor is offered");
         }
 
         [Fact]
-        public async Task RecentGamesArePagedAndAGameShowsItsAchievements()
+        public async Task RecentGamesArePagedAndAGameShowsItsAchievementsAndTheirDetails()
         {
             await Phone.Start();
             ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => c.NavigateToAchievements());
@@ -74,7 +79,10 @@ namespace GamesHub.Jobs.Tests
             ExtendedGameInfoViewModel game = await Phone.OnUI(() => games.Games.First(g => g.GameTitle == "Sky Foundry"));
             GameAchievementsPageViewModel page = await Phone.Open<GameAchievementsPageViewModel>(c => games.NavigateToGameAchievements.Execute(game.GameInfo));
             await Phone.Until(() => page.Achievements.Count == 5, "the game's achievements are shown");
-            await Phone.OnUI(() => Assert.Contains(page.Achievements, a => a.Name == "Sky Foundry Rookie"));
+            Achievement rookie = await Phone.OnUI(() => page.Achievements.Single(a => a.Name == "Sky Foundry Rookie").GameAchievement);
+
+            ExtendedGameAchievementsViewModel detail = await Phone.Open<ExtendedGameAchievementsViewModel>(c => page.NavigateToAchievementDetail.Execute(rookie));
+            await Phone.OnUI(() => Assert.Equal("Collect stage 1 in Sky Foundry.", detail.Description));
         }
     }
 }
