@@ -83,12 +83,14 @@ namespace GamesHub
             container.Register<IUiInterruptService>(() => uiInterruptService);
 
             var serviceInvoker = new ServiceInvoker();
+            var settingsServiceManager = new SettingsServiceManager();
             var xboxLiveServiceManager = new XboxLiveServiceManager();
             var modelManagerService = new ModelManagerService();
             var accountStatusManager = new AccountStatusManager();
             var xceProvider = new GamesHubXCEProvider();
             var settingsServiceManager = new SettingsServiceManager();
             container.Register<IServiceInvoker>(() => serviceInvoker);
+            container.Register<ISettingsServiceManager>(() => settingsServiceManager);
             container.Register<IXboxLiveServiceManager>(() => xboxLiveServiceManager);
             container.Register<IModelManagerService>(() => modelManagerService);
             container.Register<ICurrentGamer>(() => modelManagerService.ProfileManager);
