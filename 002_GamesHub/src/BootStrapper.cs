@@ -88,7 +88,6 @@ namespace GamesHub
             var modelManagerService = new ModelManagerService();
             var accountStatusManager = new AccountStatusManager();
             var xceProvider = new GamesHubXCEProvider();
-            var settingsServiceManager = new SettingsServiceManager();
             container.Register<IServiceInvoker>(() => serviceInvoker);
             container.Register<ISettingsServiceManager>(() => settingsServiceManager);
             container.Register<IXboxLiveServiceManager>(() => xboxLiveServiceManager);
@@ -96,7 +95,6 @@ namespace GamesHub
             container.Register<ICurrentGamer>(() => modelManagerService.ProfileManager);
             container.Register<IAccountStatusManager>(() => accountStatusManager);
             container.Register<IGamesHubXCEProvider>(() => xceProvider);
-            container.Register<ISettingsServiceManager>(() => settingsServiceManager);
 
             // The shell must be registered before these two attach to its suspend and resume.
             pagePersistenceManager.Initialize();
