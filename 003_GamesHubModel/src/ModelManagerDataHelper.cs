@@ -56,9 +56,9 @@ namespace GamesHub.Model
                 {
                 }                
 
-                // read the data if the refresh succeeded, or if falling back
-                // to the cache was requested for a forced refresh
-                if (refreshDataSuccess || (forceRefresh && fallbackToCache))
+                // read the data if the refresh succeeded, was not forced (another caller may have just
+                // refreshed it), or if falling back to the cache was requested for a forced refresh
+                if (refreshDataSuccess || !forceRefresh || fallbackToCache)
                 {
                     // Unlike the first read, this one is not guarded, so an exception here reaches
                     // the caller.

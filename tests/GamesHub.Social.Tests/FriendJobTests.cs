@@ -1,14 +1,17 @@
 namespace GamesHub.Social.Tests
 {
     using System.Threading.Tasks;
+    using System.Windows.Input;
     using GamesHub.Contracts;
-    using GamesHub.Shell;
     using GamesHub.View;
     using GamesHub.ViewModel;
+    using Toolkit.Common;
     using Xunit;
 
     /// <summary>
-    /// Finding gamers, their profiles and the friendship between them.
+    /// Finding gamers, their profiles and the friendship between them. The seed gamer
+    /// GamesHubPlayer is friends with Coral Queen and Turbo Otter, has a request from Quiet Fox and
+    /// has sent one to Little Comet; Quiet Fox and Turbo Otter do not know each other.
     /// </summary>
     public class FriendJobTests
     {
@@ -25,8 +28,42 @@ namespace GamesHub.Social.Tests
 
             var page = await Hub.Shown<YouProfilePage>();
             var profile = await Hub.OnUI(() => (YouProfilePageViewModel)page.DataContext);
-            await Hub.Until(() => profile.YouGamer != null, "the profile has loaded");
+            await Hub.Loaded(profile);
             Assert.Equal("Quiet Fox", await Hub.OnUI(() => profile.YouGamer.GamerTag));
+        }
+
+        [Fact]
+        public async Task AnotherGamersProfileShowsTheirDetailsAndFriendship()
+        {
+            var profile = await Hub.StartAt<YouProfilePageViewModel>(c => c.NavigateToYouProfilePage("Coral Queen"));
+            await Hub.Until(() => profile.FriendshipStatus == FriendState.Friend && profile.CurrentState == ViewModelState.ValidContentState, "the page shows a friend");
+
+            await Hub.OnUI(() =>
+            {
+                Assert.Equal("Coral Queen", profile.YouGamer.GamerTag);
+                Assert.False(string.IsNullOrEmpty(profile.YouGamer.Motto));
+                Assert.True(profile.ShowExtendedProfile);
+                Assert.NotEmpty(profile.YouGamer.RecentGames);
+            });
+        }
+
+        [Theory]
+        [InlineData("Quiet Fox", "Turbo Otter", "AddFriend", FriendState.None, FriendState.PendingSend)]
+        [InlineData(null, "Quiet Fox", "AcceptRequest", FriendState.PendingReceive, FriendState.Friend)]
+        [InlineData(null, "Quiet Fox", "DeclineRequest", FriendState.PendingReceive, FriendState.None)]
+        [InlineData(null, "Little Comet", "CancelRequest", FriendState.PendingSend, FriendState.None)]
+        [InlineData(null, "Coral Queen", "RemoveFriend", FriendState.Friend, FriendState.None)]
+        public async Task AFriendshipCommandChangesItOnTheServerAndOnThePage(string me, string other, string command, FriendState before, FriendState after)
+        {
+            var profile = await Hub.StartAt<YouProfilePageViewModel>(c => c.NavigateToYouProfilePage(other), me);
+
+            // The page may first show a profile read before the friend list, then the friendship.
+            await Hub.Until(() => profile.FriendshipStatus == before && profile.CurrentState == ViewModelState.ValidContentState, "the page shows " + before);
+
+            await Hub.OnUI(() => ((ICommand)typeof(YouProfilePageViewModel).GetProperty(command).GetValue(profile)).Execute(null));
+
+            // The page reads the state back from the server's friend list after the command.
+            await Hub.Until(() => profile.FriendshipStatus == after, command + " shows " + after);
         }
     }
 }

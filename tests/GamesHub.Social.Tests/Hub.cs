@@ -36,14 +36,14 @@ namespace GamesHub.Social.Tests
 
         public static MainViewModel Main { get; private set; }
 
-        /// <summary>Starts the app signed in as the seed gamer (GamesHubPlayer) with the network on.</summary>
-        public static async Task Start()
+        /// <summary>Starts the app signed in (as the seed gamer GamesHubPlayer unless named) with the network on.</summary>
+        public static async Task Start(string gamertag = null)
         {
             Root = StandInServer.Start(0);
             StandInServer.Reset();
             Environment.SetEnvironmentVariable(ServiceInvoker.ServiceRootVariable, Root);
             Environment.SetEnvironmentVariable("GAMESHUB_SIGNIN_STATE", "SignedIn");
-            Environment.SetEnvironmentVariable("GAMESHUB_GAMERTAG", null);
+            Environment.SetEnvironmentVariable("GAMESHUB_GAMERTAG", gamertag);
             DeviceNetworkInformation.SetNetworkAvailable(true);
             Guide.Answer = null;
             lock (Guide.Shown)
@@ -86,12 +86,16 @@ namespace GamesHub.Social.Tests
             PageBase main = await Open(() => App.RootFrame.Navigate(PageUri.Main));
             Main = await OnUI(() => (MainViewModel)main.DataContext);
             await Within(Container.Instance.InitializationManager().GameFoundationReady);
+
+            // The user acts once the hub shows its panes.
+            await Loaded(Main.SocialViewModel);
+            await Loaded(Main.NotificationsViewModel);
         }
 
         /// <summary>Starts the app and opens a page through the Conductor; returns the view model the page shows.</summary>
-        public static async Task<T> StartAt<T>(Action<IConductor> navigate) where T : class
+        public static async Task<T> StartAt<T>(Action<IConductor> navigate, string gamertag = null) where T : class
         {
-            await Start();
+            await Start(gamertag);
             return await Open<T>(navigate);
         }
 
@@ -136,6 +140,12 @@ namespace GamesHub.Social.Tests
             }
 
             Assert.Fail("Timed out waiting until " + what);
+        }
+
+        /// <summary>Waits until the view model shows its content.</summary>
+        public static Task Loaded(ViewModelBase viewModel)
+        {
+            return Until(() => viewModel.CurrentState == ViewModelState.ValidContentState, viewModel.GetType().Name + " has loaded");
         }
 
         /// <summary>Waits until a message box with this text has been shown.</summary>
