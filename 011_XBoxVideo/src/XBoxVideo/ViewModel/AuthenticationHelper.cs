@@ -100,7 +100,7 @@ namespace XBoxVideo.ViewModel
         {
             // Uses a new authenticator instance, separate from the field, so signing out does not
             // touch the one that may still own an open sign-in window.
-            var authenticator = new OnlineIdAuthenticator("YOUR_MSA_CLIENT_ID", null, OnlineIdEnvironment.Integration);
+            var authenticator = new OnlineIdAuthenticator("YOUR_MSA_CLIENT_ID", new WindowsPhoneOnlineIdWebAuthenticationBroker(), OnlineIdEnvironment.Integration);
             await authenticator.SignOutUserAsync(authenticator);
         }
 
@@ -360,7 +360,7 @@ namespace XBoxVideo.ViewModel
         /// </summary>
         private async Task GetMSATicket(Action<bool, OnlineIdServiceTicket, OnlineIdServiceTicket> callback = null)
         {
-            authenticator = new OnlineIdAuthenticator("YOUR_MSA_CLIENT_ID", null, OnlineIdEnvironment.Integration);
+            authenticator = new OnlineIdAuthenticator("YOUR_MSA_CLIENT_ID", new WindowsPhoneOnlineIdWebAuthenticationBroker(), OnlineIdEnvironment.Integration);
 
             authenticator.WebAuthBroker.OnLoginWindowVisibilityChanged += WebAuthBroker_OnLoginWindowVisibilityChanged;
             // The policy name is taken from the enum name, so the string sent is "MBI_SSL";
@@ -373,11 +373,11 @@ namespace XBoxVideo.ViewModel
 
             if (userIdentity != null)
             {
-                // FirstOrDefault returns null when no ticket matches this service, and reading
-                // .Value on the next line would then throw.
+                // FirstOrDefault returns null when no ticket matches this service, which fails
+                // the sign-in like a missing ticket value.
                 var xboxTicket = userIdentity.Tickets.FirstOrDefault(t => t.Request.Service == "live.xbox.com");
 
-                if (xboxTicket.Value != null)
+                if (xboxTicket != null && xboxTicket.Value != null)
                     callback.Invoke(true, xboxTicket, null);
                 else
                     callback.Invoke(false, null, null);

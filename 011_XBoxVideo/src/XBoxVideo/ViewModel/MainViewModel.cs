@@ -5,6 +5,7 @@ using System.IO;
 using System.IO.IsolatedStorage;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using BrataLio.ViewModel;
 using DaldaVan.ViewModel;
@@ -19,7 +20,7 @@ namespace XBoxVideo.ViewModel
     /// the services every page reaches through Instance. Its settings and user are kept in the
     /// phone's isolated storage settings; SaveAppSettings stores the settings.
     /// </summary>
-    public class MainViewModel : MainVMBase
+    public partial class MainViewModel : MainVMBase
     {
         private static MainViewModel instance;
 
@@ -34,6 +35,7 @@ namespace XBoxVideo.ViewModel
         private int activeDownloadCount;
         private ObservableCollection<PurchasedItem> purchaseHistory = new ObservableCollection<PurchasedItem>();
         private string deviceUniqueId;
+        private ICommand loginCommand;
 
         /// <summary>
         /// Becomes the Instance, loads the stored settings and user, then builds the home view
@@ -148,6 +150,23 @@ namespace XBoxVideo.ViewModel
 
         public bool ExecuteLoginCommandOnAcceptTerms { get; set; }
 
+        /// <summary>
+        /// Signs in when signed out (the purchase history loads once the user is in) and signs
+        /// out when signed in.
+        /// </summary>
+        public ICommand LoginCommand
+        {
+            get
+            {
+                if (loginCommand == null)
+                {
+                    loginCommand = new RelayCommand(OnLoginCommand);
+                }
+
+                return loginCommand;
+            }
+        }
+
         public bool IsOverlayOpen
         {
             get { return isOverlayOpen; }
@@ -155,6 +174,10 @@ namespace XBoxVideo.ViewModel
             {
                 isOverlayOpen = value;
                 RaisePropertyChanged("IsOverlayOpen");
+                if (OverlayVisibilityChanged != null)
+                {
+                    OverlayVisibilityChanged(this, EventArgs.Empty);
+                }
             }
         }
 
@@ -175,6 +198,10 @@ namespace XBoxVideo.ViewModel
             {
                 isDownloadInitiating = value;
                 RaisePropertyChanged("IsDownloadInitiating");
+                if (DownloadInitiationChanged != null)
+                {
+                    DownloadInitiationChanged(this, EventArgs.Empty);
+                }
             }
         }
 
@@ -269,6 +296,22 @@ namespace XBoxVideo.ViewModel
                 }
 
                 return deviceUniqueId;
+            }
+        }
+
+        private async void OnLoginCommand()
+        {
+            if (IsAuthenticated)
+            {
+                await AuthenticationHelper.LogoutAndGetTicket();
+                AuthenticatedUser = null;
+                PurchaseHistory = null;
+                PurchaseHistoryHelper.IsDownloadCompleted = false;
+                IsAuthenticated = false;
+            }
+            else if (!IsSigningIn)
+            {
+                AuthenticationHelper.LoginAndGetTicket(() => PurchaseHistoryHelper.LoadPurchaseHistory());
             }
         }
 
