@@ -1,5 +1,6 @@
 namespace GamesHub.Social.Tests
 {
+    using System.Linq;
     using System.Threading.Tasks;
     using System.Windows.Input;
     using GamesHub.Contracts;
@@ -64,6 +65,61 @@ namespace GamesHub.Social.Tests
 
             // The page reads the state back from the server's friend list after the command.
             await Hub.Until(() => profile.FriendshipStatus == after, command + " shows " + after);
+        }
+
+        [Fact]
+        public async Task TheFriendsListShowsFriendsAndRequestsAndOpensAFriend()
+        {
+            var summary = await Hub.StartAt<FriendsSummaryPageViewModel>(c => c.NavigateToFriendsSummaryFriendList());
+            var friends = summary.FriendsViewModel;
+            await Hub.Loaded(friends);
+
+            await Hub.OnUI(() =>
+            {
+                Assert.Equal(new[] { "Coral Queen", "Turbo Otter" }, friends.OnlineFriendProfiles.Concat(friends.OfflineFriendProfiles).Select(f => f.ProfileEx.GamerTag).OrderBy(t => t));
+                Assert.Equal("Quiet Fox", Assert.Single(friends.RequestedFriendProfiles).ProfileEx.GamerTag);
+                Assert.Equal("Little Comet", Assert.Single(friends.PendingFriendProfiles).ProfileEx.GamerTag);
+            });
+
+            var profile = await Hub.Open<YouProfilePageViewModel>(c => friends.NavigateToFriendProfile.Execute(friends.OfflineFriendProfiles.Concat(friends.OnlineFriendProfiles).First(f => f.ProfileEx.GamerTag == "Turbo Otter").ProfileEx));
+            Assert.Equal("Turbo Otter", profile.YouGamerTag);
+        }
+
+        [Fact]
+        public async Task ComparingGamesWithAFriendListsBothScoresAndOpensTheAchievementComparison()
+        {
+            var profile = await Hub.StartAt<YouProfilePageViewModel>(c => c.NavigateToYouProfilePage("Coral Queen"));
+            var compare = profile.CompareAchievementsViewModel;
+            await Hub.Until(() => compare.CompareGameInfoList.Any(g => g.GameTitle == "Harbour Racer"), "the games compare");
+
+            CompareGameInfoViewModel harbour = await Hub.OnUI(() => compare.CompareGameInfoList.First(g => g.GameTitle == "Harbour Racer"));
+            await Hub.OnUI(() =>
+            {
+                Assert.NotNull(harbour.CurrentGamerGameInfo);
+                Assert.NotNull(harbour.FriendGameInfo);
+            });
+
+            var achievements = await Hub.Open<CompareGameAchievementsPageViewModel>(c => compare.NavigateToCompareAchievementsPage.Execute(harbour.GameInfo));
+            await Hub.Loaded(achievements);
+            await Hub.OnUI(() =>
+            {
+                Assert.Equal("Harbour Racer", achievements.GameTitle);
+                Assert.NotEmpty(achievements.CompareGameAchievementsInfoList);
+                Assert.All(achievements.CompareGameAchievementsInfoList, a => Assert.NotNull(a.FriendAchievementInfo));
+                Assert.Contains(achievements.CompareGameAchievementsInfoList, a => a.FriendAchievementInfo.IsEarned);
+            });
+        }
+
+        [Fact]
+        public async Task AGameOnAFriendsProfileLaunchesWhenInstalled()
+        {
+            var profile = await Hub.StartAt<YouProfilePageViewModel>(c => c.NavigateToYouProfilePage("Coral Queen"));
+            await Hub.Loaded(profile);
+            GameInfo harbour = await Hub.OnUI(() => profile.YouGamer.RecentGames.First(g => g.Name == "Harbour Racer"));
+
+            await Hub.OnUI(() => profile.NavigateToGameDetails.Execute(harbour));
+            await Hub.Until(() => Hub.Launches.Launched.Count > 0, "a game was launched");
+            Assert.Equal("{2e3d5b46-faff-5019-bb70-042c58677c22} ", Hub.Launches.Launched.Single());
         }
     }
 }

@@ -4,6 +4,8 @@
 namespace GamesHub.Social.Tests
 {
     using System;
+    using System.Collections.Generic;
+    using System.Diagnostics;
     using System.IO;
     using System.Linq;
     using System.Threading;
@@ -32,6 +34,15 @@ namespace GamesHub.Social.Tests
     {
         private static readonly SemaphoreSlim Navigations = new SemaphoreSlim(0);
 
+        static Hub()
+        {
+            Environment.SetEnvironmentVariable("GAMESHUB_INSTALLED_PACKAGES", Path.Combine(AppContext.BaseDirectory, "installed-packages.json"));
+            Trace.Listeners.Add(Launches);
+        }
+
+        /// <summary>The packages the phone launched ("app id parameters"), as its package stand-in traces them.</summary>
+        public static LaunchListener Launches { get; } = new LaunchListener();
+
         public static string Root { get; private set; }
 
         public static MainViewModel Main { get; private set; }
@@ -46,6 +57,7 @@ namespace GamesHub.Social.Tests
             Environment.SetEnvironmentVariable("GAMESHUB_GAMERTAG", gamertag);
             DeviceNetworkInformation.SetNetworkAvailable(true);
             Guide.Answer = null;
+            Launches.Clear();
             lock (Guide.Shown)
             {
                 Guide.Shown.Clear();
@@ -184,6 +196,48 @@ namespace GamesHub.Social.Tests
         {
             Assert.Same(task, await Task.WhenAny(task, Task.Delay(10000)));
             await task;
+        }
+    }
+
+    /// <summary>
+    /// Keeps the package launches the installed-packages stand-in writes to the trace.
+    /// </summary>
+    internal sealed class LaunchListener : TraceListener
+    {
+        private readonly List<string> launches = new List<string>();
+
+        public IReadOnlyList<string> Launched
+        {
+            get
+            {
+                lock (this.launches)
+                {
+                    return this.launches.ToList();
+                }
+            }
+        }
+
+        public void Clear()
+        {
+            lock (this.launches)
+            {
+                this.launches.Clear();
+            }
+        }
+
+        public override void Write(string message)
+        {
+        }
+
+        public override void WriteLine(string message)
+        {
+            if (message != null && message.StartsWith("Package.Launch ", StringComparison.Ordinal))
+            {
+                lock (this.launches)
+                {
+                    this.launches.Add(message.Substring("Package.Launch ".Length));
+                }
+            }
         }
     }
 }
