@@ -140,13 +140,16 @@ namespace GamesHub.ViewModel
         {
             try
             {
-                GameCollection.Clear();
-                XboxCollection.Clear();
                 HasNonXboxGames = false;
                 CurrentState = ViewModelState.LoadingState;
 
                 var collectionItemManager = Container.Instance.ModelManagerService().CollectionItemManager;
                 var contents = await collectionItemManager.GetCurrentData();
+
+                // Cleared after the await: a load started meanwhile (a region change) has filled
+                // the lists by now, and clearing first would add its items twice.
+                GameCollection.Clear();
+                XboxCollection.Clear();
 
                 if (contents != null)
                 {

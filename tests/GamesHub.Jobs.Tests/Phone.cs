@@ -9,6 +9,7 @@ namespace GamesHub.Jobs.Tests
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.IO;
+    using System.IO.IsolatedStorage;
     using System.Net.Http;
     using System.Threading;
     using System.Threading.Tasks;
@@ -24,7 +25,7 @@ namespace GamesHub.Jobs.Tests
     using Toolkit.Common;
 
     /// <summary>
-    /// The phone's part, as the example does it: a fresh data folder, the stand-in server, App
+    /// The phone's part, as the example does it: a fresh install, the stand-in server, App
     /// constructed (its BootStrapper wires the container), Launching raised, the main page opened.
     /// Pages are opened through the app's Conductor; each page opens its view model when navigated
     /// to, as it does on the phone.
@@ -37,6 +38,7 @@ namespace GamesHub.Jobs.Tests
 
         static Phone()
         {
+            Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(Path.GetTempPath(), "JobsTests-" + Guid.NewGuid().ToString("N")));
             Environment.SetEnvironmentVariable(ServiceInvoker.ServiceRootVariable, StandInServer.Start(0));
             Trace.Listeners.Add(Launches);
         }
@@ -62,7 +64,10 @@ namespace GamesHub.Jobs.Tests
         /// </summary>
         public static async Task<PageBase> StartAt(Uri link, string signInState = "SignedIn", bool network = true)
         {
-            Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(Path.GetTempPath(), "JobsTests-" + Guid.NewGuid().ToString("N")));
+            // A fresh install: nothing kept from an earlier start.
+            Directory.Delete(WindowsPhone.DataFolder.LocalFolder, true);
+            Directory.CreateDirectory(WindowsPhone.DataFolder.LocalFolder);
+            IsolatedStorageSettings.Reset();
             Environment.SetEnvironmentVariable(SignInState, signInState);
             Microsoft.Phone.Net.NetworkInformation.DeviceNetworkInformation.SetNetworkAvailable(network);
             StandInServer.Reset();

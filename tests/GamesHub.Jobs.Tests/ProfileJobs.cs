@@ -62,8 +62,9 @@ namespace GamesHub.Jobs.Tests
         [Fact]
         public async Task RecentGamesArePagedAndAGameShowsItsAchievementsAndTheirDetails()
         {
-            await Phone.Start();
-            ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => c.NavigateToAchievements());
+            MainViewModel main = await Phone.Start();
+            await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer", "the gamer is loaded");
+            ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => main.SocialViewModel.NavigateToAchievements.Execute(null));
             GameAchievementsViewModel games = profile.GameAchievementsViewModel;
             await Phone.Until(() => games.Games.Count == 20, "the first page of games is shown");
 
