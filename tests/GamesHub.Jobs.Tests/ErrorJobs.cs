@@ -32,8 +32,19 @@ namespace GamesHub.Jobs.Tests
                 edit.SaveChanges();
             });
             await Phone.Until(() => Guide.Shown.Contains(Resource.NetworkUnavailableNotification), "the save says there is no network");
-            await Phone.OnUI(() => edit.ManualRefreshCommand.Execute(null));
-            await Phone.Until(() => Guide.Shown.Count(text => text == Resource.NetworkUnavailableNotification) == 2, "the refresh says so too");
+
+            // Refresh is tapped once that box is closed.
+            await Phone.Until(
+                () =>
+                {
+                    if (!Guide.IsVisible)
+                    {
+                        edit.ManualRefreshCommand.Execute(null);
+                    }
+
+                    return Guide.Shown.Count(text => text == Resource.NetworkUnavailableNotification) == 2;
+                },
+                "the refresh says so too");
             await Phone.OnUI(() => Assert.IsType<EditBiographyPage>(App.RootFrame.Content));
             Assert.Contains("Seattle", await Phone.AskServer("/uds-part.xboxlive.com/Profile.svc/profile?sectionFlags=5&friendsSectionFlags=0&gamerTag=GamesHubPlayer"));
         }

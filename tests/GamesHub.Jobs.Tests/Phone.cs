@@ -52,9 +52,9 @@ namespace GamesHub.Jobs.Tests
         /// Starts the app as the phone does and returns the main page's view model once the hub is
         /// signed in with the game services.
         /// </summary>
-        public static async Task<MainViewModel> Start(string signInState = "SignedIn", bool network = true)
+        public static async Task<MainViewModel> Start(string signInState = "SignedIn")
         {
-            PageBase main = await StartAt(PageUri.Main, signInState, network);
+            PageBase main = await StartAt(PageUri.Main, signInState);
             return await OnUI(() => Assert.IsType<MainViewModel>(main.DataContext));
         }
 
@@ -62,14 +62,13 @@ namespace GamesHub.Jobs.Tests
         /// Starts the app as the phone does with this link (a page or a /Protocol deep link) as its
         /// first navigation; returns the page the frame shows.
         /// </summary>
-        public static async Task<PageBase> StartAt(Uri link, string signInState = "SignedIn", bool network = true)
+        public static async Task<PageBase> StartAt(Uri link, string signInState = "SignedIn")
         {
             // A fresh install: nothing kept from an earlier start.
-            Directory.Delete(WindowsPhone.DataFolder.LocalFolder, true);
-            Directory.CreateDirectory(WindowsPhone.DataFolder.LocalFolder);
+            await Until(() => Uninstall(), "the app's data is removed");
             IsolatedStorageSettings.Reset();
             Environment.SetEnvironmentVariable(SignInState, signInState);
-            Microsoft.Phone.Net.NetworkInformation.DeviceNetworkInformation.SetNetworkAvailable(network);
+            Microsoft.Phone.Net.NetworkInformation.DeviceNetworkInformation.SetNetworkAvailable(true);
             StandInServer.Reset();
             Guide.Answer = null;
             Guide.Shown.Clear();
@@ -79,8 +78,8 @@ namespace GamesHub.Jobs.Tests
                 new App();
                 var shown = navigations = new SemaphoreSlim(0);
                 App.RootFrame.Navigated += (sender, e) => shown.Release();
-                PhoneApplicationService.Current.RaiseLaunching();
             });
+            PhoneApplicationService.Current.RaiseLaunching();
             PageBase first = await Open(() => App.RootFrame.Navigate(link));
             await Within(Container.Instance.InitializationManager().GameFoundationReady);
             return first;
@@ -105,6 +104,21 @@ namespace GamesHub.Jobs.Tests
             await OnUI(navigate);
             Assert.True(await navigations.WaitAsync(10000), "The frame did not navigate.");
             return await OnUI(() => Assert.IsAssignableFrom<PageBase>(App.RootFrame.Content));
+        }
+
+        /// <summary>Removes the app's data; false while the previous start still writes to it.</summary>
+        private static bool Uninstall()
+        {
+            try
+            {
+                Directory.Delete(WindowsPhone.DataFolder.LocalFolder, true);
+                Directory.CreateDirectory(WindowsPhone.DataFolder.LocalFolder);
+                return true;
+            }
+            catch (IOException)
+            {
+                return false;
+            }
         }
 
         /// <summary>Asks the stand-in server, as the signed-in gamer, what it now holds at /host/path.</summary>
