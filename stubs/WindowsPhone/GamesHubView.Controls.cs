@@ -224,15 +224,6 @@ namespace System.Windows.Input
     public delegate void KeyEventHandler(object sender, KeyEventArgs e);
 }
 
-namespace System.Windows.Resources
-{
-    // GamesHub.View imports this namespace but uses none of its types; this internal type only
-    // makes the namespace exist.
-    internal sealed class NamespacePlaceholder
-    {
-    }
-}
-
 namespace System.Windows.Documents
 {
     // GamesHub.View imports this namespace but uses none of its types; this internal type only
