@@ -1,12 +1,12 @@
 // Stands in for the Windows Phone platform's XNA Microsoft.Xna.Framework.GamerServices.Guide message
 // box: it prints the caption, text and buttons, and answers with the button index named by the
 // environment variable WP_MESSAGEBOX_ANSWER (default: the focused button), or by Guide.Answer
-// when a host sets it (a negative answer is a dismissal with the back key).
+// when a host sets it (a negative answer is a dismissal with the back key). The same setting
+// answers the platform's other message boxes (WindowsPhone.MessageBoxAnswer).
 namespace Microsoft.Xna.Framework.GamerServices
 {
     using System;
     using System.Collections.Generic;
-    using System.Globalization;
     using System.Linq;
     using System.Threading;
     using System.Threading.Tasks;
@@ -63,15 +63,8 @@ namespace Microsoft.Xna.Framework.GamerServices
             }
 
             Console.WriteLine("Message box: {0}: {1} [{2}]", title, text, string.Join(" | ", buttonList));
-            int? answer = Answer;
-            if (!answer.HasValue)
-            {
-                int configured;
-                string setting = Environment.GetEnvironmentVariable("WP_MESSAGEBOX_ANSWER");
-                answer = int.TryParse(setting, NumberStyles.Integer, CultureInfo.InvariantCulture, out configured) ? configured : focusButton;
-            }
-
-            int? result = answer.Value >= 0 && answer.Value < buttonList.Count ? answer : null;
+            int answer = Answer ?? WindowsPhone.MessageBoxAnswer.Button(focusButton);
+            int? result = answer >= 0 && answer < buttonList.Count ? answer : null;
             MessageBoxResult asyncResult = new MessageBoxResult(state, result);
             Task.Run(() =>
             {
@@ -133,6 +126,23 @@ namespace Microsoft.Xna.Framework.GamerServices
                 this.IsCompleted = true;
                 this.done.Set();
             }
+        }
+    }
+}
+
+namespace WindowsPhone
+{
+    using System;
+    using System.Globalization;
+
+    /// <summary>The setting WP_MESSAGEBOX_ANSWER: the index of the button every message box answers with (0 the first, OK or left; 1 the second, Cancel or right).</summary>
+    internal static class MessageBoxAnswer
+    {
+        internal static int Button(int defaultButton)
+        {
+            int configured;
+            string setting = Environment.GetEnvironmentVariable("WP_MESSAGEBOX_ANSWER");
+            return int.TryParse(setting, NumberStyles.Integer, CultureInfo.InvariantCulture, out configured) ? configured : defaultButton;
         }
     }
 }

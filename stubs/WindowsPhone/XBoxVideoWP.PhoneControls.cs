@@ -1,8 +1,8 @@
 // Stands in for the Windows Phone platform's and phone toolkit's Microsoft.Phone.Controls as
 // XBoxVideo's pages use them beyond GamesHub's (LongListSelector.ScrollTo, ListPicker,
 // LongListMultiSelector, CustomMessageBox, the web browser's scripts and posts): a custom message
-// box prints its text and is answered on the UI thread with the button WP_MESSAGEBOX_RESULT names
-// (OK: left, Cancel: right; left when unset); nothing is drawn.
+// box prints its text and is answered on the UI thread with the button WP_MESSAGEBOX_ANSWER names
+// (1: right; left otherwise or when unset); nothing is drawn.
 namespace Microsoft.Phone.Controls
 {
     using System;
@@ -67,29 +67,15 @@ namespace Microsoft.Phone.Controls
 
     /// <summary>
     /// The toolkit's message box with two buttons: Show prints caption and message, and the box is
-    /// dismissed on the UI thread with the button WP_MESSAGEBOX_RESULT names.
+    /// dismissed on the UI thread with the button WP_MESSAGEBOX_ANSWER names.
     /// </summary>
     public class CustomMessageBox : ContentControl
     {
-        private static readonly List<string> shown = new List<string>();
-
         private bool isOpen;
 
         public event EventHandler<DismissingEventArgs> Dismissing;
 
         public event EventHandler<DismissedEventArgs> Dismissed;
-
-        /// <summary>Host side: the captions and messages shown, in order.</summary>
-        public static IList<string> Shown
-        {
-            get
-            {
-                lock (shown)
-                {
-                    return new List<string>(shown);
-                }
-            }
-        }
 
         public string Caption { get; set; }
 
@@ -103,15 +89,9 @@ namespace Microsoft.Phone.Controls
 
         public void Show()
         {
-            lock (shown)
-            {
-                shown.Add(this.Caption + ": " + this.Message);
-            }
-
             Console.WriteLine("CustomMessageBox: {0}: {1} [{2}] [{3}]", this.Caption, this.Message, this.LeftButtonContent, this.RightButtonContent);
             this.isOpen = true;
-            string answer = Environment.GetEnvironmentVariable("WP_MESSAGEBOX_RESULT");
-            CustomMessageBoxResult result = string.Equals(answer, "Cancel", StringComparison.OrdinalIgnoreCase) ? CustomMessageBoxResult.RightButton : CustomMessageBoxResult.LeftButton;
+            CustomMessageBoxResult result = WindowsPhone.MessageBoxAnswer.Button(0) == 1 ? CustomMessageBoxResult.RightButton : CustomMessageBoxResult.LeftButton;
             this.Dispatcher.BeginInvoke(() => this.Close(result));
         }
 
