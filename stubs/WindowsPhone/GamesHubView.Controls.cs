@@ -216,12 +216,8 @@ namespace System.Windows.Input
     {
         public Key Key { get; set; }
 
-        public int PlatformKeyCode { get; set; }
-
         public bool Handled { get; set; }
     }
-
-    public delegate void KeyEventHandler(object sender, KeyEventArgs e);
 }
 
 namespace System.Windows.Documents
@@ -387,16 +383,6 @@ namespace System.ComponentModel
             }
 
             return (bool)element.GetValue(IsInDesignModeProperty);
-        }
-
-        public static void SetIsInDesignMode(DependencyObject element, bool value)
-        {
-            if (element == null)
-            {
-                throw new ArgumentNullException("element");
-            }
-
-            element.SetValue(IsInDesignModeProperty, value);
         }
     }
 }

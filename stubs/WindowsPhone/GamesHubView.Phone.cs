@@ -1,7 +1,7 @@
 // Stands in for the Windows Phone platform's Pivot, Panorama and LongListSelector and for the Windows
 // Phone Toolkit's ContextMenu, MenuItem, HubTileService and page transitions, as GamesHub.View uses
-// them. Pivot and Panorama keep their items and the selected one (raising SelectionChanged); a menu
-// item runs its command when clicked; a context menu raises Opened/Closed as IsOpen changes; hub tile
+// them. Pivot and Panorama keep their items and the selected one (raising SelectionChanged); a context
+// menu raises Opened/Closed as IsOpen changes; hub tile
 // groups are kept frozen or not; a transition raises Completed when begun. Nothing is drawn.
 namespace Microsoft.Phone.Controls
 {
@@ -48,12 +48,6 @@ namespace Microsoft.Phone.Controls
         }
     }
 
-    public enum LongListSelectorLayoutMode
-    {
-        List = 0,
-        Grid = 1,
-    }
-
     /// <summary>A list with an optional header above its items.</summary>
     public partial class LongListSelector : Selector
     {
@@ -67,10 +61,6 @@ namespace Microsoft.Phone.Controls
         }
 
         public DataTemplate GroupHeaderTemplate { get; set; }
-
-        public bool IsGroupingEnabled { get; set; }
-
-        public LongListSelectorLayoutMode LayoutMode { get; set; }
 
         internal override IEnumerable<object> LogicalChildren
         {
@@ -100,7 +90,7 @@ namespace Microsoft.Phone.Controls
         }
     }
 
-    /// <summary>A context-menu entry: a click runs its command.</summary>
+    /// <summary>A context-menu entry: it keeps its header and command.</summary>
     public class MenuItem : ItemsControl
     {
         public static readonly DependencyProperty HeaderProperty =
@@ -124,37 +114,6 @@ namespace Microsoft.Phone.Controls
         }
 
         public object CommandParameter { get; set; }
-
-        /// <summary>What a tap does: raises Click, closes the menu, then runs the command when it can execute.</summary>
-        protected virtual void OnClick()
-        {
-            if (!this.IsEnabled)
-            {
-                return;
-            }
-
-            if (this.Click != null)
-            {
-                this.Click(this, new RoutedEventArgs { OriginalSource = this });
-            }
-
-            ContextMenu menu = this.Parent as ContextMenu;
-            if (menu != null)
-            {
-                menu.IsOpen = false;
-            }
-
-            ICommand command = this.Command;
-            if (command != null && command.CanExecute(this.CommandParameter))
-            {
-                command.Execute(this.CommandParameter);
-            }
-        }
-
-        internal override void OnTapped()
-        {
-            this.OnClick();
-        }
     }
 
     /// <summary>A long-press menu: IsOpen raises Opened and Closed.</summary>

@@ -55,8 +55,6 @@ namespace System.Windows.Media
 
         public bool IsClosed { get; set; }
 
-        public bool IsFilled { get; set; }
-
         public PathSegmentCollection Segments { get; set; }
     }
 
@@ -75,8 +73,6 @@ namespace System.Windows.Media
         public Size Size { get; set; }
 
         public bool IsLargeArc { get; set; }
-
-        public double RotationAngle { get; set; }
 
         public SweepDirection SweepDirection { get; set; }
     }

@@ -39,18 +39,9 @@ namespace Microsoft.Phone.Controls
         public PageOrientation Orientation { get; private set; }
     }
 
-    public class ObscuredEventArgs : EventArgs
-    {
-        public bool IsLocked { get; internal set; }
-    }
-
     public partial class PhoneApplicationFrame : Frame
     {
         public event EventHandler<CancelEventArgs> BackKeyPress;
-
-        public event EventHandler<ObscuredEventArgs> Obscured;
-
-        public event EventHandler Unobscured;
 
         public event EventHandler<OrientationChangedEventArgs> OrientationChanged;
 
@@ -182,14 +173,6 @@ namespace Microsoft.Phone.Controls
 
         protected virtual void OnBackKeyPress(CancelEventArgs e)
         {
-        }
-
-        protected virtual void OnOrientationChanged(OrientationChangedEventArgs e)
-        {
-            if (this.OrientationChanged != null)
-            {
-                this.OrientationChanged(this, e);
-            }
         }
 
         private static IDictionary<string, string> ParseQuery(Uri uri)
@@ -362,8 +345,6 @@ namespace Microsoft.Phone.Controls
         public double VerticalChange { get; set; }
 
         public double HorizontalVelocity { get; set; }
-
-        public double VerticalVelocity { get; set; }
     }
 
     public class PinchStartedGestureEventArgs : System.Windows.Input.GestureEventArgs
@@ -375,8 +356,6 @@ namespace Microsoft.Phone.Controls
             this.points = new[] { first, second };
         }
 
-        public double Distance { get; set; }
-
         public Point GetPosition(UIElement relativeTo, int index)
         {
             return this.points[index];
@@ -386,7 +365,5 @@ namespace Microsoft.Phone.Controls
     public class PinchGestureEventArgs : System.Windows.Input.GestureEventArgs
     {
         public double DistanceRatio { get; set; }
-
-        public double TotalAngleDelta { get; set; }
     }
 }

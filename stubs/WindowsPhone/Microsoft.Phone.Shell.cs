@@ -97,8 +97,6 @@ namespace Microsoft.Phone.Shell
 
         public IdleDetectionMode UserIdleDetectionMode { get; set; }
 
-        public IdleDetectionMode ApplicationIdleDetectionMode { get; set; }
-
         public StartupMode StartupMode { get; private set; }
 
         /// <summary>Host side: raises Launching on the UI thread and waits for the handlers.</summary>
@@ -255,15 +253,6 @@ namespace Microsoft.Phone.Shell
         public IList Buttons { get; private set; }
 
         public IList MenuItems { get; private set; }
-
-        /// <summary>Host side: opens or closes the menu (raises StateChanged).</summary>
-        public void SetMenuVisible(bool isMenuVisible)
-        {
-            if (this.StateChanged != null)
-            {
-                this.StateChanged(this, new ApplicationBarStateChangedEventArgs(isMenuVisible));
-            }
-        }
     }
 
     public class ApplicationBarMenuItem : IApplicationBarMenuItem

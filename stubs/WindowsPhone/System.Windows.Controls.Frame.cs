@@ -82,11 +82,6 @@ namespace System.Windows.Controls
             this.Dispatcher.BeginInvoke(() => this.RunNavigation(null, NavigationMode.Back, token));
         }
 
-        public void GoForward()
-        {
-            throw new InvalidOperationException("Cannot go forward on the phone.");
-        }
-
         public JournalEntry RemoveBackEntry()
         {
             if (this.backStack.Count == 0)

@@ -60,8 +60,6 @@ namespace System.Windows.Controls
 
         public FontFamily FontFamily { get; set; }
 
-        public bool IsTabStop { get; set; }
-
         public HorizontalAlignment HorizontalContentAlignment { get; set; }
 
         public VerticalAlignment VerticalContentAlignment { get; set; }
@@ -369,12 +367,6 @@ namespace System.Windows.Controls
         public static readonly DependencyProperty ColumnProperty =
             DependencyProperty.RegisterAttached("Column", typeof(int), typeof(Grid), new PropertyMetadata(0));
 
-        public static readonly DependencyProperty RowSpanProperty =
-            DependencyProperty.RegisterAttached("RowSpan", typeof(int), typeof(Grid), new PropertyMetadata(1));
-
-        public static readonly DependencyProperty ColumnSpanProperty =
-            DependencyProperty.RegisterAttached("ColumnSpan", typeof(int), typeof(Grid), new PropertyMetadata(1));
-
         public Grid()
         {
             this.RowDefinitions = new Collection<RowDefinition>();
@@ -384,36 +376,6 @@ namespace System.Windows.Controls
         public Collection<RowDefinition> RowDefinitions { get; private set; }
 
         public Collection<ColumnDefinition> ColumnDefinitions { get; private set; }
-
-        public static int GetRow(FrameworkElement element)
-        {
-            return (int)element.GetValue(RowProperty);
-        }
-
-        public static void SetRow(FrameworkElement element, int value)
-        {
-            element.SetValue(RowProperty, value);
-        }
-
-        public static int GetColumn(FrameworkElement element)
-        {
-            return (int)element.GetValue(ColumnProperty);
-        }
-
-        public static void SetColumn(FrameworkElement element, int value)
-        {
-            element.SetValue(ColumnProperty, value);
-        }
-
-        public static void SetRowSpan(FrameworkElement element, int value)
-        {
-            element.SetValue(RowSpanProperty, value);
-        }
-
-        public static void SetColumnSpan(FrameworkElement element, int value)
-        {
-            element.SetValue(ColumnSpanProperty, value);
-        }
     }
 
     public enum Orientation
@@ -429,44 +391,6 @@ namespace System.Windows.Controls
 
     public class Canvas : Panel
     {
-        public static readonly DependencyProperty LeftProperty =
-            DependencyProperty.RegisterAttached("Left", typeof(double), typeof(Canvas), new PropertyMetadata(0.0));
-
-        public static readonly DependencyProperty TopProperty =
-            DependencyProperty.RegisterAttached("Top", typeof(double), typeof(Canvas), new PropertyMetadata(0.0));
-
-        public static readonly DependencyProperty ZIndexProperty =
-            DependencyProperty.RegisterAttached("ZIndex", typeof(int), typeof(Canvas), new PropertyMetadata(0));
-
-        public static double GetLeft(UIElement element)
-        {
-            return (double)element.GetValue(LeftProperty);
-        }
-
-        public static void SetLeft(UIElement element, double length)
-        {
-            element.SetValue(LeftProperty, length);
-        }
-
-        public static double GetTop(UIElement element)
-        {
-            return (double)element.GetValue(TopProperty);
-        }
-
-        public static void SetTop(UIElement element, double length)
-        {
-            element.SetValue(TopProperty, length);
-        }
-
-        public static int GetZIndex(UIElement element)
-        {
-            return (int)element.GetValue(ZIndexProperty);
-        }
-
-        public static void SetZIndex(UIElement element, int value)
-        {
-            element.SetValue(ZIndexProperty, value);
-        }
     }
 
     public class Border : FrameworkElement
@@ -587,11 +511,6 @@ namespace System.Windows.Controls
             this.SelectionLength = length;
         }
 
-        public void SelectAll()
-        {
-            this.Select(0, (this.Text ?? string.Empty).Length);
-        }
-
         internal override void OnValueChanged(DependencyProperty dp, object oldValue, object newValue)
         {
             base.OnValueChanged(dp, oldValue, newValue);
@@ -617,7 +536,7 @@ namespace System.Windows.Controls.Primitives
     using System.Windows.Controls;
     using System.Windows.Input;
 
-    /// <summary>Stands in for the Windows Phone platform's ButtonBase: Click raises the event and runs the command.</summary>
+    /// <summary>Stands in for the Windows Phone platform's ButtonBase: it keeps its command and parameter.</summary>
     public abstract class ButtonBase : ContentControl
     {
         public static readonly DependencyProperty CommandProperty =
@@ -641,39 +560,6 @@ namespace System.Windows.Controls.Primitives
         }
 
         public ClickMode ClickMode { get; set; }
-
-        public bool IsPressed { get; protected set; }
-
-        /// <summary>What a tap does: raises Click, then runs the command when it can execute.</summary>
-        protected virtual void OnClick()
-        {
-            if (!this.IsEnabled)
-            {
-                return;
-            }
-
-            if (this.Click != null)
-            {
-                this.Click(this, new RoutedEventArgs { OriginalSource = this });
-            }
-
-            ICommand command = this.Command;
-            if (command != null && command.CanExecute(this.CommandParameter))
-            {
-                command.Execute(this.CommandParameter);
-            }
-        }
-
-        /// <summary>Host side: presses the button as a tap would.</summary>
-        public void PerformClick()
-        {
-            this.OnClick();
-        }
-
-        internal override void OnTapped()
-        {
-            this.OnClick();
-        }
     }
 }
 
@@ -707,18 +593,9 @@ namespace System.Windows.Controls
 
         public double VerticalOffset { get; private set; }
 
-        public ScrollBarVisibility HorizontalScrollBarVisibility { get; set; }
-
-        public ScrollBarVisibility VerticalScrollBarVisibility { get; set; }
-
         public void ScrollToVerticalOffset(double offset)
         {
             this.VerticalOffset = offset;
-        }
-
-        public void ScrollToHorizontalOffset(double offset)
-        {
-            this.HorizontalOffset = offset;
         }
     }
 
@@ -772,16 +649,6 @@ namespace System.Windows.Controls.Primitives
         {
             get { return (bool?)this.GetValue(IsCheckedProperty); }
             set { this.SetValue(IsCheckedProperty, value); }
-        }
-
-        protected override void OnClick()
-        {
-            if (this.IsEnabled)
-            {
-                this.IsChecked = this.IsChecked != true;
-            }
-
-            base.OnClick();
         }
 
         internal override void OnValueChanged(DependencyProperty dp, object oldValue, object newValue)

@@ -71,8 +71,6 @@ namespace System.Windows
 
         public event EventHandler<System.Windows.Input.GestureEventArgs> Tap;
 
-        public event EventHandler<System.Windows.Input.GestureEventArgs> DoubleTap;
-
         public event EventHandler<System.Windows.Input.GestureEventArgs> Hold;
 
         public event EventHandler<System.Windows.Input.ManipulationStartedEventArgs> ManipulationStarted;
@@ -81,70 +79,11 @@ namespace System.Windows
 
         public event EventHandler<System.Windows.Input.ManipulationCompletedEventArgs> ManipulationCompleted;
 
-        public event System.Windows.Input.MouseButtonEventHandler MouseLeftButtonDown;
-
         public event System.Windows.Input.MouseButtonEventHandler MouseLeftButtonUp;
 
         public event RoutedEventHandler GotFocus;
 
-        public event RoutedEventHandler LostFocus;
-
         public Size RenderSize { get; internal set; }
-
-        /// <summary>Host side: a tap on this element (raises Tap, then MouseLeftButtonUp; a button also clicks).</summary>
-        public void PerformTap()
-        {
-            if (this.Tap != null)
-            {
-                this.Tap(this, new System.Windows.Input.GestureEventArgs { OriginalSource = this });
-            }
-
-            if (this.MouseLeftButtonUp != null)
-            {
-                this.MouseLeftButtonUp(this, new System.Windows.Input.MouseButtonEventArgs { OriginalSource = this });
-            }
-
-            this.OnTapped();
-        }
-
-        /// <summary>Host side: a touch manipulation starting on this element.</summary>
-        public void PerformManipulationStarted()
-        {
-            if (this.ManipulationStarted != null)
-            {
-                this.ManipulationStarted(this, new System.Windows.Input.ManipulationStartedEventArgs { OriginalSource = this });
-            }
-        }
-
-        internal virtual void OnTapped()
-        {
-        }
-
-        public Size DesiredSize { get; internal set; }
-
-        public object CacheMode { get; set; }
-
-        public void UpdateLayout()
-        {
-        }
-
-        public void InvalidateArrange()
-        {
-        }
-
-        public void InvalidateMeasure()
-        {
-        }
-
-        public void Measure(Size availableSize)
-        {
-            this.DesiredSize = availableSize;
-        }
-
-        public void Arrange(Rect finalRect)
-        {
-            this.RenderSize = new Size(finalRect.Width, finalRect.Height);
-        }
     }
 
     public struct Rect
@@ -204,8 +143,6 @@ namespace System.Windows
 
         public event SizeChangedEventHandler SizeChanged;
 
-        public event EventHandler LayoutUpdated;
-
         public object DataContext
         {
             get { return this.GetValue(DataContextProperty); }
@@ -257,14 +194,6 @@ namespace System.Windows
         {
             get { return double.IsNaN(this.Height) ? this.RenderSize.Height : this.Height; }
         }
-
-        public double MinWidth { get; set; }
-
-        public double MinHeight { get; set; }
-
-        public double MaxWidth { get; set; }
-
-        public double MaxHeight { get; set; }
 
         public HorizontalAlignment HorizontalAlignment { get; set; }
 
@@ -559,8 +488,6 @@ namespace System.Windows
         }
 
         public Type TargetType { get; set; }
-
-        public Style BasedOn { get; set; }
     }
 }
 

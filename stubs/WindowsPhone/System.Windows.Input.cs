@@ -16,7 +16,6 @@ namespace System.Windows.Input
 
     public class InputScopeName
     {
-        public InputScopeNameValue NameValue { get; set; }
     }
 
     public enum InputScopeNameValue
@@ -50,10 +49,6 @@ namespace System.Windows.Input
     {
         public bool Handled { get; set; }
 
-        public UIElement ManipulationContainer { get; set; }
-
-        public Point ManipulationOrigin { get; set; }
-
         /// <summary>Gets a value indicating whether Complete was called.</summary>
         public bool IsCompleted { get; private set; }
 
@@ -76,8 +71,6 @@ namespace System.Windows.Input
 
         public ManipulationDelta DeltaManipulation { get; set; }
 
-        public ManipulationDelta CumulativeManipulation { get; set; }
-
         public void Complete()
         {
         }
@@ -85,18 +78,11 @@ namespace System.Windows.Input
 
     public class ManipulationVelocities
     {
-        public Point LinearVelocity { get; set; }
     }
 
     public class ManipulationCompletedEventArgs : RoutedEventArgs
     {
         public bool Handled { get; set; }
-
-        public ManipulationDelta TotalManipulation { get; set; }
-
-        public ManipulationVelocities FinalVelocities { get; set; }
-
-        public bool IsInertial { get; set; }
     }
 
     public class MouseButtonEventArgs : RoutedEventArgs

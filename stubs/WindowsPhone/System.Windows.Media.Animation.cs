@@ -18,13 +18,6 @@ namespace System.Windows.Media.Animation
         EaseInOut = 2,
     }
 
-    public enum ClockState
-    {
-        Active = 0,
-        Filling = 1,
-        Stopped = 2,
-    }
-
     public enum FillBehavior
     {
         HoldEnd = 0,
@@ -127,8 +120,6 @@ namespace System.Windows.Media.Animation
 
         public TimeSpan? BeginTime { get; set; }
 
-        public bool AutoReverse { get; set; }
-
         public FillBehavior FillBehavior { get; set; }
 
         /// <summary>Gets how long this timeline runs from the storyboard's start.</summary>
@@ -201,8 +192,6 @@ namespace System.Windows.Media.Animation
 
         private CancellationTokenSource running;
 
-        private ClockState state = ClockState.Stopped;
-
         public Storyboard()
         {
             this.Children = new TimelineCollection();
@@ -232,11 +221,6 @@ namespace System.Windows.Media.Animation
             timeline.SetValue(TargetProperty, target);
         }
 
-        public static void SetTargetName(Timeline element, string name)
-        {
-            element.SetValue(TargetNameProperty, name);
-        }
-
         public static string GetTargetName(Timeline element)
         {
             return (string)element.GetValue(TargetNameProperty);
@@ -258,7 +242,6 @@ namespace System.Windows.Media.Animation
             this.Stop();
             CancellationTokenSource cancellation = new CancellationTokenSource();
             this.running = cancellation;
-            this.state = ClockState.Active;
             TimeSpan length = this.Length;
             System.Windows.Threading.Dispatcher dispatcher = Deployment.Current.Dispatcher;
             Task.Delay(length).ContinueWith(
@@ -270,7 +253,6 @@ namespace System.Windows.Media.Animation
                     }
 
                     this.Finish(this.FindTarget);
-                    this.state = ClockState.Filling;
                     this.RaiseCompleted();
                 }),
                 TaskScheduler.Default);
@@ -283,8 +265,6 @@ namespace System.Windows.Media.Animation
                 this.running.Cancel();
                 this.running = null;
             }
-
-            this.state = ClockState.Stopped;
         }
 
         public void Pause()
@@ -293,23 +273,6 @@ namespace System.Windows.Media.Animation
 
         public void Resume()
         {
-        }
-
-        public void SkipToFill()
-        {
-            if (this.running != null)
-            {
-                this.running.Cancel();
-                this.running = null;
-                this.Finish(this.FindTarget);
-                this.state = ClockState.Filling;
-                this.RaiseCompleted();
-            }
-        }
-
-        public ClockState GetCurrentState()
-        {
-            return this.state;
         }
 
         internal static object ResolveTarget(Timeline timeline, Func<string, object> findTarget)

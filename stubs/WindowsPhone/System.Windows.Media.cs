@@ -99,11 +99,6 @@ namespace System.Windows.Media
         {
             get { return Color.FromArgb(255, 0, 0, 255); }
         }
-
-        public static Color Gray
-        {
-            get { return Color.FromArgb(255, 128, 128, 128); }
-        }
     }
 }
 

@@ -107,11 +107,6 @@ namespace System.Windows
             return Register(name, propertyType, ownerType, defaultMetadata);
         }
 
-        public PropertyMetadata GetMetadata(Type forType)
-        {
-            return this.Metadata;
-        }
-
         /// <summary>Finds the property registered under this name by the type or one of its bases (used by the XAML reader).</summary>
         internal static DependencyProperty Find(Type ownerType, string name)
         {
@@ -414,10 +409,6 @@ namespace System.Windows
     public class Settings
     {
         public bool EnableFrameRateCounter { get; set; }
-
-        public bool EnableRedrawRegions { get; set; }
-
-        public bool EnableCacheVisualization { get; set; }
     }
 
     /// <summary>The host's screen: a WVGA screen at scale 100.</summary>
@@ -583,10 +574,6 @@ namespace System.Windows
 
     public class DataTemplate : FrameworkTemplate
     {
-        public DependencyObject LoadContent()
-        {
-            return this.ContentFactory != null ? this.ContentFactory(null) : null;
-        }
     }
 }
 

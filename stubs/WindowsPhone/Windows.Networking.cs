@@ -4,13 +4,6 @@ namespace Windows.Networking
 {
     using global::System;
 
-    public enum HostNameType
-    {
-        DomainName = 0,
-        Ipv4 = 1,
-        Ipv6 = 2,
-    }
-
     public sealed class HostName
     {
         public HostName(string hostName)
@@ -220,22 +213,12 @@ namespace Windows.Storage.Streams
 
         public UnicodeEncoding UnicodeEncoding { get; set; }
 
-        public uint UnstoredBufferLength
-        {
-            get { return (uint)this.buffer.Length; }
-        }
-
         public uint WriteString(string value)
         {
             Encoding encoding = this.UnicodeEncoding == UnicodeEncoding.Utf8 ? new UTF8Encoding(false) : this.UnicodeEncoding == UnicodeEncoding.Utf16LE ? Encoding.Unicode : Encoding.BigEndianUnicode;
             byte[] bytes = encoding.GetBytes(value ?? string.Empty);
             this.buffer.Write(bytes, 0, bytes.Length);
             return (uint)bytes.Length;
-        }
-
-        public void WriteBytes(byte[] value)
-        {
-            this.buffer.Write(value, 0, value.Length);
         }
 
         public IAsyncOperation<uint> StoreAsync()

@@ -174,19 +174,6 @@ namespace Windows.Storage
             get { return FileAttributes.Archive; }
         }
 
-        public static IAsyncOperation<StorageFile> GetFileFromPathAsync(string path)
-        {
-            return Task.Run(() =>
-            {
-                if (!File.Exists(path))
-                {
-                    throw new FileNotFoundException("The file does not exist.", path);
-                }
-
-                return new StorageFile(global::System.IO.Path.GetFullPath(path));
-            }).AsAsyncOperation();
-        }
-
         public override bool IsOfType(StorageItemTypes type)
         {
             return type == StorageItemTypes.File;
@@ -218,19 +205,6 @@ namespace Windows.Storage
         public override FileAttributes Attributes
         {
             get { return FileAttributes.Directory; }
-        }
-
-        public static IAsyncOperation<StorageFolder> GetFolderFromPathAsync(string path)
-        {
-            return Task.Run(() =>
-            {
-                if (!Directory.Exists(path))
-                {
-                    throw new FileNotFoundException("The folder does not exist.", path);
-                }
-
-                return new StorageFolder(global::System.IO.Path.GetFullPath(path));
-            }).AsAsyncOperation();
         }
 
         public IAsyncOperation<StorageFile> CreateFileAsync(string desiredName)
@@ -400,16 +374,6 @@ namespace Windows.Storage
         public StorageFolder LocalFolder
         {
             get { return new StorageFolder(WindowsPhone.DataFolder.LocalFolder); }
-        }
-
-        public StorageFolder TemporaryFolder
-        {
-            get { return Folder("Temp"); }
-        }
-
-        public StorageFolder RoamingFolder
-        {
-            get { return Folder("Roaming"); }
         }
 
         private static StorageFolder Folder(string name)

@@ -1,5 +1,5 @@
-// Stands in for the Windows Phone platform's Windows.System.Launcher: records each URI or file it was
-// asked to open (nothing is opened) and reports success.
+// Stands in for the Windows Phone platform's Windows.System.Launcher: records each URI it was asked
+// to open (nothing is opened) and reports success.
 namespace Windows.System
 {
     using global::System;
@@ -17,8 +17,6 @@ namespace Windows.System
     {
         private static readonly List<Uri> launchedUris = new List<Uri>();
 
-        private static readonly List<string> launchedFiles = new List<string>();
-
         /// <summary>Host side: the URIs asked to be opened, in order.</summary>
         public static IList<Uri> LaunchedUris
         {
@@ -27,18 +25,6 @@ namespace Windows.System
                 lock (launchedUris)
                 {
                     return new List<Uri>(launchedUris);
-                }
-            }
-        }
-
-        /// <summary>Host side: the file paths asked to be opened, in order.</summary>
-        public static IList<string> LaunchedFiles
-        {
-            get
-            {
-                lock (launchedUris)
-                {
-                    return new List<string>(launchedFiles);
                 }
             }
         }
@@ -56,22 +42,6 @@ namespace Windows.System
             }
 
             Console.WriteLine("Launcher: open " + uri);
-            return Task.FromResult(true).AsAsyncOperation();
-        }
-
-        public static IAsyncOperation<bool> LaunchFileAsync(IStorageFile file)
-        {
-            if (file == null)
-            {
-                throw new ArgumentNullException("file");
-            }
-
-            lock (launchedUris)
-            {
-                launchedFiles.Add(file.Path);
-            }
-
-            Console.WriteLine("Launcher: open file " + file.Path);
             return Task.FromResult(true).AsAsyncOperation();
         }
     }

@@ -25,9 +25,6 @@ namespace System.Windows.Media
     /// <summary>The platform's licence acquirer; the stand-in player never asks it for a licence.</summary>
     public class LicenseAcquirer
     {
-        public Uri LicenseServerUriOverride { get; set; }
-
-        public string ChallengeCustomData { get; set; }
     }
 
     /// <summary>The element that shows the video; it keeps its layout settings.</summary>
@@ -36,8 +33,6 @@ namespace System.Windows.Media
         public Stretch Stretch { get; set; }
 
         public int NaturalVideoHeight { get; internal set; }
-
-        public int NaturalVideoWidth { get; internal set; }
     }
 }
 
@@ -436,12 +431,6 @@ namespace Microsoft.Devices
         }
 
         public MediaHistoryItem NowPlaying { get; set; }
-
-        /// <summary>Gets the recent plays, newest first (host side).</summary>
-        public IList<MediaHistoryItem> RecentPlays
-        {
-            get { return this.recent.AsReadOnly(); }
-        }
 
         public void WriteRecentPlay(MediaHistoryItem item)
         {

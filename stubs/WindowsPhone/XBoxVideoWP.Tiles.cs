@@ -34,8 +34,6 @@ namespace Microsoft.Phone.Shell
         public Uri WideBackgroundImage { get; set; }
 
         public Uri WideBackBackgroundImage { get; set; }
-
-        public string WideBackContent { get; set; }
     }
 
     public sealed class ShellTile
