@@ -47,11 +47,6 @@ namespace System.Windows.Controls
             get { return this.backStack.Count > 0; }
         }
 
-        public bool CanGoForward
-        {
-            get { return false; }
-        }
-
         /// <summary>Gets the back stack, most recent entry first.</summary>
         public IEnumerable<JournalEntry> BackStack
         {
@@ -92,11 +87,6 @@ namespace System.Windows.Controls
             JournalEntry entry = this.backStack[this.backStack.Count - 1];
             this.backStack.RemoveAt(this.backStack.Count - 1);
             return entry;
-        }
-
-        public void StopLoading()
-        {
-            this.pendingToken++;
         }
 
         /// <summary>Maps a URI through the UriMapper, as the frame does before it loads a page.</summary>

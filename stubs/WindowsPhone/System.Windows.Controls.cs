@@ -579,14 +579,6 @@ namespace System.Windows.Controls
     using System.Windows.Controls.Primitives;
     using System.Windows.Media;
 
-    public enum ScrollBarVisibility
-    {
-        Disabled = 0,
-        Auto = 1,
-        Hidden = 2,
-        Visible = 3,
-    }
-
     public partial class ScrollViewer : ContentControl
     {
         public double HorizontalOffset { get; private set; }

@@ -134,8 +134,6 @@ namespace System.Windows.Data
 
         public Binding ParentBinding { get; private set; }
 
-        public object DataItem { get; private set; }
-
         /// <summary>Writes the target's value to the source property (TwoWay bindings).</summary>
         public void UpdateSource()
         {
@@ -176,7 +174,6 @@ namespace System.Windows.Data
         internal void Refresh()
         {
             object source = this.Source();
-            this.DataItem = source;
             this.Observe(source);
             if (this.updating)
             {

@@ -86,26 +86,6 @@ namespace System.Windows
         public Size RenderSize { get; internal set; }
     }
 
-    public struct Rect
-    {
-        public Rect(double x, double y, double width, double height)
-            : this()
-        {
-            this.X = x;
-            this.Y = y;
-            this.Width = width;
-            this.Height = height;
-        }
-
-        public double X { get; set; }
-
-        public double Y { get; set; }
-
-        public double Width { get; set; }
-
-        public double Height { get; set; }
-    }
-
     /// <summary>
     /// An element in the logical tree: it has a parent, a name, a DataContext taken from its parent
     /// when not set, and raises Loaded when its tree is shown.

@@ -2,31 +2,8 @@
 // gesture event args; ICommand comes from .NET itself).
 namespace System.Windows.Input
 {
-    using System.Collections.Generic;
-
     public class InputScope
     {
-        public InputScope()
-        {
-            this.Names = new List<InputScopeName>();
-        }
-
-        public List<InputScopeName> Names { get; private set; }
-    }
-
-    public class InputScopeName
-    {
-    }
-
-    public enum InputScopeNameValue
-    {
-        Default = 0,
-        Url = 1,
-        EmailSmtpAddress = 5,
-        Number = 29,
-        Text = 49,
-        Chat = 50,
-        Search = 51,
     }
 }
 
@@ -74,10 +51,6 @@ namespace System.Windows.Input
         public void Complete()
         {
         }
-    }
-
-    public class ManipulationVelocities
-    {
     }
 
     public class ManipulationCompletedEventArgs : RoutedEventArgs

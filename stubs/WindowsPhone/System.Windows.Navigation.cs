@@ -145,11 +145,6 @@ namespace System.Windows.Navigation
             get { return this.frame.CanGoBack; }
         }
 
-        public bool CanGoForward
-        {
-            get { return false; }
-        }
-
         public Uri Source
         {
             get { return this.frame.Source; }
@@ -179,11 +174,6 @@ namespace System.Windows.Navigation
         public JournalEntry RemoveBackEntry()
         {
             return this.frame.RemoveBackEntry();
-        }
-
-        public void StopLoading()
-        {
-            this.frame.StopLoading();
         }
     }
 }

@@ -67,15 +67,12 @@ namespace System.Windows
         {
             this.Name = name;
             this.PropertyType = propertyType;
-            this.OwnerType = ownerType;
             this.Metadata = metadata;
         }
 
         public string Name { get; private set; }
 
         public Type PropertyType { get; private set; }
-
-        public Type OwnerType { get; private set; }
 
         internal PropertyMetadata Metadata { get; private set; }
 
@@ -456,9 +453,6 @@ namespace System.Windows
 
         public event EventHandler<ApplicationUnhandledExceptionEventArgs> UnhandledException;
 
-        /// <summary>Raised by <see cref="Terminate"/> (host side: tells a host the app asked to end).</summary>
-        internal static event EventHandler Terminated;
-
         public static Application Current
         {
             get { return current; }
@@ -503,21 +497,14 @@ namespace System.Windows
 
         public IList ApplicationLifetimeObjects { get; private set; }
 
-        /// <summary>True once <see cref="Terminate"/> was called.</summary>
-        public bool IsTerminated { get; private set; }
-
         public static void LoadComponent(object component, Uri resourceLocator)
         {
             XamlLoader.Load(component, resourceLocator);
         }
 
+        /// <summary>The app asks to end; the host process decides when it does, so nothing is stopped here.</summary>
         public void Terminate()
         {
-            this.IsTerminated = true;
-            if (Terminated != null)
-            {
-                Terminated(this, EventArgs.Empty);
-            }
         }
 
         /// <summary>Raises UnhandledException; returns whether a handler marked it handled.</summary>

@@ -14,13 +14,10 @@ namespace Windows.Networking
             }
 
             this.RawName = hostName;
-            this.CanonicalName = hostName;
             this.DisplayName = hostName;
         }
 
         public string RawName { get; private set; }
-
-        public string CanonicalName { get; private set; }
 
         public string DisplayName { get; private set; }
     }

@@ -64,8 +64,6 @@ namespace Windows.Storage
 
     public interface IStorageFile : IStorageItem
     {
-        string FileType { get; }
-
         string ContentType { get; }
     }
 
@@ -82,8 +80,6 @@ namespace Windows.Storage
         IAsyncOperation<IReadOnlyList<IStorageItem>> GetItemsAsync();
 
         IAsyncOperation<IReadOnlyList<StorageFile>> GetFilesAsync();
-
-        IAsyncOperation<IReadOnlyList<StorageFolder>> GetFoldersAsync();
     }
 
     /// <summary>Common part of files and folders: a path on disk.</summary>
@@ -152,11 +148,6 @@ namespace Windows.Storage
         internal StorageFile(string path)
             : base(path)
         {
-        }
-
-        public string FileType
-        {
-            get { return global::System.IO.Path.GetExtension(this.Path); }
         }
 
         public string ContentType
@@ -319,11 +310,6 @@ namespace Windows.Storage
         public IAsyncOperation<IReadOnlyList<StorageFile>> GetFilesAsync()
         {
             return Task.Run(() => (IReadOnlyList<StorageFile>)Directory.GetFiles(this.Path).OrderBy(p => p, StringComparer.Ordinal).Select(p => new StorageFile(p)).ToList()).AsAsyncOperation();
-        }
-
-        public IAsyncOperation<IReadOnlyList<StorageFolder>> GetFoldersAsync()
-        {
-            return Task.Run(() => (IReadOnlyList<StorageFolder>)Directory.GetDirectories(this.Path).OrderBy(p => p, StringComparer.Ordinal).Select(p => new StorageFolder(p)).ToList()).AsAsyncOperation();
         }
 
         public override bool IsOfType(StorageItemTypes type)

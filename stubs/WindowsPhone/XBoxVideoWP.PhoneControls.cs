@@ -12,30 +12,21 @@ namespace Microsoft.Phone.Controls
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
 
-    /// <summary>Scrolling a long list: the item (or header) scrolled to is kept.</summary>
+    /// <summary>Scrolling a long list: the item (or header) scrolled to must be in it.</summary>
     public partial class LongListSelector
     {
-        /// <summary>Gets the item last scrolled to (host side).</summary>
-        public object ScrolledTo { get; private set; }
-
         public void ScrollTo(object item)
         {
             if (item != this.ListHeader && !this.Items.Contains(item))
             {
                 throw new ArgumentException("The item is not in the list.", "item");
             }
-
-            this.ScrolledTo = item;
         }
     }
 
     public class ListPicker : Selector
     {
         public object Header { get; set; }
-
-        public string FullModeHeader { get; set; }
-
-        public DataTemplate FullModeItemTemplate { get; set; }
     }
 
     public enum CustomMessageBoxResult
@@ -145,18 +136,10 @@ namespace Microsoft.Phone.Controls
         public string Value { get; private set; }
     }
 
-    /// <summary>The browser's script side: scripts it is asked to run are kept; the page's window.external.notify is raised by the host.</summary>
+    /// <summary>The browser's script side: it runs scripts only when they are enabled; nothing is loaded, so the page never notifies.</summary>
     public partial class WebBrowser
     {
-        private readonly List<string> scripts = new List<string>();
-
         public event EventHandler<NotifyEventArgs> ScriptNotify;
-
-        /// <summary>Gets the scripts run so far, as "name(arg, ...)" (host side).</summary>
-        public IList<string> InvokedScripts
-        {
-            get { return this.scripts.AsReadOnly(); }
-        }
 
         public object InvokeScript(string scriptName, params string[] args)
         {
@@ -165,35 +148,17 @@ namespace Microsoft.Phone.Controls
                 throw new InvalidOperationException("Scripts are not enabled on this browser.");
             }
 
-            this.scripts.Add(scriptName + "(" + string.Join(", ", args ?? new string[0]) + ")");
             return null;
         }
 
-        /// <summary>Gets the body last posted by Navigate(uri, postData, headers) (host side).</summary>
-        public byte[] PostedData { get; private set; }
-
-        /// <summary>Gets the headers sent with the last post (host side).</summary>
-        public string PostedHeaders { get; private set; }
-
-        /// <summary>Navigates with a POST of <paramref name="postData"/>; the body and headers are kept.</summary>
+        /// <summary>Navigates with a POST of <paramref name="postData"/> (nothing is sent).</summary>
         public void Navigate(Uri uri, byte[] postData, string additionalHeaders)
         {
-            this.PostedData = postData;
-            this.PostedHeaders = additionalHeaders;
             this.Navigate(uri);
-        }
-
-        /// <summary>Host side: the loaded page calls window.external.notify(value).</summary>
-        public void Notify(string value)
-        {
-            if (this.ScriptNotify != null)
-            {
-                this.ScriptNotify(this, new NotifyEventArgs(value));
-            }
         }
     }
 
-    /// <summary>The toolkit's list with a selection mode: items can be checked while IsSelectionEnabled is on.</summary>
+    /// <summary>The toolkit's list with a selection mode: turning it off clears the selection.</summary>
     public class LongListMultiSelector : ItemsControl
     {
         public static readonly DependencyProperty IsSelectionEnabledProperty =
@@ -236,35 +201,6 @@ namespace Microsoft.Phone.Controls
         }
 
         public object ListHeader { get; set; }
-
-        /// <summary>Host side: checks or unchecks an item (turns the selection mode on).</summary>
-        public void SetSelected(object item, bool selected)
-        {
-            if (!this.Items.Contains(item))
-            {
-                throw new ArgumentException("The item is not in the list.", "item");
-            }
-
-            if (selected == this.selectedItems.Contains(item))
-            {
-                return;
-            }
-
-            if (selected)
-            {
-                this.selectedItems.Add(item);
-                this.IsSelectionEnabled = true;
-            }
-            else
-            {
-                this.selectedItems.Remove(item);
-            }
-
-            if (this.SelectionChanged != null)
-            {
-                this.SelectionChanged(this, new SelectionChangedEventArgs(selected ? new ArrayList() : new ArrayList { item }, selected ? new ArrayList { item } : new ArrayList()) { OriginalSource = this });
-            }
-        }
 
         internal override void OnValueChanged(DependencyProperty dp, object oldValue, object newValue)
         {
