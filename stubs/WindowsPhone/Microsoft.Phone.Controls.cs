@@ -1,6 +1,5 @@
 // Stands in for the Windows Phone platform's Microsoft.Phone.Controls namespace (the phone frame and
-// page: navigation calls the page's OnNavigatedTo/From and OnNavigatingFrom; the back key is raised by
-// a host through PhoneApplicationFrame.PressBackKey).
+// page: navigation calls the page's OnNavigatedTo/From and OnNavigatingFrom).
 namespace Microsoft.Phone.Controls
 {
     using System;
@@ -39,51 +38,13 @@ namespace Microsoft.Phone.Controls
         public PageOrientation Orientation { get; private set; }
     }
 
-    public class ObscuredEventArgs : EventArgs
-    {
-        public bool IsLocked { get; internal set; }
-    }
-
     public partial class PhoneApplicationFrame : Frame
     {
         public event EventHandler<CancelEventArgs> BackKeyPress;
 
-        public event EventHandler<ObscuredEventArgs> Obscured;
-
-        public event EventHandler Unobscured;
-
         public event EventHandler<OrientationChangedEventArgs> OrientationChanged;
 
         public PageOrientation Orientation { get; internal set; }
-
-        /// <summary>Host side: the hardware back key. The current page sees it first, then the frame's handlers; when nobody cancels, the frame goes back (returns false when it could not, i.e. the app would close).</summary>
-        public bool PressBackKey()
-        {
-            CancelEventArgs args = new CancelEventArgs();
-            PhoneApplicationPage page = this.Content as PhoneApplicationPage;
-            if (page != null)
-            {
-                page.RaiseBackKeyPress(args);
-            }
-
-            if (!args.Cancel && this.BackKeyPress != null)
-            {
-                this.BackKeyPress(this, args);
-            }
-
-            if (args.Cancel)
-            {
-                return true;
-            }
-
-            if (!this.CanGoBack)
-            {
-                return false;
-            }
-
-            this.GoBack();
-            return true;
-        }
 
         internal override void OnPageNavigatingFrom(object page, NavigatingCancelEventArgs e)
         {
@@ -158,16 +119,6 @@ namespace Microsoft.Phone.Controls
             this.OnNavigatingFrom(e);
         }
 
-        internal void RaiseBackKeyPress(CancelEventArgs e)
-        {
-            if (this.BackKeyPress != null)
-            {
-                this.BackKeyPress(this, e);
-            }
-
-            this.OnBackKeyPress(e);
-        }
-
         protected virtual void OnNavigatedTo(NavigationEventArgs e)
         {
         }
@@ -182,14 +133,6 @@ namespace Microsoft.Phone.Controls
 
         protected virtual void OnBackKeyPress(CancelEventArgs e)
         {
-        }
-
-        protected virtual void OnOrientationChanged(OrientationChangedEventArgs e)
-        {
-            if (this.OrientationChanged != null)
-            {
-                this.OrientationChanged(this, e);
-            }
         }
 
         private static IDictionary<string, string> ParseQuery(Uri uri)
@@ -362,8 +305,6 @@ namespace Microsoft.Phone.Controls
         public double VerticalChange { get; set; }
 
         public double HorizontalVelocity { get; set; }
-
-        public double VerticalVelocity { get; set; }
     }
 
     public class PinchStartedGestureEventArgs : System.Windows.Input.GestureEventArgs
@@ -375,8 +316,6 @@ namespace Microsoft.Phone.Controls
             this.points = new[] { first, second };
         }
 
-        public double Distance { get; set; }
-
         public Point GetPosition(UIElement relativeTo, int index)
         {
             return this.points[index];
@@ -386,7 +325,5 @@ namespace Microsoft.Phone.Controls
     public class PinchGestureEventArgs : System.Windows.Input.GestureEventArgs
     {
         public double DistanceRatio { get; set; }
-
-        public double TotalAngleDelta { get; set; }
     }
 }

@@ -47,11 +47,6 @@ namespace System.Windows.Controls
             get { return this.backStack.Count > 0; }
         }
 
-        public bool CanGoForward
-        {
-            get { return false; }
-        }
-
         /// <summary>Gets the back stack, most recent entry first.</summary>
         public IEnumerable<JournalEntry> BackStack
         {
@@ -82,11 +77,6 @@ namespace System.Windows.Controls
             this.Dispatcher.BeginInvoke(() => this.RunNavigation(null, NavigationMode.Back, token));
         }
 
-        public void GoForward()
-        {
-            throw new InvalidOperationException("Cannot go forward on the phone.");
-        }
-
         public JournalEntry RemoveBackEntry()
         {
             if (this.backStack.Count == 0)
@@ -97,11 +87,6 @@ namespace System.Windows.Controls
             JournalEntry entry = this.backStack[this.backStack.Count - 1];
             this.backStack.RemoveAt(this.backStack.Count - 1);
             return entry;
-        }
-
-        public void StopLoading()
-        {
-            this.pendingToken++;
         }
 
         /// <summary>Maps a URI through the UriMapper, as the frame does before it loads a page.</summary>

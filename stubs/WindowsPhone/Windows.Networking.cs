@@ -4,13 +4,6 @@ namespace Windows.Networking
 {
     using global::System;
 
-    public enum HostNameType
-    {
-        DomainName = 0,
-        Ipv4 = 1,
-        Ipv6 = 2,
-    }
-
     public sealed class HostName
     {
         public HostName(string hostName)
@@ -21,13 +14,10 @@ namespace Windows.Networking
             }
 
             this.RawName = hostName;
-            this.CanonicalName = hostName;
             this.DisplayName = hostName;
         }
 
         public string RawName { get; private set; }
-
-        public string CanonicalName { get; private set; }
 
         public string DisplayName { get; private set; }
     }
@@ -220,22 +210,12 @@ namespace Windows.Storage.Streams
 
         public UnicodeEncoding UnicodeEncoding { get; set; }
 
-        public uint UnstoredBufferLength
-        {
-            get { return (uint)this.buffer.Length; }
-        }
-
         public uint WriteString(string value)
         {
             Encoding encoding = this.UnicodeEncoding == UnicodeEncoding.Utf8 ? new UTF8Encoding(false) : this.UnicodeEncoding == UnicodeEncoding.Utf16LE ? Encoding.Unicode : Encoding.BigEndianUnicode;
             byte[] bytes = encoding.GetBytes(value ?? string.Empty);
             this.buffer.Write(bytes, 0, bytes.Length);
             return (uint)bytes.Length;
-        }
-
-        public void WriteBytes(byte[] value)
-        {
-            this.buffer.Write(value, 0, value.Length);
         }
 
         public IAsyncOperation<uint> StoreAsync()
