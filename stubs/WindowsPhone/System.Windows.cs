@@ -497,14 +497,17 @@ namespace System.Windows
 
         public IList ApplicationLifetimeObjects { get; private set; }
 
+        /// <summary>True once <see cref="Terminate"/> was called (the host decides when the process ends).</summary>
+        public bool IsTerminated { get; private set; }
+
         public static void LoadComponent(object component, Uri resourceLocator)
         {
             XamlLoader.Load(component, resourceLocator);
         }
 
-        /// <summary>The app asks to end; the host process decides when it does, so nothing is stopped here.</summary>
         public void Terminate()
         {
+            this.IsTerminated = true;
         }
 
         /// <summary>Raises UnhandledException; returns whether a handler marked it handled.</summary>
