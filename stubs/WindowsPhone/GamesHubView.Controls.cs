@@ -216,20 +216,7 @@ namespace System.Windows.Input
     {
         public Key Key { get; set; }
 
-        public int PlatformKeyCode { get; set; }
-
         public bool Handled { get; set; }
-    }
-
-    public delegate void KeyEventHandler(object sender, KeyEventArgs e);
-}
-
-namespace System.Windows.Resources
-{
-    // GamesHub.View imports this namespace but uses none of its types; this internal type only
-    // makes the namespace exist.
-    internal sealed class NamespacePlaceholder
-    {
     }
 }
 
@@ -396,16 +383,6 @@ namespace System.ComponentModel
             }
 
             return (bool)element.GetValue(IsInDesignModeProperty);
-        }
-
-        public static void SetIsInDesignMode(DependencyObject element, bool value)
-        {
-            if (element == null)
-            {
-                throw new ArgumentNullException("element");
-            }
-
-            element.SetValue(IsInDesignModeProperty, value);
         }
     }
 }

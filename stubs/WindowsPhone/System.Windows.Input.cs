@@ -2,32 +2,8 @@
 // gesture event args; ICommand comes from .NET itself).
 namespace System.Windows.Input
 {
-    using System.Collections.Generic;
-
     public class InputScope
     {
-        public InputScope()
-        {
-            this.Names = new List<InputScopeName>();
-        }
-
-        public List<InputScopeName> Names { get; private set; }
-    }
-
-    public class InputScopeName
-    {
-        public InputScopeNameValue NameValue { get; set; }
-    }
-
-    public enum InputScopeNameValue
-    {
-        Default = 0,
-        Url = 1,
-        EmailSmtpAddress = 5,
-        Number = 29,
-        Text = 49,
-        Chat = 50,
-        Search = 51,
     }
 }
 
@@ -49,10 +25,6 @@ namespace System.Windows.Input
     public class ManipulationStartedEventArgs : RoutedEventArgs
     {
         public bool Handled { get; set; }
-
-        public UIElement ManipulationContainer { get; set; }
-
-        public Point ManipulationOrigin { get; set; }
 
         /// <summary>Gets a value indicating whether Complete was called.</summary>
         public bool IsCompleted { get; private set; }
@@ -76,27 +48,14 @@ namespace System.Windows.Input
 
         public ManipulationDelta DeltaManipulation { get; set; }
 
-        public ManipulationDelta CumulativeManipulation { get; set; }
-
         public void Complete()
         {
         }
     }
 
-    public class ManipulationVelocities
-    {
-        public Point LinearVelocity { get; set; }
-    }
-
     public class ManipulationCompletedEventArgs : RoutedEventArgs
     {
         public bool Handled { get; set; }
-
-        public ManipulationDelta TotalManipulation { get; set; }
-
-        public ManipulationVelocities FinalVelocities { get; set; }
-
-        public bool IsInertial { get; set; }
     }
 
     public class MouseButtonEventArgs : RoutedEventArgs

@@ -1,0 +1,89 @@
+namespace GamesHub.Jobs.Tests
+{
+    using System.Linq;
+    using System.Numerics;
+    using System.Threading.Tasks;
+    using GamesHub.Contracts;
+    using GamesHub.ViewModel;
+    using GamesHubNative;
+    using Microsoft.Devices.Sensors;
+    using Xunit;
+
+    /// <summary>
+    /// The own profile: the social pane of the main page (SocialViewModel), ProfilePageViewModel
+    /// with its recent games (GameAchievementsViewModel), one game's achievements
+    /// (GameAchievementsPageViewModel) and an achievement's details (ExtendedGameAchievementsViewModel).
+    /// </summary>
+    public class ProfileJobs
+    {
+        [Fact]
+        public async Task TheOwnProfileShowsTheGamerAndTheAvatar()
+        {
+            MainViewModel main = await Phone.Start();
+            await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer", "the gamer is loaded");
+
+            ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => main.SocialViewModel.NavigateToProfile.Execute(null));
+            // The avatar overlay hands the view model its renderer's scene, as on the page.
+            var scene = new GamesHubSceneSource();
+            await Phone.OnUI(() => profile.SetupAvatar(scene));
+            await Phone.Until(() => profile.CurrentGamer?.GamerTag == "GamesHubPlayer", "the profile is loaded");
+            await Phone.OnUI(() =>
+            {
+                Assert.Equal(875, profile.CurrentGamer.GamerScore);
+                Assert.Equal("Always one more level", profile.CurrentGamer.Motto);
+            });
+            await Phone.Until(() => scene.LoadedScene == "Profile", "the avatar is shown");
+        }
+
+        [Fact]
+        public async Task TheAvatarPlaysWhenTappedAndShakenAndOpensItsEditor()
+        {
+            MainViewModel main = await Phone.Start();
+            // The avatar overlay hands the view model its renderer's scene, as on the page.
+            var scene = new GamesHubSceneSource();
+            await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer", "the gamer is loaded");
+            await Phone.OnUI(() => main.SetupAvatar(scene));
+            await Phone.Until(() => scene.LoadedScene == "Profile", "the avatar is shown");
+
+            await Phone.OnUI(() => main.SocialViewModel.TapAvatar.Execute(null));
+
+            foreach (float x in new[] { 2f, -2f, 2f, -2f })
+            {
+                Accelerometer.Move(new Vector3(x, 0, 0));
+            }
+
+            await Phone.Until(() => scene.Reactions.SequenceEqual(new[] { "Tap", "Shake" }), "the avatar answers a shake");
+
+            // The avatar editor is not installed here, so its store page opens.
+            await Phone.OnUI(() => main.SocialViewModel.LaunchAvatarEditor.Execute(null));
+            await Phone.Until(() => Windows.System.Launcher.LaunchedUris.Contains(new System.Uri("ms-windows-store://navigate/?appid=31e9b772-1d92-e011-986b-78e7d1fa76f8")), "the avatar editor is offered");
+        }
+
+        [Fact]
+        public async Task RecentGamesArePagedAndAGameShowsItsAchievementsAndTheirDetails()
+        {
+            MainViewModel main = await Phone.Start();
+            await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer", "the gamer is loaded");
+            ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => main.SocialViewModel.NavigateToAchievements.Execute(null));
+            GameAchievementsViewModel games = profile.GameAchievementsViewModel;
+            await Phone.Until(() => games.Games.Count == 20, "the first page of games is shown");
+
+            // The list asks for more each time it is scrolled to its end.
+            await Phone.Until(
+                () =>
+                {
+                    games.ShowMoreData();
+                    return games.Games.Count == 23;
+                },
+                "the second page of games is shown");
+
+            ExtendedGameInfoViewModel game = await Phone.OnUI(() => games.Games.First(g => g.GameTitle == "Sky Foundry"));
+            GameAchievementsPageViewModel page = await Phone.Open<GameAchievementsPageViewModel>(c => games.NavigateToGameAchievements.Execute(game.GameInfo));
+            await Phone.Until(() => page.Achievements.Count == 5, "the game's achievements are shown");
+            Achievement rookie = await Phone.OnUI(() => page.Achievements.Single(a => a.Name == "Sky Foundry Rookie").GameAchievement);
+
+            ExtendedGameAchievementsViewModel detail = await Phone.Open<ExtendedGameAchievementsViewModel>(c => page.NavigateToAchievementDetail.Execute(rookie));
+            await Phone.OnUI(() => Assert.Equal("Collect stage 1 in Sky Foundry.", detail.Description));
+        }
+    }
+}
