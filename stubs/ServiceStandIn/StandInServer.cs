@@ -30,7 +30,7 @@ namespace ServiceStandIn
     public static class StandInServer
     {
         private static readonly object Gate = new object();
-        private static readonly List<string> Failures = new List<string>();
+        private static readonly List<KeyValuePair<string, int>> Failures = new List<KeyValuePair<string, int>>();
         private static WebApplication app;
         private static string address;
         private static Dictionary<string, Func<Call, Reply>> routes;
@@ -87,12 +87,13 @@ namespace ServiceStandIn
             }
         }
 
-        /// <summary>Test hook: the next request whose /host/path starts with <paramref name="prefix"/> gets a 500 answer.</summary>
-        public static void FailNext(string prefix)
+        /// <summary>Test hook: the next <paramref name="count"/> requests whose /host/path starts with
+        /// <paramref name="prefix"/> get a 500 answer.</summary>
+        public static void FailNext(string prefix, int count = 1)
         {
             lock (Gate)
             {
-                Failures.Add(prefix.ToLowerInvariant());
+                Failures.Add(new KeyValuePair<string, int>(prefix.ToLowerInvariant(), count));
             }
         }
 
@@ -215,11 +216,18 @@ namespace ServiceStandIn
         private static Reply Route(Call call)
         {
             var target = ("/" + call.Host + call.Path).ToLowerInvariant();
-            var failure = Failures.FindIndex(prefix => target.StartsWith(prefix, StringComparison.Ordinal));
-            if (failure >= 0)
+            for (int i = 0; i < Failures.Count; i++)
             {
-                Failures.RemoveAt(failure);
-                return Reply.Text(500, "text/plain", "stand-in failure requested by a test");
+                if (target.StartsWith(Failures[i].Key, StringComparison.Ordinal))
+                {
+                    Failures[i] = new KeyValuePair<string, int>(Failures[i].Key, Failures[i].Value - 1);
+                    if (Failures[i].Value <= 0)
+                    {
+                        Failures.RemoveAt(i);
+                    }
+
+                    return Reply.Text(500, "text/plain", "stand-in failure requested by a test");
+                }
             }
 
             Func<Call, Reply> service;
