@@ -560,7 +560,7 @@ namespace ServiceStandIn
             return Xml(answer);
         }
 
-        /// <summary>profile?sectionFlags=&amp;gamerTag=: the friends section alone is a FullFriendList; other sections make a ProfileEx.</summary>
+        /// <summary>profile?sectionFlags=&amp;gamerTag=: the friends section alone is a FullFriendList; other sections make a ProfileEx (with the friends section: the confirmed friends).</summary>
         private Reply Profile(Gamer me, Call call)
         {
             long flags;
@@ -656,6 +656,12 @@ namespace ServiceStandIn
                 profile.IsParentallyControlled = gamer.Child;
                 profile.ParentalControlGroup = gamer.Child ? ParentalControlGroup.Child : ParentalControlGroup.None;
                 profile.ShowGamerProfile = gamer.Sharing;
+            }
+
+            if ((flags & 4) != 0)
+            {
+                profile.Friends = new XmlSerializableList<ProfileEx>();
+                profile.Friends.AddRange(this.gamers.Where(g => g != gamer && this.AreFriends(gamer, g)).Select(g => this.ToProfile(g, 1 | 32, gamer)));
             }
 
             if ((flags & 8) != 0)

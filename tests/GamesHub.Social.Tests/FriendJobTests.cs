@@ -37,7 +37,7 @@ namespace GamesHub.Social.Tests
         public async Task AnotherGamersProfileShowsTheirDetailsAndFriendship()
         {
             var profile = await Hub.StartAt<YouProfilePageViewModel>(c => c.NavigateToYouProfilePage("Coral Queen"));
-            await Hub.Until(() => profile.FriendshipStatus == FriendState.Friend && profile.CurrentState == ViewModelState.ValidContentState, "the page shows a friend");
+            await Shows(profile, FriendState.Friend);
 
             await Hub.OnUI(() =>
             {
@@ -58,8 +58,7 @@ namespace GamesHub.Social.Tests
         {
             var profile = await Hub.StartAt<YouProfilePageViewModel>(c => c.NavigateToYouProfilePage(other), me);
 
-            // The page may first show a profile read before the friend list, then the friendship.
-            await Hub.Until(() => profile.FriendshipStatus == before && profile.CurrentState == ViewModelState.ValidContentState, "the page shows " + before);
+            await Shows(profile, before);
 
             await Hub.OnUI(() => ((ICommand)typeof(YouProfilePageViewModel).GetProperty(command).GetValue(profile)).Execute(null));
 
@@ -120,6 +119,15 @@ namespace GamesHub.Social.Tests
             await Hub.OnUI(() => profile.NavigateToGameDetails.Execute(harbour));
             await Hub.Until(() => Hub.Launches.Launched.Count > 0, "a game was launched");
             Assert.Equal("{2e3d5b46-faff-5019-bb70-042c58677c22} ", Hub.Launches.Launched.Single());
+        }
+
+        /// <summary>
+        /// Waits until the page shows the gamer and this friendship (it may show a profile read
+        /// before the friend list first).
+        /// </summary>
+        private static Task Shows(YouProfilePageViewModel profile, FriendState state)
+        {
+            return Hub.Until(() => profile.IsActive && profile.CurrentState == ViewModelState.ValidContentState && profile.YouGamer != null && profile.FriendshipStatus == state, "the page shows " + state);
         }
     }
 }

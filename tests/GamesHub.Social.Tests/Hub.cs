@@ -47,11 +47,19 @@ namespace GamesHub.Social.Tests
 
         public static MainViewModel Main { get; private set; }
 
-        /// <summary>Starts the app signed in (as the seed gamer GamesHubPlayer unless named) with the network on.</summary>
-        public static async Task Start(string gamertag = null)
+        /// <summary>
+        /// Starts the app signed in (as the seed gamer GamesHubPlayer unless named) with the network
+        /// on, over a freshly seeded server unless <paramref name="keepServer"/> (another gamer's
+        /// phone then sees what the last one changed).
+        /// </summary>
+        public static async Task Start(string gamertag = null, bool keepServer = false)
         {
             Root = StandInServer.Start(0);
-            StandInServer.Reset();
+            if (!keepServer)
+            {
+                StandInServer.Reset();
+            }
+
             Environment.SetEnvironmentVariable(ServiceInvoker.ServiceRootVariable, Root);
             Environment.SetEnvironmentVariable("GAMESHUB_SIGNIN_STATE", "SignedIn");
             Environment.SetEnvironmentVariable("GAMESHUB_GAMERTAG", gamertag);
@@ -101,13 +109,14 @@ namespace GamesHub.Social.Tests
 
             // The user acts once the hub shows its panes.
             await Loaded(Main.SocialViewModel);
-            await Loaded(Main.NotificationsViewModel);
+            NotificationsViewModel notifications = Main.NotificationsViewModel;
+            await Until(() => notifications.IsActive && (notifications.CurrentState == ViewModelState.ValidContentState || notifications.CurrentState == ViewModelState.NoContentState), "the notifications have loaded");
         }
 
         /// <summary>Starts the app and opens a page through the Conductor; returns the view model the page shows.</summary>
-        public static async Task<T> StartAt<T>(Action<IConductor> navigate, string gamertag = null) where T : class
+        public static async Task<T> StartAt<T>(Action<IConductor> navigate, string gamertag = null, bool keepServer = false) where T : class
         {
-            await Start(gamertag);
+            await Start(gamertag, keepServer);
             return await Open<T>(navigate);
         }
 
@@ -154,10 +163,10 @@ namespace GamesHub.Social.Tests
             Assert.Fail("Timed out waiting until " + what);
         }
 
-        /// <summary>Waits until the view model shows its content.</summary>
+        /// <summary>Waits until the view model, activated, shows its content.</summary>
         public static Task Loaded(ViewModelBase viewModel)
         {
-            return Until(() => viewModel.CurrentState == ViewModelState.ValidContentState, viewModel.GetType().Name + " has loaded");
+            return Until(() => viewModel.IsActive && viewModel.CurrentState == ViewModelState.ValidContentState, viewModel.GetType().Name + " has loaded");
         }
 
         /// <summary>Waits until a message box with this text has been shown.</summary>

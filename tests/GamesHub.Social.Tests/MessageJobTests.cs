@@ -1,0 +1,127 @@
+namespace GamesHub.Social.Tests
+{
+    using System.Linq;
+    using System.Threading.Tasks;
+    using GamesHub.Contracts;
+    using GamesHub.View;
+    using GamesHub.ViewModel;
+    using Microsoft.Xna.Framework.GamerServices;
+    using Xunit;
+
+    /// <summary>
+    /// The seed gamer's messages: from Coral Queen (unread), Turbo Otter (read) and Quiet Fox's
+    /// friend request, newest first.
+    /// </summary>
+    public class MessageJobTests
+    {
+        private const string CoralQueensMessage = "Race you in Harbour Racer tonight? I finally beat your lap time on the pier track.";
+
+        [Fact]
+        public async Task TheMessageListShowsTheReceivedMessagesNewestFirst()
+        {
+            var messages = await OpenMessages();
+
+            Assert.Equal(new[] { "Coral Queen", "Turbo Otter", "Quiet Fox" }, await Hub.OnUI(() => messages.MessageSummaryList.Select(m => m.SenderGamertag).ToArray()));
+            Assert.False(await Hub.OnUI(() => messages.ContentIsEmpty));
+        }
+
+        [Fact]
+        public async Task ReadingAMessageShowsItsBodyAndMarksItRead()
+        {
+            var detail = await OpenMessage("Coral Queen");
+            await Hub.Loaded(detail);
+
+            await Hub.OnUI(() =>
+            {
+                Assert.Equal(CoralQueensMessage, detail.MessageSummary.MessageDetails.MessageBody);
+                Assert.True(detail.MessageSummary.HasBeenRead);
+            });
+        }
+
+        [Fact]
+        public async Task DeletingAMessageGoesBackToTheListWithoutIt()
+        {
+            var detail = await OpenMessage("Coral Queen");
+            await Hub.Loaded(detail);
+
+            var messages = await BackToTheList(() => detail.DeleteMessage());
+            await Hub.Until(() => !messages.MessageSummaryList.Any(m => m.SenderGamertag == "Coral Queen"), "the list drops the message");
+            Assert.Equal(2, await Hub.OnUI(() => messages.MessageSummaryList.Count));
+        }
+
+        [Fact]
+        public async Task BlockingASenderGoesBackToTheListWithoutTheirMessages()
+        {
+            var detail = await OpenMessage("Turbo Otter");
+            await Hub.Loaded(detail);
+
+            var messages = await BackToTheList(() => detail.BlockSender());
+            await Hub.Until(() => !messages.MessageSummaryList.Any(m => m.SenderGamertag == "Turbo Otter"), "the list drops the sender");
+        }
+
+        [Fact]
+        public async Task SendingToAPickedRecipientReachesTheirMessageList()
+        {
+            await OpenMessages();
+            var send = await Hub.Open<SendMessageViewModel>(c => MessageListViewModel.NavigateToSendMessagePage());
+            var recipients = await Hub.Open<RecipientListViewModel>(c => send.AddRecipient.Execute(null));
+            await Hub.Loaded(recipients);
+
+            ProfileEx coral = await Hub.OnUI(() => recipients.Friends.Single(f => f.GamerTag == "Coral Queen"));
+            Assert.Same(send, await Hub.Open<SendMessageViewModel>(c => recipients.SelectRecipient.Execute(coral)));
+            Assert.Equal("Coral Queen; ", await Hub.OnUI(() => send.Recipients));
+
+            await SendAndArrive(send, "Coral Queen", "See you on the pier at eight.");
+        }
+
+        [Fact]
+        public async Task ReplyingToAMessageReachesItsSender()
+        {
+            var detail = await OpenMessage("Coral Queen");
+            await Hub.Loaded(detail);
+            var send = await Hub.Open<SendMessageViewModel>(c => detail.ReplyToMessage());
+            Assert.Equal("Coral Queen", await Hub.OnUI(() => send.Recipients));
+
+            await SendAndArrive(send, "Coral Queen", "You're on.");
+        }
+
+        private static async Task<MessageListViewModel> OpenMessages()
+        {
+            var summary = await Hub.StartAt<FriendsSummaryPageViewModel>(c => c.NavigateToFriendsSummaryMessages());
+            await Hub.Loaded(summary.MessagesViewModel);
+            return summary.MessagesViewModel;
+        }
+
+        private static async Task<MessageDetailViewModel> OpenMessage(string sender)
+        {
+            var messages = await OpenMessages();
+            MessageSummary summary = await Hub.OnUI(() => messages.MessageSummaryList.First(m => m.SenderGamertag == sender));
+            return await Hub.Open<MessageDetailViewModel>(c => messages.NavigateToMessageDetail.Execute(summary));
+        }
+
+        /// <summary>Runs a detail page's action, which confirms and goes back to the list.</summary>
+        private static async Task<MessageListViewModel> BackToTheList(System.Action action)
+        {
+            await Hub.OnUI(action);
+            await Hub.Navigated();
+            var page = await Hub.Shown<FriendsSummaryPage>();
+            return await Hub.OnUI(() => ((FriendsSummaryPageViewModel)page.DataContext).MessagesViewModel);
+        }
+
+        /// <summary>Sends, sees the page go back, then reads the recipient's list on their phone.</summary>
+        private static async Task SendAndArrive(SendMessageViewModel send, string recipient, string text)
+        {
+            await Hub.OnUI(() =>
+            {
+                send.MessageText = text;
+                send.PerformSendMessage();
+            });
+            await Hub.Navigated();
+            Assert.IsNotType<SendMessagePage>(await Hub.Shown<PageBase>());
+
+            var summary = await Hub.StartAt<FriendsSummaryPageViewModel>(c => c.NavigateToFriendsSummaryMessages(), recipient, keepServer: true);
+            await Hub.Loaded(summary.MessagesViewModel);
+            Assert.Contains(await Hub.OnUI(() => summary.MessagesViewModel.MessageSummaryList.ToList()), m => m.SenderGamertag == "GamesHubPlayer" && m.Subject == text);
+        }
+    }
+}
