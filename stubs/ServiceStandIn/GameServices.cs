@@ -196,7 +196,9 @@ namespace ServiceStandIn
                     return Error(400, InvalidArgument);
                 }
 
-                var recipients = invite.Recipients.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries).Select(r => this.Named(r.Trim())).ToList();
+                // Each recipient is "gamertag:<tag>" or "email:<address>" (no e-mail gamers here).
+                var recipients = invite.Recipients.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries)
+                    .Select(r => r.Trim().StartsWith("gamertag:", StringComparison.OrdinalIgnoreCase) ? this.Named(r.Trim().Substring("gamertag:".Length)) : null).ToList();
                 if (recipients.Any(r => r == null))
                 {
                     return Error(404, GamertagDoesNotExist);

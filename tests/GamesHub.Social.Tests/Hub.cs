@@ -54,6 +54,18 @@ namespace GamesHub.Social.Tests
         /// </summary>
         public static async Task Start(string gamertag = null, bool keepServer = false)
         {
+            await StartAt(PageUri.Main, gamertag, keepServer);
+            Main = await OnUI(() => (MainViewModel)((PageBase)App.RootFrame.Content).DataContext);
+
+            // The user acts once the hub shows its panes.
+            await Loaded(Main.SocialViewModel);
+            NotificationsViewModel notifications = Main.NotificationsViewModel;
+            await Until(() => notifications.IsActive && (notifications.CurrentState == ViewModelState.ValidContentState || notifications.CurrentState == ViewModelState.NoContentState), "the notifications have loaded");
+        }
+
+        /// <summary>Starts the app at the page the phone opens first (a deep link: "/Protocol?encodedLaunchUri=...").</summary>
+        public static async Task<PageBase> StartAt(Uri firstPage, string gamertag = null, bool keepServer = false)
+        {
             Root = StandInServer.Start(0);
             if (!keepServer)
             {
@@ -103,14 +115,9 @@ namespace GamesHub.Social.Tests
                 }
             });
             PhoneApplicationService.Current.RaiseLaunching();
-            PageBase main = await Open(() => App.RootFrame.Navigate(PageUri.Main));
-            Main = await OnUI(() => (MainViewModel)main.DataContext);
+            PageBase first = await Open(() => App.RootFrame.Navigate(firstPage));
             await Within(Container.Instance.InitializationManager().GameFoundationReady);
-
-            // The user acts once the hub shows its panes.
-            await Loaded(Main.SocialViewModel);
-            NotificationsViewModel notifications = Main.NotificationsViewModel;
-            await Until(() => notifications.IsActive && (notifications.CurrentState == ViewModelState.ValidContentState || notifications.CurrentState == ViewModelState.NoContentState), "the notifications have loaded");
+            return first;
         }
 
         /// <summary>Starts the app and opens a page through the Conductor; returns the view model the page shows.</summary>
