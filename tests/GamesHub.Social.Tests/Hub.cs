@@ -106,13 +106,6 @@ namespace GamesHub.Social.Tests
             {
                 new App();
                 App.RootFrame.Navigated += (sender, e) => Navigations.Release();
-
-                // TEMPORARY until h/ghstart's BootStrapper registers it (002 over 006).
-                if (!Container.Instance.CanResolve<IUiInterruptService>())
-                {
-                    var interrupts = new UiInterruptService();
-                    Container.Instance.Register<IUiInterruptService>(() => interrupts);
-                }
             });
             PhoneApplicationService.Current.RaiseLaunching();
             PageBase first = await Open(() => App.RootFrame.Navigate(firstPage));
