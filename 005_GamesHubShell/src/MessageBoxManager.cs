@@ -202,10 +202,11 @@ namespace GamesHub.Shell
                     callback = delegate(IAsyncResult ar)
                     {
                         var messageBoxResult = MsgBoxImpl.EndShowMessageBox(ar);
+                        // The slot is freed before the caller wakes, so a box it shows next is not refused.
+                        ResetCompletionSourceAndDequeue(priority, completionSource);
                         // TrySetResult is used so a second completion for the same source is
                         // ignored.
                         completionSource.TrySetResult(interpretResult(messageBoxResult));
-                        ResetCompletionSourceAndDequeue(priority, completionSource);
                     };
                 }
 

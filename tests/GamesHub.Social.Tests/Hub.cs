@@ -36,6 +36,7 @@ namespace GamesHub.Social.Tests
 
         static Hub()
         {
+            Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(Path.GetTempPath(), "SocialTests-" + Guid.NewGuid().ToString("N")));
             Environment.SetEnvironmentVariable("GAMESHUB_INSTALLED_PACKAGES", Path.Combine(AppContext.BaseDirectory, "installed-packages.json"));
             Trace.Listeners.Add(Launches);
         }
@@ -83,16 +84,17 @@ namespace GamesHub.Social.Tests
                 Guide.Shown.Clear();
             }
 
-            // A fresh install: nothing cached by an earlier start.
-            foreach (string entry in Directory.GetFileSystemEntries(DataFolder.LocalFolder))
+            // A fresh install: nothing cached by an earlier start (whose last writes may still land).
+            for (int i = 0; Directory.GetFileSystemEntries(DataFolder.LocalFolder).Length > 0; i++)
             {
-                if (Directory.Exists(entry))
+                try
                 {
-                    Directory.Delete(entry, true);
+                    Directory.Delete(DataFolder.LocalFolder, true);
+                    Directory.CreateDirectory(DataFolder.LocalFolder);
                 }
-                else
+                catch (IOException) when (i < 20)
                 {
-                    File.Delete(entry);
+                    await Task.Delay(50);
                 }
             }
 

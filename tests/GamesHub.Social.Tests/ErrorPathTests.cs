@@ -1,0 +1,115 @@
+namespace GamesHub.Social.Tests
+{
+    using System.Linq;
+    using System.Threading.Tasks;
+    using GamesHub.Contracts;
+    using GamesHub.View;
+    using GamesHub.ViewModel;
+    using Microsoft.Phone.Net.NetworkInformation;
+    using Microsoft.Xna.Framework.GamerServices;
+    using Xunit;
+    using Resource = GamesHub.Resource.Resource;
+
+    /// <summary>
+    /// What the social pages do with an empty field, a gamertag the service does not know, a
+    /// failing service and no network: the user is told, nothing is sent, the page stays.
+    /// </summary>
+    public class ErrorPathTests
+    {
+        [Fact]
+        public async Task AnEmptyGamertagOrMessageIsRefusedBeforeAnythingIsSent()
+        {
+            var find = await Hub.StartAt<FindAFriendPageViewModel>(c => c.NavigateToFindAFriend());
+            await Hub.OnUI(() =>
+            {
+                find.GamerTag = "   ";
+                find.Search.Execute(null);
+            });
+            await Hub.ShownBox(Resource.FindAFriendPage_InvalidGamerTagMessage);
+            await Hub.Until(() => find.IsUserInputNeeded, "the page takes input again");
+
+            var send = await Hub.Open<SendMessageViewModel>(c => c.NavigateToSendMessage("Coral Queen"));
+            await Hub.OnUI(() =>
+            {
+                send.MessageText = " ";
+                Assert.False(send.IsSendable);
+                send.PerformSendMessage();
+            });
+            await AssertCoralQueenGotNothing();
+        }
+
+        [Fact]
+        public async Task AnUnknownGamertagIsReportedFromTheServicesError()
+        {
+            var find = await Hub.StartAt<FindAFriendPageViewModel>(c => c.NavigateToFindAFriend());
+            await Hub.OnUI(() =>
+            {
+                find.GamerTag = "Nobody Here";
+                find.Search.Execute(null);
+            });
+            await Hub.ShownBox(Resource.FindAFriendPage_InvalidGamerTagMessage);
+            await Hub.Shown<FindAFriendPage>();
+
+            var send = await Hub.Open<SendMessageViewModel>(c => c.NavigateToSendMessage("Nobody Here"));
+            await Hub.OnUI(() =>
+            {
+                send.MessageText = "Hello?";
+                send.PerformSendMessage();
+            });
+            await Hub.ShownBox(Resource.SendMessagePage_ErrorInSending_General_Msg);
+            await Hub.Shown<SendMessagePage>();
+        }
+
+        [Fact]
+        public async Task AFailingServiceLeavesTheMessageAndTellsTheUser()
+        {
+            var summary = await Hub.StartAt<FriendsSummaryPageViewModel>(c => c.NavigateToFriendsSummaryMessages());
+            await Hub.Loaded(summary.MessagesViewModel);
+            MessageSummary first = await Hub.OnUI(() => summary.MessagesViewModel.MessageSummaryList.First());
+            var detail = await Hub.Open<MessageDetailViewModel>(c => summary.MessagesViewModel.NavigateToMessageDetail.Execute(first));
+            await Hub.Loaded(detail);
+
+            ServiceStandIn.StandInServer.FailNext("/uds-part.xboxlive.com/message.svc/delete");
+            await Hub.OnUI(() => detail.DeleteMessage());
+            await Hub.ShownBox(Resource.MessageDetailPage_DeleteMessage_Error);
+            await Hub.Shown<MessageDetailPage>();
+        }
+
+        [Fact]
+        public async Task WithoutNetworkNothingIsSentAndTheUserIsTold()
+        {
+            var profile = await Hub.StartAt<YouProfilePageViewModel>(c => c.NavigateToYouProfilePage("Coral Queen"));
+            await Hub.Until(() => profile.IsActive && profile.FriendshipStatus == FriendState.Friend, "the profile shows a friend");
+            var send = await Hub.Open<SendMessageViewModel>(c => profile.NavigateToSendMessagePage.Execute(null));
+            DeviceNetworkInformation.SetNetworkAvailable(false);
+
+            await Hub.OnUI(() =>
+            {
+                send.MessageText = "Are you there?";
+                send.PerformSendMessage();
+            });
+            await Hub.ShownBox(Resource.NetworkUnavailableNotification);
+            await Hub.Shown<SendMessagePage>();
+            lock (Guide.Shown)
+            {
+                Guide.Shown.Clear();
+            }
+
+            var back = await Hub.Open<YouProfilePageViewModel>(c => c.GoBack());
+            await Hub.OnUI(() => back.RemoveFriend.Execute(null));
+            await Hub.ShownBox(Resource.NetworkUnavailableNotification);
+            Assert.Equal(FriendState.Friend, await Hub.OnUI(() => back.FriendshipStatus));
+
+            DeviceNetworkInformation.SetNetworkAvailable(true);
+            await AssertCoralQueenGotNothing();
+        }
+
+        /// <summary>Coral Queen's phone shows only the one message she was seeded with.</summary>
+        private static async Task AssertCoralQueenGotNothing()
+        {
+            var theirs = await Hub.StartAt<FriendsSummaryPageViewModel>(c => c.NavigateToFriendsSummaryMessages(), "Coral Queen", keepServer: true);
+            await Hub.Loaded(theirs.MessagesViewModel);
+            Assert.Single(await Hub.OnUI(() => theirs.MessagesViewModel.MessageSummaryList.ToList()));
+        }
+    }
+}
