@@ -196,9 +196,9 @@ namespace ServiceStandIn
                     return Error(400, InvalidArgument);
                 }
 
-                // Each recipient is "gamertag:<tag>" or "email:<address>" (no e-mail gamers here).
+                // A recipient may be marked "gamertag:<tag>" (or "email:<address>": no such gamer here).
                 var recipients = invite.Recipients.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries)
-                    .Select(r => r.Trim().StartsWith("gamertag:", StringComparison.OrdinalIgnoreCase) ? this.Named(r.Trim().Substring("gamertag:".Length)) : null).ToList();
+                    .Select(r => this.Named(r.Trim().StartsWith("gamertag:", StringComparison.OrdinalIgnoreCase) ? r.Trim().Substring("gamertag:".Length) : r)).ToList();
                 if (recipients.Any(r => r == null))
                 {
                     return Error(404, GamertagDoesNotExist);
