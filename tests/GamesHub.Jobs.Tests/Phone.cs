@@ -60,16 +60,23 @@ namespace GamesHub.Jobs.Tests
 
         /// <summary>
         /// Starts the app as the phone does with this link (a page or a /Protocol deep link) as its
-        /// first navigation; returns the page the frame shows.
+        /// first navigation; returns the page the frame shows. Signed in as the seed gamer unless
+        /// <paramref name="gamertag"/> names another; the server is seeded afresh unless
+        /// <paramref name="keepServer"/> (another gamer's phone then sees what the last one did).
         /// </summary>
-        public static async Task<PageBase> StartAt(Uri link, string signInState = "SignedIn")
+        public static async Task<PageBase> StartAt(Uri link, string signInState = "SignedIn", string gamertag = null, bool keepServer = false)
         {
             // A fresh install: nothing kept from an earlier start.
             await Until(() => Uninstall(), "the app's data is removed");
             IsolatedStorageSettings.Reset();
             Environment.SetEnvironmentVariable(SignInState, signInState);
+            Environment.SetEnvironmentVariable("GAMESHUB_GAMERTAG", gamertag);
             Microsoft.Phone.Net.NetworkInformation.DeviceNetworkInformation.SetNetworkAvailable(true);
-            StandInServer.Reset();
+            if (!keepServer)
+            {
+                StandInServer.Reset();
+            }
+
             Guide.Answer = null;
             Guide.Shown.Clear();
 

@@ -3,6 +3,7 @@ namespace GamesHub.Social.Tests
     using System.Linq;
     using System.Threading.Tasks;
     using GamesHub.Contracts;
+    using GamesHub.Jobs.Tests;
     using GamesHub.View;
     using GamesHub.ViewModel;
     using Microsoft.Phone.Net.NetworkInformation;
@@ -20,16 +21,16 @@ namespace GamesHub.Social.Tests
         public async Task AnEmptyGamertagOrMessageIsRefusedBeforeAnythingIsSent()
         {
             var find = await Hub.StartAt<FindAFriendPageViewModel>(c => c.NavigateToFindAFriend());
-            await Hub.OnUI(() =>
+            await Phone.OnUI(() =>
             {
                 find.GamerTag = "   ";
                 find.Search.Execute(null);
             });
             await Hub.ShownBox(Resource.FindAFriendPage_InvalidGamerTagMessage);
-            await Hub.Until(() => find.IsUserInputNeeded, "the page takes input again");
+            await Phone.Until(() => find.IsUserInputNeeded, "the page takes input again");
 
-            var send = await Hub.Open<SendMessageViewModel>(c => c.NavigateToSendMessage("Coral Queen"));
-            await Hub.OnUI(() =>
+            var send = await Phone.Open<SendMessageViewModel>(c => c.NavigateToSendMessage("Coral Queen"));
+            await Phone.OnUI(() =>
             {
                 send.MessageText = " ";
                 Assert.False(send.IsSendable);
@@ -42,7 +43,7 @@ namespace GamesHub.Social.Tests
         public async Task AnUnknownGamertagIsReportedFromTheServicesError()
         {
             var find = await Hub.StartAt<FindAFriendPageViewModel>(c => c.NavigateToFindAFriend());
-            await Hub.OnUI(() =>
+            await Phone.OnUI(() =>
             {
                 find.GamerTag = "Nobody Here";
                 find.Search.Execute(null);
@@ -50,8 +51,8 @@ namespace GamesHub.Social.Tests
             await Hub.ShownBox(Resource.FindAFriendPage_InvalidGamerTagMessage);
             await Hub.Shown<FindAFriendPage>();
 
-            var send = await Hub.Open<SendMessageViewModel>(c => c.NavigateToSendMessage("Nobody Here"));
-            await Hub.OnUI(() =>
+            var send = await Phone.Open<SendMessageViewModel>(c => c.NavigateToSendMessage("Nobody Here"));
+            await Phone.OnUI(() =>
             {
                 send.MessageText = "Hello?";
                 send.PerformSendMessage();
@@ -65,12 +66,12 @@ namespace GamesHub.Social.Tests
         {
             var summary = await Hub.StartAt<FriendsSummaryPageViewModel>(c => c.NavigateToFriendsSummaryMessages());
             await Hub.Loaded(summary.MessagesViewModel);
-            MessageSummary first = await Hub.OnUI(() => summary.MessagesViewModel.MessageSummaryList.First());
-            var detail = await Hub.Open<MessageDetailViewModel>(c => summary.MessagesViewModel.NavigateToMessageDetail.Execute(first));
+            MessageSummary first = await Phone.OnUI(() => summary.MessagesViewModel.MessageSummaryList.First());
+            var detail = await Phone.Open<MessageDetailViewModel>(c => summary.MessagesViewModel.NavigateToMessageDetail.Execute(first));
             await Hub.Loaded(detail);
 
             ServiceStandIn.StandInServer.FailNext("/uds-part.xboxlive.com/message.svc/delete");
-            await Hub.OnUI(() => detail.DeleteMessage());
+            await Phone.OnUI(() => detail.DeleteMessage());
             await Hub.ShownBox(Resource.MessageDetailPage_DeleteMessage_Error);
             await Hub.Shown<MessageDetailPage>();
         }
@@ -79,11 +80,11 @@ namespace GamesHub.Social.Tests
         public async Task WithoutNetworkNothingIsSentAndTheUserIsTold()
         {
             var profile = await Hub.StartAt<YouProfilePageViewModel>(c => c.NavigateToYouProfilePage("Coral Queen"));
-            await Hub.Until(() => profile.IsActive && profile.FriendshipStatus == FriendState.Friend, "the profile shows a friend");
-            var send = await Hub.Open<SendMessageViewModel>(c => profile.NavigateToSendMessagePage.Execute(null));
+            await Phone.Until(() => profile.IsActive && profile.FriendshipStatus == FriendState.Friend, "the profile shows a friend");
+            var send = await Phone.Open<SendMessageViewModel>(c => profile.NavigateToSendMessagePage.Execute(null));
             DeviceNetworkInformation.SetNetworkAvailable(false);
 
-            await Hub.OnUI(() =>
+            await Phone.OnUI(() =>
             {
                 send.MessageText = "Are you there?";
                 send.PerformSendMessage();
@@ -95,10 +96,10 @@ namespace GamesHub.Social.Tests
                 Guide.Shown.Clear();
             }
 
-            var back = await Hub.Open<YouProfilePageViewModel>(c => c.GoBack());
-            await Hub.OnUI(() => back.RemoveFriend.Execute(null));
+            var back = await Phone.Open<YouProfilePageViewModel>(c => c.GoBack());
+            await Phone.OnUI(() => back.RemoveFriend.Execute(null));
             await Hub.ShownBox(Resource.NetworkUnavailableNotification);
-            Assert.Equal(FriendState.Friend, await Hub.OnUI(() => back.FriendshipStatus));
+            Assert.Equal(FriendState.Friend, await Phone.OnUI(() => back.FriendshipStatus));
 
             DeviceNetworkInformation.SetNetworkAvailable(true);
             await AssertCoralQueenGotNothing();
@@ -109,7 +110,7 @@ namespace GamesHub.Social.Tests
         {
             var theirs = await Hub.StartAt<FriendsSummaryPageViewModel>(c => c.NavigateToFriendsSummaryMessages(), "Coral Queen", keepServer: true);
             await Hub.Loaded(theirs.MessagesViewModel);
-            Assert.Single(await Hub.OnUI(() => theirs.MessagesViewModel.MessageSummaryList.ToList()));
+            Assert.Single(await Phone.OnUI(() => theirs.MessagesViewModel.MessageSummaryList.ToList()));
         }
     }
 }

@@ -4,6 +4,7 @@ namespace GamesHub.Social.Tests
     using System.Threading.Tasks;
     using System.Windows.Input;
     using GamesHub.Contracts;
+    using GamesHub.Jobs.Tests;
     using GamesHub.View;
     using GamesHub.ViewModel;
     using Toolkit.Common;
@@ -20,17 +21,15 @@ namespace GamesHub.Social.Tests
         public async Task FindAGamerOpensTheirProfile()
         {
             var find = await Hub.StartAt<FindAFriendPageViewModel>(c => c.NavigateToFindAFriend());
-            await Hub.OnUI(() =>
+            await Phone.OnUI(() =>
             {
                 find.GamerTag = "Quiet Fox";
                 find.Search.Execute(null);
             });
-            await Hub.Navigated();
 
-            var page = await Hub.Shown<YouProfilePage>();
-            var profile = await Hub.OnUI(() => (YouProfilePageViewModel)page.DataContext);
+            var profile = await Phone.Next<YouProfilePageViewModel>();
             await Hub.Loaded(profile);
-            Assert.Equal("Quiet Fox", await Hub.OnUI(() => profile.YouGamer.GamerTag));
+            Assert.Equal("Quiet Fox", await Phone.OnUI(() => profile.YouGamer.GamerTag));
         }
 
         [Fact]
@@ -39,7 +38,7 @@ namespace GamesHub.Social.Tests
             var profile = await Hub.StartAt<YouProfilePageViewModel>(c => c.NavigateToYouProfilePage("Coral Queen"));
             await Shows(profile, FriendState.Friend);
 
-            await Hub.OnUI(() =>
+            await Phone.OnUI(() =>
             {
                 Assert.Equal("Coral Queen", profile.YouGamer.GamerTag);
                 Assert.False(string.IsNullOrEmpty(profile.YouGamer.Motto));
@@ -60,10 +59,10 @@ namespace GamesHub.Social.Tests
 
             await Shows(profile, before);
 
-            await Hub.OnUI(() => ((ICommand)typeof(YouProfilePageViewModel).GetProperty(command).GetValue(profile)).Execute(null));
+            await Phone.OnUI(() => ((ICommand)typeof(YouProfilePageViewModel).GetProperty(command).GetValue(profile)).Execute(null));
 
             // The page reads the state back from the server's friend list after the command.
-            await Hub.Until(() => profile.FriendshipStatus == after, command + " shows " + after);
+            await Phone.Until(() => profile.FriendshipStatus == after, command + " shows " + after);
         }
 
         [Fact]
@@ -73,14 +72,14 @@ namespace GamesHub.Social.Tests
             var friends = summary.FriendsViewModel;
             await Hub.Loaded(friends);
 
-            await Hub.OnUI(() =>
+            await Phone.OnUI(() =>
             {
                 Assert.Equal(new[] { "Coral Queen", "Turbo Otter" }, friends.OnlineFriendProfiles.Concat(friends.OfflineFriendProfiles).Select(f => f.ProfileEx.GamerTag).OrderBy(t => t));
                 Assert.Equal("Quiet Fox", Assert.Single(friends.RequestedFriendProfiles).ProfileEx.GamerTag);
                 Assert.Equal("Little Comet", Assert.Single(friends.PendingFriendProfiles).ProfileEx.GamerTag);
             });
 
-            var profile = await Hub.Open<YouProfilePageViewModel>(c => friends.NavigateToFriendProfile.Execute(friends.OfflineFriendProfiles.Concat(friends.OnlineFriendProfiles).First(f => f.ProfileEx.GamerTag == "Turbo Otter").ProfileEx));
+            var profile = await Phone.Open<YouProfilePageViewModel>(c => friends.NavigateToFriendProfile.Execute(friends.OfflineFriendProfiles.Concat(friends.OnlineFriendProfiles).First(f => f.ProfileEx.GamerTag == "Turbo Otter").ProfileEx));
             Assert.Equal("Turbo Otter", profile.YouGamerTag);
         }
 
@@ -89,18 +88,18 @@ namespace GamesHub.Social.Tests
         {
             var profile = await Hub.StartAt<YouProfilePageViewModel>(c => c.NavigateToYouProfilePage("Coral Queen"));
             var compare = profile.CompareAchievementsViewModel;
-            await Hub.Until(() => compare.CompareGameInfoList.Any(g => g.GameTitle == "Harbour Racer"), "the games compare");
+            await Phone.Until(() => compare.CompareGameInfoList.Any(g => g.GameTitle == "Harbour Racer"), "the games compare");
 
-            CompareGameInfoViewModel harbour = await Hub.OnUI(() => compare.CompareGameInfoList.First(g => g.GameTitle == "Harbour Racer"));
-            await Hub.OnUI(() =>
+            CompareGameInfoViewModel harbour = await Phone.OnUI(() => compare.CompareGameInfoList.First(g => g.GameTitle == "Harbour Racer"));
+            await Phone.OnUI(() =>
             {
                 Assert.NotNull(harbour.CurrentGamerGameInfo);
                 Assert.NotNull(harbour.FriendGameInfo);
             });
 
-            var achievements = await Hub.Open<CompareGameAchievementsPageViewModel>(c => compare.NavigateToCompareAchievementsPage.Execute(harbour.GameInfo));
+            var achievements = await Phone.Open<CompareGameAchievementsPageViewModel>(c => compare.NavigateToCompareAchievementsPage.Execute(harbour.GameInfo));
             await Hub.Loaded(achievements);
-            await Hub.OnUI(() =>
+            await Phone.OnUI(() =>
             {
                 Assert.Equal("Harbour Racer", achievements.GameTitle);
                 Assert.NotEmpty(achievements.CompareGameAchievementsInfoList);
@@ -114,11 +113,9 @@ namespace GamesHub.Social.Tests
         {
             var profile = await Hub.StartAt<YouProfilePageViewModel>(c => c.NavigateToYouProfilePage("Coral Queen"));
             await Hub.Loaded(profile);
-            GameInfo harbour = await Hub.OnUI(() => profile.YouGamer.RecentGames.First(g => g.Name == "Harbour Racer"));
+            GameInfo harbour = await Phone.OnUI(() => profile.YouGamer.RecentGames.First(g => g.Name == "Harbour Racer"));
 
-            await Hub.OnUI(() => profile.NavigateToGameDetails.Execute(harbour));
-            await Hub.Until(() => Hub.Launches.Launched.Count > 0, "a game was launched");
-            Assert.Equal("{2e3d5b46-faff-5019-bb70-042c58677c22} ", Hub.Launches.Launched.Single());
+            Assert.Equal("{2e3d5b46-faff-5019-bb70-042c58677c22} ", await Hub.Launch(() => profile.NavigateToGameDetails.Execute(harbour)));
         }
 
         /// <summary>
@@ -127,7 +124,7 @@ namespace GamesHub.Social.Tests
         /// </summary>
         private static Task Shows(YouProfilePageViewModel profile, FriendState state)
         {
-            return Hub.Until(() => profile.IsActive && profile.CurrentState == ViewModelState.ValidContentState && profile.YouGamer != null && profile.FriendshipStatus == state, "the page shows " + state);
+            return Phone.Until(() => profile.IsActive && profile.CurrentState == ViewModelState.ValidContentState && profile.YouGamer != null && profile.FriendshipStatus == state, "the page shows " + state);
         }
     }
 }

@@ -3,6 +3,7 @@ namespace GamesHub.Social.Tests
     using System.Linq;
     using System.Threading.Tasks;
     using GamesHub.Contracts;
+    using GamesHub.Jobs.Tests;
     using GamesHub.View;
     using GamesHub.ViewModel;
     using Microsoft.Xna.Framework.GamerServices;
@@ -21,8 +22,8 @@ namespace GamesHub.Social.Tests
         {
             var messages = await OpenMessages();
 
-            Assert.Equal(new[] { "Coral Queen", "Turbo Otter", "Quiet Fox" }, await Hub.OnUI(() => messages.MessageSummaryList.Select(m => m.SenderGamertag).ToArray()));
-            Assert.False(await Hub.OnUI(() => messages.ContentIsEmpty));
+            Assert.Equal(new[] { "Coral Queen", "Turbo Otter", "Quiet Fox" }, await Phone.OnUI(() => messages.MessageSummaryList.Select(m => m.SenderGamertag).ToArray()));
+            Assert.False(await Phone.OnUI(() => messages.ContentIsEmpty));
         }
 
         [Fact]
@@ -31,7 +32,7 @@ namespace GamesHub.Social.Tests
             var detail = await OpenMessage("Coral Queen");
             await Hub.Loaded(detail);
 
-            await Hub.OnUI(() =>
+            await Phone.OnUI(() =>
             {
                 Assert.Equal(CoralQueensMessage, detail.MessageSummary.MessageDetails.MessageBody);
                 Assert.True(detail.MessageSummary.HasBeenRead);
@@ -45,8 +46,8 @@ namespace GamesHub.Social.Tests
             await Hub.Loaded(detail);
 
             var messages = await BackToTheList(() => detail.DeleteMessage());
-            await Hub.Until(() => !messages.MessageSummaryList.Any(m => m.SenderGamertag == "Coral Queen"), "the list drops the message");
-            Assert.Equal(2, await Hub.OnUI(() => messages.MessageSummaryList.Count));
+            await Phone.Until(() => !messages.MessageSummaryList.Any(m => m.SenderGamertag == "Coral Queen"), "the list drops the message");
+            Assert.Equal(2, await Phone.OnUI(() => messages.MessageSummaryList.Count));
         }
 
         [Fact]
@@ -56,22 +57,22 @@ namespace GamesHub.Social.Tests
             await Hub.Loaded(detail);
 
             var messages = await BackToTheList(() => detail.BlockSender());
-            await Hub.Until(() => !messages.MessageSummaryList.Any(m => m.SenderGamertag == "Turbo Otter"), "the list drops the sender");
+            await Phone.Until(() => !messages.MessageSummaryList.Any(m => m.SenderGamertag == "Turbo Otter"), "the list drops the sender");
         }
 
         [Fact]
         public async Task SendingToAPickedRecipientReachesTheirMessageList()
         {
             await OpenMessages();
-            var send = await Hub.Open<SendMessageViewModel>(c => MessageListViewModel.NavigateToSendMessagePage());
-            var recipients = await Hub.Open<RecipientListViewModel>(c => send.AddRecipient.Execute(null));
+            var send = await Phone.Open<SendMessageViewModel>(c => MessageListViewModel.NavigateToSendMessagePage());
+            var recipients = await Phone.Open<RecipientListViewModel>(c => send.AddRecipient.Execute(null));
             await Hub.Loaded(recipients);
 
-            ProfileEx coral = await Hub.OnUI(() => recipients.Friends.Single(f => f.GamerTag == "Coral Queen"));
-            Assert.Same(send, await Hub.Open<SendMessageViewModel>(c => recipients.SelectRecipient.Execute(coral)));
-            Assert.Equal("Coral Queen; ", await Hub.OnUI(() => send.Recipients));
+            ProfileEx coral = await Phone.OnUI(() => recipients.Friends.Single(f => f.GamerTag == "Coral Queen"));
+            Assert.Same(send, await Phone.Open<SendMessageViewModel>(c => recipients.SelectRecipient.Execute(coral)));
+            Assert.Equal("Coral Queen; ", await Phone.OnUI(() => send.Recipients));
 
-            await SendAndArrive(send, "Coral Queen", "See you on the pier at eight.");
+            await SendAndArrive<FriendsSummaryPageViewModel>(send, "Coral Queen", "See you on the pier at eight.");
         }
 
         [Fact]
@@ -79,10 +80,10 @@ namespace GamesHub.Social.Tests
         {
             var detail = await OpenMessage("Coral Queen");
             await Hub.Loaded(detail);
-            var send = await Hub.Open<SendMessageViewModel>(c => detail.ReplyToMessage());
-            Assert.Equal("Coral Queen", await Hub.OnUI(() => send.Recipients));
+            var send = await Phone.Open<SendMessageViewModel>(c => detail.ReplyToMessage());
+            Assert.Equal("Coral Queen", await Phone.OnUI(() => send.Recipients));
 
-            await SendAndArrive(send, "Coral Queen", "You're on.");
+            await SendAndArrive<MessageDetailViewModel>(send, "Coral Queen", "You're on.");
         }
 
         private static async Task<MessageListViewModel> OpenMessages()
@@ -95,33 +96,30 @@ namespace GamesHub.Social.Tests
         private static async Task<MessageDetailViewModel> OpenMessage(string sender)
         {
             var messages = await OpenMessages();
-            MessageSummary summary = await Hub.OnUI(() => messages.MessageSummaryList.First(m => m.SenderGamertag == sender));
-            return await Hub.Open<MessageDetailViewModel>(c => messages.NavigateToMessageDetail.Execute(summary));
+            MessageSummary summary = await Phone.OnUI(() => messages.MessageSummaryList.First(m => m.SenderGamertag == sender));
+            return await Phone.Open<MessageDetailViewModel>(c => messages.NavigateToMessageDetail.Execute(summary));
         }
 
         /// <summary>Runs a detail page's action, which confirms and goes back to the list.</summary>
         private static async Task<MessageListViewModel> BackToTheList(System.Action action)
         {
-            await Hub.OnUI(action);
-            await Hub.Navigated();
-            var page = await Hub.Shown<FriendsSummaryPage>();
-            return await Hub.OnUI(() => ((FriendsSummaryPageViewModel)page.DataContext).MessagesViewModel);
+            await Phone.OnUI(action);
+            return (await Phone.Next<FriendsSummaryPageViewModel>()).MessagesViewModel;
         }
 
-        /// <summary>Sends, sees the page go back, then reads the recipient's list on their phone.</summary>
-        private static async Task SendAndArrive(SendMessageViewModel send, string recipient, string text)
+        /// <summary>Sends, sees the page go back to the one it came from, then reads the recipient's list on their phone.</summary>
+        private static async Task SendAndArrive<TBack>(SendMessageViewModel send, string recipient, string text)
         {
-            await Hub.OnUI(() =>
+            await Phone.OnUI(() =>
             {
                 send.MessageText = text;
                 send.PerformSendMessage();
             });
-            await Hub.Navigated();
-            Assert.IsNotType<SendMessagePage>(await Hub.Shown<PageBase>());
+            await Phone.Next<TBack>();
 
             var summary = await Hub.StartAt<FriendsSummaryPageViewModel>(c => c.NavigateToFriendsSummaryMessages(), recipient, keepServer: true);
             await Hub.Loaded(summary.MessagesViewModel);
-            Assert.Contains(await Hub.OnUI(() => summary.MessagesViewModel.MessageSummaryList.ToList()), m => m.SenderGamertag == "GamesHubPlayer" && m.Subject == text);
+            Assert.Contains(await Phone.OnUI(() => summary.MessagesViewModel.MessageSummaryList.ToList()), m => m.SenderGamertag == "GamesHubPlayer" && m.Subject == text);
         }
     }
 }

@@ -4,6 +4,7 @@ namespace GamesHub.Social.Tests
     using System.Linq;
     using System.Threading.Tasks;
     using GamesHub.Contracts;
+    using GamesHub.Jobs.Tests;
     using GamesHub.Model;
     using GamesHub.View;
     using GamesHub.ViewModel;
@@ -25,7 +26,7 @@ namespace GamesHub.Social.Tests
         {
             await Hub.Start();
 
-            string[] shown = await Hub.OnUI(() => Hub.Main.NotificationsViewModel.NotificationTiles.Select(t => t.GetType().Name + " " + t.SenderGamertag).ToArray());
+            string[] shown = await Phone.OnUI(() => Hub.Main.NotificationsViewModel.NotificationTiles.Select(t => t.GetType().Name + " " + t.SenderGamertag).ToArray());
             Assert.Equal(
                 new[] { "YourTurnNotificationTile Coral Queen", "YourTurnNotificationTile Turbo Otter", "MessageNotificationTile Coral Queen", "FriendRequestNotificationTile Quiet Fox" },
                 shown);
@@ -37,33 +38,29 @@ namespace GamesHub.Social.Tests
             await Hub.Start();
             NotificationTileBase turn = await Tile("Turbo Otter", "YourTurnNotificationTile");
 
-            await Hub.OnUI(() => turn.PressedCommand.Execute(null));
-            await Hub.Until(() => Hub.Launches.Launched.Count > 0, "the game was launched");
-            Assert.Equal(TinyTactics + " ?SessionID=session-tactics-7", Hub.Launches.Launched.Single());
+            Assert.Equal(TinyTactics + " ?SessionID=session-tactics-7", await Hub.Launch(() => turn.PressedCommand.Execute(null)));
 
             // The next refresh tells the server the turn was seen, then reads the list back.
-            NotificationsManager manager = await Hub.OnUI(() => Container.Instance.ModelManagerService().NotificationsManager);
-            NotificationList before = await await Hub.OnUI(() => manager.GetCurrentData());
-            await Hub.OnUI(() => Hub.Main.NotificationsViewModel.ManualRefreshCommand.Execute(null));
-            await Hub.Until(() => manager.GetCurrentData().Result != before, "the list is read back");
-            NotificationList after = await await Hub.OnUI(() => manager.GetCurrentData());
+            NotificationsManager manager = await Phone.OnUI(() => Container.Instance.ModelManagerService().NotificationsManager);
+            NotificationList before = await await Phone.OnUI(() => manager.GetCurrentData());
+            await Phone.OnUI(() => Hub.Main.NotificationsViewModel.ManualRefreshCommand.Execute(null));
+            await Phone.Until(() => manager.GetCurrentData().Result != before, "the list is read back");
+            NotificationList after = await await Phone.OnUI(() => manager.GetCurrentData());
             Assert.Equal(NotificationStatus.Read, after.Single(n => n.From.GamerTag == "Turbo Otter").Status);
-            Assert.DoesNotContain(await Hub.OnUI(() => Hub.Main.NotificationsViewModel.NotificationTiles.ToList()), t => t.SenderGamertag == "Turbo Otter");
+            Assert.DoesNotContain(await Phone.OnUI(() => Hub.Main.NotificationsViewModel.NotificationTiles.ToList()), t => t.SenderGamertag == "Turbo Otter");
         }
 
         [Fact]
         public async Task AnInvitationOpensWithItsGameAndSenderAndPlaysInItsSession()
         {
             var details = await OpenInvitation();
-            await Hub.OnUI(() =>
+            await Phone.OnUI(() =>
             {
                 Assert.Contains("Harbour Racer", details.InviteMessageBody);
                 Assert.Equal("Coral Queen", details.InvitationNotification.From.GamerTag);
-                details.PlayGame();
             });
 
-            await Hub.Until(() => Hub.Launches.Launched.Count > 0, "the game was launched");
-            Assert.Equal(HarbourRacer + " ?SessionID=session-harbour-1", Hub.Launches.Launched.Single());
+            Assert.Equal(HarbourRacer + " ?SessionID=session-harbour-1", await Hub.Launch(() => details.PlayGame()));
         }
 
         [Fact]
@@ -71,10 +68,9 @@ namespace GamesHub.Social.Tests
         {
             var details = await OpenInvitation();
 
-            await Hub.OnUI(() => details.DeleteInvitation());
-            await Hub.Navigated();
-            await Hub.Shown<MainPage>();
-            await Hub.Until(() => Hub.Main.NotificationsViewModel.NotificationTiles.Count == 3 && !Hub.Main.NotificationsViewModel.NotificationTiles.OfType<GameNotificationTile>().Any(t => t.SenderGamertag == "Coral Queen"), "the hub drops the invitation");
+            await Phone.OnUI(() => details.DeleteInvitation());
+            await Phone.Next<MainViewModel>();
+            await Phone.Until(() => Hub.Main.NotificationsViewModel.NotificationTiles.Count == 3 && !Hub.Main.NotificationsViewModel.NotificationTiles.OfType<GameNotificationTile>().Any(t => t.SenderGamertag == "Coral Queen"), "the hub drops the invitation");
         }
 
         [Fact]
@@ -83,46 +79,46 @@ namespace GamesHub.Social.Tests
             await Hub.Start();
             NotificationTileBase request = await Tile("Quiet Fox", "FriendRequestNotificationTile");
 
-            var profile = await Hub.Open<YouProfilePageViewModel>(c => request.PressedCommand.Execute(null));
-            await Hub.Until(() => profile.IsActive && profile.YouGamer != null && profile.FriendshipStatus == FriendState.PendingReceive, "the request is shown");
+            var profile = await Phone.Open<YouProfilePageViewModel>(c => request.PressedCommand.Execute(null));
+            await Phone.Until(() => profile.IsActive && profile.YouGamer != null && profile.FriendshipStatus == FriendState.PendingReceive, "the request is shown");
 
-            await Hub.OnUI(() => profile.AcceptRequest.Execute(null));
-            await Hub.Until(() => profile.FriendshipStatus == FriendState.Friend, "Quiet Fox is a friend");
+            await Phone.OnUI(() => profile.AcceptRequest.Execute(null));
+            await Phone.Until(() => profile.FriendshipStatus == FriendState.Friend, "Quiet Fox is a friend");
         }
 
         [Fact]
         public async Task AnInviteLinkFromAGameSendsTheInvitationToAPickedFriend()
         {
             string link = "xboxgames:/invite?productId=" + Uri.EscapeDataString(HarbourRacer) + "&gameId=1297287000&sessionId=race-42";
-            PageBase page = await Hub.StartAt(new Uri("/Protocol?encodedLaunchUri=" + Uri.EscapeDataString(link), UriKind.Relative));
-            var invite = await Hub.OnUI(() => Assert.IsType<GameInvitationSendPageViewModel>(page.DataContext));
-            await Hub.Until(() => invite.MessageText != null && invite.MessageText.Contains("Harbour Racer"), "the page names the game");
+            PageBase page = await Phone.StartAt(new Uri("/Protocol?encodedLaunchUri=" + Uri.EscapeDataString(link), UriKind.Relative));
+            var invite = await Phone.OnUI(() => Assert.IsType<GameInvitationSendPageViewModel>(page.DataContext));
+            await Phone.Until(() => invite.MessageText != null && invite.MessageText.Contains("Harbour Racer"), "the page names the game");
 
-            var recipients = await Hub.Open<RecipientListViewModel>(c => invite.AddRecipient.Execute(null));
+            var recipients = await Phone.Open<RecipientListViewModel>(c => invite.AddRecipient.Execute(null));
             await Hub.Loaded(recipients);
-            ProfileEx turbo = await Hub.OnUI(() => recipients.Friends.Single(f => f.GamerTag == "Turbo Otter"));
-            await Hub.Open<GameInvitationSendPageViewModel>(c => recipients.SelectRecipient.Execute(turbo));
+            ProfileEx turbo = await Phone.OnUI(() => recipients.Friends.Single(f => f.GamerTag == "Turbo Otter"));
+            await Phone.Open<GameInvitationSendPageViewModel>(c => recipients.SelectRecipient.Execute(turbo));
 
-            await Hub.OnUI(() => invite.SendInvite());
-            await Hub.Until(() => System.Windows.Application.Current.IsTerminated, "the app closes after sending");
+            await Phone.OnUI(() => invite.SendInvite());
+            await Phone.Until(() => System.Windows.Application.Current.IsTerminated, "the app closes after sending");
 
             // On Turbo Otter's phone the hub shows the invitation.
             await Hub.Start("Turbo Otter", keepServer: true);
-            Assert.Contains(await Hub.OnUI(() => Hub.Main.NotificationsViewModel.NotificationTiles.OfType<GameNotificationTile>().ToList()), t => t.SenderGamertag == "GamesHubPlayer" && t.NotificationSource == "Harbour Racer");
+            Assert.Contains(await Phone.OnUI(() => Hub.Main.NotificationsViewModel.NotificationTiles.OfType<GameNotificationTile>().ToList()), t => t.SenderGamertag == "GamesHubPlayer" && t.NotificationSource == "Harbour Racer");
         }
 
         private static Task<NotificationTileBase> Tile(string sender, string kind)
         {
-            return Hub.OnUI(() => Hub.Main.NotificationsViewModel.NotificationTiles.Single(t => t.SenderGamertag == sender && t.GetType().Name == kind));
+            return Phone.OnUI(() => Hub.Main.NotificationsViewModel.NotificationTiles.Single(t => t.SenderGamertag == sender && t.GetType().Name == kind));
         }
 
         /// <summary>Opens the details page of Coral Queen's Harbour Racer invitation, as the hub holds it.</summary>
         private static async Task<GameInvitationDetailsPageViewModel> OpenInvitation()
         {
             await Hub.Start();
-            NotificationList held = await await Hub.OnUI(() => Container.Instance.ModelManagerService().NotificationsManager.GetCurrentData());
+            NotificationList held = await await Phone.OnUI(() => Container.Instance.ModelManagerService().NotificationsManager.GetCurrentData());
             InvitationNotification invitation = held.Single(n => n.From.GamerTag == "Coral Queen" && n.GameDisplayName == "Harbour Racer");
-            return await Hub.Open<GameInvitationDetailsPageViewModel>(c => c.NavigateToGameInvitationDetails(invitation));
+            return await Phone.Open<GameInvitationDetailsPageViewModel>(c => c.NavigateToGameInvitationDetails(invitation));
         }
     }
 }
