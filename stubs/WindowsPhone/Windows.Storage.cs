@@ -64,8 +64,6 @@ namespace Windows.Storage
 
     public interface IStorageFile : IStorageItem
     {
-        string FileType { get; }
-
         string ContentType { get; }
     }
 
@@ -82,8 +80,6 @@ namespace Windows.Storage
         IAsyncOperation<IReadOnlyList<IStorageItem>> GetItemsAsync();
 
         IAsyncOperation<IReadOnlyList<StorageFile>> GetFilesAsync();
-
-        IAsyncOperation<IReadOnlyList<StorageFolder>> GetFoldersAsync();
     }
 
     /// <summary>Common part of files and folders: a path on disk.</summary>
@@ -154,11 +150,6 @@ namespace Windows.Storage
         {
         }
 
-        public string FileType
-        {
-            get { return global::System.IO.Path.GetExtension(this.Path); }
-        }
-
         public string ContentType
         {
             get { return string.Empty; }
@@ -172,19 +163,6 @@ namespace Windows.Storage
         public override FileAttributes Attributes
         {
             get { return FileAttributes.Archive; }
-        }
-
-        public static IAsyncOperation<StorageFile> GetFileFromPathAsync(string path)
-        {
-            return Task.Run(() =>
-            {
-                if (!File.Exists(path))
-                {
-                    throw new FileNotFoundException("The file does not exist.", path);
-                }
-
-                return new StorageFile(global::System.IO.Path.GetFullPath(path));
-            }).AsAsyncOperation();
         }
 
         public override bool IsOfType(StorageItemTypes type)
@@ -218,19 +196,6 @@ namespace Windows.Storage
         public override FileAttributes Attributes
         {
             get { return FileAttributes.Directory; }
-        }
-
-        public static IAsyncOperation<StorageFolder> GetFolderFromPathAsync(string path)
-        {
-            return Task.Run(() =>
-            {
-                if (!Directory.Exists(path))
-                {
-                    throw new FileNotFoundException("The folder does not exist.", path);
-                }
-
-                return new StorageFolder(global::System.IO.Path.GetFullPath(path));
-            }).AsAsyncOperation();
         }
 
         public IAsyncOperation<StorageFile> CreateFileAsync(string desiredName)
@@ -347,11 +312,6 @@ namespace Windows.Storage
             return Task.Run(() => (IReadOnlyList<StorageFile>)Directory.GetFiles(this.Path).OrderBy(p => p, StringComparer.Ordinal).Select(p => new StorageFile(p)).ToList()).AsAsyncOperation();
         }
 
-        public IAsyncOperation<IReadOnlyList<StorageFolder>> GetFoldersAsync()
-        {
-            return Task.Run(() => (IReadOnlyList<StorageFolder>)Directory.GetDirectories(this.Path).OrderBy(p => p, StringComparer.Ordinal).Select(p => new StorageFolder(p)).ToList()).AsAsyncOperation();
-        }
-
         public override bool IsOfType(StorageItemTypes type)
         {
             return type == StorageItemTypes.Folder;
@@ -400,16 +360,6 @@ namespace Windows.Storage
         public StorageFolder LocalFolder
         {
             get { return new StorageFolder(WindowsPhone.DataFolder.LocalFolder); }
-        }
-
-        public StorageFolder TemporaryFolder
-        {
-            get { return Folder("Temp"); }
-        }
-
-        public StorageFolder RoamingFolder
-        {
-            get { return Folder("Roaming"); }
         }
 
         private static StorageFolder Folder(string name)
