@@ -196,7 +196,9 @@ namespace ServiceStandIn
                     return Error(400, InvalidArgument);
                 }
 
-                var recipients = invite.Recipients.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries).Select(r => this.Named(r.Trim())).ToList();
+                // A recipient may be marked "gamertag:<tag>" (or "email:<address>": no such gamer here).
+                var recipients = invite.Recipients.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries)
+                    .Select(r => this.Named(r.Trim().StartsWith("gamertag:", StringComparison.OrdinalIgnoreCase) ? r.Trim().Substring("gamertag:".Length) : r)).ToList();
                 if (recipients.Any(r => r == null))
                 {
                     return Error(404, GamertagDoesNotExist);
@@ -560,7 +562,7 @@ namespace ServiceStandIn
             return Xml(answer);
         }
 
-        /// <summary>profile?sectionFlags=&amp;gamerTag=: the friends section alone is a FullFriendList; other sections make a ProfileEx.</summary>
+        /// <summary>profile?sectionFlags=&amp;gamerTag=: the friends section alone is a FullFriendList; other sections make a ProfileEx (with the friends section: the confirmed friends).</summary>
         private Reply Profile(Gamer me, Call call)
         {
             long flags;
@@ -656,6 +658,12 @@ namespace ServiceStandIn
                 profile.IsParentallyControlled = gamer.Child;
                 profile.ParentalControlGroup = gamer.Child ? ParentalControlGroup.Child : ParentalControlGroup.None;
                 profile.ShowGamerProfile = gamer.Sharing;
+            }
+
+            if ((flags & 4) != 0)
+            {
+                profile.Friends = new XmlSerializableList<ProfileEx>();
+                profile.Friends.AddRange(this.gamers.Where(g => g != gamer && this.AreFriends(gamer, g)).Select(g => this.ToProfile(g, 1 | 32, gamer)));
             }
 
             if ((flags & 8) != 0)
