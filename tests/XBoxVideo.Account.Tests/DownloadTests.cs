@@ -5,7 +5,7 @@ namespace XBoxVideo.Account.Tests
     using XBoxVideo.ViewModel;
     using XBoxVideo.ViewModel.Enums;
     using Xunit;
-    using static AccountFixture;
+    using static XBoxVideo.Tests.VideoApp;
 
     /// <summary>
     /// Downloading an owned movie as its details page does once the licence step is past: the

@@ -8,7 +8,7 @@ namespace XBoxVideo.Account.Tests
     using XBoxVideo.ViewModel;
     using XBoxVideo.ViewModel.Helpers;
     using Xunit;
-    using static AccountFixture;
+    using static XBoxVideo.Tests.VideoApp;
 
     /// <summary>
     /// Playing, rating, feedback and the video hub's history, from the view models their pages

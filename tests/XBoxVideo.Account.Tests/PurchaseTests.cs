@@ -7,7 +7,7 @@ namespace XBoxVideo.Account.Tests
     using DaldaVan.ViewModel;
     using XBoxVideo.ViewModel;
     using Xunit;
-    using static AccountFixture;
+    using static XBoxVideo.Tests.VideoApp;
 
     /// <summary>
     /// Buying, renting, free videos and redeem codes, from the details and redeem view models

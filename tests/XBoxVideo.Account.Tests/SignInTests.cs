@@ -6,7 +6,7 @@ namespace XBoxVideo.Account.Tests
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
     using Xunit;
-    using static AccountFixture;
+    using static XBoxVideo.Tests.VideoApp;
 
     /// <summary>
     /// Sign-in and sign-out through the account page's LoginCommand: 001 with the stand-in

@@ -7,7 +7,7 @@ namespace XBoxVideo.Account.Tests
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
     using Xunit;
-    using static AccountFixture;
+    using static XBoxVideo.Tests.VideoApp;
 
     /// <summary>
     /// An account that has not accepted the terms of use is refused its service tokens; the terms

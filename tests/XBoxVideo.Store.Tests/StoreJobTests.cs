@@ -5,7 +5,7 @@ namespace XBoxVideo.Store.Tests
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
     using Xunit;
-    using static VideoApp;
+    using static XBoxVideo.Tests.VideoApp;
 
     /// <summary>
     /// The store jobs, each from MainViewModel as App creates it and the view model its page

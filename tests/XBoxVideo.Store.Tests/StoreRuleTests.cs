@@ -7,7 +7,7 @@ namespace XBoxVideo.Store.Tests
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
     using Xunit;
-    using static VideoApp;
+    using static XBoxVideo.Tests.VideoApp;
 
     /// <summary>
     /// The rules and error paths the store jobs rest on: no network, an empty search term, a

@@ -1,6 +1,3 @@
-// The tests share MainViewModel.Instance, the phone's statics and SERVICE_ROOT.
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
 namespace XBoxVideo.Views.Tests
 {
     using System;

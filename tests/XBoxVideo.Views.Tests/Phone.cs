@@ -3,21 +3,17 @@ namespace XBoxVideo.Views.Tests
     using System;
     using System.Collections.Concurrent;
     using System.Collections.Generic;
-    using System.IO;
     using System.Threading;
     using System.Threading.Tasks;
     using System.Windows;
     using System.Windows.Threading;
-    using Microsoft.Phone.Shell;
-    using ServiceStandIn;
-    using XBoxVideo.ViewModel;
+    using XBoxVideo.Tests;
     using XBoxVideo.WP;
     using Xunit;
 
     /// <summary>
-    /// The phone's part: the stand-in server (SERVICE_ROOT), a fresh data folder, App constructed,
-    /// Launching raised and the frame sent to the app's first page. Exceptions the UI thread does
-    /// not handle are kept.
+    /// The phone's part: the app started (VideoApp) and the frame sent to its first page.
+    /// Exceptions the UI thread does not handle are kept.
     /// </summary>
     internal static class Phone
     {
@@ -25,31 +21,19 @@ namespace XBoxVideo.Views.Tests
 
         private static readonly ConcurrentQueue<BasePage> Pages = new ConcurrentQueue<BasePage>();
 
-        public static App App { get; private set; }
-
         public static List<Exception> UIErrors { get; } = new List<Exception>();
 
         public static async Task<BasePage> Start()
         {
-            Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(Path.GetTempPath(), "XBoxVideoViewTests_" + Guid.NewGuid().ToString("N")));
-            Environment.SetEnvironmentVariable("SERVICE_ROOT", StandInServer.Start(0));
             Dispatcher.UnhandledException += (sender, e) => UIErrors.Add(e.ExceptionObject);
-            App = new App();
-            App.RootFrame.Navigated += (sender, e) =>
+            new VideoApp();
+            var frame = ((App)Application.Current).RootFrame;
+            frame.Navigated += (sender, e) =>
             {
                 Pages.Enqueue((BasePage)e.Content);
                 Navigations.Release();
             };
-            PhoneApplicationService.Current.RaiseLaunching();
-            var main = MainViewModel.Instance;
-            var until = DateTime.UtcNow.AddSeconds(20);
-            while (main.IsAppBusy || main.HomeViewModel.Recommendations.Collection.Count == 0 || main.AppSettings.HashEdsDetailsValue == null)
-            {
-                Assert.True(DateTime.UtcNow < until, "The app did not start.");
-                await Task.Delay(20);
-            }
-
-            return await Open(() => App.RootFrame.Navigate(new Uri("/BasePage.xaml", UriKind.Relative)));
+            return await Open(() => frame.Navigate(new Uri("/BasePage.xaml", UriKind.Relative)));
         }
 
         /// <summary>Runs a navigation on the UI thread and waits until the frame shows its page, loaded.</summary>

@@ -1,6 +1,7 @@
+// The tests share MainViewModel.Instance, the phone's statics and SERVICE_ROOT.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
-namespace XBoxVideo.Store.Tests
+namespace XBoxVideo.Tests
 {
     using System;
     using System.IO;
@@ -13,20 +14,21 @@ namespace XBoxVideo.Store.Tests
     using Xunit;
 
     /// <summary>
-    /// XBoxVideo started as the phone starts it, once for all tests: the stand-in server in-process
-    /// (SERVICE_ROOT), a fresh data folder, App constructed and Launching raised; ready once the home
-    /// page has loaded.
+    /// XBoxVideo started as the phone starts it, once for all tests of a project: the stand-in
+    /// server in-process (SERVICE_ROOT), a fresh data folder, App constructed and Launching
+    /// raised; ready once the home page has loaded and the field hashes are in.
     /// </summary>
-    public sealed class VideoApp : IDisposable
+    public sealed partial class VideoApp : IDisposable
     {
         public VideoApp()
         {
-            Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(Path.GetTempPath(), "XBoxVideoStoreTests_" + Guid.NewGuid().ToString("N")));
+            Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(Path.GetTempPath(), "XBoxVideoTests_" + Guid.NewGuid().ToString("N")));
             Environment.SetEnvironmentVariable("SERVICE_ROOT", StandInServer.Start(0));
             new App();
             PhoneApplicationService.Current.RaiseLaunching();
             Wait(() => !Main.IsAppBusy && Main.HomeViewModel.Recommendations.Collection.Count > 0
-                && Main.AppSettings.HashEdsDetailsValue != null && Main.AppSettings.HashEdsBrowseValue != null);
+                && Main.AppSettings.HashEdsDetailsValue != null && Main.AppSettings.HashEdsBrowseValue != null
+                && Main.AppSettings.HashPurchaseHistoryValue != null);
         }
 
         public static MainViewModel Main
@@ -34,7 +36,7 @@ namespace XBoxVideo.Store.Tests
             get { return MainViewModel.Instance; }
         }
 
-        /// <summary>Polls until the condition holds (fails after 20 s).</summary>
+        /// <summary>Polls until the condition holds (fails after 20 s), then lets the UI thread catch up.</summary>
         public static void Wait(Func<bool> condition)
         {
             var until = DateTime.UtcNow.AddSeconds(20);
