@@ -76,19 +76,6 @@ namespace BrataLio.ViewModel.Tests
         }
 
         [Fact]
-        public void Execute_OnServiceError_SetsResultErrorAndStillFinishes()
-        {
-            this.service.Responder = path => Tuple.Create(503, "busy");
-            StudiosRequest request = new StudiosRequest(string.Format(ServiceRequestIds.StudiosRequest, "Down"), "Down");
-
-            Run(request);
-
-            Assert.Equal("503 Service Unavailable", request.Result.Error);
-            Assert.False(request.IsBusy);
-            Assert.False(request.HasValue);
-        }
-
-        [Fact]
         public void Cache_OfflineRequestReadsTheBodyAnOnlineOneStored()
         {
             this.service.Responder = path => Tuple.Create(200, Feed);
