@@ -14,13 +14,10 @@ namespace XBoxVideo.WP.UserControls
         }
 
         /// <summary>
-        /// Whether the rating meter has been shown filling up.
+        /// Shows the rating meter filling up; nothing is drawn here.
         /// </summary>
-        public bool IsTomatoMeterAnimated { get; private set; }
-
         public void AnimateTomatoMeter()
         {
-            IsTomatoMeterAnimated = true;
         }
     }
 
