@@ -940,7 +940,7 @@ namespace XBoxVideo.WP.Views
         private void CheckHeartBeat()
         {
             string authorizationHeaderValue = string.Format("XBL3.0 x={0};{1}", MainViewModel.Instance.AuthenticatedUser.XSTSLicensingToken.DisplayClaims.Xui[0].Uhs, MainViewModel.Instance.AuthenticatedUser.XSTSLicensingToken.Token);
-            WebRequestHelper geoRequestHelper = new WebRequestHelper(RequestMethod.PUT, ContentType.Json);
+            WebRequestHelper geoRequestHelper = new WebRequestHelper(RequestMethod.PUT, ContentType.JSON);
             geoRequestHelper.Request = leaseLicenseUrl;
             geoRequestHelper.AcceptHeaderRequired = true;
             geoRequestHelper.Headers.Add(@"Authorization", authorizationHeaderValue);

@@ -22,7 +22,7 @@ namespace XBoxVideo.ViewModel
 
         public void Check(LicenseAcquirerData data)
         {
-            WebRequestHelper requestHelper = new WebRequestHelper(RequestMethod.POST, ContentType.Json);
+            WebRequestHelper requestHelper = new WebRequestHelper(RequestMethod.POST, ContentType.JSON);
             requestHelper.Request = Constants.AcquireLicenseUrl;
             requestHelper.AcceptHeaderRequired = true;
             requestHelper.Headers.Add("Authorization", string.Format("XBL3.0 x={0};{1}", MainViewModel.Instance.AuthenticatedUser.XSTSLicensingToken.DisplayClaims.Xui[0].Uhs, MainViewModel.Instance.AuthenticatedUser.XSTSLicensingToken.Token));

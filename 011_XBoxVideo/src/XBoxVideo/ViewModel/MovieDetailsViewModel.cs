@@ -933,7 +933,7 @@ namespace XBoxVideo.ViewModel
                 // per-media rating request.
                 if (string.IsNullOrEmpty(MainViewModel.Instance.SyncToken))
                 {
-                    MainViewModel.Instance.SyncToken = await RatingHelper.GetRating(MediaId, RatingUrlType.All);
+                    MainViewModel.Instance.SyncToken = await RatingHelper.GetRating(MediaId, RatingUrlType.ReadAll);
                 }
                 
                 string rating = await RatingHelper.GetRating(MediaId, RatingUrlType.MediaId);

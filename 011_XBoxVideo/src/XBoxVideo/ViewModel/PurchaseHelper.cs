@@ -234,7 +234,7 @@ namespace XBoxVideo.ViewModel
             MainViewModel.Instance.OverlayText = MainViewModel.Instance.GetStringResource("WP8_VIDEO_StartingWithDotsText");
             MainViewModel.Instance.IsOverlayOpen = true;
 
-            WebRequestHelper wrh = new WebRequestHelper(RequestMethod.POST, ContentType.Json);
+            WebRequestHelper wrh = new WebRequestHelper(RequestMethod.POST, ContentType.JSON);
             wrh.AcceptHeaderRequired = true;
             wrh.Request = "https://purchase-gw.xboxlive.com/purchases";
             wrh.Headers = new Dictionary<string, string>();

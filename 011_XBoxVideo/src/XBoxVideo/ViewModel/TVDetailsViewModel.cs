@@ -644,7 +644,7 @@ namespace XBoxVideo.ViewModel
                 // The sync token is fetched once and reused while it is non-empty.
                 if (string.IsNullOrEmpty(MainViewModel.Instance.SyncToken))
                     MainViewModel.Instance.SyncToken = await RatingHelper.GetRating(TVSeriesId,
-                        RatingUrlType.All);
+                        RatingUrlType.ReadAll);
                 string currentUserId = await RatingHelper.GetRating(TVSeriesId, RatingUrlType.MediaId);
                 string userRating = currentUserId;
                 // An empty rating counts as 0, and 0 leaves the average and rated state unchanged.

@@ -228,7 +228,7 @@ namespace XBoxVideo.ViewModel
             };
 
             var token = MainViewModel.Instance.AuthenticatedUser.XSTSLicensingToken;
-            var wrh = new WebRequestHelper(RequestMethod.POST, ContentType.Json);
+            var wrh = new WebRequestHelper(RequestMethod.POST, ContentType.JSON);
             wrh.Request = Constants.AcquireLicenseUrl;
             wrh.AcceptHeaderRequired = true;
             wrh.Headers = new Dictionary<string, string>();

@@ -71,8 +71,7 @@ namespace XBoxVideo.ViewModel
     {
         MediaId,
         ReadAll,
-        UseSyncToken,
-        All = ReadAll
+        UseSyncToken
     }
 
     public enum PostMessageType

@@ -200,7 +200,7 @@ namespace XBoxVideo.ViewModel.Helpers
         public static async void GetRatingHistory()
         {
             MainViewModel.Instance.RatingHistory.Clear();
-            var req = new WebRequestHelper(RequestMethod.GET, ContentType.ApplicationJson);
+            var req = new WebRequestHelper(RequestMethod.GET, ContentType.JSON);
             req.Headers = new Dictionary<string, string>();
             req.AcceptHeaderRequired = true;
             try
