@@ -71,8 +71,6 @@ namespace System.Windows
 
         public event EventHandler<System.Windows.Input.GestureEventArgs> Tap;
 
-        public event EventHandler<System.Windows.Input.GestureEventArgs> DoubleTap;
-
         public event EventHandler<System.Windows.Input.GestureEventArgs> Hold;
 
         public event EventHandler<System.Windows.Input.ManipulationStartedEventArgs> ManipulationStarted;
@@ -81,90 +79,11 @@ namespace System.Windows
 
         public event EventHandler<System.Windows.Input.ManipulationCompletedEventArgs> ManipulationCompleted;
 
-        public event System.Windows.Input.MouseButtonEventHandler MouseLeftButtonDown;
-
         public event System.Windows.Input.MouseButtonEventHandler MouseLeftButtonUp;
 
         public event RoutedEventHandler GotFocus;
 
-        public event RoutedEventHandler LostFocus;
-
         public Size RenderSize { get; internal set; }
-
-        /// <summary>Host side: a tap on this element (raises Tap, then MouseLeftButtonUp; a button also clicks).</summary>
-        public void PerformTap()
-        {
-            if (this.Tap != null)
-            {
-                this.Tap(this, new System.Windows.Input.GestureEventArgs { OriginalSource = this });
-            }
-
-            if (this.MouseLeftButtonUp != null)
-            {
-                this.MouseLeftButtonUp(this, new System.Windows.Input.MouseButtonEventArgs { OriginalSource = this });
-            }
-
-            this.OnTapped();
-        }
-
-        /// <summary>Host side: a touch manipulation starting on this element.</summary>
-        public void PerformManipulationStarted()
-        {
-            if (this.ManipulationStarted != null)
-            {
-                this.ManipulationStarted(this, new System.Windows.Input.ManipulationStartedEventArgs { OriginalSource = this });
-            }
-        }
-
-        internal virtual void OnTapped()
-        {
-        }
-
-        public Size DesiredSize { get; internal set; }
-
-        public object CacheMode { get; set; }
-
-        public void UpdateLayout()
-        {
-        }
-
-        public void InvalidateArrange()
-        {
-        }
-
-        public void InvalidateMeasure()
-        {
-        }
-
-        public void Measure(Size availableSize)
-        {
-            this.DesiredSize = availableSize;
-        }
-
-        public void Arrange(Rect finalRect)
-        {
-            this.RenderSize = new Size(finalRect.Width, finalRect.Height);
-        }
-    }
-
-    public struct Rect
-    {
-        public Rect(double x, double y, double width, double height)
-            : this()
-        {
-            this.X = x;
-            this.Y = y;
-            this.Width = width;
-            this.Height = height;
-        }
-
-        public double X { get; set; }
-
-        public double Y { get; set; }
-
-        public double Width { get; set; }
-
-        public double Height { get; set; }
     }
 
     /// <summary>
@@ -203,8 +122,6 @@ namespace System.Windows
         public event RoutedEventHandler Unloaded;
 
         public event SizeChangedEventHandler SizeChanged;
-
-        public event EventHandler LayoutUpdated;
 
         public object DataContext
         {
@@ -257,14 +174,6 @@ namespace System.Windows
         {
             get { return double.IsNaN(this.Height) ? this.RenderSize.Height : this.Height; }
         }
-
-        public double MinWidth { get; set; }
-
-        public double MinHeight { get; set; }
-
-        public double MaxWidth { get; set; }
-
-        public double MaxHeight { get; set; }
 
         public HorizontalAlignment HorizontalAlignment { get; set; }
 
@@ -559,8 +468,6 @@ namespace System.Windows
         }
 
         public Type TargetType { get; set; }
-
-        public Style BasedOn { get; set; }
     }
 }
 

@@ -1,8 +1,8 @@
 // Stands in for the Windows Phone platform's and phone toolkit's Microsoft.Phone.Controls as
 // XBoxVideo's pages use them beyond GamesHub's (LongListSelector.ScrollTo, ListPicker,
 // LongListMultiSelector, CustomMessageBox, the web browser's scripts and posts): a custom message
-// box prints its text and is answered on the UI thread with the button WP_MESSAGEBOX_RESULT names
-// (OK: left, Cancel: right; left when unset); nothing is drawn.
+// box prints its text and is answered on the UI thread with the button WP_MESSAGEBOX_ANSWER names
+// (1: right; left otherwise or when unset); nothing is drawn.
 namespace Microsoft.Phone.Controls
 {
     using System;
@@ -12,30 +12,21 @@ namespace Microsoft.Phone.Controls
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
 
-    /// <summary>Scrolling a long list: the item (or header) scrolled to is kept.</summary>
+    /// <summary>Scrolling a long list: the item (or header) scrolled to must be in it.</summary>
     public partial class LongListSelector
     {
-        /// <summary>Gets the item last scrolled to (host side).</summary>
-        public object ScrolledTo { get; private set; }
-
         public void ScrollTo(object item)
         {
             if (item != this.ListHeader && !this.Items.Contains(item))
             {
                 throw new ArgumentException("The item is not in the list.", "item");
             }
-
-            this.ScrolledTo = item;
         }
     }
 
     public class ListPicker : Selector
     {
         public object Header { get; set; }
-
-        public string FullModeHeader { get; set; }
-
-        public DataTemplate FullModeItemTemplate { get; set; }
     }
 
     public enum CustomMessageBoxResult
@@ -67,29 +58,15 @@ namespace Microsoft.Phone.Controls
 
     /// <summary>
     /// The toolkit's message box with two buttons: Show prints caption and message, and the box is
-    /// dismissed on the UI thread with the button WP_MESSAGEBOX_RESULT names.
+    /// dismissed on the UI thread with the button WP_MESSAGEBOX_ANSWER names.
     /// </summary>
     public class CustomMessageBox : ContentControl
     {
-        private static readonly List<string> shown = new List<string>();
-
         private bool isOpen;
 
         public event EventHandler<DismissingEventArgs> Dismissing;
 
         public event EventHandler<DismissedEventArgs> Dismissed;
-
-        /// <summary>Host side: the captions and messages shown, in order.</summary>
-        public static IList<string> Shown
-        {
-            get
-            {
-                lock (shown)
-                {
-                    return new List<string>(shown);
-                }
-            }
-        }
 
         public string Caption { get; set; }
 
@@ -103,15 +80,9 @@ namespace Microsoft.Phone.Controls
 
         public void Show()
         {
-            lock (shown)
-            {
-                shown.Add(this.Caption + ": " + this.Message);
-            }
-
             Console.WriteLine("CustomMessageBox: {0}: {1} [{2}] [{3}]", this.Caption, this.Message, this.LeftButtonContent, this.RightButtonContent);
             this.isOpen = true;
-            string answer = Environment.GetEnvironmentVariable("WP_MESSAGEBOX_RESULT");
-            CustomMessageBoxResult result = string.Equals(answer, "Cancel", StringComparison.OrdinalIgnoreCase) ? CustomMessageBoxResult.RightButton : CustomMessageBoxResult.LeftButton;
+            CustomMessageBoxResult result = WindowsPhone.MessageBoxAnswer.Button(0) == 1 ? CustomMessageBoxResult.RightButton : CustomMessageBoxResult.LeftButton;
             this.Dispatcher.BeginInvoke(() => this.Close(result));
         }
 
@@ -165,18 +136,10 @@ namespace Microsoft.Phone.Controls
         public string Value { get; private set; }
     }
 
-    /// <summary>The browser's script side: scripts it is asked to run are kept; the page's window.external.notify is raised by the host.</summary>
+    /// <summary>The browser's script side: it runs scripts only when they are enabled; nothing is loaded, so the page never notifies.</summary>
     public partial class WebBrowser
     {
-        private readonly List<string> scripts = new List<string>();
-
         public event EventHandler<NotifyEventArgs> ScriptNotify;
-
-        /// <summary>Gets the scripts run so far, as "name(arg, ...)" (host side).</summary>
-        public IList<string> InvokedScripts
-        {
-            get { return this.scripts.AsReadOnly(); }
-        }
 
         public object InvokeScript(string scriptName, params string[] args)
         {
@@ -185,35 +148,17 @@ namespace Microsoft.Phone.Controls
                 throw new InvalidOperationException("Scripts are not enabled on this browser.");
             }
 
-            this.scripts.Add(scriptName + "(" + string.Join(", ", args ?? new string[0]) + ")");
             return null;
         }
 
-        /// <summary>Gets the body last posted by Navigate(uri, postData, headers) (host side).</summary>
-        public byte[] PostedData { get; private set; }
-
-        /// <summary>Gets the headers sent with the last post (host side).</summary>
-        public string PostedHeaders { get; private set; }
-
-        /// <summary>Navigates with a POST of <paramref name="postData"/>; the body and headers are kept.</summary>
+        /// <summary>Navigates with a POST of <paramref name="postData"/> (nothing is sent).</summary>
         public void Navigate(Uri uri, byte[] postData, string additionalHeaders)
         {
-            this.PostedData = postData;
-            this.PostedHeaders = additionalHeaders;
             this.Navigate(uri);
-        }
-
-        /// <summary>Host side: the loaded page calls window.external.notify(value).</summary>
-        public void Notify(string value)
-        {
-            if (this.ScriptNotify != null)
-            {
-                this.ScriptNotify(this, new NotifyEventArgs(value));
-            }
         }
     }
 
-    /// <summary>The toolkit's list with a selection mode: items can be checked while IsSelectionEnabled is on.</summary>
+    /// <summary>The toolkit's list with a selection mode: turning it off clears the selection.</summary>
     public class LongListMultiSelector : ItemsControl
     {
         public static readonly DependencyProperty IsSelectionEnabledProperty =
@@ -256,35 +201,6 @@ namespace Microsoft.Phone.Controls
         }
 
         public object ListHeader { get; set; }
-
-        /// <summary>Host side: checks or unchecks an item (turns the selection mode on).</summary>
-        public void SetSelected(object item, bool selected)
-        {
-            if (!this.Items.Contains(item))
-            {
-                throw new ArgumentException("The item is not in the list.", "item");
-            }
-
-            if (selected == this.selectedItems.Contains(item))
-            {
-                return;
-            }
-
-            if (selected)
-            {
-                this.selectedItems.Add(item);
-                this.IsSelectionEnabled = true;
-            }
-            else
-            {
-                this.selectedItems.Remove(item);
-            }
-
-            if (this.SelectionChanged != null)
-            {
-                this.SelectionChanged(this, new SelectionChangedEventArgs(selected ? new ArrayList() : new ArrayList { item }, selected ? new ArrayList { item } : new ArrayList()) { OriginalSource = this });
-            }
-        }
 
         internal override void OnValueChanged(DependencyProperty dp, object oldValue, object newValue)
         {
