@@ -19,13 +19,15 @@ namespace GamesHub.Services.Tests
     using Container = Toolkit.Common.Container;
 
     /// <summary>
-    /// One stand-in server per test class, on loopback; its phone data folder beside the tests.
+    /// One stand-in server per test class, on loopback; one phone data folder per test run.
     /// </summary>
     public sealed class StandInFixture : IDisposable
     {
+        private static readonly string DataFolder = Path.Combine(Path.GetTempPath(), "ServicesTests-" + Guid.NewGuid().ToString("N"));
+
         public StandInFixture()
         {
-            Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(AppContext.BaseDirectory, "phone-data"));
+            Environment.SetEnvironmentVariable("WP_DATA_DIR", DataFolder);
             this.Root = StandInServer.Start(0);
         }
 
