@@ -18,7 +18,8 @@ namespace GamesHub.Jobs.Tests
         {
             MainViewModel main = await Phone.Start();
             CollectionsViewModel collections = main.CollectionsViewModel;
-            await Phone.Until(() => collections.XboxCollection.Any(i => i.Name == "Rally Sprint"), "Rally Sprint is listed");
+            // Until the region is known every game is listed as an Xbox game.
+            await Phone.Until(() => collections.XboxCollection.Any(i => i.Name == "Rally Sprint") && collections.GameCollection.Count > 0, "the games are listed by kind");
 
             await Phone.OnUI(() =>
             {
