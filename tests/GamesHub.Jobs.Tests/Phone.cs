@@ -3,7 +3,7 @@ using Xunit;
 // The tests share Container.Instance, the phone's statics, the stand-ins' settings and the server.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-namespace GamesHub.Jobs.Tests
+namespace TestHost
 {
     using System;
     using System.Collections.Generic;
@@ -14,6 +14,7 @@ namespace GamesHub.Jobs.Tests
     using System.Threading;
     using System.Threading.Tasks;
     using System.Windows;
+    using GamesHub;
     using GamesHub.Contracts;
     using GamesHub.Model;
     using GamesHub.Shell;
@@ -30,11 +31,9 @@ namespace GamesHub.Jobs.Tests
     /// Pages are opened through the app's Conductor; each page opens its view model when navigated
     /// to, as it does on the phone.
     /// </summary>
-    internal static class Phone
+    internal static partial class Phone
     {
         public const string SignInState = "GAMESHUB_SIGNIN_STATE";
-
-        private static SemaphoreSlim navigations;
 
         static Phone()
         {
@@ -83,8 +82,7 @@ namespace GamesHub.Jobs.Tests
             await OnUI(() =>
             {
                 new App();
-                var shown = navigations = new SemaphoreSlim(0);
-                App.RootFrame.Navigated += (sender, e) => shown.Release();
+                Watch(App.RootFrame);
             });
             PhoneApplicationService.Current.RaiseLaunching();
             PageBase first = await Open(() => App.RootFrame.Navigate(link));
@@ -95,8 +93,8 @@ namespace GamesHub.Jobs.Tests
         /// <summary>Waits for the next navigation and returns the view model of the page it opens.</summary>
         public static async Task<T> Next<T>()
         {
-            Assert.True(await navigations.WaitAsync(10000), "The frame did not navigate.");
-            return await OnUI(() => Assert.IsType<T>(((PageBase)App.RootFrame.Content).DataContext));
+            object page = await Navigated();
+            return await OnUI(() => Assert.IsType<T>(((PageBase)page).DataContext));
         }
 
         /// <summary>Runs a navigation on the UI thread and returns the view model of the page it opens.</summary>
@@ -108,9 +106,7 @@ namespace GamesHub.Jobs.Tests
 
         public static async Task<PageBase> Open(Action navigate)
         {
-            await OnUI(navigate);
-            Assert.True(await navigations.WaitAsync(10000), "The frame did not navigate.");
-            return await OnUI(() => Assert.IsAssignableFrom<PageBase>(App.RootFrame.Content));
+            return Assert.IsAssignableFrom<PageBase>(await Navigate(navigate));
         }
 
         /// <summary>Removes the app's data; false while the previous start still writes to it.</summary>
@@ -135,88 +131,6 @@ namespace GamesHub.Jobs.Tests
             {
                 client.DefaultRequestHeaders.Add("X-Authorization", "XBL1.0 x=GamesHubPlayer");
                 return await client.GetStringAsync(Environment.GetEnvironmentVariable(ServiceInvoker.ServiceRootVariable) + hostAndPath);
-            }
-        }
-
-        public static Task OnUI(Action action)
-        {
-            return OnUI(() =>
-            {
-                action();
-                return true;
-            });
-        }
-
-        public static Task<T> OnUI<T>(Func<T> work)
-        {
-            var done = new TaskCompletionSource<T>();
-            Deployment.Current.Dispatcher.BeginInvoke(() =>
-            {
-                try
-                {
-                    done.SetResult(work());
-                }
-                catch (Exception e)
-                {
-                    done.SetException(e);
-                }
-            });
-            return done.Task;
-        }
-
-        /// <summary>Waits (up to ten seconds) until the condition, read on the UI thread, holds.</summary>
-        public static async Task Until(Func<bool> condition, string what)
-        {
-            for (int i = 0; i < 200; i++)
-            {
-                if (await OnUI(condition))
-                {
-                    return;
-                }
-
-                await Task.Delay(50);
-            }
-
-            Assert.Fail("Never happened: " + what);
-        }
-
-        public static async Task Within(Task task)
-        {
-            Assert.Same(task, await Task.WhenAny(task, Task.Delay(10000)));
-            await task;
-        }
-    }
-
-    /// <summary>
-    /// Keeps the package launches the installed-packages stand-in writes to the trace.
-    /// </summary>
-    internal sealed class LaunchListener : TraceListener
-    {
-        private readonly List<string> launches = new List<string>();
-
-        public string[] All
-        {
-            get
-            {
-                lock (this.launches)
-                {
-                    return this.launches.ToArray();
-                }
-            }
-        }
-
-        public override void Write(string message)
-        {
-        }
-
-        public override void WriteLine(string message)
-        {
-            if (message != null && message.StartsWith("Package.Launch ", StringComparison.Ordinal))
-            {
-                lock (this.launches)
-                {
-                    this.launches.Add(message.Substring("Package.Launch ".Length));
-                }
             }
         }
     }

@@ -3,7 +3,7 @@ using Xunit;
 // The tests share Container.Instance, the phone's statics and the stand-ins' settings.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-namespace GamesHub.Shell.Tests
+namespace TestHost
 {
     using System;
     using System.Collections.Generic;
@@ -14,6 +14,8 @@ namespace GamesHub.Shell.Tests
     using System.Windows;
     using GamesHub.Contracts;
     using GamesHub.Model;
+    using GamesHub.Shell;
+    using GamesHub.Shell.Tests;
     using GamesHub.ViewModel;
     using Microsoft.Phone.Controls;
     using Microsoft.Phone.Shell;
@@ -24,9 +26,9 @@ namespace GamesHub.Shell.Tests
 
     /// <summary>
     /// The host's part: a fresh data folder, the app's container wiring of the shell services over
-    /// the real toolkit and model classes, the first page, and a way to run code on the UI thread.
+    /// the real toolkit and model classes, and the first page.
     /// </summary>
-    internal static class Phone
+    internal static partial class Phone
     {
         public const string SignInState = "GAMESHUB_SIGNIN_STATE";
 
@@ -115,125 +117,15 @@ namespace GamesHub.Shell.Tests
         {
             Environment.SetEnvironmentVariable(SignInState, state);
         }
-
-        public static Task OnUI(Action action)
-        {
-            return OnUI(() =>
-            {
-                action();
-                return Task.FromResult(true);
-            });
-        }
-
-        public static Task<T> OnUI<T>(Func<Task<T>> work)
-        {
-            var done = new TaskCompletionSource<T>();
-            Deployment.Current.Dispatcher.BeginInvoke(async () =>
-            {
-                try
-                {
-                    done.SetResult(await work());
-                }
-                catch (Exception e)
-                {
-                    done.SetException(e);
-                }
-            });
-            return done.Task;
-        }
-
-        public static async Task Within(Task task)
-        {
-            Assert.Same(task, await Task.WhenAny(task, Task.Delay(10000)));
-            await task;
-        }
-
-        public static async Task<T> Within<T>(Task<T> task)
-        {
-            await Within((Task)task);
-            return await task;
-        }
-
-        /// <summary>
-        /// Waits until a message box with this text has been shown.
-        /// </summary>
-        public static async Task ShownBox(string text)
-        {
-            for (int i = 0; i < 200 && !Guide.Shown.Contains(text); i++)
-            {
-                await Task.Delay(50);
-            }
-
-            Assert.Contains(text, Guide.Shown);
-        }
     }
+}
 
-    /// <summary>
-    /// The app's information (App implements it in 002): not in Kids Corner unless set; an exit is
-    /// kept.
-    /// </summary>
-    internal sealed class AppInfoDouble : IAppInfo
-    {
-        public TaskCompletionSource<bool> Exited { get; } = new TaskCompletionSource<bool>();
-
-        public bool InKidsCorner { get; set; }
-
-        public string VersionText => "1.0";
-
-        public void ExitApplication() => this.Exited.TrySetResult(true);
-    }
-
-    /// <summary>
-    /// Keeps the package launches the installed-packages stand-in writes to the trace.
-    /// </summary>
-    internal sealed class LaunchListener : TraceListener
-    {
-        private readonly List<string> launches = new List<string>();
-
-        public async Task<string> Next(int count)
-        {
-            for (int i = 0; i < 200; i++)
-            {
-                lock (this.launches)
-                {
-                    if (this.launches.Count >= count)
-                    {
-                        return this.launches[count - 1];
-                    }
-                }
-
-                await Task.Delay(50);
-            }
-
-            throw new TimeoutException("No package was launched.");
-        }
-
-        public int Count
-        {
-            get
-            {
-                lock (this.launches)
-                {
-                    return this.launches.Count;
-                }
-            }
-        }
-
-        public override void Write(string message)
-        {
-        }
-
-        public override void WriteLine(string message)
-        {
-            if (message != null && message.StartsWith("Package.Launch ", StringComparison.Ordinal))
-            {
-                lock (this.launches)
-                {
-                    this.launches.Add(message.Substring("Package.Launch ".Length));
-                }
-            }
-        }
-    }
+namespace GamesHub.Shell.Tests
+{
+    using System.Windows;
+    using Microsoft.Phone.Controls;
+    using Toolkit;
+    using Toolkit.Common;
 
     /// <summary>
     /// The first page: a page that keeps its context, as the app's page base does.
@@ -280,12 +172,5 @@ namespace GamesHub.Shell.Tests
         public void PageNavigatedTo(ShellNavigationEventArgs navigationArgs)
         {
         }
-    }
-
-    internal class TestApplication : Application, IApplication
-    {
-        public event EventHandler<ActivationCommandArgs> ActivationCommand;
-
-        public PhoneApplicationFrame RootFrame { get; set; }
     }
 }

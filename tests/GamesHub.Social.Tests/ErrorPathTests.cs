@@ -3,7 +3,6 @@ namespace GamesHub.Social.Tests
     using System.Linq;
     using System.Threading.Tasks;
     using GamesHub.Contracts;
-    using GamesHub.Jobs.Tests;
     using GamesHub.View;
     using GamesHub.ViewModel;
     using Microsoft.Phone.Net.NetworkInformation;
@@ -26,7 +25,7 @@ namespace GamesHub.Social.Tests
                 find.GamerTag = "   ";
                 find.Search.Execute(null);
             });
-            await Hub.ShownBox(Resource.FindAFriendPage_InvalidGamerTagMessage);
+            await Phone.ShownBox(Resource.FindAFriendPage_InvalidGamerTagMessage);
             await Phone.Until(() => find.IsUserInputNeeded, "the page takes input again");
 
             var send = await Phone.Open<SendMessageViewModel>(c => c.NavigateToSendMessage("Coral Queen"));
@@ -48,7 +47,7 @@ namespace GamesHub.Social.Tests
                 find.GamerTag = "Nobody Here";
                 find.Search.Execute(null);
             });
-            await Hub.ShownBox(Resource.FindAFriendPage_InvalidGamerTagMessage);
+            await Phone.ShownBox(Resource.FindAFriendPage_InvalidGamerTagMessage);
             await Hub.Shown<FindAFriendPage>();
 
             var send = await Phone.Open<SendMessageViewModel>(c => c.NavigateToSendMessage("Nobody Here"));
@@ -57,7 +56,7 @@ namespace GamesHub.Social.Tests
                 send.MessageText = "Hello?";
                 send.PerformSendMessage();
             });
-            await Hub.ShownBox(Resource.SendMessagePage_ErrorInSending_General_Msg);
+            await Phone.ShownBox(Resource.SendMessagePage_ErrorInSending_General_Msg);
             await Hub.Shown<SendMessagePage>();
         }
 
@@ -72,7 +71,7 @@ namespace GamesHub.Social.Tests
 
             ServiceStandIn.StandInServer.FailNext("/uds-part.xboxlive.com/message.svc/delete");
             await Phone.OnUI(() => detail.DeleteMessage());
-            await Hub.ShownBox(Resource.MessageDetailPage_DeleteMessage_Error);
+            await Phone.ShownBox(Resource.MessageDetailPage_DeleteMessage_Error);
             await Hub.Shown<MessageDetailPage>();
         }
 
@@ -89,7 +88,7 @@ namespace GamesHub.Social.Tests
                 send.MessageText = "Are you there?";
                 send.PerformSendMessage();
             });
-            await Hub.ShownBox(Resource.NetworkUnavailableNotification);
+            await Phone.ShownBox(Resource.NetworkUnavailableNotification);
             await Hub.Shown<SendMessagePage>();
             lock (Guide.Shown)
             {
@@ -98,7 +97,7 @@ namespace GamesHub.Social.Tests
 
             var back = await Phone.Open<YouProfilePageViewModel>(c => c.GoBack());
             await Phone.OnUI(() => back.RemoveFriend.Execute(null));
-            await Hub.ShownBox(Resource.NetworkUnavailableNotification);
+            await Phone.ShownBox(Resource.NetworkUnavailableNotification);
             Assert.Equal(FriendState.Friend, await Phone.OnUI(() => back.FriendshipStatus));
 
             DeviceNetworkInformation.SetNetworkAvailable(true);

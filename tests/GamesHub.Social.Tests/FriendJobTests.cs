@@ -4,7 +4,6 @@ namespace GamesHub.Social.Tests
     using System.Threading.Tasks;
     using System.Windows.Input;
     using GamesHub.Contracts;
-    using GamesHub.Jobs.Tests;
     using GamesHub.View;
     using GamesHub.ViewModel;
     using Toolkit.Common;

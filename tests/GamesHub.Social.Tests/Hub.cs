@@ -5,11 +5,9 @@ namespace GamesHub.Social.Tests
     using System.Linq;
     using System.Threading.Tasks;
     using GamesHub.Contracts;
-    using GamesHub.Jobs.Tests;
     using GamesHub.Shell;
     using GamesHub.View;
     using GamesHub.ViewModel;
-    using Microsoft.Xna.Framework.GamerServices;
     using Toolkit.Common;
     using Xunit;
 
@@ -63,12 +61,6 @@ namespace GamesHub.Social.Tests
             await Phone.OnUI(action);
             await Phone.Until(() => Phone.Launches.All.Length > before, "a game was launched");
             return Phone.Launches.All.Skip(before).Single();
-        }
-
-        /// <summary>Waits until a message box with this text has been shown.</summary>
-        public static Task ShownBox(string text)
-        {
-            return Phone.Until(() => Guide.Shown.Contains(text), "a box said: " + text);
         }
     }
 }

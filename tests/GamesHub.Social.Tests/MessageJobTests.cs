@@ -3,7 +3,6 @@ namespace GamesHub.Social.Tests
     using System.Linq;
     using System.Threading.Tasks;
     using GamesHub.Contracts;
-    using GamesHub.Jobs.Tests;
     using GamesHub.View;
     using GamesHub.ViewModel;
     using Microsoft.Xna.Framework.GamerServices;

@@ -4,7 +4,6 @@ namespace GamesHub.Social.Tests
     using System.Linq;
     using System.Threading.Tasks;
     using GamesHub.Contracts;
-    using GamesHub.Jobs.Tests;
     using GamesHub.Model;
     using GamesHub.View;
     using GamesHub.ViewModel;
@@ -42,10 +41,10 @@ namespace GamesHub.Social.Tests
 
             // The next refresh tells the server the turn was seen, then reads the list back.
             NotificationsManager manager = await Phone.OnUI(() => Container.Instance.ModelManagerService().NotificationsManager);
-            NotificationList before = await await Phone.OnUI(() => manager.GetCurrentData());
+            NotificationList before = await Phone.OnUI(() => manager.GetCurrentData());
             await Phone.OnUI(() => Hub.Main.NotificationsViewModel.ManualRefreshCommand.Execute(null));
             await Phone.Until(() => manager.GetCurrentData().Result != before, "the list is read back");
-            NotificationList after = await await Phone.OnUI(() => manager.GetCurrentData());
+            NotificationList after = await Phone.OnUI(() => manager.GetCurrentData());
             Assert.Equal(NotificationStatus.Read, after.Single(n => n.From.GamerTag == "Turbo Otter").Status);
             Assert.DoesNotContain(await Phone.OnUI(() => Hub.Main.NotificationsViewModel.NotificationTiles.ToList()), t => t.SenderGamertag == "Turbo Otter");
         }
@@ -116,7 +115,7 @@ namespace GamesHub.Social.Tests
         private static async Task<GameInvitationDetailsPageViewModel> OpenInvitation()
         {
             await Hub.Start();
-            NotificationList held = await await Phone.OnUI(() => Container.Instance.ModelManagerService().NotificationsManager.GetCurrentData());
+            NotificationList held = await Phone.OnUI(() => Container.Instance.ModelManagerService().NotificationsManager.GetCurrentData());
             InvitationNotification invitation = held.Single(n => n.From.GamerTag == "Coral Queen" && n.GameDisplayName == "Harbour Racer");
             return await Phone.Open<GameInvitationDetailsPageViewModel>(c => c.NavigateToGameInvitationDetails(invitation));
         }

@@ -1,4 +1,4 @@
-namespace GamesHub.View.Tests
+namespace TestHost
 {
     using System;
     using System.IO;
@@ -10,6 +10,7 @@ namespace GamesHub.View.Tests
     using GamesHub.Contracts;
     using GamesHub.Model;
     using GamesHub.Shell;
+    using GamesHub.View;
     using GamesHub.ViewModel;
     using Microsoft.Phone.Controls;
     using Microsoft.Phone.Shell;
@@ -23,10 +24,8 @@ namespace GamesHub.View.Tests
     /// view classes, the shell's frame, and the main page as the first page. Requests go to a closed
     /// port on this machine, so no page gets data.
     /// </summary>
-    internal static class Phone
+    internal static partial class Phone
     {
-        private static readonly SemaphoreSlim Navigations = new SemaphoreSlim(0);
-
         public static PhoneApplicationFrame Frame { get; private set; }
 
         public static IConductor Conductor { get; private set; }
@@ -84,77 +83,28 @@ namespace GamesHub.View.Tests
                 container.Register<IConductor>(() => conductor);
                 container.Register<INetworkStatusIndicator>(() => indicator);
                 container.Register<IUiInterruptService>(() => interrupts);
-                shell.RootFrame.Navigated += (sender, e) =>
-                {
-                    app.RootVisual = shell.RootFrame;
-                    Navigations.Release();
-                };
+                shell.RootFrame.Navigated += (sender, e) => app.RootVisual = shell.RootFrame;
+                Watch(shell.RootFrame);
                 Frame = shell.RootFrame;
                 Conductor = conductor;
                 AccelerometerManager.Initialize();
                 models.ProfileManager.Initialize();
                 initialization.InitializeSystems();
-                Frame.Navigate(PageUri.Main);
             });
-            await Navigated();
+            await Navigate(() => Frame.Navigate(PageUri.Main));
             await Within(initialization.GameFoundationReady);
         }
 
-        /// <summary>Runs a navigation on the UI thread and waits until the frame shows its page.</summary>
+        /// <summary>
+        /// Runs a navigation on the UI thread and returns the page it opened, once that page has
+        /// loaded what it could (and so has done what it does when it finds nothing, such as a
+        /// message page going back).
+        /// </summary>
         public static async Task<PageBase> Open(Action navigate)
         {
-            await OnUI(navigate);
-            await Navigated();
-            PageBase page = null;
-            await OnUI(() => page = Assert.IsAssignableFrom<PageBase>(Frame.Content));
+            PageBase page = Assert.IsAssignableFrom<PageBase>(await Navigate(navigate));
+            await Until(() => !(page.DataContext is ViewModelBase model) || !model.IsActive || model.CurrentState != ViewModelState.LoadingState, page.GetType().Name + " has loaded");
             return page;
         }
-
-        public static Task OnUI(Action action)
-        {
-            var done = new TaskCompletionSource<bool>();
-            Deployment.Current.Dispatcher.BeginInvoke(() =>
-            {
-                try
-                {
-                    action();
-                    done.SetResult(true);
-                }
-                catch (Exception e)
-                {
-                    done.SetException(e);
-                }
-            });
-            return done.Task;
-        }
-
-        public static async Task Within(Task task)
-        {
-            Assert.Same(task, await Task.WhenAny(task, Task.Delay(10000)));
-            await task;
-        }
-
-        private static async Task Navigated()
-        {
-            Assert.True(await Navigations.WaitAsync(10000), "The frame did not navigate.");
-        }
-    }
-
-    internal sealed class AppInfoDouble : IAppInfo
-    {
-        public bool InKidsCorner => false;
-
-        public string VersionText => "1.0";
-
-        public void ExitApplication()
-        {
-        }
-    }
-
-    internal class TestApplication : Application, IApplication
-    {
-        public event EventHandler<ActivationCommandArgs> ActivationCommand;
-
-        public PhoneApplicationFrame RootFrame { get; set; }
     }
 }

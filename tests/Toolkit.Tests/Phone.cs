@@ -2,22 +2,18 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-namespace Toolkit.Tests
+namespace TestHost
 {
     using System;
     using System.IO;
-    using System.Runtime.Serialization;
-    using System.Threading.Tasks;
-    using System.Windows;
-    using Microsoft.Phone.Controls;
+    using Toolkit;
     using Toolkit.Common;
     using Container = Toolkit.Common.Container;
 
     /// <summary>
-    /// The host's part: a fresh data folder, the app's container wiring of the toolkit services,
-    /// and a way to run code on the UI thread.
+    /// The host's part: a fresh data folder and the app's container wiring of the toolkit services.
     /// </summary>
-    internal static class Phone
+    internal static partial class Phone
     {
         static Phone()
         {
@@ -33,31 +29,16 @@ namespace Toolkit.Tests
             Container.Instance.Register<IIsolatedStorageManager>(() => storage);
             Container.Instance.Register<ICacheManager>(() => cache);
         }
-
-        public static Task OnUI(Action action)
-        {
-            var done = new TaskCompletionSource<bool>();
-            Deployment.Current.Dispatcher.BeginInvoke(() =>
-            {
-                try
-                {
-                    action();
-                    done.SetResult(true);
-                }
-                catch (Exception e)
-                {
-                    done.SetException(e);
-                }
-            });
-            return done.Task;
-        }
-
-        public static async Task<T> Within<T>(Task<T> task)
-        {
-            Assert.Same(task, await Task.WhenAny(task, Task.Delay(5000)));
-            return await task;
-        }
     }
+}
+
+namespace Toolkit.Tests
+{
+    using System;
+    using System.Runtime.Serialization;
+    using System.Windows;
+    using Microsoft.Phone.Controls;
+    using Toolkit.Common;
 
     /// <summary>
     /// A page that keeps its context, as the app's page base does.
@@ -116,13 +97,6 @@ namespace Toolkit.Tests
 
         [DataMember]
         public string Text { get; set; }
-    }
-
-    internal class TestApplication : Application, Toolkit.IApplication
-    {
-        public event EventHandler<ActivationCommandArgs> ActivationCommand;
-
-        public PhoneApplicationFrame RootFrame { get; set; }
     }
 
     internal class NoComponents : IShellComponents

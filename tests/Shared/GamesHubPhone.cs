@@ -1,0 +1,88 @@
+// What the GamesHub test projects' phones share beyond TestHost.cs: the app's information and
+// the package launches the installed-packages stand-in reports.
+namespace TestHost
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Diagnostics;
+    using System.Threading.Tasks;
+    using GamesHub.Contracts;
+    using Microsoft.Xna.Framework.GamerServices;
+
+    internal static partial class Phone
+    {
+        /// <summary>Waits until a message box with this text has been shown.</summary>
+        public static Task ShownBox(string text)
+        {
+            return Until(() => Guide.Shown.Contains(text), "a box said: " + text);
+        }
+    }
+
+    /// <summary>
+    /// The app's information (App implements it in 002): not in Kids Corner unless set; an exit is
+    /// kept.
+    /// </summary>
+    internal sealed class AppInfoDouble : IAppInfo
+    {
+        public TaskCompletionSource<bool> Exited { get; } = new TaskCompletionSource<bool>();
+
+        public bool InKidsCorner { get; set; }
+
+        public string VersionText => "1.0";
+
+        public void ExitApplication() => this.Exited.TrySetResult(true);
+    }
+
+    /// <summary>
+    /// Keeps the package launches the installed-packages stand-in writes to the trace.
+    /// </summary>
+    internal sealed class LaunchListener : TraceListener
+    {
+        private readonly List<string> launches = new List<string>();
+
+        public string[] All
+        {
+            get
+            {
+                lock (this.launches)
+                {
+                    return this.launches.ToArray();
+                }
+            }
+        }
+
+        public int Count => this.All.Length;
+
+        /// <summary>Waits for the launch numbered <paramref name="count"/> (from 1) and returns it.</summary>
+        public async Task<string> Next(int count)
+        {
+            for (int i = 0; i < 400; i++)
+            {
+                string[] all = this.All;
+                if (all.Length >= count)
+                {
+                    return all[count - 1];
+                }
+
+                await Task.Delay(50);
+            }
+
+            throw new TimeoutException("No package was launched.");
+        }
+
+        public override void Write(string message)
+        {
+        }
+
+        public override void WriteLine(string message)
+        {
+            if (message != null && message.StartsWith("Package.Launch ", StringComparison.Ordinal))
+            {
+                lock (this.launches)
+                {
+                    this.launches.Add(message.Substring("Package.Launch ".Length));
+                }
+            }
+        }
+    }
+}
