@@ -244,8 +244,7 @@ namespace GamesHub.ViewModel
                 .Show(
                     message,
                     title,
-                    Resource.MessageBox_OKButtonText,
-                    MessageBoxPriority.Default);
+                    Resource.MessageBox_OKButtonText);
 
             // Input is enabled again only after the user dismisses the box.
             this.IsUserInputNeeded = true;

@@ -109,7 +109,7 @@ namespace GamesHub.ViewModel
 
             try
             {
-                Container.Instance.UIInterruptService().ShowBlockingWait(Resource.GameInvitationPage_UpdatingOverlay, 0);
+                Container.Instance.UIInterruptService().ShowBlockingWait(Resource.GameInvitationPage_UpdatingOverlay);
                 var locale = await GamerContextManager.GetAccountLocale();
                 // The task is started here but not awaited directly, so it can race against the
                 // timeout below.

@@ -352,8 +352,7 @@ namespace GamesHub.ViewModel
                     Resource.Resource.MessageDetailPage_BlockUser_Msg_Body,
                     Resource.Resource.MessageDetailPage_BlockUser_Msg_Title,
                     Resource.Resource.AppBar_BlockMenuItem,
-                    Resource.Resource.AppBar_CancelIconText,
-                    MessageBoxPriority.Default);
+                    Resource.Resource.AppBar_CancelIconText);
                 // Only the confirming button, the block item, makes the result true. Cancel, or
                 // dismissing the box, leaves the sender unblocked.
                 bool block = result;
@@ -587,7 +586,7 @@ namespace GamesHub.ViewModel
 
             try
             {
-                Container.Instance.UIInterruptService().ShowBlockingWait(blockingWaitOverlayText, 0);
+                Container.Instance.UIInterruptService().ShowBlockingWait(blockingWaitOverlayText);
 
                 string locale = await GamerContextManager.GetAccountLocale();
 
@@ -658,17 +657,17 @@ namespace GamesHub.ViewModel
             {
                 case ServiceResponseStatus.Failure:
                     await Container.Instance.MessageBoxManager()
-                        .Show(failureMessage, string.Empty, Resource.Resource.MessageBox_OKButtonText, MessageBoxPriority.Default);
+                        .Show(failureMessage, string.Empty, Resource.Resource.MessageBox_OKButtonText);
                     break;
 
                 case ServiceResponseStatus.Timedout:
                     await Container.Instance.MessageBoxManager()
-                        .Show(timedoutMessage, string.Empty, Resource.Resource.MessageBox_OKButtonText, MessageBoxPriority.Default);
+                        .Show(timedoutMessage, string.Empty, Resource.Resource.MessageBox_OKButtonText);
                     break;
 
                 case ServiceResponseStatus.Error:
                     await Container.Instance.MessageBoxManager()
-                        .Show(errorMessage, string.Empty, Resource.Resource.MessageBox_OKButtonText, MessageBoxPriority.Default);
+                        .Show(errorMessage, string.Empty, Resource.Resource.MessageBox_OKButtonText);
                     break;
             }
         }
