@@ -60,8 +60,6 @@ namespace GamesHub
             var pagePersistenceManager = new PagePersistenceManager(KnownTypes);
             var navigationManager = new NavigationManager(shell.RootFrame, pagePersistenceManager);
             var conductor = new Conductor(navigationManager);
-            container.Register<IPagePersistenceManager>(() => pagePersistenceManager);
-            container.Register<INavigationManager>(() => navigationManager);
             container.Register<IConductor>(() => conductor);
 
             var appInfo = (IAppInfo)app;

@@ -1,7 +1,6 @@
 namespace Toolkit
 {
     using System;
-    using System.Windows.Navigation;
     using Toolkit.Common;
 
     /// <summary>
@@ -10,45 +9,11 @@ namespace Toolkit
     public interface INavigationManager
     {
         /// <summary>
-        /// Occurs when a navigation the application did not start (for example the launch page) completes.
-        /// </summary>
-        event EventHandler<NavigationEventArgs> DefaultPageNavigated;
-
-        /// <summary>
-        /// Gets the URI of the current page.
-        /// </summary>
-        Uri CurrentPage { get; }
-
-        /// <summary>
-        /// Gets a value indicating whether the navigation stack is being unwound.
-        /// </summary>
-        bool IsUnwindingNavigationStack { get; }
-
-        /// <summary>
-        /// Initializes the manager (attaches to the shell's lifetime events).
-        /// </summary>
-        void Initialize();
-
-        /// <summary>
-        /// Navigates to a page.
-        /// </summary>
-        /// <param name="uri">The page URI.</param>
-        void Navigate(Uri uri);
-
-        /// <summary>
         /// Navigates to a page with a context.
         /// </summary>
         /// <param name="uri">The page URI.</param>
         /// <param name="pageContext">The context handed to the page.</param>
         void Navigate(Uri uri, IApplicationPageContext pageContext);
-
-        /// <summary>
-        /// Navigates to a page with a context, going back instead when a back stack entry matches.
-        /// </summary>
-        /// <param name="uri">The page URI.</param>
-        /// <param name="pageContext">The context handed to the page.</param>
-        /// <param name="matchUri">Tells whether a back stack entry (URI, steps back) is the page to return to.</param>
-        void Navigate(Uri uri, IApplicationPageContext pageContext, Func<Uri, int, bool> matchUri);
 
         /// <summary>
         /// Goes back one page.

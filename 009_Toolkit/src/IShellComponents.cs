@@ -37,10 +37,5 @@ namespace Toolkit
         /// Gets a value indicating whether the dashboard is opened at launch.
         /// </summary>
         bool ShowDashboardOnLaunch { get; }
-
-        /// <summary>
-        /// Gets the splash screen image, or null for none.
-        /// </summary>
-        Uri SplashScreenImageSource { get; }
     }
 }

@@ -53,9 +53,6 @@ namespace GamesHub.Contracts
         /// <param name="accountStatusChanged">Runs when the account status changed.</param>
         void LaunchAccountSetup(Action preXboxAuth, Action accountStatusChanged);
 
-        /// <summary>Opens the terms of use acceptance.</summary>
-        void LaunchAcceptTOU();
-
         /// <summary>Opens the account linking page.</summary>
         void LaunchAccountLinking();
 

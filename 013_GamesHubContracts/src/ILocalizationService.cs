@@ -13,9 +13,6 @@ namespace GamesHub.Contracts
         /// <summary>Raised when the Gold regions changed.</summary>
         event Action GoldSupportedCountriesUpdated;
 
-        /// <summary>Gets the region of the device.</summary>
-        string DeviceRegion { get; }
-
         /// <summary>Gets a value indicating whether Xbox Live is offered in the region.</summary>
         bool CurrentRegionSupportsXboxLive { get; }
 
@@ -24,8 +21,5 @@ namespace GamesHub.Contracts
 
         /// <summary>Gets a value indicating whether the regions were loaded.</summary>
         bool IsLocalizationServiceInitialized { get; }
-
-        /// <summary>Initializes the service.</summary>
-        void Initialize();
     }
 }

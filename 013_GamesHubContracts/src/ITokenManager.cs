@@ -13,12 +13,6 @@ namespace GamesHub.Contracts
         /// <summary>Gets a value indicating whether an Xbox account is set up and signed in.</summary>
         bool IsXboxAccountSetUpAndSignedIn { get; }
 
-        /// <summary>Initializes the manager.</summary>
-        void Initialize();
-
-        /// <summary>Refreshes the manager.</summary>
-        void Refresh();
-
         /// <summary>Gets a token of the given type.</summary>
         /// <param name="tokenType">The type of token.</param>
         /// <returns>The token.</returns>
