@@ -92,7 +92,7 @@ namespace GamesHub.Model
         /// </summary>
         /// <param name="endpoint">The absolute url.</param>
         /// <returns>The url to send to.</returns>
-        public static string MapToServiceRoot(string endpoint)
+        private static string MapToServiceRoot(string endpoint)
         {
             string root = Environment.GetEnvironmentVariable(ServiceRootVariable);
             if (string.IsNullOrWhiteSpace(root))

@@ -9,9 +9,6 @@ namespace GamesHub.Contracts
         Unread,
 
         /// <summary>Opened by the user; the service is told on the next refresh.</summary>
-        Read,
-
-        /// <summary>Known to the service as viewed.</summary>
-        Synchronized
+        Read
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the native avatar renderer GamesHubNative.AvatarInterop that GamesHub.View's
-// AvatarOverlay attaches to its DrawingSurface. Nothing is drawn: it keeps the cache path and the
+// AvatarOverlay attaches to its DrawingSurface. Nothing is drawn: it needs a cache path, keeps the
 // sizes it is given, hands out one scene source, and its content provider carries the render size.
 namespace GamesHubNative
 {
@@ -15,11 +15,8 @@ namespace GamesHubNative
                 throw new ArgumentNullException("cachePath");
             }
 
-            this.CachePath = cachePath;
             this.SceneSource = new GamesHubSceneSource();
         }
-
-        public string CachePath { get; private set; }
 
         public Size WindowBounds { get; set; }
 
