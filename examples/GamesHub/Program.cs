@@ -94,7 +94,8 @@ namespace GamesHub.Example
 
         private static bool IsLoaded(MainViewModel main)
         {
-            return main.CollectionsViewModel.XboxCollection.Count > 0
+            // Other games are listed apart once the region's settings have arrived.
+            return main.CollectionsViewModel.XboxCollection.Count > 0 && main.CollectionsViewModel.GameCollection.Count > 0
                 && main.SocialViewModel.CurrentGamer != null && !string.IsNullOrEmpty(main.SocialViewModel.CurrentGamer.GamerTag)
                 && main.SpotlightViewModel.SpotlightGameTiles.Count > 0
                 && main.NotificationsViewModel.NotificationTiles.Count > 0;
