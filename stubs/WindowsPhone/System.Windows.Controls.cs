@@ -70,7 +70,11 @@ namespace System.Windows.Controls
 
         private bool templateApplied;
 
-        /// <summary>Builds the template's tree (when there is a template) and calls OnApplyTemplate, once.</summary>
+        /// <summary>
+        /// Builds the template's tree (when there is a template) and calls OnApplyTemplate, once. A
+        /// control with no template of its own first takes the setters it has no value for from its
+        /// default style (the Style for its DefaultStyleKey type in that type's Themes/generic.xaml).
+        /// </summary>
         public bool ApplyTemplate()
         {
             if (this.templateApplied)
@@ -79,6 +83,18 @@ namespace System.Windows.Controls
             }
 
             this.templateApplied = true;
+            Style style = this.Template == null && this.DefaultStyleKey is Type ? XamlLoader.DefaultStyle((Type)this.DefaultStyleKey) : null;
+            if (style != null)
+            {
+                foreach (Setter setter in style.Setters)
+                {
+                    if (setter.Property != null && this.ReadLocalValue(setter.Property) == DependencyProperty.UnsetValue)
+                    {
+                        this.SetValue(setter.Property, setter.Value);
+                    }
+                }
+            }
+
             ControlTemplate template = this.Template;
             if (template != null && template.ContentFactory != null)
             {

@@ -456,18 +456,31 @@ namespace System.Windows
     public delegate void SizeChangedEventHandler(object sender, SizeChangedEventArgs e);
 
     /// <summary>A setter list for a target type.</summary>
+    [ContentProperty("Setters")]
     public class Style : DependencyObject
     {
         public Style()
         {
+            this.Setters = new System.Collections.ObjectModel.Collection<Setter>();
         }
 
         public Style(Type targetType)
+            : this()
         {
             this.TargetType = targetType;
         }
 
         public Type TargetType { get; set; }
+
+        public System.Collections.ObjectModel.Collection<Setter> Setters { get; private set; }
+    }
+
+    /// <summary>A property of the style's target type and the value the style gives it.</summary>
+    public class Setter : DependencyObject
+    {
+        public DependencyProperty Property { get; set; }
+
+        public object Value { get; set; }
     }
 }
 
