@@ -600,7 +600,7 @@ namespace ServiceStandIn
 
         /// <summary>musicdelivery-ssl.xboxlive.com: asset locations (downloads, streams, previews) are always refused.
         /// GET /content/{MediaInstanceID}, a catalogue's download address, serves that download's protected file (1 MB,
-        /// slowly); it plays only with a licence, which is never issued.</summary>
+        /// slowly, starting with its PlayReady header); it plays only with a licence, which is never issued.</summary>
         public Reply Delivery(Call call)
         {
             if (call.Method == "GET" && call.Path.StartsWith("/content/", StringComparison.OrdinalIgnoreCase))
@@ -617,6 +617,11 @@ namespace ServiceStandIn
                 {
                     file[i] = (byte)(seed[i % seed.Length] ^ (i >> 5));
                 }
+
+                // The file is protected: it starts with its PlayReady header (UTF-16 WRMHEADER naming its key id).
+                var header = Encoding.Unicode.GetBytes("<WRMHEADER xmlns=\"http://schemas.microsoft.com/DRM/2007/03/PlayReadyHeader\" version=\"4.0.0.0\"><DATA><KID>"
+                    + Convert.ToBase64String(seed, 0, 16) + "</KID></DATA></WRMHEADER>");
+                header.CopyTo(file, 0);
 
                 return new Reply { Status = 200, ContentType = "video/x-ms-wmv", Body = file, ChunkDelayMs = 100 };
             }

@@ -3,11 +3,15 @@
 // Microsoft.PlayerFramework's MediaPlayer, Caption and plugins;
 // Microsoft.Devices' media history). The player keeps its source, position and state: opening a
 // source raises MediaOpened (and MediaStarted when AutoPlay is on), Play/Pause/Stop change the
-// state and raise CurrentStateChanged; no media is decoded or shown, so no licence challenge is
-// ever raised. Media history keeps what it is given.
+// state and raise CurrentStateChanged; no media is decoded or shown. A local file that is missing
+// fails the media. Protected media (any network source, which the store streams with PlayReady,
+// and a local file or stream carrying a PlayReady header) first asks the player's licence
+// acquirer for a licence; the stand-in has no PlayReady runtime to bind one, so protected media
+// then fails, saying whether the licence was refused. Media history keeps what it is given.
 namespace System.Windows.Media
 {
     using System;
+    using System.IO;
     using System.Windows;
 
     public enum MediaElementState
@@ -22,9 +26,38 @@ namespace System.Windows.Media
         AcquiringLicense = 7,
     }
 
-    /// <summary>The platform's licence acquirer; the stand-in player never asks it for a licence.</summary>
+    /// <summary>
+    /// The platform's licence acquirer: the player asks it for a licence (OnAcquireLicense with the
+    /// challenge) and it answers with SetLicenseResponse (null: none). The platform's own has no
+    /// licence server here, so it answers none; an app's subclass makes its own request.
+    /// </summary>
     public class LicenseAcquirer
     {
+        private Action<Stream> answer;
+
+        public Uri LicenseServerUriOverride { get; set; }
+
+        /// <summary>Player side: asks for a licence for the challenge; the answer comes to <paramref name="answered"/>.</summary>
+        internal void Acquire(Stream challenge, Action<Stream> answered)
+        {
+            this.answer = answered;
+            this.OnAcquireLicense(challenge, this.LicenseServerUriOverride);
+        }
+
+        protected virtual void OnAcquireLicense(Stream licenseChallenge, Uri licenseServerUri)
+        {
+            this.SetLicenseResponse(null);
+        }
+
+        protected void SetLicenseResponse(Stream licenseResponse)
+        {
+            Action<Stream> answered = this.answer;
+            this.answer = null;
+            if (answered != null)
+            {
+                answered(licenseResponse);
+            }
+        }
     }
 
     /// <summary>The element that shows the video; it keeps its layout settings.</summary>
@@ -41,6 +74,7 @@ namespace Microsoft.PlayerFramework
     using System;
     using System.Collections.ObjectModel;
     using System.IO;
+    using System.Text;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Media;
@@ -115,6 +149,7 @@ namespace Microsoft.PlayerFramework
             this.Plugins = new PluginsCollection(this);
             this.AvailableCaptions = new ObservableCollection<Caption>();
             this.MediaElement = new MediaElement();
+            this.LicenseAcquirer = new LicenseAcquirer();
             this.ControlPanel = new Grid();
             this.IsInteractive = true;
         }
@@ -272,6 +307,21 @@ namespace Microsoft.PlayerFramework
                     return;
                 }
 
+                if (this.source != null && this.source.IsAbsoluteUri && this.source.IsFile && !File.Exists(this.source.LocalPath))
+                {
+                    this.Fail("4001 AG_E_NETWORK_ERROR: " + this.source.LocalPath + " cannot be opened.");
+                    return;
+                }
+
+                if (this.IsProtected())
+                {
+                    this.SetState(MediaElementState.AcquiringLicense);
+                    this.LicenseAcquirer.Acquire(new MemoryStream(Encoding.UTF8.GetBytes("<LicenseChallenge/>")), response => this.Fail(response == null
+                        ? "License acquisition failed: the licence for this media was refused."
+                        : "The licence cannot be bound: the stand-in player has no PlayReady runtime."));
+                    return;
+                }
+
                 if (this.StartupPosition.HasValue)
                 {
                     this.Position = this.StartupPosition.Value;
@@ -296,6 +346,49 @@ namespace Microsoft.PlayerFramework
                     this.SetState(MediaElementState.Paused);
                 }
             });
+        }
+
+        /// <summary>
+        /// Network media is protected (the store streams it with PlayReady); local media is when
+        /// its first 64 KB carry a PlayReady header (its UTF-16 WRMHEADER).
+        /// </summary>
+        private bool IsProtected()
+        {
+            if (this.source != null && !(this.source.IsAbsoluteUri && this.source.IsFile))
+            {
+                return this.source.IsAbsoluteUri;
+            }
+
+            Stream media = this.SourceStream ?? File.OpenRead(this.source.LocalPath);
+            try
+            {
+                var head = new byte[1 << 16];
+                long start = media.CanSeek ? media.Position : 0;
+                int read = media.Read(head, 0, head.Length);
+                if (media.CanSeek)
+                {
+                    media.Position = start;
+                }
+
+                return Encoding.Unicode.GetString(head, 0, read - (read % 2)).Contains("<WRMHEADER");
+            }
+            finally
+            {
+                if (media != this.SourceStream)
+                {
+                    media.Dispose();
+                }
+            }
+        }
+
+        private void Fail(string message)
+        {
+            this.SetState(MediaElementState.Closed);
+            this.SetPlayerState(PlayerState.Failed);
+            if (this.MediaFailed != null)
+            {
+                this.MediaFailed(this, new ExceptionRoutedEventArgs(new Exception(message)) { OriginalSource = this });
+            }
         }
 
         private void SetState(MediaElementState state)

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using DaldaVan.ViewModel;
 
 namespace XBoxVideo.ViewModel
@@ -46,5 +48,29 @@ namespace XBoxVideo.ViewModel
         public event EventHandler<XdlcLicenseResponse> LicenseAcquired;
 
         public event EventHandler<LicenseFailureEventArgs> LicenseAcquiringFailed;
+
+        /// <summary>
+        /// The player asks for a licence: the request goes to the licensing service as
+        /// ManualLicenseChecker makes it, for the file of the title's offer, and the answer raises
+        /// LicenseAcquired or LicenseAcquiringFailed, then tells the player whether a licence came.
+        /// </summary>
+        protected override void OnAcquireLicense(Stream licenseChallenge, Uri licenseServerUri)
+        {
+            WasRequested = true;
+            ProviderContent content = Data.ProviderContents == null ? null : Data.ProviderContents.FirstOrDefault(p => p.OfferInstances != null && p.OfferInstances.Any(o => o.OfferId == Data.OfferId));
+            new ManualLicenseChecker(content == null ? null : content.MediaInstanceID, (acquired, response) =>
+            {
+                if (acquired && LicenseAcquired != null)
+                {
+                    LicenseAcquired(this, response);
+                }
+                else if (!acquired && LicenseAcquiringFailed != null)
+                {
+                    LicenseAcquiringFailed(this, new LicenseFailureEventArgs());
+                }
+
+                SetLicenseResponse(acquired ? new MemoryStream() : null);
+            }).Check(Data);
+        }
     }
 }
