@@ -1,10 +1,13 @@
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Navigation;
 using BrataLio.ViewModel;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;
+using XBoxVideo.UI.Helpers;
 using XBoxVideo.ViewModel;
+using XBoxVideo.WP.Resources;
 
 namespace XBoxVideo.WP
 {
@@ -20,6 +23,8 @@ namespace XBoxVideo.WP
         public App()
         {
             InitializeComponent();
+            // The app's strings, for the pages' {StaticResource WP8_VIDEO_...} texts.
+            ResourcesLoader.LoadResourcesToDictionary(AppResources.ResourceManager, Resources, CultureInfo.CurrentUICulture);
             RootFrame = new PhoneApplicationFrame();
             RootFrame.Navigated += RootFrame_Navigated;
             new MainViewModel { AppInstance = this };
