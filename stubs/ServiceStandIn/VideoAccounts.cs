@@ -70,10 +70,7 @@ namespace ServiceStandIn
                 {
                     var entry = catalogue.Find((string)owned["Item"]);
                     var offer = entry.Offers.First(o => o.Right == (string)owned["Right"] && o.Format == (string)owned["Format"] && o.Delivery == (string)owned["Delivery"]);
-                    var text = (string)owned["Obtained"];
-                    var obtained = text.StartsWith("now-", StringComparison.Ordinal)
-                        ? DateTime.UtcNow.AddDays(-int.Parse(text.Substring(4), CultureInfo.InvariantCulture))
-                        : DateTime.Parse(text, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
+                    var obtained = DateTime.Parse((string)owned["Obtained"], CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
                     account.Grant(offer, obtained, owned["Days"] == null ? (int?)null : (int)owned["Days"]);
                 }
 
