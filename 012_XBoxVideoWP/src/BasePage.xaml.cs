@@ -13,7 +13,7 @@ namespace XBoxVideo.Views
     /// <summary>
     /// The app's one page. /BasePage.xaml?id=&lt;request id&gt; shows the result of the request kept
     /// under that id, in the view its ClassID selects (the result's type name when it has none);
-    /// with no id it shows home.
+    /// with no id it shows home, or with a media hub item's Id the hub's landing page.
     /// </summary>
     public partial class BasePage : PhoneApplicationPage
     {
@@ -112,6 +112,15 @@ namespace XBoxVideo.Views
                     if (MainVMBase.InstanceBase.ServiceFactory.GetService(id) == null)
                     {
                         MainVMBase.InstanceBase.ServiceFactory.AddService(new HomePageRequest(id));
+                    }
+
+                    string hubId;
+                    if (NavigationContext.QueryString.TryGetValue("Id", out hubId))
+                    {
+                        // Started from a media hub history item, its PlayerContext in the query:
+                        // the hub's landing page, which goes on to the player.
+                        id = string.Format(ServiceRequestIds.MusicHubRequest, hubId);
+                        MainVMBase.InstanceBase.ServiceFactory.AddService(new MusicHubRequest(hubId));
                     }
                 }
                 IServiceRequest service = MainVMBase.InstanceBase.ServiceFactory.GetService(id);
