@@ -288,6 +288,16 @@ namespace XBoxVideo.WP.Views
             MainViewModel.Instance.SettingsCommand.Execute(null);
         }
 
+        private void DownloadsMenuItem_Click(object sender, EventArgs e)
+        {
+            MainViewModel.Instance.DownloadsCommand.Execute(null);
+        }
+
+        private void FeedbackMenuItem_Click(object sender, EventArgs e)
+        {
+            MainViewModel.Instance.FeedbackCommand.Execute(null);
+        }
+
         private void SearchButton_Click(object sender, EventArgs e)
         {
             MainViewModel.Instance.ShowSearch = true;

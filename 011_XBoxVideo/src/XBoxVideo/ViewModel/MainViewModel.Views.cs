@@ -30,6 +30,22 @@ namespace XBoxVideo.ViewModel
         }
 
         /// <summary>
+        /// Opens the feedback page.
+        /// </summary>
+        public ICommand FeedbackCommand
+        {
+            get { return new RelayCommand(() => AddServiceAndNavigate(new FeedbackRequest(ServiceRequestIds.FeedbackRequest))); }
+        }
+
+        /// <summary>
+        /// Opens the active downloads page.
+        /// </summary>
+        public ICommand DownloadsCommand
+        {
+            get { return new RelayCommand(() => AddServiceAndNavigate(new DownloadsRequest(ServiceRequestIds.ActiveDownloadsRequest))); }
+        }
+
+        /// <summary>
         /// Opens the search overlay.
         /// </summary>
         public ICommand SearchCommand
