@@ -1,9 +1,10 @@
-// Stands in for the Windows Phone platform's System.Windows.MessageBox: prints the message and
-// answers with the button the environment variable WP_MESSAGEBOX_ANSWER names (1: Cancel; OK
-// otherwise or when unset).
+// Stands in for the Windows Phone platform's System.Windows.MessageBox: prints the message, keeps
+// it in Shown, and answers with the button the environment variable WP_MESSAGEBOX_ANSWER names (1:
+// Cancel; OK otherwise or when unset).
 namespace System.Windows
 {
     using System;
+    using System.Collections.Generic;
 
     public enum MessageBoxButton
     {
@@ -22,6 +23,9 @@ namespace System.Windows
 
     public static class MessageBox
     {
+        /// <summary>Gets (host side) the text of every box shown, in order.</summary>
+        public static IList<string> Shown { get; } = new List<string>();
+
         public static MessageBoxResult Show(string messageBoxText)
         {
             return Show(messageBoxText, string.Empty, MessageBoxButton.OK);
@@ -29,6 +33,11 @@ namespace System.Windows
 
         public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button)
         {
+            lock (Shown)
+            {
+                Shown.Add(messageBoxText);
+            }
+
             Console.WriteLine("MessageBox: {0}{1}", string.IsNullOrEmpty(caption) ? string.Empty : caption + ": ", messageBoxText);
             if (button == MessageBoxButton.OK)
             {

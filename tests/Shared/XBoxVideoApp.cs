@@ -6,10 +6,12 @@ namespace XBoxVideo.Tests
     using System;
     using System.IO;
     using System.Threading;
+    using System.Windows;
     using BrataLio.ViewModel;
     using Microsoft.Phone.Shell;
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
+    using XBoxVideo.Views;
     using XBoxVideo.WP;
     using Xunit;
 
@@ -81,6 +83,45 @@ namespace XBoxVideo.Tests
                     done.Wait(TimeSpan.FromSeconds(20));
                 }
             }
+        }
+
+        /// <summary>Gets the page the app's frame shows.</summary>
+        public static BasePage CurrentPage
+        {
+            get { return ((App)Application.Current).RootFrame.Content as BasePage; }
+        }
+
+        /// <summary>Runs a tap (or the phone's navigation) on the UI thread and returns the page the frame shows next, with its view
+        /// (the message boxes shown before are forgotten).</summary>
+        public static BasePage Open(Action tap)
+        {
+            lock (MessageBox.Shown)
+            {
+                MessageBox.Shown.Clear();
+            }
+
+            BasePage before = CurrentPage;
+            Main.Dispatcher.BeginInvoke(tap);
+            Wait(() => CurrentPage != before && CurrentPage.View != null);
+            return CurrentPage;
+        }
+
+        /// <summary>The phone's part: starts the app on its first page, with the query given.</summary>
+        public static BasePage FirstPage(string query = "")
+        {
+            return Open(() => ((App)Application.Current).RootFrame.Navigate(new Uri("/BasePage.xaml" + query, UriKind.Relative)));
+        }
+
+        /// <summary>Waits until a message box has shown the text.</summary>
+        public static void Shown(string text)
+        {
+            Wait(() =>
+            {
+                lock (MessageBox.Shown)
+                {
+                    return MessageBox.Shown.Contains(text);
+                }
+            });
         }
 
         public void Dispose()

@@ -2,8 +2,13 @@ namespace XBoxVideo.Tests
 {
     using System;
     using System.Net.Http;
+    using System.Linq;
     using System.Text;
+    using System.Threading.Tasks;
+    using Microsoft.Phone.Shell;
     using XBoxVideo.ViewModel;
+    using XBoxVideo.Views;
+    using Xunit;
 
     /// <summary>
     /// Sign-in and sign-out go through the app's sign-in helper with the configured account
@@ -28,6 +33,35 @@ namespace XBoxVideo.Tests
                 Main.LoginCommand.Execute(null);
                 Wait(() => !Main.IsAuthenticated);
             }
+        }
+
+        public const string LowWater = "e74a7a3f-4545-5354-a160-7e16b1985232";
+
+        /// <summary>Opens a signed-in viewer's details of the free episode Low Water, ordering its free HD download unless the episode is owned.</summary>
+        public static EpisodeDetailsViewModel OwnLowWater()
+        {
+            SignIn();
+            var request = new EpisodeDetailsRequest(string.Format(ServiceRequestIds.EpisodeDetailsRequest, LowWater), "Low Water") { MediaId = LowWater };
+            Main.ServiceFactory.AddService(request);
+            Run(request);
+            var episode = (EpisodeDetailsViewModel)request.Result;
+            Wait(() => episode.OfferInstanceDetails.OfferDetailsList != null);
+            if (PurchaseHistoryHelper.GetPurchasedItem(episode.Id).Id == null)
+            {
+                var offer = episode.OfferInstanceDetails.OfferDetailsList.First(o => o.VideoFormatType == VideoFormat.HD);
+                var ordered = new TaskCompletionSource<bool>();
+                PurchaseHelper.PurchaseFreeVideo(offer.OfferId, offer.SignedOffer, (ok, answer) => ordered.SetResult(ok));
+                Assert.True(ordered.Task.Wait(TimeSpan.FromSeconds(20)) && ordered.Task.Result);
+            }
+
+            episode.UpdatePurchaseHistoryUIState();
+            return episode;
+        }
+
+        /// <summary>Taps the menu item of a page's application bar and returns the page it opens.</summary>
+        public static BasePage Menu(BasePage page, string text)
+        {
+            return Open(() => page.ApplicationBar.MenuItems.OfType<ApplicationBarMenuItem>().First(m => m.Text == text).PerformClick());
         }
 
         /// <summary>

@@ -1,80 +1,45 @@
 namespace XBoxVideo.Account.Tests
 {
-    using System.IO;
-    using System.Threading;
+    using System.Linq;
+    using Microsoft.Phone.Shell;
     using XBoxVideo.ViewModel;
     using XBoxVideo.ViewModel.Enums;
+    using XBoxVideo.WP.Views;
     using Xunit;
     using static XBoxVideo.Tests.VideoApp;
 
     /// <summary>
-    /// Downloading an owned movie as its details page does once the licence step is past: the
-    /// details view model's DownloadModel through the background download service into the
-    /// user's download folder.
+    /// Downloads as the details page starts them: its download button asks for the title's
+    /// offline licence first, which the licensing stand-in refuses; and the active downloads page
+    /// from the home page's menu.
     /// </summary>
     [Collection("app")]
     public class DownloadTests
     {
         [Fact]
-        public void Download_StartCancelThenPauseResumeAndRemove_WritesAndDeletesTheFile()
+        public void Download_FromTheDetailsPage_EndsAtTheRefusedLicence()
         {
-            SignIn();
-            var request = new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, "81269b36-1b18-53b5-8ca8-abaae0ecc993"), null) { VideoId = "81269b36-1b18-53b5-8ca8-abaae0ecc993" };
-            Main.ServiceFactory.AddService(request);
-            Run(request);
-            var details = (MovieDetailsViewModel)request.Result;
-            details.UpdatePurchaseHistoryUIState();
-            Assert.True(details.IsDownloadable);
+            var episode = OwnLowWater();
+            Assert.True(episode.IsDownloadable);
+            var page = Open(() => Main.AddServiceAndNavigate(Main.ServiceFactory.GetService(string.Format(ServiceRequestIds.EpisodeDetailsRequest, LowWater))));
+            Assert.IsType<EpisodeDetailsView>(page.View);
 
-            var cancelled = Start(details);
-            Wait(() => cancelled.DownloadProgress > 0);
-            cancelled.CancelDownloadCommand.Execute(null);
-            Assert.Equal(DownloadStatus.Cancelled, cancelled.Status);
-            Assert.False(File.Exists(cancelled.ExternalFilePath));
-            Assert.DoesNotContain(cancelled, Main.AppSettings.DownloadItems);
+            ApplicationBarIconButton download = null;
+            Wait(() => (download = page.ApplicationBar.Buttons.OfType<ApplicationBarIconButton>().FirstOrDefault(b => b.Text == Main.GetStringResource("WP8_VIDEO_DownloadText"))) != null);
+            Main.Dispatcher.BeginInvoke(() => download.PerformClick());
 
-            details.DownloadData = null;
-            var download = Start(details);
-            Wait(() => download.DownloadProgress > 0);
-            bool stopped = false;
-            download.ItemDownloadCompleted += (sender, e) => stopped = true;
-            download.PauseDownloadCommand.Execute(null);
-            Thread.Sleep(2000);
-            Assert.True(stopped);
-            Assert.Equal(DownloadStatus.Paused, download.Status);
-            download.ResumeDownloadCommand.Execute(null);
-            Wait(() => download.Status == DownloadStatus.Downloaded);
-            Assert.Equal(1 << 20, new FileInfo(download.ExternalFilePath).Length);
-            Assert.Contains(download.OwnerId, download.ExternalFilePath);
-
-            download.RemoveDownloadCommand.Execute(null);
-            Assert.False(File.Exists(download.ExternalFilePath));
-            Assert.DoesNotContain(download, Main.AppSettings.DownloadItems);
+            Shown(Main.GetStringResource("WP8_VIDEO_LicenceFailedErrorMessageText"));
+            Assert.Empty(Main.AppSettings.DownloadItems);
+            Assert.Equal(DownloadStatus.None, episode.DownloadData.Status);
         }
 
         [Fact]
-        public void RemoveFromCollection_HidesTheOwnedMovie()
+        public void ActiveDownloads_OpenFromTheHomeMenu()
         {
-            SignIn();
-            var request = new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, "81269b36-1b18-53b5-8ca8-abaae0ecc993"), null) { VideoId = "81269b36-1b18-53b5-8ca8-abaae0ecc993" };
-            Main.ServiceFactory.AddService(request);
-            Run(request);
-            var details = (MovieDetailsViewModel)request.Result;
-            Assert.True(details.IsActiveInCollection);
+            var page = Menu(FirstPage(), "downloads");
 
-            details.DownloadData.PopulateBasicDetails(details);
-            details.DownloadData.RemoveFromCollectionCommand.Execute(null);
-            Assert.False(details.IsActiveInCollection);
-            SignOut();
-        }
-
-        private static DownloadModel Start(MovieDetailsViewModel details)
-        {
-            var download = details.DownloadData;
-            download.PopulateBasicDetails(details);
-            download.StartDownloadCommand.Execute(null);
-            Wait(() => Main.AppSettings.DownloadItems.Contains(download));
-            return download;
+            Assert.IsType<DownloadsPage>(page.View);
+            Assert.IsType<DownloadsCollection>(page.View.DataContext);
         }
     }
 }

@@ -3,35 +3,70 @@ namespace XBoxVideo.Account.Tests
     using System;
     using System.IO;
     using System.Linq;
+    using System.Windows.Controls;
     using DaldaVan.ViewModel;
+    using Microsoft.PlayerFramework;
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
     using XBoxVideo.ViewModel.Helpers;
+    using XBoxVideo.WP.Views;
     using Xunit;
     using static XBoxVideo.Tests.VideoApp;
 
     /// <summary>
-    /// Playing, rating, feedback and the video hub's history, from the view models their pages
-    /// use through the delivery, ratings and telemetry stand-ins.
+    /// Playing (a personal video from the home page; an owned episode from the video hub's
+    /// history, whose licence is refused), rating, and feedback from the home page's menu,
+    /// through the licensing, ratings and telemetry stand-ins.
     /// </summary>
     [Collection("app")]
     public class PlayAndRateTests
     {
         [Fact]
-        public void Play_OwnedEpisode_AssetLocationIsRefused_AndTheDetailsShowWhy()
+        public void PersonalVideo_TappedOnTheHomePage_PlaysAndBackLeavesThePlayer()
         {
-            SignIn();
-            const string Launch = "c2153c57-83ea-544a-8725-aaa28449398b";
-            var request = new EpisodeDetailsRequest(string.Format(ServiceRequestIds.EpisodeDetailsRequest, Launch), "Launch") { MediaId = Launch };
-            Main.ServiceFactory.AddService(request);
-            Run(request);
-            var episode = (EpisodeDetailsViewModel)request.Result;
+            // The phone's part: a video the user took is in the phone's videos library.
+            string file = Path.Combine(Windows.Storage.KnownFolders.VideosLibrary.Path, "Beach day.mp4");
+            File.WriteAllBytes(file, new byte[4096]);
+            var home = FirstPage();
+            PersonalVideo video = null;
+            Wait(() => Main.HomeViewModel.PersonalVideos != null && (video = Main.HomeViewModel.PersonalVideos.Collection.FirstOrDefault(v => v.LocalVideoUrl == file)) != null);
 
-            episode.UpdatePurchaseHistoryUIState();
-            Wait(() => episode.IsAssetLocationCompleted);
+            var page = Open(() => ((ListBox)home.View.FindName("PersonalVideolist")).SelectedItem = video);
 
-            Assert.Null(episode.StreamLocationInfo);
-            Assert.StartsWith("403", episode.AssetLocationError);
+            var player = ((PlayerPage)page.View).Player;
+            Wait(() => player.PlayerState == PlayerState.Started);
+            Assert.Equal(file, player.Source.LocalPath);
+
+            // Back leaves the player (its repeat list has the app's texts).
+            Assert.IsType<HomePage>(Open(() => ((XBoxVideo.WP.App)System.Windows.Application.Current).RootFrame.GoBack()).View);
+        }
+
+        [Fact]
+        public void VideoHub_AnOwnedEpisodeWithoutALicence_FailsInThePlayer_WhichSaysWhy()
+        {
+            var episode = OwnLowWater();
+            // What the player page wrote when the episode was streamed before.
+            new PlayBack
+            {
+                Id = episode.Id,
+                MediaId = episode.MediaId,
+                DisplayName = "Low Water",
+                Name = "Low Water",
+                MediaType = VideoType.VideoMarketplaceEpisode,
+                PlaybackType = PlaybackType.Stream,
+                PlayerSource = new Uri("https://musicdelivery-ssl.xboxlive.com/stream/" + episode.MediaId),
+                IsPurchased = true,
+                WideTileImage = new BrataLio.ViewModel.IsolatedImage(null, Main.Placeholders["PreviewVideoSmall"], true, true) { CacheFileName = "hub_Wide" },
+            }.UpdateMusicHubData();
+
+            // The phone's part: the user taps the history item, which starts the app on its first page with the item's context.
+            FirstPage("?Id=" + episode.Id);
+
+            Wait(() => CurrentPage.View is PlayerPage);
+            var player = ((PlayerPage)CurrentPage.View).Player;
+            Shown(Main.GetStringResource("WP8_VIDEO_FailedLicenseText"));
+            Wait(() => player.PlayerState == PlayerState.Failed);
+            Assert.True(((LicenseAcquirerMDS)player.LicenseAcquirer).WasRequested);
         }
 
         [Fact]
@@ -51,10 +86,13 @@ namespace XBoxVideo.Account.Tests
         }
 
         [Fact]
-        public void Feedback_IsSentAsThreeTelemetryRecordsOfOneSubmission()
+        public void Feedback_FromTheHomeMenu_IsSentAsThreeTelemetryRecordsOfOneSubmission()
         {
             SignIn();
-            var feedback = new FeedbackViewModel { IsLiked = true, Comments = "Clear picture" };
+            var page = Menu(FirstPage(), "feedback");
+            var feedback = (FeedbackViewModel)page.View.DataContext;
+            feedback.IsLiked = true;
+            feedback.Comments = "Clear picture";
 
             feedback.SubmitCommand.Execute(null);
             Wait(() => StandInServer.TelemetryEvents().Any(e => e.EndsWith("|Response:Clear picture")));
@@ -64,31 +102,6 @@ namespace XBoxVideo.Account.Tests
 
             var responses = StandInServer.TelemetryEvents().Where(e => e.Contains(submission)).Select(e => e.Substring(e.LastIndexOf("|Response:") + 10));
             Assert.Equal(new[] { "Clear picture", "Like", feedback.SelectedCategory }, responses.OrderBy(r => r));
-        }
-
-        [Fact]
-        public void VideoHub_APlayedVideoIsListed_AndReopensInThePlayer()
-        {
-            string file = Path.Combine(Path.GetTempPath(), "hub-" + Guid.NewGuid().ToString("N") + ".mp4");
-            var played = new PlayBack
-            {
-                Id = file,
-                DisplayName = "Beach day",
-                Name = "Beach day",
-                MediaType = VideoType.LocalVideo,
-                OfflineUrl = file,
-                DurationinSeconds = 42,
-                WideTileImage = new BrataLio.ViewModel.IsolatedImage(null, Main.Placeholders["PreviewVideoSmall"], true, true) { CacheFileName = "hub_Wide" },
-            };
-            played.UpdateMusicHubData();
-
-            new MusicHubModel { Id = file }.NavigateToPlayer();
-
-            var player = (PlayerRequest)Main.ServiceFactory.GetService(string.Format(ServiceRequestIds.PlayerRequest, file));
-            var reopened = (PlayBack)player.Result;
-            Assert.Equal(file, reopened.OfflineUrl);
-            Assert.Equal("Beach day", reopened.Name);
-            Assert.Equal(42, reopened.DurationinSeconds);
         }
 
         private static MovieDetailsViewModel Details(string id)

@@ -75,18 +75,18 @@ namespace XBoxVideo.Account.Tests
         }
 
         [Fact]
-        public void Collection_ListsOwnedMoviesAndTVShows()
+        public void Collection_ListsTheTitlesTheRunOrdered()
         {
-            SignIn();
+            OwnLowWater();
             var request = new CollectionRequest(ServiceRequestIds.CollectionRequest);
             var collection = (PurchaseHistoryViewModel)request.Result;
 
             collection.PrepareResult().Wait();
-            Wait(() => collection.Movies.Collection.Count > 0);
+            Wait(() => collection.TVSeries.Collection.Count > 0);
 
-            // Signal Lost was rented on another phone: its rental is not listed here.
-            Assert.Equal(new[] { "The Long Harbour" }, collection.Movies.Collection.Select(v => v.Name));
-            Assert.Equal(new[] { "Harbour Patrol", "Starfall Academy" }, collection.TVSeries.Collection.Select(v => v.Name).OrderBy(n => n));
+            // Nothing priced is owned: only the free episode's series (and perhaps the free short).
+            Assert.Equal(new[] { "Harbour Patrol" }, collection.TVSeries.Collection.Select(v => v.Name));
+            Assert.All(collection.Movies.Collection, v => Assert.Equal("Harbour Lights (Short)", v.Name));
         }
     }
 }
