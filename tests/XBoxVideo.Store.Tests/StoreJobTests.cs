@@ -1,6 +1,9 @@
 namespace XBoxVideo.Store.Tests
 {
+    using System;
     using System.Linq;
+    using System.Threading.Tasks;
+    using BrataLio.ViewModel;
     using DaldaVan.ViewModel;
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
@@ -170,6 +173,20 @@ namespace XBoxVideo.Store.Tests
             {
                 PurchaseHistoryHelper.LoadPurchaseHistory();
                 Wait(() => PurchaseHistoryHelper.IsDownloadCompleted);
+
+                // The viewer owns nothing priced: the run orders the free short and the free episode.
+                var movie = new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, "59d9a4f0-480e-509d-adc3-165b867853cb"), null) { VideoId = "59d9a4f0-480e-509d-adc3-165b867853cb" };
+                var episode = new EpisodeDetailsRequest(string.Format(ServiceRequestIds.EpisodeDetailsRequest, "e74a7a3f-4545-5354-a160-7e16b1985232"), null) { MediaId = "e74a7a3f-4545-5354-a160-7e16b1985232" };
+                foreach (var details in new ServiceRequestBase[] { movie, episode })
+                {
+                    Run(details);
+                    var free = (Video)details.Result;
+                    Wait(() => free.FreePurchaseOfferId != null);
+                    var ordered = new TaskCompletionSource<bool>();
+                    PurchaseHelper.PurchaseFreeVideo(free.FreePurchaseOfferId, free.FreePurchaseSignedOffer, (ok, answer) => ordered.SetResult(ok));
+                    Assert.True(ordered.Task.Wait(TimeSpan.FromSeconds(20)) && ordered.Task.Result);
+                }
+
                 Main.SearchTerm = "harbour";
 
                 var request = new CollectionSearchRequest(ServiceRequestIds.CollectionSearchRequest, Main.SearchTerm);
@@ -177,8 +194,8 @@ namespace XBoxVideo.Store.Tests
                 Run(request);
                 var search = (CollectionSearchViewModel)request.Result;
 
-                Assert.Equal(new[] { "Harbour Patrol", "The Long Harbour" }, search.AllVideos.Collection.Select(v => v.Name).OrderBy(n => n));
-                Assert.Equal("The Long Harbour", search.Movies.Collection.Single().Name);
+                Assert.Equal(new[] { "Harbour Lights (Short)", "Harbour Patrol" }, search.AllVideos.Collection.Select(v => v.Name).OrderBy(n => n));
+                Assert.Equal("Harbour Lights (Short)", search.Movies.Collection.Single().Name);
                 Assert.Null(search.AllPivotErrorMessage);
             }
             finally
