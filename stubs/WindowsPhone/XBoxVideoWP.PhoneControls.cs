@@ -1,6 +1,6 @@
 // Stands in for the Windows Phone platform's and phone toolkit's Microsoft.Phone.Controls as
 // XBoxVideo's pages use them beyond GamesHub's (LongListSelector.ScrollTo, ListPicker,
-// LongListMultiSelector, CustomMessageBox, the web browser's scripts and posts): a custom message
+// LongListMultiSelector, CustomMessageBox): a custom message
 // box prints its text and is answered on the UI thread with the button WP_MESSAGEBOX_ANSWER names
 // (1: right; left otherwise or when unset); nothing is drawn.
 namespace Microsoft.Phone.Controls
@@ -125,38 +125,6 @@ namespace Microsoft.Phone.Controls
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
-
-    public class NotifyEventArgs : EventArgs
-    {
-        public NotifyEventArgs(string value)
-        {
-            this.Value = value;
-        }
-
-        public string Value { get; private set; }
-    }
-
-    /// <summary>The browser's script side: it runs scripts only when they are enabled; nothing is loaded, so the page never notifies.</summary>
-    public partial class WebBrowser
-    {
-        public event EventHandler<NotifyEventArgs> ScriptNotify;
-
-        public object InvokeScript(string scriptName, params string[] args)
-        {
-            if (!this.IsScriptEnabled)
-            {
-                throw new InvalidOperationException("Scripts are not enabled on this browser.");
-            }
-
-            return null;
-        }
-
-        /// <summary>Navigates with a POST of <paramref name="postData"/> (nothing is sent).</summary>
-        public void Navigate(Uri uri, byte[] postData, string additionalHeaders)
-        {
-            this.Navigate(uri);
-        }
-    }
 
     /// <summary>The toolkit's list with a selection mode: turning it off clears the selection.</summary>
     public class LongListMultiSelector : ItemsControl
