@@ -42,6 +42,7 @@ namespace XBoxVideo.WP
 
         private void Application_Launching(object sender, LaunchingEventArgs e)
         {
+            MainVMBase.AppLaunchMode = AppLaunchMode.FirstLaunch;
             Start();
         }
 

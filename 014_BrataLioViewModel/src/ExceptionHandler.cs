@@ -27,11 +27,18 @@ namespace BrataLio.ViewModel
         }
 
         /// <summary>
-        /// Logs the error and shows the app's default error message instead of the raw text.
+        /// Logs the error and shows the app's default error message instead of the raw text. An
+        /// error with the account ticket the services refused goes to the app's terms of use
+        /// with that ticket, when the app opens them.
         /// </summary>
         public static void HandleError_DefaultErrorMessageEnabled(string error, object sender = null, string msaTicket = null)
         {
             Console.Error.WriteLine("Error{0}: {1}{2}", sender != null ? " in " + sender : string.Empty, error, msaTicket != null ? " (with an account ticket)" : string.Empty);
+            if (msaTicket != null && MainVMBase.InstanceBase.OpenTermsOfUse(msaTicket))
+            {
+                return;
+            }
+
             MessageHelper.ShowMessage(MainVMBase.InstanceBase.GetStringResource("WP8_VIDEO_UnexpectedErrorMessageText"));
         }
     }

@@ -93,6 +93,15 @@ namespace BrataLio.ViewModel
             Navigate(service.Id);
         }
 
+        /// <summary>
+        /// Opens the terms of use for the account whose ticket the services refused; false when
+        /// the app opens none.
+        /// </summary>
+        public virtual bool OpenTermsOfUse(string msaTicket)
+        {
+            return false;
+        }
+
         public void HandleError(string error)
         {
             ExceptionHandler.HandleError(error);

@@ -315,6 +315,21 @@ namespace XBoxVideo.ViewModel
             }
         }
 
+        /// <summary>
+        /// Opens the terms page (AcceptTOSRequest) with the refused ticket, unless the terms page
+        /// was tried already.
+        /// </summary>
+        public override bool OpenTermsOfUse(string msaTicket)
+        {
+            if (AuthenticationHelper.IsTOSTried)
+            {
+                return false;
+            }
+
+            Dispatcher.BeginInvoke(() => AddServiceAndNavigate(new AcceptTOSRequest(ServiceRequestIds.AcceptTOSRequest, msaTicket)));
+            return true;
+        }
+
         public override string GetStringResource(string key)
         {
             return AppResources.ResourceManager.GetString(key, AppResources.Culture) ?? key;
