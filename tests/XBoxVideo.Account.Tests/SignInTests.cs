@@ -33,14 +33,14 @@ namespace XBoxVideo.Account.Tests
         }
 
         [Fact]
-        public void WrongPassword_SignInFailsAndStopsSigningIn()
+        public void WrongPassword_ShowsTheSignInFailure()
         {
             SignOut();
             StandInServer.SetKeyboardLogin("viewer@example.com", "not-the-password");
             try
             {
-                Main.LoginCommand.Execute(null);
-                Wait(() => !Main.IsSigningIn);
+                ShowsMessage(Main.GetStringResource("WP8_VIDEO_UnexpectedErrorMessageText"), () => Main.LoginCommand.Execute(null));
+                Assert.False(Main.IsSigningIn);
                 Assert.False(Main.IsAuthenticated);
             }
             finally

@@ -367,7 +367,16 @@ namespace XBoxVideo.ViewModel
             // renaming the member would change the request.
             var request = new OnlineIdServiceTicketRequest("live.xbox.com", AuthenticationPolicy.MBI_SSL.ToString(), false);
 
-            var userIdentity = await authenticator.AuthenticateUserAsync(new OnlineIdServiceTicketRequest[] { request });
+            UserIdentity userIdentity = null;
+            try
+            {
+                userIdentity = await authenticator.AuthenticateUserAsync(new OnlineIdServiceTicketRequest[] { request });
+            }
+            catch (OnlineIdAuthenticator.AuthorizationFailedException e)
+            {
+                // A wrong password or unknown account: the sign-in fails like a missing ticket.
+                e.Unhandled();
+            }
 
             authenticator.WebAuthBroker.OnLoginWindowVisibilityChanged -= WebAuthBroker_OnLoginWindowVisibilityChanged;
 
