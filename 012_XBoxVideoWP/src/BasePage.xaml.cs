@@ -34,6 +34,7 @@ namespace XBoxVideo.Views
             { Constants.AcceptTOSClassID, "XBoxVideo.WP.Views.AcceptTOSPage" },
             { Constants.AccountClassId, "XBoxVideo.WP.Views.AccountInfoPage" },
             { "PurchaseHistoryViewModel", "XBoxVideo.WP.Views.PurchaseHistoryPage" },
+            { "PurchaseViewModel", "XBoxVideo.WP.Views.PurchasePage" },
         };
 
         private static BasePage current;
