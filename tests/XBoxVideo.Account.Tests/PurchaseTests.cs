@@ -2,10 +2,11 @@ namespace XBoxVideo.Account.Tests
 {
     using System;
     using System.Linq;
-    using System.Text.RegularExpressions;
     using System.Threading.Tasks;
     using DaldaVan.ViewModel;
+    using DaldaVan.WP.Views;
     using XBoxVideo.ViewModel;
+    using XBoxVideo.WP.Views;
     using Xunit;
     using static XBoxVideo.Tests.VideoApp;
 
@@ -21,28 +22,25 @@ namespace XBoxVideo.Account.Tests
         [Theory]
         [InlineData(PurchaseAction.Buy)]
         [InlineData(PurchaseAction.Rent)]
-        public void BuyOrRent_PurchasePageIsAnsweredUnpaid_AndTheMovieStaysUnowned(PurchaseAction action)
+        public void BuyOrRent_ThePurchasePageEndsUnpaid_AndTheMovieStaysUnowned(PurchaseAction action)
         {
+            AtFirstPage();
             SignIn();
-            var details = Details(IronMeadow);
-            var offer = details.GetPurchaseOptionsInstance().AvailableOffers.First(o => o.DistributionRight == action);
+            var request = new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, IronMeadow), null) { VideoId = IronMeadow };
+            Main.Dispatcher.BeginInvoke(() => Main.AddServiceAndNavigate(request));
+            var details = (MovieDetailsViewModel)Shows<MovieDetailsPage>().DataContext;
+            Wait(() => details.OfferInstanceDetails != null && details.PriceVisibility);
 
-            PurchaseHelper.InitiatePurchase(offer.DisplayId, offer.OfferId, offer.SignedOffer, action);
-            string id = string.Format(ServiceRequestIds.PurchaseRequest, offer.DisplayId);
-            Wait(() => Main.ServiceFactory.GetService(id) != null);
-            var purchase = (PurchaseViewModel)((PurchaseRequest)Main.ServiceFactory.GetService(id)).Result;
+            ShowsMessage(Main.GetStringResource("WP8_VIDEO_ErrorMessage_C101A002"), () =>
+            {
+                Tap(View, action == PurchaseAction.Buy ? "BuyButton" : "RentButton");
+                if (action == PurchaseAction.Rent)
+                {
+                    Tap(Shows<PurchaseOptionsPage>(), "ContinueBuyButton");
+                }
 
-            // What the purchase page's browser does: open the flow, answer its authRequest with
-            // an XSTS token for the party it names, and read its last message.
-            var first = PurchaseHelper.ParseNewMktPlcPurchaseBrowserPostMessage(Regex.Match(Post(string.Format(Constants.PurchaseUrl_NewMarketplace, action), "Offer=" + Uri.EscapeDataString(purchase.SignedOffer) + "&FlowId=" + purchase.FlowId + "&client=Phone", "application/x-www-form-urlencoded"), "id=\"postMessage\">(.*?)</script>").Groups[1].Value);
-            Assert.Equal(PostMessageType.AuthRequest, first.MessageType);
-            var token = new TaskCompletionSource<XASTokenResponse>();
-            Main.AuthenticationHelper.GetXToken(Main.AuthenticatedUser.MSATicket, first.RelyingParty, "live.xbox.com", "RETAIL", (ok, response, error) => token.SetResult(response));
-            var xsts = token.Task.Result;
-            string answer = Post("https://start.ui.xboxlive.com/message", "{\"message\":\"authResponse\",\"relyingParty\":\"" + first.RelyingParty + "\",\"auth\":\"XBL3.0 x=" + xsts.DisplayClaims.Xui[0].Uhs + ";" + xsts.Token + "\",\"flowId\":\"" + purchase.FlowId + "\"}", "application/json");
-
-            Assert.Equal(PostMessageType.Error, PurchaseHelper.ParseNewMktPlcPurchaseBrowserPostMessage(answer).MessageType);
-            Assert.Contains("PaymentRequired", answer);
+                Shows<PurchasePage>();
+            });
             Assert.False(details.IsPurchased);
         }
 
@@ -72,6 +70,32 @@ namespace XBoxVideo.Account.Tests
             Assert.Equal("Paper Kites", redeem.OfferName);
             Assert.Equal(Main.GetStringResource("WP8_VIDEO_UnexpectedErrorMessageText"), redeem.ErrorMessage);
             Assert.False(redeem.ShowRedeemSuccessGrid);
+        }
+
+        [Fact]
+        public void RedeemPoints_RefusedByBilling_ShowsTheFailure()
+        {
+            SignIn();
+            var redeem = new RedeemCodeViewModel { RedeemCode = "POINT-BUNDL-2013A-BCDEF-GHJKM" };
+
+            redeem.RedeemCommand.Execute(null);
+            Wait(() => redeem.IsRedeemingFailed);
+
+            Assert.Equal(Main.GetStringResource("WP8_VIDEO_UnexpectedErrorMessageText"), redeem.ErrorMessage);
+            Assert.False(redeem.ShowRedeemSuccessGrid);
+        }
+
+        [Fact]
+        public void RedeemCode_AlreadyUsed_ShowsItsOwnMessage()
+        {
+            SignIn();
+            var redeem = new RedeemCodeViewModel { RedeemCode = "USED0-CODE0-2013A-BCDEF-GHJKM" };
+
+            redeem.RedeemCommand.Execute(null);
+            Wait(() => redeem.IsRedeemingFailed);
+
+            Assert.Equal("C101A415", redeem.VerificationErrorCode);
+            Assert.Equal(Main.GetStringResource("WP8_VIDEO_ErrorMessage_C101A415"), redeem.ErrorMessage);
         }
 
         [Fact]

@@ -354,7 +354,8 @@ namespace DaldaVan.ViewModel
             }
             else
             {
-                this.ParseVerificationError(de.Error);
+                // The service's error body comes in Result; Error holds the failed status.
+                this.ParseVerificationError(de.Result);
                 this.IsRedeemingFailed = true;
                 // Only these two error codes get their own message; every other code gets the
                 // generic text.
@@ -374,8 +375,7 @@ namespace DaldaVan.ViewModel
                 // The busy flag "RedeemCodeProcess" stays set until the purchase history has
                 // loaded, so the app keeps showing busy across both downloads.
                 PurchaseHistoryHelper.LoadPurchaseHistory(false, null);
-                // The handler is added each time a movie is redeemed and is never removed here, so
-                // later loads run it again.
+                // The handler removes itself when the history has loaded.
                 PurchaseHistoryHelper.DownloadCompleted += PurchaseHistoryHelper_DownloadCompleted;
             }
             else
@@ -388,6 +388,7 @@ namespace DaldaVan.ViewModel
 
         void PurchaseHistoryHelper_DownloadCompleted(object sender, EventArgs e)
         {
+            PurchaseHistoryHelper.DownloadCompleted -= PurchaseHistoryHelper_DownloadCompleted;
             MainViewModel.Instance.SetAppBusy("RedeemCodeProcess", false);
             // The redeemed movie is matched by offer id. When nothing matches, the success grid
             // still shows, along with the offer name taken from verification.
@@ -399,9 +400,16 @@ namespace DaldaVan.ViewModel
 
         private void redeemPointsRequest_DownloadFinished(object sender, DownloadFinishedEventArgs de)
         {
-            // A points redemption shows success without checking the reply for an error.
             MainViewModel.Instance.SetAppBusy("RedeemCodeProcess", false);
-            this.ShowRedeemSuccessGrid = true;
+            if (string.IsNullOrEmpty(de.Error))
+            {
+                this.ShowRedeemSuccessGrid = true;
+            }
+            else
+            {
+                this.IsRedeemingFailed = true;
+                this.ErrorMessage = MainViewModel.Instance.GetStringResource("WP8_VIDEO_UnexpectedErrorMessageText");
+            }
         }
         #endregion
     }
