@@ -47,6 +47,7 @@ namespace XBoxVideo.WP
 
         private void Application_Launching(object sender, LaunchingEventArgs e)
         {
+            MainVMBase.AppLaunchMode = AppLaunchMode.FirstLaunch;
             Start();
         }
 
