@@ -1,6 +1,7 @@
 // Stands in for the Windows Phone platform's item controls, selection events, DrawingSurface and key
 // events that GamesHub.View's pages and controls use. An items control keeps its items (or a copy of
-// its ItemsSource that follows the source's changes); nothing is laid out or drawn.
+// its ItemsSource that follows the source's changes) and builds its ItemTemplate for each item of
+// the source, with the item as its DataContext; nothing is laid out or drawn.
 namespace System.Windows.Controls
 {
     using System;
@@ -68,6 +69,8 @@ namespace System.Windows.Controls
 
         private ItemCollection items;
 
+        private readonly List<FrameworkElement> generated = new List<FrameworkElement>();
+
         public ItemCollection Items
         {
             get
@@ -112,6 +115,11 @@ namespace System.Windows.Controls
                         }
                     }
                 }
+
+                foreach (FrameworkElement element in this.generated)
+                {
+                    yield return element;
+                }
             }
         }
 
@@ -148,12 +156,25 @@ namespace System.Windows.Controls
         private void CopyItemsSource()
         {
             this.Items.Clear();
+            foreach (FrameworkElement element in this.generated)
+            {
+                this.RemoveLogicalChild(element);
+            }
+
+            this.generated.Clear();
             IEnumerable source = this.ItemsSource;
             if (source != null)
             {
                 foreach (object item in source)
                 {
                     this.Items.Add(item);
+                    FrameworkElement element = !(item is UIElement) && this.ItemTemplate != null && this.ItemTemplate.ContentFactory != null ? this.ItemTemplate.ContentFactory(null) as FrameworkElement : null;
+                    if (element != null)
+                    {
+                        this.generated.Add(element);
+                        this.AddLogicalChild(element);
+                        element.DataContext = item;
+                    }
                 }
             }
         }
@@ -218,6 +239,8 @@ namespace System.Windows.Input
 
         public bool Handled { get; set; }
     }
+
+    public delegate void KeyEventHandler(object sender, KeyEventArgs e);
 }
 
 namespace System.Windows.Documents

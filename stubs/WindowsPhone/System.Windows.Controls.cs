@@ -485,6 +485,8 @@ namespace System.Windows.Controls
 
         public event RoutedEventHandler SelectionChanged;
 
+        public event KeyEventHandler KeyDown;
+
         public string Text
         {
             get { return (string)this.GetValue(TextProperty); }
@@ -509,6 +511,15 @@ namespace System.Windows.Controls
         {
             this.SelectionStart = start;
             this.SelectionLength = length;
+        }
+
+        /// <summary>Host side: a key pressed while the box has focus raises KeyDown.</summary>
+        public void PerformKeyDown(Key key)
+        {
+            if (this.KeyDown != null)
+            {
+                this.KeyDown(this, new KeyEventArgs { OriginalSource = this, Key = key });
+            }
         }
 
         internal override void OnValueChanged(DependencyProperty dp, object oldValue, object newValue)
@@ -536,7 +547,7 @@ namespace System.Windows.Controls.Primitives
     using System.Windows.Controls;
     using System.Windows.Input;
 
-    /// <summary>Stands in for the Windows Phone platform's ButtonBase: it keeps its command and parameter.</summary>
+    /// <summary>Stands in for the Windows Phone platform's ButtonBase: a tap raises Click and runs the command.</summary>
     public abstract class ButtonBase : ContentControl
     {
         public static readonly DependencyProperty CommandProperty =
@@ -560,6 +571,26 @@ namespace System.Windows.Controls.Primitives
         }
 
         public ClickMode ClickMode { get; set; }
+
+        /// <summary>Host side: a tap on the button raises Click, then runs the command when it can execute.</summary>
+        public void PerformClick()
+        {
+            if (!this.IsEnabled)
+            {
+                return;
+            }
+
+            if (this.Click != null)
+            {
+                this.Click(this, new RoutedEventArgs { OriginalSource = this });
+            }
+
+            ICommand command = this.Command;
+            if (command != null && command.CanExecute(this.CommandParameter))
+            {
+                command.Execute(this.CommandParameter);
+            }
+        }
     }
 }
 
