@@ -523,6 +523,7 @@ namespace Toolkit
             // DashboardContent must be set before the first layout pass, because the dashboard is
             // built only there.
             this.DashboardContent = this.shellComponents.DashboardFactory != null ? this.shellComponents.DashboardFactory() : null;
+            this.ShowDashboardOnLaunch = this.shellComponents.ShowDashboardOnLaunch;
         }
         private void ShellFrame_SizeChanged(object sender, SizeChangedEventArgs e)
         {
