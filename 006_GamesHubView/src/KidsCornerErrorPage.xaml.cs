@@ -13,6 +13,9 @@ namespace GamesHub.View
             : base(false, false)
         {
             InitializeComponent();         
+            this.ErrorTitle.Children.Add(new TextBlock { Text = Resource.Resource.KidsCornerErrorPage_Title });
+            this.ErrorExplanation.Text = Resource.Resource.KidsCornerErrorPage_Text;
+            this.CloseAppButton.Content = Resource.Resource.KidsCornerErrorPage_ButtonText;
         }
 
         /// <summary>

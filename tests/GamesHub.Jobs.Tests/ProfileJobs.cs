@@ -4,6 +4,7 @@ namespace GamesHub.Jobs.Tests
     using System.Numerics;
     using System.Threading.Tasks;
     using GamesHub.Contracts;
+    using GamesHub.View;
     using GamesHub.ViewModel;
     using GamesHubNative;
     using Microsoft.Devices.Sensors;
@@ -78,11 +79,12 @@ namespace GamesHub.Jobs.Tests
                 "the second page of games is shown");
 
             ExtendedGameInfoViewModel game = await Phone.OnUI(() => games.Games.First(g => g.GameTitle == "Sky Foundry"));
-            GameAchievementsPageViewModel page = await Phone.Open<GameAchievementsPageViewModel>(c => games.NavigateToGameAchievements.Execute(game.GameInfo));
+            PageBase achievements = await Phone.Open(() => games.NavigateToGameAchievements.Execute(game.GameInfo));
+            var page = await Phone.OnUI(() => Assert.IsType<GameAchievementsPageViewModel>(achievements.DataContext));
             await Phone.Until(() => page.Achievements.Count == 5, "the game's achievements are shown");
-            Achievement rookie = await Phone.OnUI(() => page.Achievements.Single(a => a.Name == "Sky Foundry Rookie").GameAchievement);
+            ExtendedGameAchievementsViewModel rookie = await Phone.OnUI(() => page.Achievements.Single(a => a.Name == "Sky Foundry Rookie"));
 
-            ExtendedGameAchievementsViewModel detail = await Phone.Open<ExtendedGameAchievementsViewModel>(c => page.NavigateToAchievementDetail.Execute(rookie));
+            ExtendedGameAchievementsViewModel detail = await Phone.Open<ExtendedGameAchievementsViewModel>(c => Phone.TapItem(achievements, "GameAchievementList", rookie));
             await Phone.OnUI(() => Assert.Equal("Collect stage 1 in Sky Foundry.", detail.Description));
         }
     }

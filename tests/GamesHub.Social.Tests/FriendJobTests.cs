@@ -2,6 +2,8 @@ namespace GamesHub.Social.Tests
 {
     using System.Linq;
     using System.Threading.Tasks;
+    using System.Windows;
+    using System.Windows.Controls;
     using System.Windows.Input;
     using GamesHub.Contracts;
     using GamesHub.View;
@@ -19,11 +21,13 @@ namespace GamesHub.Social.Tests
         [Fact]
         public async Task FindAGamerOpensTheirProfile()
         {
-            var find = await Hub.StartAt<FindAFriendPageViewModel>(c => c.NavigateToFindAFriend());
+            await Hub.StartAt<FindAFriendPageViewModel>(c => c.NavigateToFindAFriend());
+            FindAFriendPage page = await Hub.Shown<FindAFriendPage>();
             await Phone.OnUI(() =>
             {
-                find.GamerTag = "Quiet Fox";
-                find.Search.Execute(null);
+                var box = (TextBox)((FrameworkElement)page.FindName("GamerTagBox")).FindName("ContentTextBox");
+                box.Text = "Quiet Fox";
+                box.PerformKeyDown(Key.Enter);
             });
 
             var profile = await Phone.Next<YouProfilePageViewModel>();

@@ -35,6 +35,12 @@ namespace GamesHub.Social.Tests
             await Phone.Until(() => main.NotificationsViewModel.IsActive && (main.NotificationsViewModel.CurrentState == ViewModelState.ValidContentState || main.NotificationsViewModel.CurrentState == ViewModelState.NoContentState), "the notifications have loaded");
         }
 
+        /// <summary>Starts the app on this phone with a link (a /Protocol deep link) as its first navigation; returns its page.</summary>
+        public static Task<PageBase> StartAt(Uri link)
+        {
+            return Phone.StartAt(link);
+        }
+
         /// <summary>Starts the app at the hub, then opens a page through the Conductor; returns its view model.</summary>
         public static async Task<T> StartAt<T>(Action<IConductor> navigate, string gamertag = null, bool keepServer = false)
         {

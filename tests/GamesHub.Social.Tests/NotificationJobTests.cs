@@ -89,11 +89,11 @@ namespace GamesHub.Social.Tests
         public async Task AnInviteLinkFromAGameSendsTheInvitationToAPickedFriend()
         {
             string link = "xboxgames:/invite?productId=" + Uri.EscapeDataString(HarbourRacer) + "&gameId=1297287000&sessionId=race-42";
-            PageBase page = await Phone.StartAt(new Uri("/Protocol?encodedLaunchUri=" + Uri.EscapeDataString(link), UriKind.Relative));
+            PageBase page = await Hub.StartAt(new Uri("/Protocol?encodedLaunchUri=" + Uri.EscapeDataString(link), UriKind.Relative));
             var invite = await Phone.OnUI(() => Assert.IsType<GameInvitationSendPageViewModel>(page.DataContext));
             await Phone.Until(() => invite.MessageText != null && invite.MessageText.Contains("Harbour Racer"), "the page names the game");
 
-            var recipients = await Phone.Open<RecipientListViewModel>(c => invite.AddRecipient.Execute(null));
+            var recipients = await Phone.Open<RecipientListViewModel>(c => ((System.Windows.Controls.Button)page.FindName("AddRecipientButton")).PerformClick());
             await Hub.Loaded(recipients);
             ProfileEx turbo = await Phone.OnUI(() => recipients.Friends.Single(f => f.GamerTag == "Turbo Otter"));
             await Phone.Open<GameInvitationSendPageViewModel>(c => recipients.SelectRecipient.Execute(turbo));

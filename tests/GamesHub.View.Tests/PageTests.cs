@@ -9,6 +9,7 @@ namespace GamesHub.View.Tests
     using System.Reflection;
     using System.Threading.Tasks;
     using System.Windows;
+    using System.Windows.Controls;
     using System.Windows.Data;
     using System.Windows.Media;
     using GamesHub.Contracts;
@@ -21,7 +22,7 @@ namespace GamesHub.View.Tests
         /// <summary>
         /// Opens the main page and then every page the Conductor leads to (and a profile deep link),
         /// each with the view model it hands over, and checks that the page's named elements exist
-        /// and that each of its bindings names a member of that view model.
+        /// and that each of its bindings names a member of that view model; then the Kids Corner page.
         /// </summary>
         [Fact]
         public async Task EachPageOpensWithItsViewModelAndItsElementsMeetIt()
@@ -69,6 +70,15 @@ namespace GamesHub.View.Tests
                 Phone.Frame.Navigate(PageUri.Profile);
             });
             await Phone.OnUI(() => Assert.Same(mapped, linked.DataContext));
+
+            // The Kids Corner page has no view model; it shows its own texts.
+            PageBase kids = await Phone.Open(() => Phone.Frame.Navigate(PageUri.KidsCornerError));
+            await Phone.OnUI(() =>
+            {
+                Assert.Equal(Resource.Resource.KidsCornerErrorPage_Text, ((TextBlock)kids.FindName("ErrorExplanation")).Text);
+                Assert.Equal(Resource.Resource.KidsCornerErrorPage_ButtonText, ((Button)kids.FindName("CloseAppButton")).Content);
+                Assert.Equal(Resource.Resource.KidsCornerErrorPage_Title, ((TextBlock)VisualTreeHelper.GetChild((Panel)kids.FindName("ErrorTitle"), 0)).Text);
+            });
         }
 
         private static Tuple<Action<IConductor>, Type, Type> Case(Action<IConductor> navigate, Type page, Type viewModel)
@@ -84,7 +94,8 @@ namespace GamesHub.View.Tests
                 Assert.True(field.GetValue(page) != null, page.GetType().Name + " has no element " + field.Name);
             }
 
-            foreach (FrameworkElement element in Elements(page))
+            // A list's items bind to their own item, not to the page's view model.
+            foreach (FrameworkElement element in Elements(page).Where(e => e.DataContext == page.DataContext))
             {
                 foreach (DependencyProperty property in Properties(element.GetType()))
                 {

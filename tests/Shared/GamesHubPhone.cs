@@ -1,11 +1,15 @@
-// What the GamesHub test projects' phones share beyond TestHost.cs: the app's information and
-// the package launches the installed-packages stand-in reports.
+// What the GamesHub test projects' phones share beyond TestHost.cs: a tap on a list's item, the
+// app's information and the package launches the installed-packages stand-in reports.
 namespace TestHost
 {
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;
+    using System.Linq;
     using System.Threading.Tasks;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Media;
     using GamesHub.Contracts;
     using Microsoft.Xna.Framework.GamerServices;
 
@@ -15,6 +19,24 @@ namespace TestHost
         public static Task ShownBox(string text)
         {
             return Until(() => Guide.Shown.Contains(text), "a box said: " + text);
+        }
+
+        /// <summary>Taps, as the user does, the button the page's named list shows for this item (on the UI thread).</summary>
+        public static void TapItem(FrameworkElement page, string list, object item)
+        {
+            Buttons((DependencyObject)page.FindName(list)).Single(b => b.DataContext == item).PerformClick();
+        }
+
+        private static IEnumerable<Button> Buttons(DependencyObject parent)
+        {
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
+            {
+                DependencyObject child = VisualTreeHelper.GetChild(parent, i);
+                foreach (Button button in Buttons(child).Prepend(child as Button).Where(b => b != null))
+                {
+                    yield return button;
+                }
+            }
         }
     }
 
