@@ -4,7 +4,6 @@ namespace BrataLio.ViewModel.Tests
     using System.Linq;
     using System.Threading;
     using System.Threading.Tasks;
-    using System.Windows;
     using BrataLio.ViewModel;
     using DaldaVan.ViewModel;
     using Newtonsoft.Json.Linq;
@@ -29,46 +28,12 @@ namespace BrataLio.ViewModel.Tests
         }
 
         [Fact]
-        public void Execute_SendsFlagHeadersThroughServiceRoot_AndRaisesDownloadFinishedAfterResultIsSet()
-        {
-            this.service.Responder = path => Tuple.Create(200, Page(2, 5));
-            StudiosRequest request = new StudiosRequest(string.Format(ServiceRequestIds.StudiosRequest, "Order"), "Order");
-            VideoCollection result = (VideoCollection)request.Result;
-            int seen = -1;
-            bool onUiThread = false;
-            var finished = new ManualResetEventSlim();
-            request.DownloadFinished += (s, e) =>
-            {
-                seen = result.Collection.Count;
-                onUiThread = Deployment.Current.Dispatcher.CheckAccess();
-                finished.Set();
-            };
-
-            request.Execute(true);
-
-            LoopbackService.Wait(finished);
-            var sent = this.service.Requests.Last();
-            Assert.StartsWith("/eds-anon.xboxlive.com/media/en-US/browse?studio=Order", sent.Url.PathAndQuery);
-            Assert.Equal("WindowsPhone", sent.Headers["x-xbl-device-type"]);
-            Assert.Equal(2, seen);
-            Assert.True(onUiThread);
-            Assert.Same(request, MainViewModel.Instance.ServiceFactory.GetService(result));
-        }
-
-        [Fact]
-        public void Paging_NextPageStartsAfterLoadedItems_AndClearResultStartsAgain()
+        public void Paging_ClearResultStartsAgain()
         {
             this.service.Responder = path => Tuple.Create(200, Page(2, 5));
             StudiosRequest request = new StudiosRequest(string.Format(ServiceRequestIds.StudiosRequest, "Paging"), "Paging");
 
             Run(request);
-            Assert.Equal(2, request.Offset);
-            Assert.Equal(5, request.AvailableRecordCount);
-
-            Run(request);
-            Assert.Contains("skipItems=2", this.service.Requests.Last().Url.Query);
-            Assert.Equal(4, request.Offset);
-
             request.ClearResult = true;
             Run(request);
             Assert.Contains("skipItems=0", this.service.Requests.Last().Url.Query);

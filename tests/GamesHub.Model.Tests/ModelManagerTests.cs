@@ -1,6 +1,7 @@
 namespace GamesHub.Model.Tests
 {
     using System.Linq;
+    using System.Threading.Tasks;
     using GamesHub.Contracts;
     using Xunit;
 
@@ -13,7 +14,7 @@ namespace GamesHub.Model.Tests
         private const string GamesPath = "uds-part.xboxlive.com/GameData.svc/games";
 
         [Fact]
-        public void DataIsRefreshedOnlyWhenItsLifetimeIsOverOrItWasInvalidated()
+        public async Task DataIsRefreshedOnlyWhenItsLifetimeIsOverOrItWasInvalidated()
         {
             using (var host = new ModelTestHost())
             {
@@ -21,54 +22,54 @@ namespace GamesHub.Model.Tests
                     "<SpotlightFeed><SpotlightGames><SpotlightTile><AppUrl><Type>Identified</Type><Target>http://example.invalid/</Target></AppUrl></SpotlightTile></SpotlightGames></SpotlightFeed>");
                 SpotlightManager spotlight = host.Models.SpotlightManager;
 
-                bool first = host.Ui.Run(() => spotlight.RefreshData());
-                bool second = host.Ui.Run(() => spotlight.RefreshData());
+                bool first = await Phone.OnUI(() => spotlight.RefreshData());
+                bool second = await Phone.OnUI(() => spotlight.RefreshData());
                 spotlight.Invalidate();
-                bool third = host.Ui.Run(() => spotlight.RefreshData());
+                bool third = await Phone.OnUI(() => spotlight.RefreshData());
 
                 Assert.Equal(new[] { true, false, true }, new[] { first, second, third });
                 Assert.Equal(2, host.Server.Requests.Count(r => r.Path.EndsWith("HubFeed")));
-                SpotlightFeed feed = host.Ui.Run(() => spotlight.GetCurrentData());
+                SpotlightFeed feed = await Phone.OnUI(() => spotlight.GetCurrentData());
                 Assert.Equal(SpotlightUrlType.Identified, feed.SpotlightGames.Single().AppUrl.Type);
             }
         }
 
         [Fact]
-        public void NoRefreshWithoutASignedInAccount()
+        public async Task NoRefreshWithoutASignedInAccount()
         {
             using (var host = new ModelTestHost(signedIn: false))
             {
-                Assert.False(host.Ui.Run(() => host.Models.SpotlightManager.RefreshData(true)));
-                Assert.False(host.Ui.Run(() => host.Models.GameDataManager.RefreshData("me", 0, true)));
+                Assert.False(await Phone.OnUI(() => host.Models.SpotlightManager.RefreshData(true)));
+                Assert.False(await Phone.OnUI(() => host.Models.GameDataManager.RefreshData("me", 0, true)));
                 Assert.Empty(host.Server.Requests);
             }
         }
 
         [Fact]
-        public void LaterPagesAreMergedIntoTheFirstAndPageZeroReplacesThem()
+        public async Task LaterPagesAreMergedIntoTheFirstAndPageZeroReplacesThem()
         {
             using (var host = new ModelTestHost())
             {
                 GameDataManager games = host.Models.GameDataManager;
 
                 host.Server.Answer("GET", GamesPath, GamesXml(1, 2));
-                host.Ui.Run(() => games.RefreshData("me", 0, true));
+                await Phone.OnUI(() => games.RefreshData("me", 0, true));
                 host.Server.Answer("GET", GamesPath, GamesXml(3));
-                host.Ui.Run(() => games.RefreshData("me", 1, true));
-                Games merged = host.Ui.Run(() => games.GetCurrentData("me"));
+                await Phone.OnUI(() => games.RefreshData("me", 1, true));
+                Games merged = await Phone.OnUI(() => games.GetCurrentData("me"));
 
                 Assert.Equal(new uint[] { 1, 2, 3 }, merged.UserGamesCollection[0].GameList.Select(g => g.Id));
                 Assert.Equal(1u, merged.LastLoadedPage);
                 Assert.EndsWith("gamertags=me&pageStart=1&pageCount=20", host.Server.Requests.Last().Query);
 
-                host.Ui.Run(() => games.RefreshData("me", 0, true));
-                Games replaced = host.Ui.Run(() => games.GetCurrentData("me"));
+                await Phone.OnUI(() => games.RefreshData("me", 0, true));
+                Games replaced = await Phone.OnUI(() => games.GetCurrentData("me"));
                 Assert.Equal(new uint[] { 3 }, replaced.UserGamesCollection[0].GameList.Select(g => g.Id));
             }
         }
 
         [Fact]
-        public void AComparedPageCannotBeMergedTwice()
+        public async Task AComparedPageCannotBeMergedTwice()
         {
             using (var host = new ModelTestHost())
             {
@@ -77,18 +78,18 @@ namespace GamesHub.Model.Tests
                     "<Games><UserGamesCollection>" + UserGamesXml(1) + UserGamesXml(2) + "</UserGamesCollection><TotalUniqueGames>2</TotalUniqueGames></Games>");
                 CompareGamesDataManager compare = host.Models.CompareGamesDataManager;
 
-                host.Ui.Run(() => compare.RefreshData("friend", 0, true));
-                host.Ui.Run(() => compare.RefreshData("friend", 1, true));
-                var again = Assert.Throws<ModelException>(() => host.Ui.Run(() => compare.RefreshData("friend", 1, true)));
+                await Phone.OnUI(() => compare.RefreshData("friend", 0, true));
+                await Phone.OnUI(() => compare.RefreshData("friend", 1, true));
+                var again = await Assert.ThrowsAsync<ModelException>(() => Phone.OnUI(() => compare.RefreshData("friend", 1, true)));
 
                 Assert.Equal(GamesHubErrorCode.Unknown, again.ErrorCode);
                 Assert.EndsWith("gamertags=friend,me&pageStart=1&pageCount=20", host.Server.Requests.Last().Query);
-                Assert.Equal(4, host.Ui.Run(() => compare.GetCurrentData("friend")).Count);
+                Assert.Equal(4, (await Phone.OnUI(() => compare.GetCurrentData("friend"))).Count);
             }
         }
 
         [Fact]
-        public void AchievementsAreKeptPerGamerAndGameAndTakeTheGameName()
+        public async Task AchievementsAreKeptPerGamerAndGameAndTakeTheGameName()
         {
             using (var host = new ModelTestHost())
             {
@@ -98,11 +99,11 @@ namespace GamesHub.Model.Tests
                     "</AchievementList></UserAchievements></UserAchievementsCollection></Achievements>");
                 AchievementDataManager achievements = host.Models.AchievementDataManager;
 
-                host.Ui.Run(() => achievements.RefreshData("me", 42, true, " Halo "));
+                await Phone.OnUI(() => achievements.RefreshData("me", 42, true, " Halo "));
 
                 Assert.EndsWith("gamertags=me&gameId=42", host.Server.Requests.Last().Query);
-                Assert.Equal("Halo", host.Ui.Run(() => achievements.GetCurrentData("me", 42)).UserAchievementsCollection[0].AchievementList[0].GameTitle);
-                Assert.Null(host.Ui.Run(() => achievements.GetCurrentData("me", 43)));
+                Assert.Equal("Halo", (await Phone.OnUI(() => achievements.GetCurrentData("me", 42))).UserAchievementsCollection[0].AchievementList[0].GameTitle);
+                Assert.Null(await Phone.OnUI(() => achievements.GetCurrentData("me", 43)));
             }
         }
 

@@ -10,15 +10,15 @@ namespace GamesHub.Model.Tests
     using Toolkit.Common;
 
     /// <summary>
-    /// Wires the model as the app does (container, model manager service, service manager, invoker
-    /// sending to SERVICE_ROOT) over a loopback server; the account comes from a token manager double.
+    /// Wires the model as the app does (container, the phone's UI thread, model manager service,
+    /// service manager, invoker sending to SERVICE_ROOT) over a loopback server; the account comes
+    /// from a token manager double. Model calls run on the UI thread with Phone.OnUI (TestHost.cs).
     /// </summary>
     internal sealed class ModelTestHost : IDisposable
     {
         public ModelTestHost(bool signedIn = true)
         {
             this.Server = new TestServer();
-            this.Ui = new TestUiThread();
             this.Tokens = new TokenManagerDouble { SignedIn = signedIn };
             Environment.SetEnvironmentVariable(ServiceInvoker.ServiceRootVariable, this.Server.Root);
 
@@ -26,7 +26,7 @@ namespace GamesHub.Model.Tests
 
             IContainer container = Container.Instance;
             container.UnregisterAll();
-            container.Register<IThreadManager>(() => this.Ui);
+            container.Register<IThreadManager>(() => this.Threads);
             container.Register<ICacheManager>(() => this.Cache);
             container.Register<ITokenManager>(() => this.Tokens);
             container.Register<INetworkConnectionUtility>(() => this.Network);
@@ -39,7 +39,7 @@ namespace GamesHub.Model.Tests
 
         public TestServer Server { get; }
 
-        public TestUiThread Ui { get; }
+        public Toolkit.ThreadManager Threads { get; } = new Toolkit.ThreadManager();
 
         public TokenManagerDouble Tokens { get; }
 
@@ -59,7 +59,6 @@ namespace GamesHub.Model.Tests
         {
             Environment.SetEnvironmentVariable(ServiceInvoker.ServiceRootVariable, null);
             Container.Instance.UnregisterAll();
-            this.Ui.Dispose();
             this.Server.Dispose();
         }
 

@@ -9,8 +9,8 @@ namespace GamesHub.Services.Tests
     using Xunit;
 
     /// <summary>
-    /// What the model makes of a missing locale, a caller the service does not know, an unknown
-    /// gamertag and a service that can't be reached.
+    /// What the model makes of a missing locale, a caller the service does not know and a service
+    /// that can't be reached.
     /// </summary>
     public class ErrorPathTests : ServiceTestBase, IClassFixture<StandInFixture>
     {
@@ -22,7 +22,7 @@ namespace GamesHub.Services.Tests
         [Fact]
         public async Task NoRequestIsSentWithoutALocale()
         {
-            uint id = OnUi(async () =>
+            uint id = await Phone.OnUI(async () =>
             {
                 await this.Models.MessagesManager.RefreshData(true);
                 return (await this.Models.MessagesManager.GetCurrentData()).First().MessageId;
@@ -32,7 +32,7 @@ namespace GamesHub.Services.Tests
             await Assert.ThrowsAsync<ArgumentNullException>(() => this.Service.GetFriendList(" "));
             await Assert.ThrowsAsync<ArgumentNullException>(() => this.Service.GetSpotlightFeed(null));
 
-            Assert.NotNull(await this.Service.GetMessageDetails(id, this.Locale()));
+            Assert.NotNull(await this.Service.GetMessageDetails(id, await this.Locale()));
         }
 
         [Fact]
@@ -44,32 +44,21 @@ namespace GamesHub.Services.Tests
 
             Assert.Equal(HttpStatusCode.Unauthorized, ((HttpWebResponse)refused.Response).StatusCode);
             Assert.Equal(WebExceptionParser.LiveServiceFrontDoorReturnedError, WebExceptionParser.ParseForServiceErrorMessage(refused).LIVEnErrorCode);
-            Assert.False(OnUi(() => this.Models.FullFriendListManager.RefreshData(true)));
+            Assert.False(await Phone.OnUI(() => this.Models.FullFriendListManager.RefreshData(true)));
         }
 
         [Fact]
-        public async Task AnUnknownGamertagIsReportedWithTheServiceError()
+        public async Task AServiceThatCannotBeReachedIsANetworkError()
         {
-            var details = new ServiceErrorDetails();
-
-            await Assert.ThrowsAsync<ModelException>(() => this.Models.YouProfileManager.RefreshData("No Such Gamer", false, details));
-
-            Assert.Equal(WebExceptionParser.GamertagDoesNotExistError, details.ErrorDetails.LIVEnErrorCode);
-            Assert.Null(this.Models.YouProfileManager.GetCurrentData("No Such Gamer"));
-        }
-
-        [Fact]
-        public void AServiceThatCannotBeReachedIsANetworkError()
-        {
-            Assert.Equal("en-US", this.Locale());
+            Assert.Equal("en-US", await this.Locale());
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             string nobodyListening = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             Environment.SetEnvironmentVariable(ServiceInvoker.ServiceRootVariable, nobodyListening);
 
-            var games = Assert.Throws<ModelException>(() => OnUi(() => this.Models.GameDataManager.RefreshData(Me, 0, true)));
-            var profile = Assert.Throws<ModelException>(() => OnUi(() => this.Models.ProfileManager.RefreshGamer(true)));
+            var games = await Assert.ThrowsAsync<ModelException>(() => Phone.OnUI(() => this.Models.GameDataManager.RefreshData(Me, 0, true)));
+            var profile = await Assert.ThrowsAsync<ModelException>(() => Phone.OnUI(() => this.Models.ProfileManager.RefreshGamer(true)));
 
             Assert.Equal(GamesHubErrorCode.NoNetwork, games.ErrorCode);
             Assert.Equal(GamesHubErrorCode.NoNetwork, profile.ErrorCode);

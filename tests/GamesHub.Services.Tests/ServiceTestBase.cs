@@ -7,7 +7,6 @@ namespace GamesHub.Services.Tests
     using System;
     using System.IO;
     using System.Threading.Tasks;
-    using System.Windows;
     using GamesHub.Contracts;
     using GamesHub.Model;
     using GamesHub.ViewModel;
@@ -41,7 +40,8 @@ namespace GamesHub.Services.Tests
 
     /// <summary>
     /// Wires the model's services into the container as the app's start-up does (one shared
-    /// instance each) and runs model calls on the UI thread, for the gamer GAMESHUB_GAMERTAG names.
+    /// instance each), for the gamer GAMESHUB_GAMERTAG names; model calls run on the UI thread
+    /// (Phone.OnUI, tests/Shared/TestHost.cs).
     /// Each test gets a fresh wiring and the server's seeded state.
     /// </summary>
     public abstract class ServiceTestBase : IDisposable
@@ -66,7 +66,7 @@ namespace GamesHub.Services.Tests
 
         /// <summary>Wires the services afresh, with no cached data, for a signed-in gamer (the native
         /// stand-in's token is the gamertag).</summary>
-        protected void SignInAs(string gamertag, string serviceRoot = null)
+        protected void SignInAs(string gamertag)
         {
             string cache = Path.Combine(ApplicationData.Current.LocalFolder.Path, "ModelManager");
             if (Directory.Exists(cache))
@@ -75,7 +75,7 @@ namespace GamesHub.Services.Tests
             }
 
             Environment.SetEnvironmentVariable("GAMESHUB_GAMERTAG", gamertag);
-            Environment.SetEnvironmentVariable(ServiceInvoker.ServiceRootVariable, serviceRoot ?? this.root);
+            Environment.SetEnvironmentVariable(ServiceInvoker.ServiceRootVariable, this.root);
 
             IContainer container = Container.Instance;
             container.UnregisterAll();
@@ -106,27 +106,9 @@ namespace GamesHub.Services.Tests
         }
 
         /// <summary>The account locale, as the view models get it before a service call.</summary>
-        protected string Locale()
+        protected Task<string> Locale()
         {
-            return OnUi(() => GamerContextManager.GetAccountLocale());
-        }
-
-        /// <summary>Runs model work on the UI thread, as the view models do, and waits for it.</summary>
-        protected static T OnUi<T>(Func<Task<T>> work)
-        {
-            var result = new TaskCompletionSource<T>();
-            Deployment.Current.Dispatcher.BeginInvoke(new Action(async () =>
-            {
-                try
-                {
-                    result.SetResult(await work());
-                }
-                catch (Exception exception)
-                {
-                    result.SetException(exception);
-                }
-            }));
-            return result.Task.GetAwaiter().GetResult();
+            return Phone.OnUI(() => GamerContextManager.GetAccountLocale());
         }
 
         public void Dispose()

@@ -1,6 +1,7 @@
 namespace GamesHub.Services.Tests
 {
     using System.Linq;
+    using System.Threading.Tasks;
     using GamesHub.Model;
     using Xunit;
 
@@ -15,20 +16,20 @@ namespace GamesHub.Services.Tests
         }
 
         [Fact]
-        public void TheRegionListsAreLoadedAndKeptForTheNextStart()
+        public async Task TheRegionListsAreLoadedAndKeptForTheNextStart()
         {
             SettingsManager settings = this.Models.SettingsManager;
             int updates = 0;
             settings.SettingsUpdated += () => updates++;
 
-            OnUi(async () => { await settings.InitializeSettings(); await settings.RefreshSettings(); return true; });
+            await Phone.OnUI(async () => { await settings.InitializeSettings(); await settings.RefreshSettings(); return true; });
 
             Assert.Equal(1, updates);
             Assert.Contains("en-US", settings.XblSupportedCountries.Split(';'));
             Assert.Contains("en-GB", settings.GoldSupportedCountries.Split(';'));
 
             var restarted = new ModelManagerService().SettingsManager;
-            OnUi(async () => { await restarted.InitializeSettings(); return true; });
+            await Phone.OnUI(async () => { await restarted.InitializeSettings(); return true; });
             Assert.Equal(settings.XblSupportedCountries, restarted.XblSupportedCountries);
         }
     }

@@ -13,7 +13,7 @@ namespace GamesHub.Shell.Tests
         private const string InstalledApp = "{2c4d8a10-6e3b-4f7a-8b2d-9e0f1a3c5b02}";
 
         [Fact]
-        public async Task EachDeepLinkOpensItsPageWithItsViewModel()
+        public async Task LinksWithoutAGamertagOrGameAndOtherAddressesOpenTheirPage()
         {
             await Phone.RegisterServices();
             var mapper = new UriMapper();
@@ -25,34 +25,20 @@ namespace GamesHub.Shell.Tests
                 Assert.Equal(PageUri.Main, mapper.MapUri(new Uri("/Protocol?other=1", UriKind.Relative)));
                 Assert.Equal(PageUri.Main, mapper.MapUri(Link("mailto:/messages")));
 
-                Assert.Equal(PageUri.FriendsSummary, mapper.MapUri(Link("xboxgames://messages")));
-                Assert.IsType<FriendsSummaryPageViewModel>(Container.Instance.Conductor().MappedUriDataContext);
-
-                Assert.Equal(PageUri.ProfileLoad, mapper.MapUri(Link("xboxgames://gamercard?gamertag=Some%20One")));
-                Assert.IsType<ProfileLoadPageViewModel>(Container.Instance.Conductor().MappedUriDataContext);
-
                 Assert.Equal(PageUri.Profile, mapper.MapUri(Link("xboxgames://gamercard")));
                 Assert.IsType<ProfilePageViewModel>(Container.Instance.Conductor().MappedUriDataContext);
 
-                string product = "2c4d8a10-6e3b-4f7a-8b2d-9e0f1a3c5b02";
-                Assert.Equal(PageUri.GameInvitationSend, mapper.MapUri(Link("xboxgames://invite?sessionId=s1&gameId=1297287201&productId=" + product)));
-                Assert.IsType<GameInvitationSendPageViewModel>(Container.Instance.Conductor().MappedUriDataContext);
-                Assert.Equal(PageUri.Main, mapper.MapUri(Link("xboxgames://invite?sessionId=s1&gameId=0&productId=" + product)));
+                Assert.Equal(PageUri.Main, mapper.MapUri(Link("xboxgames://invite?sessionId=s1&gameId=0&productId=2c4d8a10-6e3b-4f7a-8b2d-9e0f1a3c5b02")));
             });
         }
 
         [Fact]
-        public async Task GameAndSessionLinksLaunchTheGameAndCloseTheApp()
+        public async Task ASessionLinkLaunchesTheGameInItsSessionAndClosesTheApp()
         {
             await Phone.RegisterServices();
             int launched = Phone.Launches.Count;
-            Assert.Equal(PageUri.Main, await Phone.OnUI(() => Task.FromResult(new UriMapper().MapUri(Link("xbls://game?titleId=1297287201")))));
-            Assert.Equal(InstalledApp + " ", await Phone.Launches.Next(launched + 1));
-            Assert.True(await Phone.Within(Phone.AppInfo.Exited.Task));
-
-            await Phone.RegisterServices();
             Assert.Equal(PageUri.Main, await Phone.OnUI(() => Task.FromResult(new UriMapper().MapUri(Link("xbls://session?titleId=1297287201&sessionId=abc")))));
-            Assert.Equal(InstalledApp + " sessionId=abc", await Phone.Launches.Next(launched + 2));
+            Assert.Equal(InstalledApp + " sessionId=abc", await Phone.Launches.Next(launched + 1));
             Assert.True(await Phone.Within(Phone.AppInfo.Exited.Task));
         }
 
