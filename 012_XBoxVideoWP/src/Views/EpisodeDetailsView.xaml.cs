@@ -490,7 +490,7 @@ namespace XBoxVideo.WP.Views
                 this.dataContext.DownloadData.Status = DownloadStatus.None;
                 this.ArrangeAppBar();
             };
-            // After the delay, the status is forced back to Download so the download button is
+            // After the delay, the status is set back to None so the download button is
             // shown again. ArrangeAppBar also restores the default bar mode.
             ProcessFlowManager.DelayAction(reset, MainViewModel.Instance.DelayInterval);
         }
@@ -819,7 +819,7 @@ namespace XBoxVideo.WP.Views
                         break;
                     }
 
-                // Play means the episode is on the device, so stream offers going back to
+                // Downloaded means the episode is on the device, so stream offers going back to
                 // streaming, which removes the download.
                 case DownloadStatus.Downloaded:
                     {

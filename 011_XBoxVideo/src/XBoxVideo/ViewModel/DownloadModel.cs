@@ -154,10 +154,6 @@ namespace XBoxVideo.ViewModel
         }
 
         /// <summary>
-        /// Follows the running background transfer of this item, if there is one, so that
-        /// DownloadProgress moves with it.
-        /// </summary>
-        /// <summary>
         /// Follows the progress of each of the downloads.
         /// </summary>
         public static void AttachDownloadsStatus(List<DownloadModel> downloads)
@@ -168,6 +164,10 @@ namespace XBoxVideo.ViewModel
             }
         }
 
+        /// <summary>
+        /// Follows the running background transfer of this item, if there is one, so that
+        /// DownloadProgress moves with it.
+        /// </summary>
         public void AttachProgressListener()
         {
             if (MainViewModel.BackgroundDownload == null || Guid == Guid.Empty || listenedTransfer != null)

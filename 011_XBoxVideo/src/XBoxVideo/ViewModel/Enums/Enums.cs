@@ -36,7 +36,6 @@ namespace XBoxVideo.ViewModel.Enums
     {
         Purchase,
         PurchaseStream,
-        PurchaseDownload,
         Rent,
         RentStream,
         SeasonPurchase,
