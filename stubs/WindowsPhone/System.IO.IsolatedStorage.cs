@@ -220,13 +220,15 @@ namespace WindowsPhone
     using System.IO;
     using System.IO.IsolatedStorage;
     using System.Reflection;
+    using System.Runtime.CompilerServices;
 
     /// <summary>
     /// The stand-in's data folder: one root (environment variable WP_DATA_DIR, default
     /// &lt;temp&gt;/WindowsPhoneData, read once per process) for the settings file and the app's
     /// isolated store. As on the phone, the local folder (Windows.Storage) and the isolated store
     /// (IsolatedStorageFile) are one directory: .NET keeps isolated storage under XDG_DATA_HOME on
-    /// Linux, so that is pointed at the root, and the local folder is the store's directory.
+    /// Linux, so that is pointed at the configured folder as the stand-in loads and at the root
+    /// when it is read, and the local folder is the store's directory.
     /// </summary>
     public static class DataFolder
     {
@@ -236,6 +238,18 @@ namespace WindowsPhone
 
         private static string localFolder;
 
+        /// <summary>
+        /// Points .NET's isolated storage at the configured folder as the stand-in loads, before the
+        /// app's first storage call (the phone's host part, so CA2255 does not apply).
+        /// </summary>
+#pragma warning disable CA2255
+        [ModuleInitializer]
+        internal static void SetStoreFolder()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Configured());
+        }
+#pragma warning restore CA2255
+
         public static string Root
         {
             get
@@ -244,8 +258,7 @@ namespace WindowsPhone
                 {
                     if (root == null)
                     {
-                        string configured = Environment.GetEnvironmentVariable("WP_DATA_DIR");
-                        root = Path.GetFullPath(string.IsNullOrEmpty(configured) ? Path.Combine(Path.GetTempPath(), "WindowsPhoneData") : configured);
+                        root = Configured();
                         Directory.CreateDirectory(root);
                         Environment.SetEnvironmentVariable("XDG_DATA_HOME", root);
                     }
@@ -278,6 +291,12 @@ namespace WindowsPhone
                     return localFolder;
                 }
             }
+        }
+
+        private static string Configured()
+        {
+            string configured = Environment.GetEnvironmentVariable("WP_DATA_DIR");
+            return Path.GetFullPath(string.IsNullOrEmpty(configured) ? Path.Combine(Path.GetTempPath(), "WindowsPhoneData") : configured);
         }
     }
 }
