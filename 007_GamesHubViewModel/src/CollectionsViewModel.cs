@@ -115,18 +115,19 @@ namespace GamesHub.ViewModel
 
         protected async override Task<bool> Refresh(bool forceRefresh)
         {
+            // Only a forced refresh or a pending reload after deactivation counts as new data;
+            // otherwise the cached collection is reused.
+            bool hasData = forceRefresh || reloadCollection;
+
+            // Cleared before the caches are cleared, so a deactivation meanwhile keeps its reload
+            // for the next Refresh.
+            reloadCollection = false;
+
             if (forceRefresh) //only clear cache if we're doing a force refresh
             {
                 await CollectionItemManager.ClearIconCache();
                 await AvatarAssetManager.ClearAssetCache();
             }
-
-            // Only a forced refresh or a pending reload after deactivation counts as new data;
-            // otherwise the cached collection is reused.
-            bool hasData = forceRefresh || reloadCollection;
-
-            // Cleared before returning so one deactivation causes only one invalidation.
-            reloadCollection = false;
 
             if (hasData)
             {

@@ -21,12 +21,13 @@ namespace GamesHub.Jobs.Tests
             await Phone.OnUI(() => main.AccountSetupCommand.Execute(null));
             await Phone.Until(() => Guide.Shown.Contains(Resource.ErrorMessage_NoXboxAccount), "the hub offers to join Xbox");
 
-            await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer", "the hub shows the new gamer");
+            // The set-up screens switch away from the app and back; the hub reloads on its return.
+            Assert.Same(main, await Phone.Next<MainViewModel>());
+            await Phone.Until(() => Filled(main), "the hub fills with the new gamer");
 
             await Phone.OnUI(() => main.AccountLinkingCommand.Execute(null));
             await Phone.Until(() => Windows.System.Launcher.LaunchedUris.Contains(new System.Uri("https://windowsphone.xbox.com/Mobile/AccountLinking")), "the account linking page opens");
         }
-    
 
         [Fact]
         public async Task NewTermsOfUseAreOfferedAndAccepted()
@@ -38,7 +39,14 @@ namespace GamesHub.Jobs.Tests
 
             await Phone.OnUI(() => terms.AcceptCommand.Execute(null));
             await Phone.Until(() => App.RootFrame.Content is GamesHub.View.MainPage, "the hub is shown again");
-            await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer", "the hub shows the gamer");
+            await Phone.Until(() => Filled(main), "the hub fills without a second Refresh");
+        }
+
+        /// <summary>The hub, shown again, shows the gamer, the spotlight and the notifications.</summary>
+        private static bool Filled(MainViewModel main)
+        {
+            return main.SocialViewModel.IsActive && main.SpotlightViewModel.IsActive && main.NotificationsViewModel.IsActive
+                && main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer" && main.SpotlightViewModel.SpotlightGameTiles.Count > 0 && main.NotificationsViewModel.NotificationTiles.Count > 0;
         }
     }
 }
