@@ -6,6 +6,8 @@
 // knows two codes of its own: 0x80153F40 (the Microsoft account has no Xbox account yet; set-up
 // reason 1 creates it) and 0x80153F41 (new terms of use must be accepted; set-up reason 3 or
 // AcceptTOUAsync accepts them). A finished set-up changes the setting to SignedIn for this process.
+// The set-up screens switch away from the app and back: its page is left and re-entered, and
+// PhoneApplicationService raises Deactivated and Activated (the instance kept).
 // A title's app is the installed package whose "TitleId" is that title (data/installed-packages.json
 // of the WindowsPhone stand-in, or the file GAMESHUB_INSTALLED_PACKAGES names). The region is
 // GAMESHUB_DEVICE_REGION, else the current culture's name, else en-US.
@@ -16,6 +18,9 @@ namespace GamesHubNative
     using System.IO;
     using System.Text.Json;
     using System.Threading.Tasks;
+    using System.Windows;
+    using System.Windows.Controls;
+    using Microsoft.Phone.Shell;
     using Windows.Foundation;
 
     public static partial class WindowsPhoneInterop
@@ -106,9 +111,9 @@ namespace GamesHubNative
         }
 
         /// <summary>
-        /// Runs the phone's account set-up screens: reason 1 creates the Xbox account of a Microsoft
-        /// account that has none, reason 3 accepts new terms of use. A set-up for another state than
-        /// the account is in changes nothing.
+        /// Shows the phone's account set-up screens (later, on the UI thread, away from the app):
+        /// reason 1 creates the Xbox account of a Microsoft account that has none, reason 3 accepts
+        /// new terms of use. A set-up for another state than the account is in changes nothing.
         /// </summary>
         public static void LaunchXboxAccountSetup(int reason)
         {
@@ -123,11 +128,29 @@ namespace GamesHubNative
                 throw new InvalidOperationException("No Microsoft account is signed in on the phone.") { HResult = status };
             }
 
-            if ((reason == SetupForNoXuid && status == NoXboxAccountStatus)
-                || (reason == SetupForTermsOfUse && status == TermsOfUseNeededStatus))
+            // The screens are the phone's own: as on the phone, the app's page is left and the app
+            // deactivated while they show, then the app is activated and its page entered again.
+            Deployment.Current.Dispatcher.BeginInvoke(() =>
             {
-                SetSignedIn();
-            }
+                Frame frame = Application.Current != null ? Application.Current.RootVisual as Frame : null;
+                if (frame != null)
+                {
+                    frame.SwitchAway();
+                }
+
+                PhoneApplicationService.Current.RaiseDeactivated(DeactivationReason.UserAction);
+                if ((reason == SetupForNoXuid && status == NoXboxAccountStatus)
+                    || (reason == SetupForTermsOfUse && status == TermsOfUseNeededStatus))
+                {
+                    SetSignedIn();
+                }
+
+                PhoneApplicationService.Current.RaiseActivated(true);
+                if (frame != null)
+                {
+                    frame.SwitchBack();
+                }
+            });
         }
 
         public static Task<Guid?> GetGameAppIdFromTitleIdAsync(uint titleId)

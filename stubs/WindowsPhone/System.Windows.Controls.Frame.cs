@@ -1,6 +1,7 @@
 // Stands in for the Windows Phone platform's System.Windows.Controls.Frame: navigation creates the
 // page a URI names (from the XAML's x:Class), keeps a back stack of live pages and raises
-// Navigating, Navigated and NavigationFailed on the UI thread. Nothing is shown.
+// Navigating, Navigated and NavigationFailed on the UI thread; a host switches away from the app
+// and back (SwitchAway/SwitchBack). Nothing is shown.
 namespace System.Windows.Controls
 {
     using System;
@@ -87,6 +88,47 @@ namespace System.Windows.Controls
             JournalEntry entry = this.backStack[this.backStack.Count - 1];
             this.backStack.RemoveAt(this.backStack.Count - 1);
             return entry;
+        }
+
+        /// <summary>
+        /// Host side: the phone switches to another app or its own screens; the page is left by a
+        /// navigation to app://external/ that carries no content, as on the phone.
+        /// </summary>
+        public void SwitchAway()
+        {
+            Uri external = new Uri("app://external/");
+            NavigatingCancelEventArgs navigating = new NavigatingCancelEventArgs(external, NavigationMode.New, false);
+            NavigationEventArgs args = new NavigationEventArgs(null, external, NavigationMode.New, false);
+            if (this.Navigating != null)
+            {
+                this.Navigating(this, navigating);
+            }
+
+            if (this.Content != null)
+            {
+                this.OnPageNavigatingFrom(this.Content, navigating);
+                this.OnPageNavigatedFrom(this.Content, args);
+            }
+
+            if (this.Navigated != null)
+            {
+                this.Navigated(this, args);
+            }
+        }
+
+        /// <summary>Host side: the phone switches back to the app; its page is entered again (a back navigation it did not start).</summary>
+        public void SwitchBack()
+        {
+            NavigationEventArgs args = new NavigationEventArgs(this.Content, this.CurrentSource, NavigationMode.Back, false);
+            if (this.Navigated != null)
+            {
+                this.Navigated(this, args);
+            }
+
+            if (this.Content != null)
+            {
+                this.OnPageNavigatedTo(this.Content, args);
+            }
         }
 
         /// <summary>Maps a URI through the UriMapper, as the frame does before it loads a page.</summary>

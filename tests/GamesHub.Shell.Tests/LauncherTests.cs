@@ -70,7 +70,7 @@ namespace GamesHub.Shell.Tests
 
             new Launcher().LaunchAcceptTOU();
 
-            Assert.Equal(XboxAccountStatus.Active, tokens.AccountStatus);
+            await Phone.Until(() => tokens.AccountStatus == XboxAccountStatus.Active, "the terms are accepted");
         }
     }
 }
