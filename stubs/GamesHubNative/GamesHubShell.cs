@@ -9,7 +9,9 @@
 // The set-up screens switch away from the app and back: its page is left and re-entered, and
 // PhoneApplicationService raises Deactivated and Activated (the instance kept).
 // A title's app is the installed package whose "TitleId" is that title (data/installed-packages.json
-// of the WindowsPhone stand-in, or the file GAMESHUB_INSTALLED_PACKAGES names). The region is
+// of the WindowsPhone stand-in, or the file GAMESHUB_INSTALLED_PACKAGES names), else, installed or
+// not, the game of that title the service knows (data/service-games.json: the stand-in server's
+// data/gamers.json, whose games carry their app ids). The region is
 // GAMESHUB_DEVICE_REGION, else the current culture's name, else en-US.
 namespace GamesHubNative
 {
@@ -171,6 +173,17 @@ namespace GamesHubNative
                         if (package.TryGetProperty("TitleId", out title) && title.GetUInt32() == titleId)
                         {
                             return package.GetProperty("ProductId").GetGuid();
+                        }
+                    }
+                }
+
+                using (JsonDocument service = JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", "service-games.json"))))
+                {
+                    foreach (JsonElement game in service.RootElement.GetProperty("Games").EnumerateArray())
+                    {
+                        if (game.GetProperty("Id").GetUInt32() == titleId)
+                        {
+                            return game.GetProperty("AppId").GetGuid();
                         }
                     }
                 }

@@ -108,13 +108,16 @@ namespace GamesHub.Social.Tests
         }
 
         [Fact]
-        public async Task AGameOnAFriendsProfileLaunchesWhenInstalled()
+        public async Task AGameOnAFriendsProfileLaunchesWhenInstalledAndOpensItsStorePageWhenNot()
         {
             var profile = await Hub.StartAt<YouProfilePageViewModel>(c => c.NavigateToYouProfilePage("Coral Queen"));
             await Hub.Loaded(profile);
             GameInfo harbour = await Phone.OnUI(() => profile.YouGamer.RecentGames.First(g => g.Name == "Harbour Racer"));
+            GameInfo manor = await Phone.OnUI(() => profile.YouGamer.RecentGames.First(g => g.Name == "Mystery Manor"));
 
             Assert.Equal("{2e3d5b46-faff-5019-bb70-042c58677c22} ", await Hub.Launch(() => profile.NavigateToGameDetails.Execute(harbour)));
+            await Phone.OnUI(() => profile.NavigateToGameDetails.Execute(manor));
+            await Phone.Until(() => Windows.System.Launcher.LaunchedUris.Contains(new System.Uri("ms-windows-store://navigate/?appid=1824959b-72dc-5b82-8822-c9712d1cc366")), "the game's store page opens");
         }
 
         /// <summary>
