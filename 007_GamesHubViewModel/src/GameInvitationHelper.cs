@@ -97,7 +97,7 @@ namespace GamesHub.ViewModel
 
 #pragma warning disable SA1600 // ElementsMustBeDocumented
         /// <summary>
-        /// Returns true only if the service task finished before the timeout. The blocking wait is
+        /// Returns true only if the service task succeeded before the timeout. The blocking wait is
         /// always hidden and the outcome reported in the finally block, even when an exception is
         /// thrown.
         /// </summary>
@@ -117,9 +117,11 @@ namespace GamesHub.ViewModel
 
                 // On timeout the service task keeps running and is not cancelled, so the invite
                 // may still be deleted on the server afterwards. A faulted task also wins the
-                // race, and then counts as success because its exception is never observed here.
+                // race; awaiting it then throws its error, which the catch below reports.
                 if (await Task.WhenAny(deleteNotificationTask, Task.Delay(ServiceCallTimeoutWindow)) == deleteNotificationTask)
                 {
+                    await deleteNotificationTask;
+
                     // Invalidating makes the notifications list reload, so the deleted invite
                     // drops out on the next read.
                     Container.Instance.ModelManagerService().NotificationsManager.Invalidate();

@@ -327,14 +327,19 @@ namespace GamesHub.ViewModel
                         case NotificationType.PendingCompetitionMatch:
 
                             // A read invite never gets a tile here; it only starts the server
-                            // sync. Every other status becomes a your-turn tile.
+                            // sync. An unread turn becomes a your-turn tile (it launches the game);
+                            // an unread match invitation an invitation tile (it opens its page).
                             if (invite.Status == NotificationStatus.Read)
                             {
                                 PerformSyncForInvite(invite, serviceLocale);
                             }
-                            else
+                            else if (invite.Type == NotificationType.TurnBased || invite.Type == NotificationType.PendingTurnBased)
                             {
                                 tiles.Add(new YourTurnNotificationTile(invite, refreshAction));
+                            }
+                            else
+                            {
+                                tiles.Add(new GameInviteNotificationTile(invite, refreshAction));
                             }
 
                             break;

@@ -5,13 +5,15 @@ namespace GamesHub.Social.Tests
     using System.Threading.Tasks;
     using GamesHub.Contracts;
     using GamesHub.Model;
+    using GamesHub.Resource;
     using GamesHub.View;
     using GamesHub.ViewModel;
+    using Microsoft.Phone.Shell;
     using Toolkit.Common;
     using Xunit;
 
     /// <summary>
-    /// The hub's notifications for the seed gamer: Coral Queen's Harbour Racer match and unread
+    /// The hub's notifications for the seed gamer: Coral Queen's Harbour Racer invitation and unread
     /// message, Turbo Otter's turn in Tiny Tactics, Quiet Fox's friend request; Quiet Fox's chess
     /// turn is read and a pending turn is not for the user's eyes.
     /// </summary>
@@ -27,7 +29,7 @@ namespace GamesHub.Social.Tests
 
             string[] shown = await Phone.OnUI(() => Hub.Main.NotificationsViewModel.NotificationTiles.Select(t => t.GetType().Name + " " + t.SenderGamertag).ToArray());
             Assert.Equal(
-                new[] { "YourTurnNotificationTile Coral Queen", "YourTurnNotificationTile Turbo Otter", "MessageNotificationTile Coral Queen", "FriendRequestNotificationTile Quiet Fox" },
+                new[] { "GameInviteNotificationTile Coral Queen", "YourTurnNotificationTile Turbo Otter", "MessageNotificationTile Coral Queen", "FriendRequestNotificationTile Quiet Fox" },
                 shown);
         }
 
@@ -50,7 +52,7 @@ namespace GamesHub.Social.Tests
         }
 
         [Fact]
-        public async Task AnInvitationOpensWithItsGameAndSenderAndPlaysInItsSession()
+        public async Task AnInvitationTileOpensTheInvitationWithItsGameAndSenderAndPlaysInItsSession()
         {
             var details = await OpenInvitation();
             await Phone.OnUI(() =>
@@ -59,17 +61,29 @@ namespace GamesHub.Social.Tests
                 Assert.Equal("Coral Queen", details.InvitationNotification.From.GamerTag);
             });
 
-            Assert.Equal(HarbourRacer + " ?SessionID=session-harbour-1", await Hub.Launch(() => details.PlayGame()));
+            Assert.Equal(HarbourRacer + " ?SessionID=session-harbour-1", await Hub.Launch(() => AppBarItem(Resource.AppBar_PlayIconText).PerformClick()));
         }
 
         [Fact]
         public async Task DeletingAnInvitationGoesBackToTheHubWithoutIt()
         {
-            var details = await OpenInvitation();
+            await OpenInvitation();
 
-            await Phone.OnUI(() => details.DeleteInvitation());
+            await Phone.OnUI(() => AppBarItem(Resource.AppBar_DeleteMenuItem).PerformClick());
             await Phone.Next<MainViewModel>();
             await Phone.Until(() => Hub.Main.NotificationsViewModel.NotificationTiles.Count == 3 && !Hub.Main.NotificationsViewModel.NotificationTiles.OfType<GameNotificationTile>().Any(t => t.SenderGamertag == "Coral Queen"), "the hub drops the invitation");
+        }
+
+        [Fact]
+        public async Task AnInvitationTheServiceFailsToDeleteStaysAndTheUserIsTold()
+        {
+            await OpenInvitation();
+
+            ServiceStandIn.StandInServer.FailNext("/notifications.xboxlive.com/notifications.svc/delete");
+            await Phone.OnUI(() => AppBarItem(Resource.AppBar_DeleteMenuItem).PerformClick());
+            await Phone.ShownBox(Resource.GameInvitationPage_DeleteInvite_Error);
+            await Hub.Shown<GameInvitationDetailsPage>();
+            Assert.Contains("Coral Queen", await Phone.AskServer("/notifications.xboxlive.com/Notifications.svc"));
         }
 
         [Fact]
@@ -111,13 +125,19 @@ namespace GamesHub.Social.Tests
             return Phone.OnUI(() => Hub.Main.NotificationsViewModel.NotificationTiles.Single(t => t.SenderGamertag == sender && t.GetType().Name == kind));
         }
 
-        /// <summary>Opens the details page of Coral Queen's Harbour Racer invitation, as the hub holds it.</summary>
+        /// <summary>Taps Coral Queen's Harbour Racer invitation tile on the hub (the command its button binds); returns the page's view model.</summary>
         private static async Task<GameInvitationDetailsPageViewModel> OpenInvitation()
         {
             await Hub.Start();
-            NotificationList held = await Phone.OnUI(() => Container.Instance.ModelManagerService().NotificationsManager.GetCurrentData());
-            InvitationNotification invitation = held.Single(n => n.From.GamerTag == "Coral Queen" && n.GameDisplayName == "Harbour Racer");
-            return await Phone.Open<GameInvitationDetailsPageViewModel>(c => c.NavigateToGameInvitationDetails(invitation));
+            NotificationTileBase invitation = await Tile("Coral Queen", "GameInviteNotificationTile");
+            return await Phone.Open<GameInvitationDetailsPageViewModel>(c => invitation.PressedCommand.Execute(null));
+        }
+
+        /// <summary>The shown page's application bar button or menu item with this text.</summary>
+        private static ApplicationBarMenuItem AppBarItem(string text)
+        {
+            IApplicationBar bar = ((PageBase)App.RootFrame.Content).ApplicationBar;
+            return bar.Buttons.Cast<ApplicationBarMenuItem>().Concat(bar.MenuItems.Cast<ApplicationBarMenuItem>()).Single(i => i.Text == text);
         }
     }
 }
