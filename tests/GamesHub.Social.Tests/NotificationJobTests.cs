@@ -39,7 +39,7 @@ namespace GamesHub.Social.Tests
             await Hub.Start();
             NotificationTileBase turn = await Tile("Turbo Otter", "YourTurnNotificationTile");
 
-            Assert.Equal(TinyTactics + " ?SessionID=session-tactics-7", await Hub.Launch(() => turn.PressedCommand.Execute(null)));
+            Assert.Equal(TinyTactics + " ?SessionID=session-tactics-7", await Hub.Launch(() => TapTile(turn)));
 
             // The next refresh tells the server the turn was seen, then reads the list back.
             NotificationsManager manager = await Phone.OnUI(() => Container.Instance.ModelManagerService().NotificationsManager);
@@ -92,7 +92,7 @@ namespace GamesHub.Social.Tests
             await Hub.Start();
             NotificationTileBase request = await Tile("Quiet Fox", "FriendRequestNotificationTile");
 
-            var profile = await Phone.Open<YouProfilePageViewModel>(c => request.PressedCommand.Execute(null));
+            var profile = await Phone.Open<YouProfilePageViewModel>(c => TapTile(request));
             await Phone.Until(() => profile.IsActive && profile.YouGamer != null && profile.FriendshipStatus == FriendState.PendingReceive, "the request is shown");
 
             await Phone.OnUI(() => profile.AcceptRequest.Execute(null));
@@ -125,12 +125,18 @@ namespace GamesHub.Social.Tests
             return Phone.OnUI(() => Hub.Main.NotificationsViewModel.NotificationTiles.Single(t => t.SenderGamertag == sender && t.GetType().Name == kind));
         }
 
-        /// <summary>Taps Coral Queen's Harbour Racer invitation tile on the hub (the command its button binds); returns the page's view model.</summary>
+        /// <summary>Taps Coral Queen's Harbour Racer invitation tile on the hub; returns the page's view model.</summary>
         private static async Task<GameInvitationDetailsPageViewModel> OpenInvitation()
         {
             await Hub.Start();
             NotificationTileBase invitation = await Tile("Coral Queen", "GameInviteNotificationTile");
-            return await Phone.Open<GameInvitationDetailsPageViewModel>(c => invitation.PressedCommand.Execute(null));
+            return await Phone.Open<GameInvitationDetailsPageViewModel>(c => TapTile(invitation));
+        }
+
+        /// <summary>Taps the tile's button on the hub, as the user does (on the UI thread).</summary>
+        private static void TapTile(NotificationTileBase tile)
+        {
+            Phone.TapItem((PageBase)App.RootFrame.Content, "LayoutRoot", tile);
         }
 
         /// <summary>The shown page's application bar button or menu item with this text.</summary>
