@@ -4,7 +4,9 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
+using System.Windows.Controls;
 using GamesHub.Shell;
+using GamesHub.View;
 using GamesHub.ViewModel;
 using Microsoft.Phone.Shell;
 using Toolkit.Common;
@@ -28,6 +30,13 @@ namespace GamesHub.Example
             }
 
             MainViewModel main = Start(TimeSpan.FromSeconds(30));
+            if (main == null)
+            {
+                // In Kids Corner the app shows its Kids Corner page instead of the hub.
+                Console.WriteLine(OnUI(() => KidsCorner((KidsCornerErrorPage)App.RootFrame.Content)));
+                return 0;
+            }
+
             Console.WriteLine(Describe(main));
             PhoneApplicationService.Current.RaiseClosing();
             return OnUI(() => IsLoaded(main)) ? 0 : 1;
@@ -35,7 +44,8 @@ namespace GamesHub.Example
 
         /// <summary>
         /// Starts the app as the phone does and waits until the hub has loaded its panes (or the
-        /// time is up); returns MainPage's view model.
+        /// time is up); returns MainPage's view model, or null when the app shows its Kids Corner
+        /// page instead.
         /// </summary>
         public static MainViewModel Start(TimeSpan timeout)
         {
@@ -47,7 +57,7 @@ namespace GamesHub.Example
             OnUI(() => App.RootFrame.Navigate(PageUri.Main));
             var clock = Stopwatch.StartNew();
             MainViewModel main = null;
-            while (main == null && clock.Elapsed < timeout)
+            while (main == null && clock.Elapsed < timeout && !OnUI(() => App.RootFrame.Content is KidsCornerErrorPage))
             {
                 Thread.Sleep(100);
                 main = OnUI(() => App.RootFrame.Content is FrameworkElement page ? page.DataContext as MainViewModel : null);
@@ -55,6 +65,11 @@ namespace GamesHub.Example
 
             if (main == null)
             {
+                if (OnUI(() => App.RootFrame.Content is KidsCornerErrorPage))
+                {
+                    return null;
+                }
+
                 throw new TimeoutException("MainPage did not open its view model.");
             }
 
@@ -90,6 +105,11 @@ namespace GamesHub.Example
                 "Profile: " + (gamer == null || string.IsNullOrEmpty(gamer.GamerTag) ? "(none)" : gamer.GamerTag + ", " + gamer.GamerScore + " G, " + gamer.MembershipLevel + ", \"" + gamer.Motto + "\""),
                 "Unread messages: " + string.Join(" | ", tiles.OfType<MessageNotificationTile>().Select(t => t.SenderGamertag + ": " + t.Message)),
                 "Notifications: " + string.Join(" | ", tiles.Select(t => t.NotificationType + " from " + t.SenderGamertag)));
+        }
+
+        private static string KidsCorner(KidsCornerErrorPage page)
+        {
+            return "Kids Corner: " + ((TextBlock)page.FindName("ErrorExplanation")).Text + " [" + ((Button)page.FindName("CloseAppButton")).Content + "]";
         }
 
         private static bool IsLoaded(MainViewModel main)
