@@ -1,6 +1,7 @@
 // Stands in for the Windows Phone platform's System.Windows.Data namespace: a binding reads a
-// property path from its source (the element's DataContext unless given), follows
-// INotifyPropertyChanged and DataContext changes, and writes back on UpdateSource when TwoWay.
+// property path from its source (the element's DataContext unless given; for a DataContext binding,
+// the parent's), follows INotifyPropertyChanged and DataContext changes, and writes back on
+// UpdateSource when TwoWay.
 namespace System.Windows.Data
 {
     using System;
@@ -233,6 +234,12 @@ namespace System.Windows.Data
                 return this.target.FindName(this.ParentBinding.ElementName);
             }
 
+            if (this.targetProperty == FrameworkElement.DataContextProperty)
+            {
+                FrameworkElement parent = this.target.Parent as FrameworkElement;
+                return parent != null ? parent.DataContext : null;
+            }
+
             return this.target.DataContext;
         }
 
@@ -365,24 +372,43 @@ namespace System.Windows
             }
         }
 
-        /// <summary>Refreshes this element's bindings and its children's when the DataContext they see changed.</summary>
+        /// <summary>Refreshes this element's bindings and its children's when the DataContext they see changed
+        /// (a child's DataContext binding reads this DataContext again).</summary>
         internal void OnDataContextChanged()
         {
             if (this.bindings != null)
             {
-                foreach (BindingExpression expression in new List<BindingExpression>(this.bindings.Values))
+                foreach (KeyValuePair<DependencyProperty, BindingExpression> pair in new List<KeyValuePair<DependencyProperty, BindingExpression>>(this.bindings))
                 {
-                    expression.Refresh();
+                    if (pair.Key != DataContextProperty)
+                    {
+                        pair.Value.Refresh();
+                    }
                 }
             }
 
             foreach (object child in new List<object>(this.LogicalChildren))
             {
                 FrameworkElement element = child as FrameworkElement;
-                if (element != null && element.ReadLocalValue(DataContextProperty) == DependencyProperty.UnsetValue)
+                if (element != null)
                 {
-                    element.OnDataContextChanged();
+                    element.OnParentDataContextChanged();
                 }
+            }
+        }
+
+        /// <summary>The element joined a parent or its parent's DataContext changed: a DataContext binding is
+        /// read again; an inherited DataContext refreshes the bindings.</summary>
+        internal void OnParentDataContextChanged()
+        {
+            BindingExpression own = this.GetBindingExpression(DataContextProperty);
+            if (own != null)
+            {
+                own.Refresh();
+            }
+            else if (this.ReadLocalValue(DataContextProperty) == DependencyProperty.UnsetValue)
+            {
+                this.OnDataContextChanged();
             }
         }
 

@@ -214,9 +214,9 @@ namespace System.Windows
             {
                 object oldContext = this.DataContext;
                 this.parent = value;
-                if (!object.ReferenceEquals(oldContext, this.DataContext))
+                if (this.GetBindingExpression(DataContextProperty) != null || !object.ReferenceEquals(oldContext, this.DataContext))
                 {
-                    this.OnDataContextChanged();
+                    this.OnParentDataContextChanged();
                 }
             }
         }
