@@ -560,6 +560,25 @@ namespace System.Windows.Controls.Primitives
         }
 
         public ClickMode ClickMode { get; set; }
+
+        /// <summary>Host side: taps the button (raises Click and runs the command when enabled).</summary>
+        public void PerformClick()
+        {
+            if (!this.IsEnabled)
+            {
+                return;
+            }
+
+            if (this.Click != null)
+            {
+                this.Click(this, new RoutedEventArgs { OriginalSource = this });
+            }
+
+            if (this.Command != null && this.Command.CanExecute(this.CommandParameter))
+            {
+                this.Command.Execute(this.CommandParameter);
+            }
+        }
     }
 }
 

@@ -1,6 +1,7 @@
 // Stands in for the Windows Phone platform's and phone toolkit's Microsoft.Phone.Controls as
-// XBoxVideo's pages use them beyond GamesHub's (LongListSelector.ScrollTo, ListPicker,
-// LongListMultiSelector, CustomMessageBox, the web browser's scripts and posts): a custom message
+// XBoxVideo's pages use them beyond GamesHub's (LongListSelector.ScrollTo, which realizes the item
+// scrolled to, ListPicker, LongListMultiSelector, CustomMessageBox, the web browser's scripts and
+// posts): a long list selects nothing on its own; a custom message
 // box prints its text and is answered on the UI thread with the button WP_MESSAGEBOX_ANSWER names
 // (1: right; left otherwise or when unset); nothing is drawn.
 namespace Microsoft.Phone.Controls
@@ -12,16 +13,54 @@ namespace Microsoft.Phone.Controls
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
 
-    /// <summary>Scrolling a long list: the item (or header) scrolled to must be in it.</summary>
+    /// <summary>Scrolling a long list: the item (or header) scrolled to must be in it, and comes into view
+    /// (ItemRealized). Nothing is selected on its own.</summary>
     public partial class LongListSelector
     {
+        public event EventHandler<ItemRealizationEventArgs> ItemRealized;
+
         public void ScrollTo(object item)
         {
             if (item != this.ListHeader && !this.Items.Contains(item))
             {
                 throw new ArgumentException("The item is not in the list.", "item");
             }
+
+            if (this.ItemRealized != null)
+            {
+                this.ItemRealized(this, new ItemRealizationEventArgs(new ContentPresenter { Content = item }, item == this.ListHeader ? LongListSelectorItemKind.ListHeader : LongListSelectorItemKind.Item));
+            }
         }
+
+        internal override void OnItemsChanged()
+        {
+            if (this.SelectedItem != null && !this.Items.Contains(this.SelectedItem))
+            {
+                this.SelectedItem = null;
+            }
+        }
+    }
+
+    public enum LongListSelectorItemKind
+    {
+        Item = 0,
+        GroupHeader = 1,
+        GroupFooter = 2,
+        ListHeader = 3,
+        ListFooter = 4,
+    }
+
+    public class ItemRealizationEventArgs : EventArgs
+    {
+        public ItemRealizationEventArgs(ContentPresenter container, LongListSelectorItemKind itemKind)
+        {
+            this.Container = container;
+            this.ItemKind = itemKind;
+        }
+
+        public ContentPresenter Container { get; private set; }
+
+        public LongListSelectorItemKind ItemKind { get; private set; }
     }
 
     public class ListPicker : Selector
@@ -242,5 +281,16 @@ namespace Microsoft.Phone.Controls
     public partial class PhoneApplicationFrame
     {
         public bool FullScreen { get; set; }
+    }
+}
+
+namespace System.Windows.Controls
+{
+    using System.Windows;
+
+    /// <summary>The container an item is shown in (a long list hands it over as it realizes the item).</summary>
+    public class ContentPresenter : FrameworkElement
+    {
+        public object Content { get; set; }
     }
 }
