@@ -93,6 +93,7 @@ namespace XBoxVideo.WP
                 {
                     main.AppSettings.IsSupportingMovieStore = region != null && region.IsSupportingMovieStore;
                     main.AppSettings.IsSupportingTVStore = region != null && region.IsSupportingTVStore;
+                    main.AppSettings.IsSupportingLastNightShow = region != null && region.IsSupportingLastNightShow;
                 }
 
                 if (main.IsSupportingForCurrentRegion)

@@ -1,8 +1,8 @@
 using System;
-using System.Net.NetworkInformation;
 using System.Windows;
 using System.Windows.Threading;
 using Microsoft.Phone.Controls;
+using Microsoft.Phone.Net.NetworkInformation;
 
 namespace BrataLio.ViewModel
 {
@@ -65,16 +65,11 @@ namespace BrataLio.ViewModel
         public bool IsInternetAvailable { get; set; }
 
         /// <summary>
-        /// True when a network is up, or when SERVICE_ROOT points the requests at a server on
-        /// this machine.
+        /// True when the phone reports a network.
         /// </summary>
         public bool IsNetworkOnline
         {
-            get
-            {
-                return !string.IsNullOrEmpty(Environment.GetEnvironmentVariable(WebRequestHelper.ServiceRootVariable))
-                    || NetworkInterface.GetIsNetworkAvailable();
-            }
+            get { return DeviceNetworkInformation.IsNetworkAvailable; }
         }
 
         public abstract string GetStringResource(string key);

@@ -13,6 +13,7 @@ namespace XBoxVideo.ViewModel
     public class Video : ResultItem
     {
         private DownloadModel downloadData;
+        private string name;
 
         public Video()
         {
@@ -20,7 +21,15 @@ namespace XBoxVideo.ViewModel
             ProviderContents = new List<ProviderContent>();
         }
 
-        public string Name { get; set; }
+        public string Name
+        {
+            get { return name; }
+            set
+            {
+                name = value;
+                RaisePropertyChanged("Name");
+            }
+        }
 
         public string ThumbnailUrl { get; set; }
 
