@@ -34,6 +34,10 @@ namespace XBoxVideo.Views
             { Constants.AcceptTOSClassID, "XBoxVideo.WP.Views.AcceptTOSPage" },
             { Constants.AccountClassId, "XBoxVideo.WP.Views.AccountInfoPage" },
             { "PurchaseHistoryViewModel", "XBoxVideo.WP.Views.PurchaseHistoryPage" },
+            { "TVDetailsViewModel", "XBoxVideo.WP.Views.TVDetailsPage" },
+            { "StoreSearchViewModel_Search", "XBoxVideo.WP.Views.SearchResultsPage" },
+            { "CollectionSearchViewModel_Search", "XBoxVideo.WP.Views.SearchResultsPage" },
+            { Constants.SetsClassID, "XBoxVideo.WP.Views.StoreSetPage" },
         };
 
         private static BasePage current;

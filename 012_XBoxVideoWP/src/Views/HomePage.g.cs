@@ -13,7 +13,19 @@ namespace XBoxVideo.WP.Views {
         
         internal System.Windows.Controls.ListBox PersonalVideolist;
         
+        internal System.Windows.Controls.Button TVStoreButton;
+        
+        internal System.Windows.Controls.Button MovieStoreButton;
+        
         internal System.Windows.Controls.ScrollViewer SpotlightScrollViewer;
+        
+        internal System.Windows.Controls.StackPanel SearchPanel;
+        
+        internal System.Windows.Controls.TextBox SearchBox;
+        
+        internal System.Windows.Controls.Button SearchSubmitButton;
+        
+        internal System.Windows.Controls.ListBox SuggestionsList;
         
         private bool _contentLoaded;
         
@@ -31,7 +43,13 @@ namespace XBoxVideo.WP.Views {
             this.MainPano = ((Microsoft.Phone.Controls.Panorama)(this.FindName("MainPano")));
             this.HomeCollectionScrollViewer = ((System.Windows.Controls.ScrollViewer)(this.FindName("HomeCollectionScrollViewer")));
             this.PersonalVideolist = ((System.Windows.Controls.ListBox)(this.FindName("PersonalVideolist")));
+            this.TVStoreButton = ((System.Windows.Controls.Button)(this.FindName("TVStoreButton")));
+            this.MovieStoreButton = ((System.Windows.Controls.Button)(this.FindName("MovieStoreButton")));
             this.SpotlightScrollViewer = ((System.Windows.Controls.ScrollViewer)(this.FindName("SpotlightScrollViewer")));
+            this.SearchPanel = ((System.Windows.Controls.StackPanel)(this.FindName("SearchPanel")));
+            this.SearchBox = ((System.Windows.Controls.TextBox)(this.FindName("SearchBox")));
+            this.SearchSubmitButton = ((System.Windows.Controls.Button)(this.FindName("SearchSubmitButton")));
+            this.SuggestionsList = ((System.Windows.Controls.ListBox)(this.FindName("SuggestionsList")));
         }
     }
 }

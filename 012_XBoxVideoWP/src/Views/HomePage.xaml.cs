@@ -288,8 +288,49 @@ namespace XBoxVideo.WP.Views
             MainViewModel.Instance.SettingsCommand.Execute(null);
         }
 
+        private void TVStoreButton_Click(object sender, RoutedEventArgs e)
+        {
+            MainViewModel.Instance.TVStoreCommand.Execute(null);
+        }
+
+        private void MovieStoreButton_Click(object sender, RoutedEventArgs e)
+        {
+            MainViewModel.Instance.MovieStoreCommand.Execute(null);
+        }
+
+        private void VideoButton_Click(object sender, RoutedEventArgs e)
+        {
+            Video video = ((FrameworkElement)sender).DataContext as Video;
+            if (video != null)
+            {
+                MainViewModel.Instance.OpenVideo(video);
+            }
+        }
+
+        private void SearchBox_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            MainViewModel.Instance.SuggestSearch(SearchBox.Text);
+        }
+
+        private void SearchSubmitButton_Click(object sender, RoutedEventArgs e)
+        {
+            MainViewModel.Instance.Search(SearchBox.Text);
+        }
+
+        private void SuggestionsList_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            string suggestion = SuggestionsList.SelectedItem as string;
+            if (suggestion != null)
+            {
+                SuggestionsList.SelectedItem = null;
+                MainViewModel.Instance.Search(suggestion);
+            }
+        }
+
         private void SearchButton_Click(object sender, EventArgs e)
         {
+            // The collection item searches the collection, the others the store.
+            MainViewModel.Instance.IsCollectionResults = MainPano.SelectedIndex == collectionPanoIndex && MainViewModel.Instance.IsAuthenticated;
             MainViewModel.Instance.ShowSearch = true;
             MainViewModel.Instance.IsUntypedSearch = false;
             MainViewModel.Instance.SearchTerm = "";
@@ -357,6 +398,10 @@ namespace XBoxVideo.WP.Views
 
         private void Instance_SearchOverlayRequested(object sender, EventArgs e)
         {
+            // The search box shows while search is on, with the collection's or the store's
+            // suggestions.
+            SearchPanel.Visibility = MainViewModel.Instance.ShowSearch ? Visibility.Visible : Visibility.Collapsed;
+            SuggestionsList.ItemsSource = MainViewModel.Instance.IsCollectionResults ? MainViewModel.Instance.CollectionSearchSuggestions : MainViewModel.Instance.StoreSearchSuggestions;
             if (!MainViewModel.Instance.ShowSearch)
             {
                 ArrangeAppBar();

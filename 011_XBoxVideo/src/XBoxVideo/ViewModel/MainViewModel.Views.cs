@@ -30,6 +30,90 @@ namespace XBoxVideo.ViewModel
         }
 
         /// <summary>
+        /// Opens the movie store.
+        /// </summary>
+        public ICommand MovieStoreCommand
+        {
+            get { return new RelayCommand(() => AddServiceAndNavigate(ServiceFactory.GetService(ServiceRequestIds.MovieStoreRequest) ?? new MovieStoreRequest(ServiceRequestIds.MovieStoreRequest))); }
+        }
+
+        /// <summary>
+        /// Opens the TV store.
+        /// </summary>
+        public ICommand TVStoreCommand
+        {
+            get { return new RelayCommand(() => AddServiceAndNavigate(ServiceFactory.GetService(ServiceRequestIds.TVStoreRequest) ?? new TVStoreRequest(ServiceRequestIds.TVStoreRequest))); }
+        }
+
+        /// <summary>
+        /// Opens a video tapped in a list by its type: a movie's details, an episode's details, a
+        /// series' (or a season's) details, or a set.
+        /// </summary>
+        public void OpenVideo(Video video)
+        {
+            IServiceRequest service;
+            if (video.VideoType == VideoType.FlexHub)
+            {
+                new StoreSet { Id = video.Id, Name = video.Name }.SetsDetailsCommand.Execute(null);
+                return;
+            }
+            else if (video.VideoType == VideoType.VideoMarketplaceMovie)
+            {
+                string id = string.Format(ServiceRequestIds.MovieDetailsRequest, video.Id);
+                service = ServiceFactory.GetService(id) ?? new MovieDetailsRequest(id, video.Name) { VideoId = video.Id };
+            }
+            else if (video.VideoType == VideoType.VideoMarketplaceEpisode)
+            {
+                string id = string.Format(ServiceRequestIds.EpisodeDetailsRequest, video.MediaId);
+                service = ServiceFactory.GetService(id) ?? new EpisodeDetailsRequest(id, video.Name) { MediaId = video.MediaId };
+            }
+            else
+            {
+                bool isSeason = video.VideoType == VideoType.VideoMarketplaceSeason;
+                string seriesId = isSeason ? video.ParentId : video.Id;
+                string id = string.Format(ServiceRequestIds.TVDetailsRequest, seriesId);
+                service = ServiceFactory.GetService(id) ?? new TVDetailsRequest(id, video.Name, isSeason ? video.Id : null) { TVSeriesZuneId = seriesId };
+            }
+
+            AddServiceAndNavigate(service);
+        }
+
+        /// <summary>
+        /// Lists suggestions for what is typed in the search box: the store's, or the collection's
+        /// titles when searching the collection.
+        /// </summary>
+        public void SuggestSearch(string text)
+        {
+            if (IsCollectionResults)
+            {
+                PurchaseHistoryHelper.GetCollectionSearchSuggestions(text);
+                return;
+            }
+
+            var request = ServiceFactory.GetService(ServiceRequestIds.SuggestedSearchRequest) as SuggestedSearchRequest ?? new SuggestedSearchRequest(ServiceRequestIds.SuggestedSearchRequest);
+            request.SearchText = text;
+            request.Execute(true);
+        }
+
+        /// <summary>
+        /// Searches the store, or the collection when searching it, for the term and shows the
+        /// results.
+        /// </summary>
+        public void Search(string term)
+        {
+            SearchTerm = term;
+            ShowSearch = false;
+            if (IsCollectionResults)
+            {
+                AddServiceAndNavigate(new CollectionSearchRequest(ServiceRequestIds.CollectionSearchRequest, SearchTerm));
+            }
+            else
+            {
+                AddServiceAndNavigate(new StoreSearchRequest(ServiceRequestIds.SearchRequest, SearchTerm));
+            }
+        }
+
+        /// <summary>
         /// Opens the search overlay.
         /// </summary>
         public ICommand SearchCommand

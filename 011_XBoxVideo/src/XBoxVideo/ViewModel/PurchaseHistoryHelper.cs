@@ -623,7 +623,7 @@ namespace XBoxVideo.ViewModel
         {
             Video video = new Video();
             video.Name = item.DisplayName;
-            video.VideoType = item.MediaType == VideoType.VideoMarketplaceEpisode ? VideoType.VideoMarketplaceEpisode : VideoType.VideoMarketplaceMovie;
+            video.VideoType = item.MediaType == VideoType.VideoMarketplaceEpisode ? VideoType.VideoMarketplaceSeries : VideoType.VideoMarketplaceMovie;
             // Episodes are shown as their series, so the id is the parent id.
             video.Id = video.VideoType == VideoType.VideoMarketplaceMovie ? item.Id : item.ParentId;
             video.IsCollectionInstance = true;

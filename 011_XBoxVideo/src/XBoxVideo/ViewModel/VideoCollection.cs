@@ -264,8 +264,8 @@ namespace XBoxVideo.ViewModel
                             var mediaGroupType = jToken.SelectToken("MediaGroup").JsonValueToString();
                             video.Id = jToken.SelectToken("ZuneId").JsonValueToString();
                             video.Name = jToken.SelectToken("Name").JsonValueToString();
-                            // Any media group other than "MovieType" is treated as an episode.
-                            video.VideoType = mediaGroupType.Equals("MovieType") ? VideoType.VideoMarketplaceMovie : VideoType.VideoMarketplaceEpisode;
+                            // Any media group other than "MovieType" is treated as a series.
+                            video.VideoType = mediaGroupType.Equals("MovieType") ? VideoType.VideoMarketplaceMovie : VideoType.VideoMarketplaceSeries;
 
                             var imagesJArray = jToken["Images"] as JArray;
                             if (imagesJArray != null)

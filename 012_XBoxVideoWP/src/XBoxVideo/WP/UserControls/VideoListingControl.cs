@@ -1,15 +1,18 @@
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using BrataLio.BaseUI;
 using BrataLio.ViewModel;
 using Microsoft.Phone.Controls;
+using XBoxVideo.ViewModel;
 
 namespace XBoxVideo.WP.UserControls
 {
     /// <summary>
     /// A list of videos: the Collection of its result, under a header button (sort or filter).
+    /// A tapped video opens; the list's end asks for the next page.
     /// </summary>
     public class VideoListingControl : BaseUserControl
     {
@@ -25,10 +28,40 @@ namespace XBoxVideo.WP.UserControls
             };
             LongListSelector list = new LongListSelector { ListHeader = header };
             list.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("Collection"));
+            list.SelectionChanged += (sender, e) =>
+            {
+                Video video = list.SelectedItem as Video;
+                if (video != null)
+                {
+                    list.SelectedItem = null;
+                    MainViewModel.Instance.OpenVideo(video);
+                }
+            };
+            list.ItemRealized += List_ItemRealized;
             Content = list;
         }
 
         public event EventHandler HeaderButtonClicked;
+
+        /// <summary>
+        /// The list's last video comes into view: the request the list is the result of asks
+        /// for its next page, while there is one.
+        /// </summary>
+        private void List_ItemRealized(object sender, ItemRealizationEventArgs e)
+        {
+            VideoCollection videos = DataContext as VideoCollection;
+            if (videos == null || e.ItemKind != LongListSelectorItemKind.Item || e.Container.Content != videos.Collection.LastOrDefault())
+            {
+                return;
+            }
+
+            ServiceRequestBase request = MainViewModel.Instance.ServiceFactory.GetService(videos) as ServiceRequestBase;
+            IPagingServiceRequest paging = request as IPagingServiceRequest;
+            if (paging != null && paging.Offset < paging.AvailableRecordCount)
+            {
+                request.Execute(true);
+            }
+        }
 
         /// <summary>
         /// The list comes into sight: its videos' pictures are loaded.
