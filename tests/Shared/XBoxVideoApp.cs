@@ -4,28 +4,50 @@
 namespace XBoxVideo.Tests
 {
     using System;
+    using System.Collections.Concurrent;
+    using System.Collections.Generic;
     using System.IO;
+    using System.Linq;
     using System.Threading;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Media;
+    using System.Windows.Threading;
     using BrataLio.ViewModel;
     using Microsoft.Phone.Shell;
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
+    using XBoxVideo.Views;
     using XBoxVideo.WP;
+    using XBoxVideo.WP.Views;
     using Xunit;
 
     /// <summary>
-    /// XBoxVideo started as the phone starts it, once for all tests of a project: the stand-in
-    /// server in-process (SERVICE_ROOT), a fresh data folder, App constructed and Launching
-    /// raised; ready once the home page has loaded and the field hashes are in.
+    /// XBoxVideo started as the example starts it, once for all tests of a project: the stand-in
+    /// server in-process (SERVICE_ROOT), a fresh data folder, App constructed, Launching raised
+    /// and the frame sent to its first page; ready once the home page has loaded and the field
+    /// hashes are in. The pages the frame shows are kept, and so are exceptions the UI thread
+    /// did not handle.
     /// </summary>
     public sealed partial class VideoApp : IDisposable
     {
+        private static readonly SemaphoreSlim Navigations = new SemaphoreSlim(0);
+
+        private static readonly ConcurrentQueue<BasePage> Pages = new ConcurrentQueue<BasePage>();
+
         public VideoApp()
         {
             Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(Path.GetTempPath(), "XBoxVideoTests_" + Guid.NewGuid().ToString("N")));
             Environment.SetEnvironmentVariable("SERVICE_ROOT", StandInServer.Start(0));
-            new App();
+            Dispatcher.UnhandledException += (sender, e) => UIErrors.Add(e.ExceptionObject);
+            var app = new App();
             PhoneApplicationService.Current.RaiseLaunching();
+            app.RootFrame.Navigated += (sender, e) =>
+            {
+                Pages.Enqueue((BasePage)e.Content);
+                Navigations.Release();
+            };
+            Home = Open(() => app.RootFrame.Navigate(new Uri("/BasePage.xaml", UriKind.Relative)));
             Wait(() => !Main.IsAppBusy && Main.HomeViewModel.Recommendations.Collection.Count > 0
                 && Main.AppSettings.HashEdsDetailsValue != null && Main.AppSettings.HashEdsBrowseValue != null
                 && Main.AppSettings.HashPurchaseHistoryValue != null);
@@ -34,6 +56,108 @@ namespace XBoxVideo.Tests
         public static MainViewModel Main
         {
             get { return MainViewModel.Instance; }
+        }
+
+        /// <summary>The app's first page, showing home.</summary>
+        public static BasePage Home { get; private set; }
+
+        public static List<Exception> UIErrors { get; } = new List<Exception>();
+
+        /// <summary>Runs a user's action on the UI thread and waits until the frame shows the page it opens, loaded.</summary>
+        public static BasePage Open(Action navigate)
+        {
+            OnUI(navigate);
+            return Next();
+        }
+
+        /// <summary>Waits for the frame's next page, loaded.</summary>
+        public static BasePage Next()
+        {
+            Assert.True(Navigations.Wait(20000), "The frame did not navigate. " + string.Join("\n", UIErrors));
+            Drain();
+            BasePage page;
+            Assert.True(Pages.TryDequeue(out page));
+            return page;
+        }
+
+        /// <summary>Runs an action on the UI thread and waits for it (its exception is thrown here).</summary>
+        public static void OnUI(Action action)
+        {
+            Exception error = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                Main.Dispatcher.BeginInvoke(() =>
+                {
+                    try
+                    {
+                        action();
+                    }
+                    catch (Exception e)
+                    {
+                        error = e;
+                    }
+
+                    done.Set();
+                });
+                Assert.True(done.Wait(TimeSpan.FromSeconds(20)), "the UI thread is stuck");
+            }
+
+            if (error != null)
+            {
+                throw new AggregateException(error);
+            }
+        }
+
+        public static T OnUI<T>(Func<T> read)
+        {
+            T value = default(T);
+            OnUI(() => { value = read(); });
+            return value;
+        }
+
+        /// <summary>Goes back, as the back key does, until the frame shows home again.</summary>
+        public static HomePage BackHome()
+        {
+            var frame = ((App)Application.Current).RootFrame;
+            BasePage page = Home;
+            while (OnUI(() => frame.CanGoBack))
+            {
+                page = Open(() => frame.GoBack());
+            }
+
+            return (HomePage)page.View;
+        }
+
+        /// <summary>The texts of the buttons and text blocks under an element.</summary>
+        public static List<string> Texts(object root)
+        {
+            return Find<FrameworkElement>((DependencyObject)root).Select(e => e is Button ? ((Button)e).Content as string : e is TextBlock ? ((TextBlock)e).Text : null).Where(t => !string.IsNullOrEmpty(t)).ToList();
+        }
+
+        /// <summary>The names of what the lists under an element show: videos, genres, studios.</summary>
+        public static List<string> Shown(object root)
+        {
+            var element = (DependencyObject)root;
+            return Find<ItemsControl>(element).Concat(element is ItemsControl ? new[] { (ItemsControl)element } : new ItemsControl[0])
+                .SelectMany(l => l.Items.Cast<object>()).Select(i => (i as Video)?.Name ?? (i as Genre)?.Name ?? (i as Studio)?.Name).Where(n => n != null).ToList();
+        }
+        /// <summary>The elements of type T under <paramref name="root"/>, as the page holds them.</summary>
+        public static List<T> Find<T>(DependencyObject root)
+            where T : DependencyObject
+        {
+            var found = new List<T>();
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(root); i++)
+            {
+                DependencyObject child = VisualTreeHelper.GetChild(root, i);
+                if (child is T)
+                {
+                    found.Add((T)child);
+                }
+
+                found.AddRange(Find<T>(child));
+            }
+
+            return found;
         }
 
         /// <summary>Polls until the condition holds (fails after 20 s), then lets the UI thread catch up.</summary>

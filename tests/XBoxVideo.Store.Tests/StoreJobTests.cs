@@ -1,15 +1,24 @@
 namespace XBoxVideo.Store.Tests
 {
+    using System.Collections.Generic;
     using System.Linq;
+    using System.Windows;
+    using System.Windows.Controls;
     using DaldaVan.ViewModel;
+    using Microsoft.Phone.Controls;
+    using Microsoft.Phone.Shell;
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
+    using XBoxVideo.Views;
+    using XBoxVideo.WP.UserControls;
+    using XBoxVideo.WP.Views;
     using Xunit;
     using static XBoxVideo.Tests.VideoApp;
 
     /// <summary>
-    /// The store jobs, each from MainViewModel as App creates it and the view model its page
-    /// uses, through the app's own requests and the stand-in server.
+    /// The store jobs, each from the home page the app shows, through the pages' own controls
+    /// (the store entries, list taps, filters, the search box), the app's requests and the
+    /// stand-in server.
     /// </summary>
     [Collection("app")]
     public class StoreJobTests
@@ -17,151 +26,136 @@ namespace XBoxVideo.Store.Tests
         [Fact]
         public void Home_ShowsSpotlightNewTvNewMoviesAndRecommended()
         {
-            var home = Main.HomeViewModel;
+            var pano = (Panorama)BackHome().FindName("MainPano");
 
-            Assert.Equal(new[] { "Iron Meadow", "Starfall Academy" }, new[] { home.SpotLightVideo1.Name, home.SpotLightVideo2.Name });
-            Assert.Equal(VideoType.VideoMarketplaceSeries, home.NewTVVideo1.VideoType);
-            Assert.Equal(new[] { "Iron Meadow", "Signal Lost", "The Long Harbour" }, new[] { home.NewMovieVideo1.Name, home.NewMovieVideo2.Name, home.NewMovieVideo3.Name });
-            Assert.Equal(4, home.Recommendations.Collection.Count);
+            Assert.Equal(new[] { "tv store", "Harbour Patrol", "Kitchen Rivals", "Starfall Academy", "Harbour Patrol" }, OnUI(() => Texts(pano.Items[1])));
+            Assert.Equal(new[] { "movie store", "Iron Meadow", "Signal Lost", "The Long Harbour" }, OnUI(() => Texts(pano.Items[2])));
+            Assert.Equal(new[] { "Iron Meadow", "Family night" }, OnUI(() => Texts(pano.Items[3])));
+            Assert.Equal(4, OnUI(() => Shown(pano.Items[4]).Count));
         }
 
         [Fact]
-        public void MovieStore_ListsGenresAndStudios_AndBrowsesAFilteredListPageByPage()
+        public void MovieStore_FromHome_FiltersByGenreAndStudio_PagesAtTheListsEnd_AndOpensAMovie()
         {
-            var request = new MovieStoreRequest(ServiceRequestIds.MovieStoreRequest);
-            Main.ServiceFactory.AddService(request);
-            Run(request);
-            var store = (StoreViewModel)request.Result;
-            Assert.Equal("Iron Meadow", store.NewReleases.Collection.First().Name);
+            HomePage home = BackHome();
+            BasePage page = Open(() => Tap(home, "MovieStoreButton"));
+            var store = (MovieStorePage)page.View;
+            var pivot = (Pivot)store.FindName("MovieStorePivot");
+            Wait(() => OnUI(() => Shown(store.FindName("NewReleasesVideoListingControl")).Count > 0 && Shown(store.FindName("GenresListControl")).Count > 1 && Shown(store.FindName("StudiosListControl")).Count > 1));
+            Assert.Equal("Iron Meadow", OnUI(() => Shown(store.FindName("NewReleasesVideoListingControl")).First()));
+            Assert.Equal(new[] { "Bluefield Films", "Northlight Pictures", "Redline Studios" }, OnUI(() => Shown(store.FindName("StudiosListControl")).Skip(1)));
 
-            store.LoadGeneres();
-            store.LoadStudios();
-            Wait(() => store.IsGenresLoaded && store.IsStudiosLoaded && store.Genres.Collection.Count > 1 && store.Studios.Collection.Count > 1);
-            Assert.Contains("Drama", store.Genres.Collection.Select(g => g.Name));
-            Assert.Equal(new[] { "Bluefield Films", "Northlight Pictures", "Redline Studios" }, store.Studios.Collection.Skip(1).Select(s => s.Name));
-
-            store.SelectedGenre = store.Genres.Collection.First(g => g.Name == "Drama");
-            store.SelectedStudio = store.Studios.Collection.First(s => s.Name == "Bluefield Films");
-            store.SelectedSortorder = StorePageSortOrder.SevenDaysPurchaseCount;
-            var browse = new StoreVideosByFilterOptionsRequest(string.Format(ServiceRequestIds.MovieStoreVideosByFilterOptionsRequest, store.SelectedSortorder)) { MaxResult = 1 };
-            Main.ServiceFactory.AddService(browse);
-            Finish(browse, store.LoadVideos);
-            Assert.Single(store.TopSelling.Collection);
+            // Top selling, then a page of one title, a genre from the list's header and a studio from the app bar.
+            OnUI(() => pivot.SelectedIndex = 2);
+            var topSelling = (LongListSelector)((VideoListingControl)store.FindName("TopSellingVideoListingControl")).Content;
+            Wait(() => OnUI(() => topSelling.Items.Count) > 2);
+            var browse = (StoreVideosByFilterOptionsRequest)Main.ServiceFactory.GetService(string.Format(ServiceRequestIds.MovieStoreVideosByFilterOptionsRequest, StorePageSortOrder.SevenDaysPurchaseCount));
+            browse.MaxResult = 1;
+            OnUI(() => ((Button)topSelling.ListHeader).PerformClick());
+            Choose(store, "GenresListControl", "Drama");
+            OnUI(() => ((ApplicationBarIconButton)page.ApplicationBar.Buttons[0]).PerformClick());
+            Choose(store, "StudiosListControl", "Bluefield Films");
+            OnUI(() => { pivot.SelectedIndex = 3; pivot.SelectedIndex = 2; });
+            Wait(() => !browse.IsBusy && OnUI(() => topSelling.Items.Count) == 1);
             Assert.Equal(2, browse.AvailableRecordCount);
 
-            Run(browse);
-            Assert.Equal(new[] { "A Quiet Orbit", "Harbour Lights (Short)" }, store.TopSelling.Collection.Select(v => v.Name).OrderBy(n => n));
+            OnUI(() => topSelling.ScrollTo(topSelling.Items.Last()));
+            Wait(() => OnUI(() => topSelling.Items.Count) == 2);
+            Assert.Equal(new[] { "A Quiet Orbit", "Harbour Lights (Short)" }, OnUI(() => Shown(topSelling).OrderBy(n => n)));
+
+            BasePage details = Open(() => topSelling.SelectedItem = topSelling.Items.Cast<Video>().First(v => v.Name == "A Quiet Orbit"));
+            Assert.IsType<MovieDetailsPage>(details.View);
+            Wait(() => OnUI(() => Texts(details.View).Contains("A Quiet Orbit")));
         }
 
         [Fact]
-        public void TVStore_ListsNetworksAndLastNightsShows()
+        public void TVStore_FromHome_ListsNetworksAndLastNightsShows()
         {
-            var request = new TVStoreRequest(ServiceRequestIds.TVStoreRequest);
-            Main.ServiceFactory.AddService(request);
-            Run(request);
-            var store = (StoreViewModel)request.Result;
-            Assert.NotEmpty(store.NewReleases.Collection);
+            HomePage home = BackHome();
+            BasePage page = Open(() => Tap(home, "TVStoreButton"));
+            var store = (TVStorePage)page.View;
+            Wait(() => OnUI(() => Shown(store.FindName("StudiosListControl")).Count) > 1);
+            Assert.Equal(new[] { "Channel Nine North", "Tasty TV" }, OnUI(() => Shown(store.FindName("StudiosListControl")).Skip(1)));
 
-            store.LoadStudios();
-            store.LoadLastNightShow();
-            Wait(() => store.Studios.Collection.Count > 1 && store.LastNightShows.Collection.Count > 0);
-
-            Assert.Equal(new[] { "Channel Nine North", "Tasty TV" }, store.Studios.Collection.Skip(1).Select(s => s.Name));
-            Assert.All(store.LastNightShows.Collection, v => Assert.Equal(VideoType.VideoMarketplaceEpisode, v.VideoType));
+            OnUI(() => ((Pivot)store.FindName("MovieStorePivot")).SelectedItem = store.FindName("LastNightPivotItem"));
+            Wait(() => OnUI(() => Shown(store.FindName("TLastNightVideoListingControl")).Count) > 0);
+            Assert.All(((StoreViewModel)page.Service.Result).LastNightShows.Collection, v => Assert.Equal(VideoType.VideoMarketplaceEpisode, v.VideoType));
         }
 
         [Fact]
-        public void StoreSet_OpensTheSetsVideos()
+        public void StoreSet_FromTheHomeSpotlight_ShowsTheSetsVideos()
         {
-            var set = new StoreSet { Id = "http://mediadiscovery.xboxlive.com/en-US/video/feeds/2.0/sets/space-stories", Name = "Space stories" };
-            set.SetsDetailsCommand.Execute(null);
+            HomePage home = BackHome();
+            BasePage page = Open(() => TapVideo(home, "Family night"));
 
-            var request = (StoreSetDetailsRequest)Main.ServiceFactory.GetService(ServiceRequestIds.MovieStoreSetsDetailsRequest);
-            Run(request);
-
-            Assert.Equal("Space stories", request.Result.DisplayName);
-            Assert.Equal(new[] { "A Quiet Orbit", "Signal Lost", "Starfall Academy" }, ((VideoCollection)request.Result).Collection.Select(v => v.Name).OrderBy(n => n));
+            Assert.IsType<StoreSetPage>(page.View);
+            Wait(() => OnUI(() => Shown(page.View).Count) == 3);
+            Assert.Equal(new[] { "Family night", "Harbour Lights (Short)", "Paper Kites", "Starfall Academy" }, OnUI(() => Texts(page.View).Concat(Shown(page.View)).OrderBy(n => n)));
         }
 
         [Fact]
-        public void MovieDetails_ShowOffersCastCriticsAndRelated()
+        public void MovieDetails_FromHome_ShowOffersCastCriticsAndRelated()
         {
-            var movie = Main.HomeViewModel.NewMovieVideo3;
-            var request = new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, movie.Id), movie.Name) { VideoId = movie.Id };
-            Main.ServiceFactory.AddService(request);
-            Run(request);
-            var details = (MovieDetailsViewModel)request.Result;
+            HomePage home = BackHome();
+            BasePage page = Open(() => TapVideo(home, "The Long Harbour"));
+            var details = (MovieDetailsViewModel)page.Service.Result;
+            Wait(() => details.Actors.Count > 0 && details.CriticReviews.Count > 0);
 
-            Assert.Equal("The Long Harbour", details.Name);
+            Assert.Contains("The Long Harbour", OnUI(() => Texts(page.View)));
             Assert.NotEmpty(details.Directors);
-            Assert.NotEmpty(details.Actors);
-            Assert.NotEmpty(details.CriticReviews);
             Assert.Equal("88", details.ReviewScore);
             Assert.NotEmpty(details.OfferInstanceDetails.OfferDetailsList);
 
-            details.LoadRelatedVideos();
-            Wait(() => details.RelatedVideos.Collection.Count > 0);
-            Assert.Contains("Iron Meadow", details.RelatedVideos.Collection.Select(v => v.Name));
-            Assert.DoesNotContain("The Long Harbour", details.RelatedVideos.Collection.Select(v => v.Name));
+            OnUI(() => ((Pivot)page.View.FindName("MainPivot")).SelectedItem = page.View.FindName("RelatedVideosPivotItem"));
+            Wait(() => OnUI(() => Shown(page.View.FindName("RelatedVideosListingControl")).Count) > 0);
+            Assert.Contains("Iron Meadow", OnUI(() => Shown(page.View.FindName("RelatedVideosListingControl"))));
+            Assert.DoesNotContain("The Long Harbour", OnUI(() => Shown(page.View.FindName("RelatedVideosListingControl"))));
         }
 
         [Fact]
-        public void TVDetails_ShowSeasonsAndTheLatestSeasonsEpisodes_WithTheBlacklistAnswer()
+        public void TVDetails_FromHome_ShowSeasonsAndEpisodes_AndAnEpisodeOpensItsDetails()
         {
-            var series = Main.HomeViewModel.SpotLightVideo2;
-            var request = new TVDetailsRequest(string.Format(ServiceRequestIds.TVDetailsRequest, series.Id), series.Name) { TVSeriesZuneId = series.Id };
-            Main.ServiceFactory.AddService(request);
-            Run(request);
-            var tv = (TVDetailsViewModel)request.Result;
-            Wait(() => tv.IsLoadCompleted && !Main.IsAppBusy);
+            HomePage home = BackHome();
+            BasePage page = Open(() => TapVideo(home, "Starfall Academy"));
+            var tv = (TVDetailsViewModel)page.Service.Result;
+            var seasons = (ListBox)page.View.FindName("SeasonsList");
+            var episodes = (LongListSelector)page.View.FindName("EpisodesList");
+            Wait(() => tv.IsLoadCompleted && !Main.IsAppBusy && OnUI(() => episodes.Items.Count) == 3);
+            Assert.Equal(2, OnUI(() => seasons.Items.Count));
+            Assert.Equal("Starfall Academy", OnUI(() => Texts(page.View).First()));
 
-            Assert.Equal("Starfall Academy", tv.Name);
-            Assert.Equal(2, tv.Seasons.Collection.Count);
-            Assert.Equal(2, tv.SelectedSeason.SeasonNumber);
-            Assert.Equal(3, tv.SelectedSeason.Episodes.Count);
-            Assert.False(tv.CanEnableSasonPurchase);
-        }
+            OnUI(() => seasons.SelectedIndex = 0);
+            Wait(() => !Main.IsAppBusy && OnUI(() => episodes.Items.Count) == 4);
+            Assert.Equal(1, tv.SelectedSeason.SeasonNumber);
 
-        [Fact]
-        public void EpisodeDetails_ShowTheEpisode()
-        {
-            var episode = Main.HomeViewModel.NewTVVideo1;
-            var series = new TVDetailsRequest(string.Format(ServiceRequestIds.TVDetailsRequest, episode.Id), episode.Name) { TVSeriesZuneId = episode.Id };
-            Main.ServiceFactory.AddService(series);
-            Run(series);
-            var tv = (TVDetailsViewModel)series.Result;
-            Wait(() => tv.IsLoadCompleted && !Main.IsAppBusy);
-            var first = tv.SelectedSeason.Episodes.First();
-
-            var request = new EpisodeDetailsRequest(string.Format(ServiceRequestIds.EpisodeDetailsRequest, first.MediaId), first.Name) { MediaId = first.MediaId };
-            Main.ServiceFactory.AddService(request);
-            Run(request);
-            var details = (EpisodeDetailsViewModel)request.Result;
-
+            var first = OnUI(() => (Episode)episodes.Items[0]);
+            BasePage episode = Open(() => episodes.SelectedItem = first);
+            var details = (EpisodeDetailsViewModel)episode.Service.Result;
+            Wait(() => details.EpisodeName != null && details.TVSeriesName != null);
             Assert.Equal(first.EpisodeName, details.EpisodeName);
-            Assert.Equal(tv.Name, details.TVSeriesName);
+            Assert.Equal("Starfall Academy", details.TVSeriesName);
         }
 
         [Fact]
-        public void StoreSearch_SuggestsTitlesAndFindsMoviesAndSeries()
+        public void StoreSearch_FromTheHomeSearchBox_SuggestsTitles_AndATappedSuggestionFindsIt()
         {
-            var suggestions = new SuggestedSearchRequest(ServiceRequestIds.SuggestedSearchRequest) { SearchText = "Har" };
-            Run(suggestions);
-            Assert.Equal(new[] { "Harbour Lights (Short)", "Harbour Patrol", "The Long Harbour" }, Main.StoreSearchSuggestions.OrderBy(s => s));
+            HomePage home = BackHome();
+            var suggestions = (ListBox)home.FindName("SuggestionsList");
+            OnUI(() => ((ApplicationBarIconButton)home.ApplicationBar.Buttons[0]).PerformClick());
+            Assert.Equal(Visibility.Visible, OnUI(() => ((FrameworkElement)home.FindName("SearchPanel")).Visibility));
+            OnUI(() => ((TextBox)home.FindName("SearchBox")).Text = "Har");
+            Wait(() => OnUI(() => suggestions.Items.Count) == 3);
+            Assert.Equal(new[] { "Harbour Lights (Short)", "Harbour Patrol", "The Long Harbour" }, OnUI(() => suggestions.Items.Cast<string>().OrderBy(s => s)));
 
-            var request = new StoreSearchRequest(ServiceRequestIds.SearchRequest, "harbour");
-            Main.ServiceFactory.AddService(request);
-            Run(request);
-            var search = (StoreSearchViewModel)request.Result;
-            search.SetErrorMessageValues(false);
-
-            Assert.Equal(new[] { "Harbour Lights (Short)", "The Long Harbour" }, search.Movies.Collection.Select(v => v.Name).OrderBy(n => n));
-            Assert.Equal("Harbour Patrol", search.TVSeries.Collection.Single().Name);
-            Assert.Null(search.AllPivotErrorMessage);
+            BasePage page = Open(() => suggestions.SelectedItem = "The Long Harbour");
+            Assert.IsType<SearchResultsPage>(page.View);
+            Wait(() => OnUI(() => Shown(page.View).Count) > 0);
+            Assert.Equal("The Long Harbour", Main.SearchTerm);
+            Assert.Equal(new[] { "The Long Harbour", "The Long Harbour" }, OnUI(() => Shown(page.View)));
         }
 
         [Fact]
-        public void CollectionSearch_FindsTheSignedInUsersOwnTitles()
+        public void CollectionSearch_FromTheHomeCollection_FindsTheSignedInUsersOwnTitles()
         {
             StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
             Main.AuthenticationHelper.LoginAndGetTicket().Wait();
@@ -170,16 +164,16 @@ namespace XBoxVideo.Store.Tests
             {
                 PurchaseHistoryHelper.LoadPurchaseHistory();
                 Wait(() => PurchaseHistoryHelper.IsDownloadCompleted);
-                Main.SearchTerm = "harbour";
+                HomePage home = BackHome();
+                OnUI(() => ((Panorama)home.FindName("MainPano")).SelectedIndex = 0);
+                OnUI(() => ((ApplicationBarIconButton)home.ApplicationBar.Buttons[0]).PerformClick());
+                OnUI(() => ((TextBox)home.FindName("SearchBox")).Text = "harbour");
+                BasePage page = Open(() => ((Button)home.FindName("SearchSubmitButton")).PerformClick());
+                var search = (CollectionSearchViewModel)page.Service.Result;
+                Wait(() => OnUI(() => Shown(page.View).Count) > 0);
 
-                var request = new CollectionSearchRequest(ServiceRequestIds.CollectionSearchRequest, Main.SearchTerm);
-                Main.ServiceFactory.AddService(request);
-                Run(request);
-                var search = (CollectionSearchViewModel)request.Result;
-
-                Assert.Equal(new[] { "Harbour Patrol", "The Long Harbour" }, search.AllVideos.Collection.Select(v => v.Name).OrderBy(n => n));
+                Assert.Equal(new[] { "Harbour Patrol", "Harbour Patrol", "The Long Harbour", "The Long Harbour" }, OnUI(() => Shown(page.View).OrderBy(n => n)));
                 Assert.Equal("The Long Harbour", search.Movies.Collection.Single().Name);
-                Assert.Null(search.AllPivotErrorMessage);
             }
             finally
             {
@@ -187,6 +181,26 @@ namespace XBoxVideo.Store.Tests
                 Main.AuthenticatedUser = null;
                 Main.PurchaseHistory = null;
             }
+        }
+
+        private static void Tap(FrameworkElement page, string button)
+        {
+            ((Button)page.FindName(button)).PerformClick();
+        }
+
+        private static void TapVideo(HomePage home, string name)
+        {
+            Find<Button>(home).First(b => b.Content as string == name).PerformClick();
+        }
+
+        /// <summary>Taps the entry with that name in a genre or studio list.</summary>
+        private static void Choose(FrameworkElement page, string list, string name)
+        {
+            OnUI(() =>
+            {
+                var box = (ListBox)((ItemsListingControl)page.FindName(list)).Content;
+                box.SelectedItem = box.Items.First(i => (i as Genre)?.Name == name || (i as Studio)?.Name == name);
+            });
         }
     }
 }

@@ -3,6 +3,7 @@ namespace XBoxVideo.Store.Tests
     using System.Linq;
     using BrataLio.ViewModel;
     using DaldaVan.ViewModel;
+    using Microsoft.Phone.Net.NetworkInformation;
     using Microsoft.Phone.Shell;
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
@@ -19,9 +20,12 @@ namespace XBoxVideo.Store.Tests
         [Fact]
         public void Offline_SearchShowsTheNoNetworkMessageInsteadOfResults()
         {
-            Main.IsInternetAvailable = false;
+            DeviceNetworkInformation.SetNetworkAvailable(false);
+            Main.GetNetworkAvailability(online => { });
+            Drain();
             try
             {
+                Assert.False(Main.IsInternetAvailable);
                 Main.SearchTerm = "orbit";
                 var request = new StoreSearchRequest(ServiceRequestIds.SearchRequest + "Offline", Main.SearchTerm);
                 var search = (StoreSearchViewModel)request.Result;
@@ -33,7 +37,9 @@ namespace XBoxVideo.Store.Tests
             }
             finally
             {
-                Main.IsInternetAvailable = true;
+                DeviceNetworkInformation.SetNetworkAvailable(true);
+                Main.GetNetworkAvailability(online => { });
+                Drain();
             }
         }
 
@@ -81,8 +87,8 @@ namespace XBoxVideo.Store.Tests
         [Fact]
         public void TVDetails_AfterTombstoning_ReopenOnTheSeasonThatWasOpen()
         {
-            var series = Main.HomeViewModel.SpotLightVideo2;
-            var request = new TVDetailsRequest(string.Format(ServiceRequestIds.TVDetailsRequest, series.Id), series.Name) { TVSeriesZuneId = series.Id };
+            var series = Main.HomeViewModel.NewTVVideo3;
+            var request = new TVDetailsRequest(string.Format(ServiceRequestIds.TVDetailsRequest, series.Id) + "Tombstoned", series.Name) { TVSeriesZuneId = series.Id };
             Run(request);
             var tv = (TVDetailsViewModel)request.Result;
             Wait(() => tv.IsLoadCompleted && !Main.IsAppBusy);

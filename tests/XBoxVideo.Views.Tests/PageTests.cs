@@ -1,12 +1,14 @@
 namespace XBoxVideo.Views.Tests
 {
     using System;
+    using System.Collections;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.IO;
     using System.Linq;
     using System.Reflection;
-    using System.Threading.Tasks;
     using System.Windows;
+    using System.Windows.Controls;
     using System.Windows.Data;
     using System.Windows.Media;
     using BrataLio.BaseUI;
@@ -16,61 +18,72 @@ namespace XBoxVideo.Views.Tests
     using XBoxVideo.ViewModel;
     using XBoxVideo.WP.Views;
     using Xunit;
+    using static XBoxVideo.Tests.VideoApp;
 
+    [Collection("app")]
     public class PageTests
     {
         /// <summary>
-        /// Starts the app at its first page, then opens every page with its request as the app does
+        /// From the app's first page (home), opens every page with its request as the app does
         /// (the request kept under its id, the frame sent to /BasePage.xaml?id=&lt;id&gt;), and checks
         /// that BasePage shows the page for the request's result, that the page's named elements
-        /// exist, that each of its bindings names a member of what it is bound to, and that
-        /// nothing threw on the UI thread.
+        /// exist, that each bound element shows the value its binding reads from the view model
+        /// (and each bound list its items), and that nothing threw on the UI thread.
         /// </summary>
         [Fact]
-        public async Task EachPageOpensWithItsRequestAndMeetsItsViewModel()
+        public void EachPageOpensWithItsRequestAndShowsItsViewModel()
         {
-            BasePage home = await Phone.Start();
-            await Phone.OnUI(() => AssertShows(home, typeof(HomePage), typeof(HomeViewModel)));
             MainViewModel main = MainViewModel.Instance;
+            main.SearchTerm = "harbour";
+            BackHome();
+            AssertShows(Home, typeof(HomePage), typeof(HomeViewModel));
 
             Video movie = main.HomeViewModel.NewMovieVideo3;
+            Video series = main.HomeViewModel.NewTVVideo3;
             var movieDetails = new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, movie.Id), movie.Name) { VideoId = movie.Id };
+            var set = new StoreSetDetailsRequest(ServiceRequestIds.MovieStoreSetsDetailsRequest) { SetId = main.HomeViewModel.SpotLightVideo2.Id };
             var cases = new List<Tuple<IServiceRequest, Type, Type>>
             {
                 Case(new MovieStoreRequest(ServiceRequestIds.MovieStoreRequest), typeof(MovieStorePage), typeof(StoreViewModel)),
                 Case(new TVStoreRequest(ServiceRequestIds.TVStoreRequest), typeof(TVStorePage), typeof(StoreViewModel)),
                 Case(movieDetails, typeof(MovieDetailsPage), typeof(MovieDetailsViewModel)),
+                Case(new TVDetailsRequest(string.Format(ServiceRequestIds.TVDetailsRequest, series.Id), series.Name) { TVSeriesZuneId = series.Id }, typeof(TVDetailsPage), typeof(TVDetailsViewModel)),
                 Case(new EpisodeDetailsRequest(string.Format(ServiceRequestIds.EpisodeDetailsRequest, SpotlightEpisode), null) { MediaId = SpotlightEpisode }, typeof(EpisodeDetailsView), typeof(EpisodeDetailsViewModel)),
+                Case(set, typeof(StoreSetPage), typeof(VideoCollection)),
+                Case(new StoreSearchRequest(ServiceRequestIds.SearchRequest, "harbour"), typeof(SearchResultsPage), typeof(StoreSearchViewModel)),
+                Case(new CollectionSearchRequest(ServiceRequestIds.CollectionSearchRequest, "harbour"), typeof(SearchResultsPage), typeof(CollectionSearchViewModel)),
                 Case(new DownloadsRequest(ServiceRequestIds.ActiveDownloadsRequest), typeof(DownloadsPage), typeof(DownloadsCollection)),
                 Case(new AcceptTOSRequest(ServiceRequestIds.AcceptTOSRequest, "ticket"), typeof(AcceptTOSPage), typeof(AcceptTOSViewModel)),
                 Case(new Held(ServiceRequestIds.FeedbackRequest, new FeedbackViewModel()), typeof(FeedbackPage), typeof(FeedbackViewModel)),
             };
 
+            var pages = new List<BasePage>();
             foreach (var item in cases)
             {
-                BasePage page = await Phone.Open(() => main.AddServiceAndNavigate(item.Item1));
-                await Phone.OnUI(() => AssertShows(page, item.Item2, item.Item3));
+                pages.Add(Open(() => main.AddServiceAndNavigate(item.Item1)));
+                AssertShows(pages.Last(), item.Item2, item.Item3);
             }
 
-            BasePage collection = await Phone.Open(() => main.CollectionCommand.Execute(null));
-            await Phone.OnUI(() => AssertShows(collection, typeof(PurchaseHistoryPage), typeof(PurchaseHistoryViewModel)));
-            BasePage account = await Phone.Open(() => main.SettingsCommand.Execute(null));
-            await Phone.OnUI(() => AssertShows(account, typeof(AccountInfoPage), typeof(ResultItem)));
+            AssertShows(Open(() => main.CollectionCommand.Execute(null)), typeof(PurchaseHistoryPage), typeof(PurchaseHistoryViewModel));
+            AssertShows(Open(() => main.SettingsCommand.Execute(null)), typeof(AccountInfoPage), typeof(ResultItem));
+            Assert.Contains("The Long Harbour", OnUI(() => Texts(pages[2].View)));
+            Assert.Equal(2, OnUI(() => ((ListBox)pages[3].View.FindName("SeasonsList")).Items.Count));
+            Assert.Equal(new[] { "Harbour Lights (Short)", "Paper Kites", "Starfall Academy" }, OnUI(() => Shown(pages[5].View).OrderBy(n => n)));
+            Assert.Equal(new[] { "Harbour Lights (Short)", "Harbour Patrol", "The Long Harbour" }, OnUI(() => Shown(pages[6].View).Distinct().OrderBy(n => n)));
 
             // The movie's purchase options.
             var details = (MovieDetailsViewModel)movieDetails.Result;
             var options = new PurchaseOptionsRequest(ServiceRequestIds.PurchaseOptionsRequest) { Result = details.GetPurchaseOptionsInstance() };
-            BasePage optionsPage = await Phone.Open(() => main.AddServiceAndNavigate(options));
-            await Phone.OnUI(() => AssertShows(optionsPage, typeof(PurchaseOptionsPage), typeof(PurchaseOptionsViewModel)));
+            AssertShows(Open(() => main.AddServiceAndNavigate(options)), typeof(PurchaseOptionsPage), typeof(PurchaseOptionsViewModel));
 
             // A video played before, opened from the phone's media hub: the hub's page goes on to the player.
             string file = Path.Combine(Path.GetTempPath(), "clip-" + Guid.NewGuid().ToString("N") + ".mp4");
             new PlayBack { Id = file, DisplayName = "Clip", Name = "Clip", MediaType = VideoType.LocalVideo, OfflineUrl = file, WideTileImage = new IsolatedImage(null, main.Placeholders["PreviewVideoSmall"], true, true) }.UpdateMusicHubData();
             var hub = new Held(string.Format(ServiceRequestIds.MusicHubRequest, file), new MusicHubModel { Id = file, ClassID = Constants.MusicHubClassId });
-            BasePage landing = await Phone.Open(() => main.AddServiceAndNavigate(hub));
-            BasePage player = await Phone.Next();
-            await Phone.OnUI(() => AssertShows(landing, typeof(MusicHubLandingPage), typeof(MusicHubModel)));
-            await Phone.OnUI(() => AssertShows(player, typeof(PlayerPage), typeof(PlayBack)));
+            BasePage landing = Open(() => main.AddServiceAndNavigate(hub));
+            BasePage player = Next();
+            AssertShows(landing, typeof(MusicHubLandingPage), typeof(MusicHubModel));
+            AssertShows(player, typeof(PlayerPage), typeof(PlayBack));
         }
 
         private const string SpotlightEpisode = "7af03f91-22fb-53e6-a781-4c0c376bea80";
@@ -80,9 +93,15 @@ namespace XBoxVideo.Views.Tests
             return Tuple.Create(request, page, viewModel);
         }
 
+        /// <summary>
+        /// Once the page's request is no longer busy: the page shows the request's
+        /// result, has its named elements, and shows what its bindings read.
+        /// </summary>
         private static void AssertShows(BasePage basePage, Type pageType, Type viewModelType)
         {
-            Assert.Empty(Phone.UIErrors);
+            var request = basePage.Service as ServiceRequestBase;
+            Wait(() => request == null || !request.IsBusy);
+            Assert.Empty(UIErrors);
             BaseUserControl page = basePage.View;
             Assert.IsType(pageType, page);
             Assert.Same(basePage.Service.Result, page.DataContext);
@@ -93,28 +112,44 @@ namespace XBoxVideo.Views.Tests
                 Assert.True(field.GetValue(page) != null, pageType.Name + " has no element " + field.Name);
             }
 
-            AssertBindings(pageType.Name, page, page.DataContext.GetType());
+            OnUI(() => AssertBindings(pageType.Name, page, page.DataContext));
         }
 
         /// <summary>
-        /// Each binding's path must name members of what it reads from: the DataContext of the
-        /// element (for its DataContext binding, that of its parent).
+        /// Each binding's path must name members of what it reads from (the element's DataContext;
+        /// for its DataContext binding, the parent's), and the element must show the value read:
+        /// the same object, the same text, the same items.
         /// </summary>
-        private static void AssertBindings(string pageName, FrameworkElement element, Type context)
+        private static void AssertBindings(string pageName, FrameworkElement element, object context)
         {
             BindingExpression own = element.GetBindingExpression(FrameworkElement.DataContextProperty);
             if (own != null && Checked(own.ParentBinding))
             {
-                context = AssertPath(pageName, context, own.ParentBinding.Path.Path);
+                Assert.Same(Read(pageName, context, own.ParentBinding.Path.Path), element.DataContext);
             }
 
-            context = element.DataContext != null ? element.DataContext.GetType() : context;
+            context = own != null || element.DataContext != null ? element.DataContext : context;
             foreach (DependencyProperty property in Properties(element.GetType()).Where(p => p != FrameworkElement.DataContextProperty))
             {
                 BindingExpression binding = element.GetBindingExpression(property);
                 if (binding != null && Checked(binding.ParentBinding))
                 {
-                    AssertPath(pageName, context, binding.ParentBinding.Path.Path);
+                    object value = Read(pageName, context, binding.ParentBinding.Path.Path);
+                    object shown = element.GetValue(property);
+                    string where = pageName + " " + element.GetType().Name + " " + binding.ParentBinding.Path.Path;
+                    if (property.PropertyType == typeof(string) && value != null)
+                    {
+                        Assert.True(Convert.ToString(value, CultureInfo.CurrentCulture) == (string)shown, where);
+                    }
+                    else
+                    {
+                        Assert.True(Equals(value, shown), where);
+                    }
+
+                    if (property == ItemsControl.ItemsSourceProperty && value != null)
+                    {
+                        Assert.True(((IEnumerable)value).Cast<object>().SequenceEqual(((ItemsControl)element).Items), where + " items");
+                    }
                 }
             }
 
@@ -130,19 +165,26 @@ namespace XBoxVideo.Views.Tests
 
         private static bool Checked(Binding binding)
         {
-            return binding.ElementName == null && binding.Source == null && binding.Path != null && !string.IsNullOrEmpty(binding.Path.Path) && binding.Path.Path != ".";
+            return binding.ElementName == null && binding.Source == null && binding.Converter == null && binding.StringFormat == null
+                && binding.Path != null && !string.IsNullOrEmpty(binding.Path.Path) && binding.Path.Path != ".";
         }
 
-        private static Type AssertPath(string pageName, Type type, string path)
+        /// <summary>The value the path reads from <paramref name="source"/> (null past a null), each member checked to exist.</summary>
+        private static object Read(string pageName, object source, string path)
         {
             foreach (string part in path.Split('.'))
             {
-                PropertyInfo member = type.GetProperty(part);
-                Assert.True(member != null, pageName + " binds " + path + ", which " + type.Name + " lacks");
-                type = member.PropertyType;
+                if (source == null)
+                {
+                    return null;
+                }
+
+                PropertyInfo member = source.GetType().GetProperty(part);
+                Assert.True(member != null, pageName + " binds " + path + ", which " + source.GetType().Name + " lacks");
+                source = member.GetValue(source);
             }
 
-            return type;
+            return source;
         }
 
         private static IEnumerable<DependencyProperty> Properties(Type type)
