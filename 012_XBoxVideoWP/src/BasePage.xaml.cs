@@ -35,6 +35,10 @@ namespace XBoxVideo.Views
             { Constants.AccountClassId, "XBoxVideo.WP.Views.AccountInfoPage" },
             { "PurchaseHistoryViewModel", "XBoxVideo.WP.Views.PurchaseHistoryPage" },
             { "PurchaseViewModel", "XBoxVideo.WP.Views.PurchasePage" },
+            { "TVDetailsViewModel", "XBoxVideo.WP.Views.TVDetailsPage" },
+            { "StoreSearchViewModel_Search", "XBoxVideo.WP.Views.SearchResultsPage" },
+            { "CollectionSearchViewModel_Search", "XBoxVideo.WP.Views.SearchResultsPage" },
+            { Constants.SetsClassID, "XBoxVideo.WP.Views.StoreSetPage" },
         };
 
         private static BasePage current;

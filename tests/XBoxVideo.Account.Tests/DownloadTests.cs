@@ -28,7 +28,7 @@ namespace XBoxVideo.Account.Tests
             Wait(() => (download = page.ApplicationBar.Buttons.OfType<ApplicationBarIconButton>().FirstOrDefault(b => b.Text == Main.GetStringResource("WP8_VIDEO_DownloadText"))) != null);
             Main.Dispatcher.BeginInvoke(() => download.PerformClick());
 
-            Shown(Main.GetStringResource("WP8_VIDEO_LicenceFailedErrorMessageText"));
+            ShownMessage(Main.GetStringResource("WP8_VIDEO_LicenceFailedErrorMessageText"));
             Assert.Empty(Main.AppSettings.DownloadItems);
             Assert.Equal(DownloadStatus.None, episode.DownloadData.Status);
         }

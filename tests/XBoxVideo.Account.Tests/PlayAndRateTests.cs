@@ -64,7 +64,7 @@ namespace XBoxVideo.Account.Tests
 
             Wait(() => CurrentPage.View is PlayerPage);
             var player = ((PlayerPage)CurrentPage.View).Player;
-            Shown(Main.GetStringResource("WP8_VIDEO_FailedLicenseText"));
+            ShownMessage(Main.GetStringResource("WP8_VIDEO_FailedLicenseText"));
             Wait(() => player.PlayerState == PlayerState.Failed);
             Assert.True(((LicenseAcquirerMDS)player.LicenseAcquirer).WasRequested);
         }

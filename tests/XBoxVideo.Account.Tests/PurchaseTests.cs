@@ -24,7 +24,6 @@ namespace XBoxVideo.Account.Tests
         [InlineData(PurchaseAction.Rent)]
         public void BuyOrRent_ThePurchasePageEndsUnpaid_AndTheMovieStaysUnowned(PurchaseAction action)
         {
-            AtFirstPage();
             SignIn();
             var request = new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, IronMeadow), null) { VideoId = IronMeadow };
             Main.Dispatcher.BeginInvoke(() => Main.AddServiceAndNavigate(request));
@@ -33,7 +32,7 @@ namespace XBoxVideo.Account.Tests
 
             ShowsMessage(Main.GetStringResource("WP8_VIDEO_ErrorMessage_C101A002"), () =>
             {
-                Tap(View, action == PurchaseAction.Buy ? "BuyButton" : "RentButton");
+                Tap(CurrentPage.View, action == PurchaseAction.Buy ? "BuyButton" : "RentButton");
                 if (action == PurchaseAction.Rent)
                 {
                     Tap(Shows<PurchaseOptionsPage>(), "ContinueBuyButton");

@@ -16,7 +16,6 @@ namespace XBoxVideo.Account.Tests
         [Fact]
         public void Newcomer_SignInOpensTheTermsPage_AndAcceptingCompletesTheSignIn()
         {
-            AtFirstPage();
             SignOut();
             StandInServer.SetKeyboardLogin("newcomer@example.com", "stand-in-pass-2");
             try
@@ -26,7 +25,7 @@ namespace XBoxVideo.Account.Tests
 
                 Wait(() => Main.IsAuthenticated);
                 Assert.Equal("Fresh Newcomer", Main.AuthenticatedUser.UserName);
-                Assert.IsNotType<AcceptTOSPage>(View);
+                Assert.IsNotType<AcceptTOSPage>(CurrentPage.View);
             }
             finally
             {

@@ -3,13 +3,13 @@ namespace XBoxVideo.Views.Tests
     using System;
     using System.Linq;
     using System.Threading;
-    using System.Threading.Tasks;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
     using System.Windows.Media;
     using BrataLio.BaseUI;
     using Xunit;
+    using static XBoxVideo.Tests.VideoApp;
 
     public class PageFlipperTests
     {
@@ -19,25 +19,25 @@ namespace XBoxVideo.Views.Tests
         /// previous page into the slot on screen and raises SelectionChanged after each slide.
         /// </summary>
         [Fact]
-        public async Task FlipsForwardAndBackThroughItsDefaultTemplate()
+        public void FlipsForwardAndBackThroughItsDefaultTemplate()
         {
             var changed = new SemaphoreSlim(0);
             PageFlipper flipper = null;
-            await Phone.OnUI(() =>
+            OnUI(() =>
             {
                 flipper = new PageFlipper { SelectedIndex = 0, Collection = new[] { "One", "Two", "Three" } };
                 flipper.SelectionChanged += (sender, e) => changed.Release();
                 new Popup { Child = flipper, IsOpen = true };
             });
-            await Phone.OnUI(() => Assert.Equal("One", Shown(flipper)));
+            OnUI(() => Assert.Equal("One", Shown(flipper)));
 
-            await Phone.OnUI(() => flipper.SelectedIndex = 1);
-            Assert.True(await changed.WaitAsync(20000), "no SelectionChanged after stepping forward");
-            await Phone.OnUI(() => Assert.Equal("Two", Shown(flipper)));
+            OnUI(() => flipper.SelectedIndex = 1);
+            Assert.True(changed.Wait(20000), "no SelectionChanged after stepping forward");
+            OnUI(() => Assert.Equal("Two", Shown(flipper)));
 
-            await Phone.OnUI(() => flipper.SelectedIndex = 0);
-            Assert.True(await changed.WaitAsync(20000), "no SelectionChanged after stepping back");
-            await Phone.OnUI(() => Assert.Equal("One", Shown(flipper)));
+            OnUI(() => flipper.SelectedIndex = 0);
+            Assert.True(changed.Wait(20000), "no SelectionChanged after stepping back");
+            OnUI(() => Assert.Equal("One", Shown(flipper)));
         }
 
         /// <summary>The content of the template's slot on screen (PART_Content1..3 at X 0).</summary>
