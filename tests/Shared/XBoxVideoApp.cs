@@ -11,6 +11,7 @@ namespace XBoxVideo.Tests
     using System.Threading;
     using System.Windows;
     using System.Windows.Controls;
+    using System.Windows.Controls.Primitives;
     using System.Windows.Media;
     using System.Windows.Threading;
     using BrataLio.ViewModel;
@@ -137,6 +138,18 @@ namespace XBoxVideo.Tests
             }
 
             return (HomePage)page.View;
+        }
+
+        /// <summary>Taps the named button of a page (on the UI thread).</summary>
+        public static void Tap(FrameworkElement page, string button)
+        {
+            ((ButtonBase)page.FindName(button)).PerformClick();
+        }
+
+        /// <summary>Taps the button that shows the video with that name (on the UI thread).</summary>
+        public static void TapVideo(FrameworkElement page, string name)
+        {
+            Find<Button>(page).First(b => b.Content as string == name).PerformClick();
         }
 
         /// <summary>The texts of the buttons and text blocks under an element.</summary>

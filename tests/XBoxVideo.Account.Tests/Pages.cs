@@ -2,12 +2,10 @@ namespace XBoxVideo.Tests
 {
     using System;
     using System.Windows;
-    using System.Windows.Controls.Primitives;
     using BrataLio.BaseUI;
 
     /// <summary>
-    /// The phone's part for the account pages: the view the frame shows, taps on a view's buttons,
-    /// and the message boxes shown.
+    /// The phone's part for the account pages: the view the frame shows and the message boxes shown.
     /// </summary>
     public sealed partial class VideoApp
     {
@@ -17,11 +15,6 @@ namespace XBoxVideo.Tests
         {
             Wait(() => CurrentPage.View is T);
             return (T)CurrentPage.View;
-        }
-
-        public static void Tap(BaseUserControl view, string button)
-        {
-            Main.Dispatcher.BeginInvoke(() => ((ButtonBase)view.FindName(button)).PerformClick());
         }
 
         /// <summary>Runs <paramref name="act"/> and waits until a message box shows <paramref name="text"/>.</summary>

@@ -17,25 +17,24 @@ namespace XBoxVideo.Account.Tests
     [Collection("app")]
     public class PurchaseTests
     {
-        private const string IronMeadow = "80d4e88a-c895-51a1-92eb-d6031f50ff94";
-
         [Theory]
         [InlineData(PurchaseAction.Buy)]
         [InlineData(PurchaseAction.Rent)]
         public void BuyOrRent_ThePurchasePageEndsUnpaid_AndTheMovieStaysUnowned(PurchaseAction action)
         {
             SignIn();
-            var request = new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, IronMeadow), null) { VideoId = IronMeadow };
-            Main.Dispatcher.BeginInvoke(() => Main.AddServiceAndNavigate(request));
+            HomePage home = BackHome();
+            Open(() => TapVideo(home, "Iron Meadow"));
             var details = (MovieDetailsViewModel)Shows<MovieDetailsPage>().DataContext;
             Wait(() => details.OfferInstanceDetails != null && details.PriceVisibility);
 
             ShowsMessage(Main.GetStringResource("WP8_VIDEO_ErrorMessage_C101A002"), () =>
             {
-                Tap(CurrentPage.View, action == PurchaseAction.Buy ? "BuyButton" : "RentButton");
+                OnUI(() => Tap(CurrentPage.View, action == PurchaseAction.Buy ? "BuyButton" : "RentButton"));
                 if (action == PurchaseAction.Rent)
                 {
-                    Tap(Shows<PurchaseOptionsPage>(), "ContinueBuyButton");
+                    var options = Shows<PurchaseOptionsPage>();
+                    OnUI(() => Tap(options, "ContinueBuyButton"));
                 }
 
                 Shows<PurchasePage>();

@@ -200,16 +200,6 @@ namespace XBoxVideo.Store.Tests
             }
         }
 
-        private static void Tap(FrameworkElement page, string button)
-        {
-            ((Button)page.FindName(button)).PerformClick();
-        }
-
-        private static void TapVideo(HomePage home, string name)
-        {
-            Find<Button>(home).First(b => b.Content as string == name).PerformClick();
-        }
-
         /// <summary>Taps the entry with that name in a genre or studio list.</summary>
         private static void Choose(FrameworkElement page, string list, string name)
         {
