@@ -30,6 +30,7 @@ namespace XBoxVideo.Views
             { Constants.MusicHubClassId, "XBoxVideo.WP.Views.MusicHubLandingPage" },
             { Constants.ActiveDownloadsClassID, "XBoxVideo.WP.Views.DownloadsPage" },
             { Constants.FeedbackClassID, "XBoxVideo.WP.Views.FeedbackPage" },
+            { Constants.RedeemCodeClassID, "XBoxVideo.WP.Views.RedeemCodePage" },
             { Constants.PurchaseOptionsClassID, "DaldaVan.WP.Views.PurchaseOptionsPage" },
             { Constants.AcceptTOSClassID, "XBoxVideo.WP.Views.AcceptTOSPage" },
             { Constants.AccountClassId, "XBoxVideo.WP.Views.AccountInfoPage" },

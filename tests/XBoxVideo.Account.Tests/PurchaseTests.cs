@@ -3,7 +3,6 @@ namespace XBoxVideo.Account.Tests
     using System;
     using System.Linq;
     using System.Threading.Tasks;
-    using DaldaVan.ViewModel;
     using DaldaVan.WP.Views;
     using XBoxVideo.ViewModel;
     using XBoxVideo.WP.Views;
@@ -11,8 +10,8 @@ namespace XBoxVideo.Account.Tests
     using static XBoxVideo.Tests.VideoApp;
 
     /// <summary>
-    /// Buying, renting, free videos and redeem codes, from the details and redeem view models
-    /// through PurchaseHelper, the inventory and the billing stand-ins (which answer unpaid).
+    /// Buying, renting and free videos, from the details view model through PurchaseHelper, the
+    /// inventory and the billing stand-ins (which answer unpaid).
     /// </summary>
     [Collection("app")]
     public class PurchaseTests
@@ -54,57 +53,6 @@ namespace XBoxVideo.Account.Tests
 
             Assert.True(result.Task.Wait(TimeSpan.FromSeconds(20)) && result.Task.Result);
             Assert.True(details.IsPurchased);
-        }
-
-        [Fact]
-        public void RedeemCode_IsVerifiedThenRefusedByBilling()
-        {
-            SignIn();
-            var redeem = new RedeemCodeViewModel { RedeemCode = "PKITE-FREE1-2013A-BCDEF-GHJKM" };
-
-            redeem.RedeemCommand.Execute(null);
-            Wait(() => redeem.IsRedeemingFailed);
-
-            Assert.Equal("Paper Kites", redeem.OfferName);
-            Assert.Equal(Main.GetStringResource("WP8_VIDEO_UnexpectedErrorMessageText"), redeem.ErrorMessage);
-            Assert.False(redeem.ShowRedeemSuccessGrid);
-        }
-
-        [Fact]
-        public void RedeemPoints_RefusedByBilling_ShowsTheFailure()
-        {
-            SignIn();
-            var redeem = new RedeemCodeViewModel { RedeemCode = "POINT-BUNDL-2013A-BCDEF-GHJKM" };
-
-            redeem.RedeemCommand.Execute(null);
-            Wait(() => redeem.IsRedeemingFailed);
-
-            Assert.Equal(Main.GetStringResource("WP8_VIDEO_UnexpectedErrorMessageText"), redeem.ErrorMessage);
-            Assert.False(redeem.ShowRedeemSuccessGrid);
-        }
-
-        [Fact]
-        public void RedeemCode_AlreadyUsed_ShowsItsOwnMessage()
-        {
-            SignIn();
-            var redeem = new RedeemCodeViewModel { RedeemCode = "USED0-CODE0-2013A-BCDEF-GHJKM" };
-
-            redeem.RedeemCommand.Execute(null);
-            Wait(() => redeem.IsRedeemingFailed);
-
-            Assert.Equal("C101A415", redeem.VerificationErrorCode);
-            Assert.Equal(Main.GetStringResource("WP8_VIDEO_ErrorMessage_C101A415"), redeem.ErrorMessage);
-        }
-
-        [Fact]
-        public void RedeemCode_Empty_ShowsTheBlankCodeMessageWithoutAsking()
-        {
-            var redeem = new RedeemCodeViewModel { RedeemCode = "  " };
-
-            redeem.RedeemCommand.Execute(null);
-
-            Assert.True(redeem.IsRedeemingFailed);
-            Assert.Equal(Main.GetStringResource("WP8_VIDEO_BlankRedeemCodeErrorMessage"), redeem.ErrorMessage);
         }
 
         private static MovieDetailsViewModel Details(string id)

@@ -298,6 +298,11 @@ namespace XBoxVideo.WP.Views
             MainViewModel.Instance.FeedbackCommand.Execute(null);
         }
 
+        private void RedeemCodeMenuItem_Click(object sender, EventArgs e)
+        {
+            MainViewModel.Instance.RedeemCodeCommand.Execute(null);
+        }
+
         private void TVStoreButton_Click(object sender, RoutedEventArgs e)
         {
             MainViewModel.Instance.TVStoreCommand.Execute(null);

@@ -38,6 +38,14 @@ namespace XBoxVideo.ViewModel
         }
 
         /// <summary>
+        /// Opens the redeem code page.
+        /// </summary>
+        public ICommand RedeemCodeCommand
+        {
+            get { return new RelayCommand(() => AddServiceAndNavigate(new RedeemCodeRequest(ServiceRequestIds.RedeemCodeRequest))); }
+        }
+
+        /// <summary>
         /// Opens the active downloads page.
         /// </summary>
         public ICommand DownloadsCommand

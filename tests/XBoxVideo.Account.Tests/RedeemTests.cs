@@ -1,0 +1,71 @@
+namespace XBoxVideo.Account.Tests
+{
+    using System.Windows.Controls;
+    using DaldaVan.ViewModel;
+    using XBoxVideo.WP.Views;
+    using Xunit;
+    using static XBoxVideo.Tests.VideoApp;
+
+    /// <summary>
+    /// Redeem codes, from the home page's menu "redeem code" through RedeemCodePage's text box and
+    /// button, the token check and the billing stand-in (which answers unpaid).
+    /// </summary>
+    [Collection("app")]
+    public class RedeemTests
+    {
+        [Fact]
+        public void MovieCode_IsVerifiedThenRefusedByBilling()
+        {
+            SignIn();
+            var page = Redeem("PKITE-FREE1-2013A-BCDEF-GHJKM");
+
+            Assert.Equal(Main.GetStringResource("WP8_VIDEO_UnexpectedErrorMessageText"), TextOf(page, "ErrorTextBlock"));
+            Assert.Equal("Paper Kites", TextOf(page, "OfferNameTextBlock"));
+            Assert.False(((RedeemCodeViewModel)page.DataContext).ShowRedeemSuccessGrid);
+        }
+
+        [Fact]
+        public void PointsCode_RefusedByBilling_ShowsTheFailure()
+        {
+            SignIn();
+            var page = Redeem("POINT-BUNDL-2013A-BCDEF-GHJKM");
+
+            Assert.Equal(Main.GetStringResource("WP8_VIDEO_UnexpectedErrorMessageText"), TextOf(page, "ErrorTextBlock"));
+            Assert.False(((RedeemCodeViewModel)page.DataContext).ShowRedeemSuccessGrid);
+        }
+
+        [Fact]
+        public void UsedCode_ShowsItsOwnMessage()
+        {
+            SignIn();
+            var page = Redeem("USED0-CODE0-2013A-BCDEF-GHJKM");
+
+            Assert.Equal(Main.GetStringResource("WP8_VIDEO_ErrorMessage_C101A415"), TextOf(page, "ErrorTextBlock"));
+            Assert.Equal("C101A415", ((RedeemCodeViewModel)page.DataContext).VerificationErrorCode);
+        }
+
+        [Fact]
+        public void BlankCode_ShowsTheBlankCodeMessageWithoutAsking()
+        {
+            var page = Redeem("  ");
+
+            Assert.Equal(Main.GetStringResource("WP8_VIDEO_BlankRedeemCodeErrorMessage"), TextOf(page, "ErrorTextBlock"));
+        }
+
+        /// <summary>From home, opens the redeem page, types the code, taps redeem and waits until it fails.</summary>
+        private static RedeemCodePage Redeem(string code)
+        {
+            BackHome();
+            var page = (RedeemCodePage)Menu(CurrentPage, "redeem code").View;
+            OnUI(() => ((TextBox)page.FindName("RedeemCodeTextBox")).Text = code);
+            OnUI(() => Tap(page, "RedeemButton"));
+            Wait(() => ((RedeemCodeViewModel)page.DataContext).IsRedeemingFailed);
+            return page;
+        }
+
+        private static string TextOf(RedeemCodePage page, string name)
+        {
+            return OnUI(() => ((TextBlock)page.FindName(name)).Text);
+        }
+    }
+}
