@@ -54,7 +54,8 @@ namespace XBoxVideo.Views.Tests
                 Case(new CollectionSearchRequest(ServiceRequestIds.CollectionSearchRequest, "harbour"), typeof(SearchResultsPage), typeof(CollectionSearchViewModel)),
                 Case(new DownloadsRequest(ServiceRequestIds.ActiveDownloadsRequest), typeof(DownloadsPage), typeof(DownloadsCollection)),
                 Case(new AcceptTOSRequest(ServiceRequestIds.AcceptTOSRequest, "ticket"), typeof(AcceptTOSPage), typeof(AcceptTOSViewModel)),
-                Case(new Held(ServiceRequestIds.FeedbackRequest, new FeedbackViewModel()), typeof(FeedbackPage), typeof(FeedbackViewModel)),
+                Case(new FeedbackRequest(ServiceRequestIds.FeedbackRequest), typeof(FeedbackPage), typeof(FeedbackViewModel)),
+                Case(new RedeemCodeRequest(ServiceRequestIds.RedeemCodeRequest), typeof(RedeemCodePage), typeof(RedeemCodeViewModel)),
             };
 
             var pages = new List<BasePage>();
@@ -79,7 +80,7 @@ namespace XBoxVideo.Views.Tests
             // A video played before, opened from the phone's media hub: the hub's page goes on to the player.
             string file = Path.Combine(Path.GetTempPath(), "clip-" + Guid.NewGuid().ToString("N") + ".mp4");
             new PlayBack { Id = file, DisplayName = "Clip", Name = "Clip", MediaType = VideoType.LocalVideo, OfflineUrl = file, WideTileImage = new IsolatedImage(null, main.Placeholders["PreviewVideoSmall"], true, true) }.UpdateMusicHubData();
-            var hub = new Held(string.Format(ServiceRequestIds.MusicHubRequest, file), new MusicHubModel { Id = file, ClassID = Constants.MusicHubClassId });
+            var hub = new MusicHubRequest(file);
             BasePage landing = Open(() => main.AddServiceAndNavigate(hub));
             BasePage player = Next();
             AssertShows(landing, typeof(MusicHubLandingPage), typeof(MusicHubModel));
@@ -101,6 +102,9 @@ namespace XBoxVideo.Views.Tests
         {
             var request = basePage.Service as ServiceRequestBase;
             Wait(() => request == null || !request.IsBusy);
+
+            // A series' seasons come from a request of their own.
+            Wait(() => !(basePage.View.DataContext is TVDetailsViewModel tv) || (tv.Seasons != null && tv.Seasons.Collection.Count > 0));
             Assert.Empty(UIErrors);
             BaseUserControl page = basePage.View;
             Assert.IsType(pageType, page);
@@ -198,18 +202,5 @@ namespace XBoxVideo.Views.Tests
         /// A request that holds a result built by its caller, for the pages whose request class
         /// the app lacks (feedback, the media hub's entry).
         /// </summary>
-        private sealed class Held : ServiceRequestBase
-        {
-            public Held(string id, ResultItem result)
-                : base(id, false)
-            {
-                Result = result;
-                IsLoaded = true;
-            }
-
-            protected override void PrepareRequestString()
-            {
-            }
-        }
     }
 }
