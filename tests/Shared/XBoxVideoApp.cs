@@ -9,6 +9,7 @@ namespace XBoxVideo.Tests
     using System.IO;
     using System.Linq;
     using System.Threading;
+    using System.Threading.Tasks;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
@@ -48,7 +49,7 @@ namespace XBoxVideo.Tests
                 Pages.Enqueue((BasePage)e.Content);
                 Navigations.Release();
             };
-            Home = Open(() => app.RootFrame.Navigate(new Uri("/BasePage.xaml", UriKind.Relative)));
+            Home = FirstPage();
             Wait(() => !Main.IsAppBusy && Main.HomeViewModel.Recommendations.Collection.Count > 0
                 && Main.AppSettings.HashEdsDetailsValue != null && Main.AppSettings.HashEdsBrowseValue != null
                 && Main.AppSettings.HashPurchaseHistoryValue != null);
@@ -242,6 +243,14 @@ namespace XBoxVideo.Tests
         public static BasePage FirstPage(string query = "")
         {
             return Open(() => ((App)Application.Current).RootFrame.Navigate(new Uri("/BasePage.xaml" + query, UriKind.Relative)));
+        }
+
+        /// <summary>Orders a free offer as the details page does and waits until the service has taken it.</summary>
+        public static void OrderFree(string offerId, string signedOffer)
+        {
+            var ordered = new TaskCompletionSource<bool>();
+            PurchaseHelper.PurchaseFreeVideo(offerId, signedOffer, (ok, answer) => ordered.SetResult(ok));
+            Assert.True(ordered.Task.Wait(TimeSpan.FromSeconds(20)) && ordered.Task.Result);
         }
 
         /// <summary>Waits until a message box has shown the text.</summary>

@@ -4,7 +4,6 @@ namespace XBoxVideo.Tests
     using System.Net.Http;
     using System.Linq;
     using System.Text;
-    using System.Threading.Tasks;
     using Microsoft.Phone.Shell;
     using XBoxVideo.ViewModel;
     using XBoxVideo.Views;
@@ -49,9 +48,7 @@ namespace XBoxVideo.Tests
             if (PurchaseHistoryHelper.GetPurchasedItem(episode.Id).Id == null)
             {
                 var offer = episode.OfferInstanceDetails.OfferDetailsList.First(o => o.VideoFormatType == VideoFormat.HD);
-                var ordered = new TaskCompletionSource<bool>();
-                PurchaseHelper.PurchaseFreeVideo(offer.OfferId, offer.SignedOffer, (ok, answer) => ordered.SetResult(ok));
-                Assert.True(ordered.Task.Wait(TimeSpan.FromSeconds(20)) && ordered.Task.Result);
+                OrderFree(offer.OfferId, offer.SignedOffer);
             }
 
             episode.UpdatePurchaseHistoryUIState();

@@ -2,7 +2,6 @@ namespace XBoxVideo.Account.Tests
 {
     using System;
     using System.Linq;
-    using System.Threading.Tasks;
     using DaldaVan.WP.Views;
     using XBoxVideo.ViewModel;
     using XBoxVideo.WP.Views;
@@ -48,10 +47,8 @@ namespace XBoxVideo.Account.Tests
             var details = Details("59d9a4f0-480e-509d-adc3-165b867853cb");
             Assert.True(details.IsFreePrePurchased);
 
-            var result = new TaskCompletionSource<bool>();
-            PurchaseHelper.PurchaseFreeVideo(details.FreePurchaseOfferId, details.FreePurchaseSignedOffer, (ok, answer) => result.SetResult(ok));
+            OrderFree(details.FreePurchaseOfferId, details.FreePurchaseSignedOffer);
 
-            Assert.True(result.Task.Wait(TimeSpan.FromSeconds(20)) && result.Task.Result);
             Assert.True(details.IsPurchased);
         }
 

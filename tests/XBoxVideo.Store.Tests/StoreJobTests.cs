@@ -1,9 +1,7 @@
 namespace XBoxVideo.Store.Tests
 {
-    using System;
     using System.Collections.Generic;
     using System.Linq;
-    using System.Threading.Tasks;
     using System.Windows;
     using System.Windows.Controls;
     using BrataLio.ViewModel;
@@ -176,9 +174,7 @@ namespace XBoxVideo.Store.Tests
                     Run(details);
                     var free = (Video)details.Result;
                     Wait(() => free.FreePurchaseOfferId != null);
-                    var ordered = new TaskCompletionSource<bool>();
-                    PurchaseHelper.PurchaseFreeVideo(free.FreePurchaseOfferId, free.FreePurchaseSignedOffer, (ok, answer) => ordered.SetResult(ok));
-                    Assert.True(ordered.Task.Wait(TimeSpan.FromSeconds(20)) && ordered.Task.Result);
+                    OrderFree(free.FreePurchaseOfferId, free.FreePurchaseSignedOffer);
                 }
 
                 HomePage home = BackHome();
