@@ -37,8 +37,8 @@ namespace XBoxVideo.Views
             { "PurchaseHistoryViewModel", "XBoxVideo.WP.Views.PurchaseHistoryPage" },
             { "PurchaseViewModel", "XBoxVideo.WP.Views.PurchasePage" },
             { "TVDetailsViewModel", "XBoxVideo.WP.Views.TVDetailsPage" },
-            { "StoreSearchViewModel_Search", "XBoxVideo.WP.Views.SearchResultsPage" },
-            { "CollectionSearchViewModel_Search", "XBoxVideo.WP.Views.SearchResultsPage" },
+            { Constants.SearchClassID, "XBoxVideo.WP.Views.SearchResultsPage" },
+            { Constants.CollectionSearchClassID, "XBoxVideo.WP.Views.SearchResultsPage" },
             { Constants.SetsClassID, "XBoxVideo.WP.Views.StoreSetPage" },
         };
 
@@ -55,7 +55,7 @@ namespace XBoxVideo.Views
         /// True once the page shown has told its view it is shown; false makes the next arrival
         /// on a page tell its view again.
         /// </summary>
-        public static new bool IsLoaded { get; set; }
+        public static bool IsLoaded { get; set; }
 
         /// <summary>
         /// The view showing the request's result.

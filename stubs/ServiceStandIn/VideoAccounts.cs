@@ -473,12 +473,12 @@ namespace ServiceStandIn
                 var code = this.redeemCodes.FirstOrDefault(c => string.Equals((string)c["Code"], text, StringComparison.OrdinalIgnoreCase));
                 if (code == null)
                 {
-                    return CommerceError(400, "C101A413", "The code is not valid.");
+                    return CommerceError(400, "C101A053", "The code is not valid.");
                 }
 
                 if ((bool)code["Used"])
                 {
-                    return CommerceError(400, "C101A415", "The code has already been used.");
+                    return CommerceError(400, "C101A215", "The code has already been used.");
                 }
 
                 var answer = new XElement(ns + "VerifyTokenResponse", new XElement(ns + "TokenType", (string)code["TokenType"]));

@@ -1,9 +1,6 @@
 namespace XBoxVideo.Tests
 {
-    using System;
-    using System.Net.Http;
     using System.Linq;
-    using System.Text;
     using Microsoft.Phone.Shell;
     using XBoxVideo.ViewModel;
     using XBoxVideo.Views;
@@ -59,19 +56,6 @@ namespace XBoxVideo.Tests
         public static BasePage Menu(BasePage page, string text)
         {
             return Open(() => page.ApplicationBar.MenuItems.OfType<ApplicationBarMenuItem>().First(m => m.Text == text).PerformClick());
-        }
-
-        /// <summary>
-        /// Posts to a web page or its message endpoint as the phone's browser would (through
-        /// SERVICE_ROOT) and returns the answer's text.
-        /// </summary>
-        public static string Post(string url, string body, string type)
-        {
-            using (var client = new HttpClient())
-            {
-                var uri = new Uri(url);
-                return client.PostAsync(Environment.GetEnvironmentVariable("SERVICE_ROOT") + "/" + uri.Host + uri.PathAndQuery, new StringContent(body, Encoding.UTF8, type)).Result.Content.ReadAsStringAsync().Result;
-            }
         }
     }
 }

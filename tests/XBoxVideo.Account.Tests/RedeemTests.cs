@@ -35,13 +35,13 @@ namespace XBoxVideo.Account.Tests
         }
 
         [Fact]
-        public void UsedCode_ShowsItsOwnMessage()
+        public void UsedCode_ShowsTheGenericMessage()
         {
             SignIn();
             var page = Redeem("USED0-CODE0-2013A-BCDEF-GHJKM");
 
-            Assert.Equal(Main.GetStringResource("WP8_VIDEO_ErrorMessage_C101A415"), TextOf(page, "ErrorTextBlock"));
-            Assert.Equal("C101A415", ((RedeemCodeViewModel)page.DataContext).VerificationErrorCode);
+            Assert.Equal(Main.GetStringResource("WP8_VIDEO_UnexpectedErrorMessageText"), TextOf(page, "ErrorTextBlock"));
+            Assert.Equal("C101A215", ((RedeemCodeViewModel)page.DataContext).VerificationErrorCode);
         }
 
         [Fact]

@@ -51,7 +51,7 @@ namespace XBoxVideo.Store.Tests
             var search = (StoreSearchViewModel)request.Result;
             search.SetErrorMessageValues(false);
 
-            Assert.Equal("400 Bad Request", search.Error);
+            Assert.Contains("q is required.", search.Error);
             Assert.Empty(search.AllVideos.Collection);
             Assert.Equal(Main.GetStringResource("WP8_VIDEO_NoResultFoundText"), search.AllPivotErrorMessage);
         }
@@ -64,7 +64,7 @@ namespace XBoxVideo.Store.Tests
             Run(request);
             var store = (StoreViewModel)request.Result;
 
-            Assert.Equal("500 Internal Server Error", store.Error);
+            Assert.Equal("stand-in failure requested by a test", store.Error);
             Assert.Empty(store.NewReleases.Collection);
             Assert.False(request.IsBusy);
             Assert.False(request.HasValue);

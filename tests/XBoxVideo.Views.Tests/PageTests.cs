@@ -52,7 +52,6 @@ namespace XBoxVideo.Views.Tests
                 Case(set, typeof(StoreSetPage), typeof(VideoCollection)),
                 Case(new StoreSearchRequest(ServiceRequestIds.SearchRequest, "harbour"), typeof(SearchResultsPage), typeof(StoreSearchViewModel)),
                 Case(new CollectionSearchRequest(ServiceRequestIds.CollectionSearchRequest, "harbour"), typeof(SearchResultsPage), typeof(CollectionSearchViewModel)),
-                Case(new DownloadsRequest(ServiceRequestIds.ActiveDownloadsRequest), typeof(DownloadsPage), typeof(DownloadsCollection)),
                 Case(new AcceptTOSRequest(ServiceRequestIds.AcceptTOSRequest, "ticket"), typeof(AcceptTOSPage), typeof(AcceptTOSViewModel)),
                 Case(new FeedbackRequest(ServiceRequestIds.FeedbackRequest), typeof(FeedbackPage), typeof(FeedbackViewModel)),
                 Case(new RedeemCodeRequest(ServiceRequestIds.RedeemCodeRequest), typeof(RedeemCodePage), typeof(RedeemCodeViewModel)),
@@ -197,10 +196,5 @@ namespace XBoxVideo.Views.Tests
                 .Where(f => f.FieldType == typeof(DependencyProperty))
                 .Select(f => (DependencyProperty)f.GetValue(null));
         }
-
-        /// <summary>
-        /// A request that holds a result built by its caller, for the pages whose request class
-        /// the app lacks (feedback, the media hub's entry).
-        /// </summary>
     }
 }

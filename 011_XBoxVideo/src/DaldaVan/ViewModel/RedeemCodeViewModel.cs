@@ -354,8 +354,7 @@ namespace DaldaVan.ViewModel
             }
             else
             {
-                // The service's error body comes in Result; Error holds the failed status.
-                this.ParseVerificationError(de.Result);
+                this.ParseVerificationError(de.Error);
                 this.IsRedeemingFailed = true;
                 // Only these two error codes get their own message; every other code gets the
                 // generic text.
