@@ -173,9 +173,11 @@ namespace System.Security.Authentication.OnlineId
             this.RaiseSigninWindowVisibilityEvent(this.IsWindowOpened);
             // Must be set before navigating, since an immediate redirect is checked against it.
             this.callbackUri = callbackUri;
+            // Reset before navigating, so a later call waits for its own result.
+            this.resetEvent.Reset();
+            this.responseData = null;
+            this.responseStatus = null;
             this.Navigate(requestUri);
-            // Unlike SignOut, the event is not reset here, so a later call returns at once with
-            // the previous data unless OnBackNavigation resets it.
             await Task.Run(() => resetEvent.WaitOne(Timeout.Infinite));
             this.ToggleAuthWindow(false);
             this.ToggleProgressBar(false);
@@ -188,7 +190,7 @@ namespace System.Security.Authentication.OnlineId
                 this.ClearInternetCacheAsync();
             }
             // responseStatus is only assigned by CancelNavigation, so a normal redirect result
-            // carries whatever status that left behind, initially null.
+            // carries null.
             return new OnlineIdWebAuthenticationResult(this.responseData, this.responseStatus);
         }
 

@@ -110,7 +110,7 @@ namespace BrataLio.BaseUI
 
 
         public static readonly DependencyProperty EnableScalingProperty = DependencyProperty.Register(
-            "EnableScaling", typeof(bool), typeof(PageFlipper), new PropertyMetadata(false));
+            "EnableScaling", typeof(bool), typeof(PageFlipper), new PropertyMetadata(false, new PropertyChangedCallback(OnEnableScalingChanged)));
 
         public static readonly DependencyProperty EnableTapScalingProperty = DependencyProperty.Register(
             "EnableTapScaling", typeof(bool), typeof(PageFlipper), new PropertyMetadata(true));
@@ -374,6 +374,17 @@ namespace BrataLio.BaseUI
 
         private void EnableContentScaling()
         {
+            // OnApplyTemplate and EnableScaling both attach; detaching first keeps one of each.
+            DissableContentScaling();
+            GestureListener _gestureService = GestureService.GetGestureListener(this);
+            _gestureService.DragStarted += DragStartedHandler;
+            _gestureService.DragDelta += DragDeltaHandler;
+            _gestureService.DragCompleted += DragCompletedHandler;
+            _gestureService.PinchStarted += PinchStartedHandler;
+            _gestureService.PinchDelta += PinchDeltaHandler;
+            _gestureService.PinchCompleted += PinchCompletedHandler;
+            _gestureService.DoubleTap += DoubleTapHandler;
+            _gestureService.Tap += _gestureService_Tap;
         }
 
         /// <summary>
@@ -390,6 +401,15 @@ namespace BrataLio.BaseUI
 
         private void DissableContentScaling()
         {
+            GestureListener _gestureService = GestureService.GetGestureListener(this);
+            _gestureService.DragStarted -= DragStartedHandler;
+            _gestureService.DragDelta -= DragDeltaHandler;
+            _gestureService.DragCompleted -= DragCompletedHandler;
+            _gestureService.PinchStarted -= PinchStartedHandler;
+            _gestureService.PinchDelta -= PinchDeltaHandler;
+            _gestureService.PinchCompleted -= PinchCompletedHandler;
+            _gestureService.DoubleTap -= DoubleTapHandler;
+            _gestureService.Tap -= _gestureService_Tap;
         }
 
         /// <summary>
@@ -1065,7 +1085,8 @@ namespace BrataLio.BaseUI
         /// <summary>
         /// Rebuilds the ring around the middle slot. This runs only when the control is loaded, has
         /// a non-empty collection and all three slots, and has a positive width. A negative index
-        /// is first corrected to 0, and that assignment re-enters OnSelectedIndexChanged.
+        /// is first corrected to 0, and that assignment re-enters OnSelectedIndexChanged, which fills
+        /// the slots.
         /// </summary>
         private void SetContents()
         {
@@ -1074,7 +1095,10 @@ namespace BrataLio.BaseUI
                 _selectedContentControl = PART_Content2;
 
                 if (SelectedIndex < 0)
+                {
                     SelectedIndex = 0;
+                    return;
+                }
 
                 SetPreviousItem(PART_Content1, SelectedIndex);
                 SetCurrentItem(PART_Content2, SelectedIndex);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.IsolatedStorage;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices.WindowsRuntime;
 using System.Threading.Tasks;
 using Toolkit.Common;
@@ -23,16 +22,6 @@ namespace Toolkit
     public class IsolatedStorageManager : IIsolatedStorageManager
     {
         private const string ComponentName = "IsolatedStorageManager";
-
-        /// <summary>
-        /// Runs the platform's start-up before the first storage call, so that IsolatedStorageFile
-        /// and ApplicationData keep their files in the one folder the platform gives the app.
-        /// </summary>
-        static IsolatedStorageManager()
-        {
-            RuntimeHelpers.RunModuleConstructor(typeof(ApplicationData).Module.ModuleHandle);
-        }
-
         public async Task CreateFolder(string dir)
         {
             try

@@ -115,6 +115,7 @@ namespace Toolkit.Common
         [System.Diagnostics.Conditional("AUTOMATION")]
         public static void WriteLine(TraceLevel traceLevel, string componentName, string traceMessage)
         {
+            WriteLine(traceLevel, componentName, traceMessage, true);
         }
 
         /// <summary>
@@ -148,6 +149,7 @@ namespace Toolkit.Common
         [System.Diagnostics.Conditional("DEBUG")]
         public static void WriteLine(TraceLevel traceLevel, string componentName, params string[] valueList)
         {
+            WriteLine(traceLevel, componentName, true, valueList);
         }
 
         /// <summary>
@@ -179,6 +181,7 @@ namespace Toolkit.Common
         [System.Diagnostics.Conditional("DEBUG")]
         public static void WriteLine(TraceLevel traceLevel, string componentName, params object[] valueList)
         {
+            WriteLine(traceLevel, componentName, true, valueList);
         }
 
         /// <summary>

@@ -11,8 +11,9 @@ namespace PageFlipper.Example
     /// <summary>
     /// Shows a PageFlipper with its default template (Themes/generic.xaml in BrataLio.BaseUI) and five
     /// pages, moves through them by SelectedIndex (forward, back, a jump, and the wrap-around with
-    /// EnableRepeating on), and prints the slots left of, on and right of the screen after each move,
-    /// and each SelectionChanged (raised after a one-page slide; a jump or the wrap rebuilds the slots).
+    /// EnableRepeating on) and by a finger dragged left (a swipe), and prints the slots left of, on
+    /// and right of the screen after each move, and each SelectionChanged (raised after a one-page
+    /// slide; a jump or the wrap rebuilds the slots).
     /// </summary>
     public static class Program
     {
@@ -34,6 +35,12 @@ namespace PageFlipper.Example
                 OnUI(() => flipper.SelectedIndex = move.Item2);
                 ok &= Show(flipper, move.Item1, move.Item2);
             }
+
+            // Once the wrap's 300 ms reset has ended (a drag during a slide is ignored), the host
+            // drags a finger left past the swipe threshold (100 px), as a user swipes.
+            Thread.Sleep(500);
+            OnUI(() => Microsoft.Phone.Controls.GestureService.GetGestureListener(flipper).Drag(-150, 0));
+            ok &= Show(flipper, "swipe", 1);
 
             return ok ? 0 : 1;
         }

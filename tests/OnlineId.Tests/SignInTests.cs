@@ -2,6 +2,7 @@ namespace OnlineId.Tests
 {
     using System;
     using System.Collections.Generic;
+    using System.IO;
     using System.Linq;
     using System.Security.Authentication.OnlineId;
     using System.Threading.Tasks;
@@ -13,6 +14,16 @@ namespace OnlineId.Tests
     /// </summary>
     public class SignInTests
     {
+        /// <summary>
+        /// The phone's part: the saved sign-in goes to a fresh data folder, set before the first
+        /// storage call.
+        /// </summary>
+        static SignInTests()
+        {
+            Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(Path.GetTempPath(), "OnlineIdTests-" + Guid.NewGuid().ToString("N")));
+            Directory.CreateDirectory(WindowsPhone.DataFolder.Root);
+        }
+
         private const string Fragment = "#access_token=EwAtoken&token_type=bearer&expires_in=86400&scope=service::live.xbox.com::MBI_SSL&refresh_token=MCrefresh&user_id=cid42";
 
         [Fact]
@@ -60,13 +71,22 @@ namespace OnlineId.Tests
         }
 
         [Fact]
-        public async Task SignIn_ErrorInCallback_FailsAuthorization()
+        public async Task SignIn_WrongPassword_FailsAuthorization_AndSameAuthenticatorSignsInAgain()
         {
-            var broker = new LandingBroker(start => "https://login.live.com/oauth20_desktop.srf#error=access_denied&error_description=denied");
-
+            var landings = new Queue<string>(new[]
+            {
+                "https://login.live.com/oauth20_desktop.srf#error=access_denied&error_description=The%20account%20or%20password%20is%20incorrect.",
+                "https://login.live.com/oauth20_desktop.srf" + Fragment,
+            });
+            var broker = new LandingBroker(start => landings.Dequeue());
             var authenticator = new OnlineIdAuthenticator(Guid.NewGuid().ToString("N"), broker);
 
             await Assert.ThrowsAsync<OnlineIdAuthenticator.AuthorizationFailedException>(() => authenticator.AuthenticateUserAsync(XboxRequest()));
+            UserIdentity identity = await authenticator.AuthenticateUserAsync(XboxRequest());
+
+            Assert.Equal("EwAtoken", identity.Tickets.Single().Value);
+            Assert.Equal(2, broker.Started.Count);
+            await authenticator.SignOutUserAsync(authenticator);
         }
 
         [Fact]
@@ -138,14 +158,19 @@ namespace OnlineId.Tests
             {
                 this.Started.Add(uri);
                 string end = this.land(uri);
-                if (end == null)
-                {
-                    this.CancelNavigation();
-                    return;
-                }
 
-                this.WebBrowserNavigating(new Uri(end));
-                this.WebBrowserNavigated(new Uri(end));
+                // As a browser does, the events come once the page has loaded, after Navigate.
+                Task.Delay(50).ContinueWith(loaded =>
+                {
+                    if (end == null)
+                    {
+                        this.CancelNavigation();
+                        return;
+                    }
+
+                    this.WebBrowserNavigating(new Uri(end));
+                    this.WebBrowserNavigated(new Uri(end));
+                });
             }
         }
     }

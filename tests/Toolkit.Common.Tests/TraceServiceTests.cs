@@ -16,7 +16,7 @@ namespace Toolkit.Common.Tests
             string log = Path.Combine(WindowsPhone.DataFolder.LocalFolder, "XboxLiveApp.log");
             File.Delete(log);
 
-            TraceService.WriteLine(TraceLevel.Error, "Tests", true, "first line");
+            TraceService.WriteLine(TraceLevel.Error, "Tests", "first line");
             Thread.Sleep(200);
             Assert.False(File.Exists(log));
 
