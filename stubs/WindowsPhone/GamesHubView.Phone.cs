@@ -1,7 +1,7 @@
 // Stands in for the Windows Phone platform's Pivot, Panorama and LongListSelector and for the Windows
 // Phone Toolkit's ContextMenu, MenuItem, HubTileService and page transitions, as GamesHub.View uses
-// them. Pivot and Panorama keep their items and the selected one (raising SelectionChanged); a context
-// menu raises Opened/Closed as IsOpen changes; hub tile
+// them. Pivot and Panorama keep their items, a bindable title and the selected one (raising
+// SelectionChanged); a context menu raises Opened/Closed as IsOpen changes; hub tile
 // groups are kept frozen or not; a transition raises Completed when begun. Nothing is drawn.
 namespace Microsoft.Phone.Controls
 {
@@ -19,7 +19,14 @@ namespace Microsoft.Phone.Controls
 
     public class Pivot : Selector
     {
-        public object Title { get; set; }
+        public static readonly DependencyProperty TitleProperty =
+            DependencyProperty.Register("Title", typeof(object), typeof(Pivot), null);
+
+        public object Title
+        {
+            get { return this.GetValue(TitleProperty); }
+            set { this.SetValue(TitleProperty, value); }
+        }
     }
 
     public class PanoramaItem : ContentControl
@@ -31,7 +38,14 @@ namespace Microsoft.Phone.Controls
 
     public class Panorama : Selector
     {
-        public object Title { get; set; }
+        public static readonly DependencyProperty TitleProperty =
+            DependencyProperty.Register("Title", typeof(object), typeof(Panorama), null);
+
+        public object Title
+        {
+            get { return this.GetValue(TitleProperty); }
+            set { this.SetValue(TitleProperty, value); }
+        }
 
         /// <summary>Gets or sets the item shown first; setting it selects it.</summary>
         public object DefaultItem

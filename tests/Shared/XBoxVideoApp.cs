@@ -245,12 +245,13 @@ namespace XBoxVideo.Tests
             return Open(() => ((App)Application.Current).RootFrame.Navigate(new Uri("/BasePage.xaml" + query, UriKind.Relative)));
         }
 
-        /// <summary>Orders a free offer as the details page does and waits until the service has taken it.</summary>
+        /// <summary>Orders a free offer as the details page does, waits until the service has taken it and closes the overlay the order opened.</summary>
         public static void OrderFree(string offerId, string signedOffer)
         {
             var ordered = new TaskCompletionSource<bool>();
             PurchaseHelper.PurchaseFreeVideo(offerId, signedOffer, (ok, answer) => ordered.SetResult(ok));
             Assert.True(ordered.Task.Wait(TimeSpan.FromSeconds(20)) && ordered.Task.Result);
+            OnUI(() => Main.IsOverlayOpen = false);
         }
 
         /// <summary>Waits until a message box has shown the text.</summary>

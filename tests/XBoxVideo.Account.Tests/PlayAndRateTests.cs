@@ -5,18 +5,20 @@ namespace XBoxVideo.Account.Tests
     using System.Linq;
     using System.Windows.Controls;
     using DaldaVan.ViewModel;
+    using Microsoft.Phone.Controls;
     using Microsoft.PlayerFramework;
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
-    using XBoxVideo.ViewModel.Helpers;
+    using XBoxVideo.Views;
+    using XBoxVideo.WP.UserControls;
     using XBoxVideo.WP.Views;
     using Xunit;
     using static XBoxVideo.Tests.VideoApp;
 
     /// <summary>
     /// Playing (a personal video from the home page; an owned episode from the video hub's
-    /// history, whose licence is refused), rating, and feedback from the home page's menu,
-    /// through the licensing, ratings and telemetry stand-ins.
+    /// history, started signed out, whose licence is refused), rating on the movie details page,
+    /// and feedback from the home page's menu, through the licensing, ratings and telemetry stand-ins.
     /// </summary>
     [Collection("app")]
     public class PlayAndRateTests
@@ -42,7 +44,7 @@ namespace XBoxVideo.Account.Tests
         }
 
         [Fact]
-        public void VideoHub_AnOwnedEpisodeWithoutALicence_FailsInThePlayer_WhichSaysWhy()
+        public void VideoHub_SignedOut_AnOwnedEpisodeWithoutALicence_SignsInAndFailsInThePlayer_WhichSaysWhy()
         {
             var episode = OwnLowWater();
             // What the player page wrote when the episode was streamed before.
@@ -59,7 +61,8 @@ namespace XBoxVideo.Account.Tests
                 WideTileImage = new BrataLio.ViewModel.IsolatedImage(null, Main.Placeholders["PreviewVideoSmall"], true, true) { CacheFileName = "hub_Wide" },
             }.UpdateMusicHubData();
 
-            // The phone's part: the user taps the history item, which starts the app on its first page with the item's context.
+            // The phone's part: the signed-out user taps the history item, which starts the app on its first page with the item's context.
+            SignOut();
             FirstPage("?Id=" + episode.Id);
 
             Wait(() => CurrentPage.View is PlayerPage);
@@ -67,22 +70,32 @@ namespace XBoxVideo.Account.Tests
             ShownMessage(Main.GetStringResource("WP8_VIDEO_FailedLicenseText"));
             Wait(() => player.PlayerState == PlayerState.Failed);
             Assert.True(((LicenseAcquirerMDS)player.LicenseAcquirer).WasRequested);
+            Assert.True(Main.IsAuthenticated);
         }
 
         [Fact]
-        public void Rate_AMovie_AndReadTheRatingBack()
+        public void Rate_AMovieWithItsDetailsPagesRatingButtons_AndReadTheRatingBack()
         {
             SignIn();
-            var movie = Details("4fed0e00-96c7-5e49-b262-1e578d9a97fc");
+            HomePage home = BackHome();
+            BasePage page = Open(() => TapVideo(home, "Signal Lost"));
+            var movie = (MovieDetailsViewModel)page.Service.Result;
+            Wait(() => movie.MediaId != null && movie.AverageRating > 0);
             Assert.False(movie.IsUserRated);
 
-            RatingHelper.AddRating(4, movie.MediaId, "Movie").Wait();
-            Main.RatingHistory.Clear(); // read it back from the service, not the local history
-            movie = Details("4fed0e00-96c7-5e49-b262-1e578d9a97fc");
-            Wait(() => movie.IsUserRated);
-
+            OnUI(() => Find<Button>(page.View).First(b => b.Content as string == "4").PerformClick());
+            Wait(() => movie.IsUserRated && OnUI(() => Texts(page.View)).Contains(Main.GetStringResource("WP8_VIDEO_YourRatingText")));
             Assert.Equal(4, movie.AverageRating);
             Assert.False(string.IsNullOrEmpty(Main.SyncToken));
+
+            // Away to a related movie and back, with what the app knew locally forgotten: the page reads the rating from the service.
+            OnUI(() => { Main.RatingHistory.Clear(); movie.AverageRating = 0; });
+            OnUI(() => ((Pivot)page.View.FindName("MainPivot")).SelectedItem = page.View.FindName("RelatedVideosPivotItem"));
+            var related = (LongListSelector)((VideoListingControl)page.View.FindName("RelatedVideosListingControl")).Content;
+            Wait(() => OnUI(() => related.Items.Count) > 0);
+            Open(() => related.SelectedItem = related.Items[0]);
+            Open(() => ((XBoxVideo.WP.App)System.Windows.Application.Current).RootFrame.GoBack());
+            Wait(() => movie.AverageRating == 4 && movie.IsUserRated);
         }
 
         [Fact]
@@ -102,14 +115,6 @@ namespace XBoxVideo.Account.Tests
 
             var responses = StandInServer.TelemetryEvents().Where(e => e.Contains(submission)).Select(e => e.Substring(e.LastIndexOf("|Response:") + 10));
             Assert.Equal(new[] { "Clear picture", "Like", feedback.SelectedCategory }, responses.OrderBy(r => r));
-        }
-
-        private static MovieDetailsViewModel Details(string id)
-        {
-            var request = new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, id), null) { VideoId = id };
-            Main.ServiceFactory.AddService(request);
-            Run(request);
-            return (MovieDetailsViewModel)request.Result;
         }
     }
 }

@@ -3,14 +3,16 @@ namespace XBoxVideo.Account.Tests
     using System;
     using System.Linq;
     using DaldaVan.WP.Views;
+    using Microsoft.Phone.Controls;
+    using XBoxVideo.Views;
     using XBoxVideo.ViewModel;
     using XBoxVideo.WP.Views;
     using Xunit;
     using static XBoxVideo.Tests.VideoApp;
 
     /// <summary>
-    /// Buying, renting and free videos, from the details view model through PurchaseHelper, the
-    /// inventory and the billing stand-ins (which answer unpaid).
+    /// Buying, renting and free videos, from the details page's buy and rent buttons through
+    /// PurchaseHelper, the inventory and the billing stand-ins (which answer unpaid).
     /// </summary>
     [Collection("app")]
     public class PurchaseTests
@@ -41,23 +43,23 @@ namespace XBoxVideo.Account.Tests
         }
 
         [Fact]
-        public void FreeVideo_IsOrderedAndJoinsTheCollection()
+        public void FreeVideo_OrderedWithItsDetailsPagesBuyButton_IsOwnedAndJoinsTheCollection()
         {
             SignIn();
-            var details = Details("59d9a4f0-480e-509d-adc3-165b867853cb");
-            Assert.True(details.IsFreePrePurchased);
+            HomePage home = BackHome();
+            BasePage set = Open(() => TapVideo(home, "Family night"));
+            var list = OnUI(() => Find<LongListSelector>(set.View).Single());
+            Wait(() => OnUI(() => list.Items.Count) == 3);
+            BasePage page = Open(() => list.SelectedItem = list.Items.Cast<Video>().First(v => v.Name == "Harbour Lights (Short)"));
+            var details = (MovieDetailsViewModel)page.Service.Result;
+            Wait(() => details.IsFreePrePurchased && details.FreePurchaseOfferId != null);
+            Assert.Equal("Harbour Lights (Short)", OnUI(() => ((Pivot)page.View.FindName("MainPivot")).Title));
 
-            OrderFree(details.FreePurchaseOfferId, details.FreePurchaseSignedOffer);
+            OnUI(() => Tap(page.View, "BuyButton"));
 
-            Assert.True(details.IsPurchased);
-        }
-
-        private static MovieDetailsViewModel Details(string id)
-        {
-            var request = new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, id), null) { VideoId = id };
-            Main.ServiceFactory.AddService(request);
-            Run(request);
-            return (MovieDetailsViewModel)request.Result;
+            Wait(() => details.IsPurchased && !Main.IsOverlayOpen);
+            var collection = ((Panorama)BackHome().FindName("MainPano")).Items[0];
+            Wait(() => OnUI(() => Shown(collection)).Contains("Harbour Lights (Short)"));
         }
     }
 }

@@ -664,8 +664,13 @@ namespace XBoxVideo.WP.Views
                     var purchaseOptionsInstance = this.dataContext.GetPurchaseOptionsInstance();
                     
                     // With no buy offer, no purchase starts, but the Buy page action is still
-                    // reported.
-                    if (purchaseOptionsInstance.BuyOffer != null)
+                    // reported. A free offer is ordered as it is; the page closes the overlay the
+                    // order opens.
+                    if (this.dataContext.IsFreePrePurchased && this.dataContext.FreePurchaseOfferId != null)
+                    {
+                        PurchaseHelper.PurchaseFreeVideo(this.dataContext.FreePurchaseOfferId, this.dataContext.FreePurchaseSignedOffer, this.FreeVideoOrdered);
+                    }
+                    else if (purchaseOptionsInstance.BuyOffer != null)
                     {
                         PurchaseHelper.InitiatePurchase(purchaseOptionsInstance.BuyOffer.DisplayId, purchaseOptionsInstance.BuyOffer.OfferId, purchaseOptionsInstance.BuyOffer.SignedOffer, PurchaseAction.Buy);
                     }
@@ -687,6 +692,24 @@ namespace XBoxVideo.WP.Views
                 MainViewModel.Instance.AuthenticationHelper.LoginAndGetTicket();
                 this.dataContext.IsBuyEnabled = false;
             }
+        }
+
+        /// <summary>
+        /// A free order has ended: the overlay it opened closes, and a refused order says so. An
+        /// ordered episode shows as owned once PurchaseHistoryHelper_DownloadCompleted has run.
+        /// </summary>
+        /// <param name="isOrdered">whether the service took the order</param>
+        /// <param name="answer">the service's answer, or its error</param>
+        private void FreeVideoOrdered(bool isOrdered, string answer)
+        {
+            MainViewModel.Instance.Dispatcher.BeginInvoke(() =>
+            {
+                MainViewModel.Instance.IsOverlayOpen = false;
+                if (!isOrdered)
+                {
+                    ExceptionHandler.HandleError_DefaultErrorMessageEnabled(answer);
+                }
+            });
         }
 
         /// <summary>

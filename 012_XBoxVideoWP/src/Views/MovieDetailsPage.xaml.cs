@@ -13,6 +13,7 @@ using Microsoft.Phone.Shell;
 using XBoxVideo.UI.Helper;
 using XBoxVideo.ViewModel;
 using XBoxVideo.ViewModel.Enums;
+using XBoxVideo.ViewModel.Helpers;
 using XBoxVideo.WP.Helpers;
 using XBoxVideo.WP.UserControls;
 
@@ -727,6 +728,24 @@ namespace XBoxVideo.WP.Views
         }
 
         /// <summary>
+        /// RateButton_Click method rates the movie with the tapped value (1-5), signing in first, and
+        /// reads the rating back.
+        /// </summary>
+        /// <param name="sender">the rating button tapped</param>
+        /// <param name="e">RoutedEventArgs</param>
+        private async void RateButton_Click(object sender, RoutedEventArgs e)
+        {
+            if (!MainViewModel.Instance.IsAuthenticated)
+            {
+                MainViewModel.Instance.LoginCommand.Execute(null);
+                return;
+            }
+
+            await RatingHelper.AddRating(Convert.ToDouble(((Button)sender).Content), dataContext.MediaId, "Movie");
+            dataContext.GetRating();
+        }
+
+        /// <summary>
         /// PinAppBarIconButton_Click method is to pin or UnPin the details page to start screen .
         /// </summary>
         /// <param name="sender">object that fires this event</param>
@@ -1061,7 +1080,13 @@ namespace XBoxVideo.WP.Views
                         // reported.
                         if (purchaseType == PurchaseAction.Buy)
                         {
-                            if (purchaseOptionsViewModel.BuyOffer != null)
+                            // A free offer is ordered as it is; the page closes the overlay the order
+                            // opens.
+                            if (dataContext.IsFreePrePurchased && dataContext.FreePurchaseOfferId != null)
+                            {
+                                PurchaseHelper.PurchaseFreeVideo(dataContext.FreePurchaseOfferId, dataContext.FreePurchaseSignedOffer, this.FreeVideoOrdered);
+                            }
+                            else if (purchaseOptionsViewModel.BuyOffer != null)
                             {
                                 PurchaseHelper.InitiatePurchase(purchaseOptionsViewModel.BuyOffer.DisplayId, purchaseOptionsViewModel.BuyOffer.OfferId, purchaseOptionsViewModel.BuyOffer.SignedOffer, purchaseType);
                             }
@@ -1099,6 +1124,24 @@ namespace XBoxVideo.WP.Views
                 RentButton.IsEnabled = false;
                 BuyButton.IsEnabled = false;
             }
+        }
+
+        /// <summary>
+        /// A free order has ended: the overlay it opened closes, and a refused order says so. An
+        /// ordered title shows as owned once PurchaseHistoryHelper_DownloadCompleted has run.
+        /// </summary>
+        /// <param name="isOrdered">whether the service took the order</param>
+        /// <param name="answer">the service's answer, or its error</param>
+        private void FreeVideoOrdered(bool isOrdered, string answer)
+        {
+            MainViewModel.Instance.Dispatcher.BeginInvoke(() =>
+            {
+                MainViewModel.Instance.IsOverlayOpen = false;
+                if (!isOrdered)
+                {
+                    ExceptionHandler.HandleError_DefaultErrorMessageEnabled(answer);
+                }
+            });
         }
 
         /// <summary>

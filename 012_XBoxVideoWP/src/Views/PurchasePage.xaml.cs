@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Web;
 using System.Windows;
 using System.Windows.Navigation;
 
@@ -34,8 +35,8 @@ namespace XBoxVideo.WP.Views
             BrowserControl.ScriptNotify += BrowserControl_ScriptNotify;
             datacontext = DataContext as PurchaseViewModel;
 
-            string postBody = string.Format("Offer={0}&FlowId={1}&client=Phone", Uri.EscapeDataString(datacontext.SignedOffer ?? string.Empty), datacontext.FlowId);
-            BrowserControl.Navigate(new Uri(string.Format(Constants.PurchaseUrl_NewMarketplace, datacontext.PurchaseAction)), Encoding.UTF8.GetBytes(postBody), "Content-Type: application/x-www-form-urlencoded;");
+            string postBody = string.Format(Constants.PurchaseFormData, Uri.EscapeDataString(datacontext.SignedOffer ?? string.Empty), datacontext.FlowId);
+            BrowserControl.Navigate(new Uri(string.Format(Constants.PurchaseUrl_NewMarketplace, datacontext.PurchaseAction)), Encoding.UTF8.GetBytes(postBody), Constants.FormHttpHeader);
         }
 
         private void BrowserControl_Navigated(object sender, NavigationEventArgs e)
@@ -60,14 +61,9 @@ namespace XBoxVideo.WP.Views
                         {
                             if (success && IsPurchaseOriginLoaded())
                             {
-                                var answer = new Newtonsoft.Json.Linq.JObject
-                                {
-                                    ["message"] = "authResponse",
-                                    ["relyingParty"] = message.RelyingParty,
-                                    ["auth"] = string.Format("XBL3.0 x={0};{1}", token.DisplayClaims.Xui[0].Uhs, token.Token),
-                                    ["flowId"] = datacontext.FlowId,
-                                };
-                                BrowserControl.InvokeScript("eval", new string[] { string.Format("window.postMessage({0}, '{1}');", Newtonsoft.Json.JsonConvert.ToString(answer.ToString(Newtonsoft.Json.Formatting.None)), Constants.PurchaseUrl_Base) });
+                                // The page's relying party, and then the whole answer, are escaped for the script's string literals.
+                                string answer = string.Format(Constants.PurchaseAuthResponseFormat, HttpUtility.JavaScriptStringEncode(message.RelyingParty), token.DisplayClaims.Xui[0].Uhs, token.Token, datacontext.FlowId);
+                                BrowserControl.InvokeScript("eval", new string[] { string.Format(Constants.PurchaseAuthResponseArgsFormat, HttpUtility.JavaScriptStringEncode(answer), Constants.PurchaseUrl_Base) });
                             }
                         });
                     break;

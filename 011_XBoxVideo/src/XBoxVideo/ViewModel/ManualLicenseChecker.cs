@@ -22,6 +22,13 @@ namespace XBoxVideo.ViewModel
 
         public void Check(LicenseAcquirerData data)
         {
+            // Signed out (the video hub can start the app so): sign in first, as PurchaseHelper does.
+            if (!MainViewModel.Instance.IsAuthenticated)
+            {
+                MainViewModel.Instance.AuthenticationHelper.LoginAndGetTicket(() => { PurchaseHistoryHelper.LoadPurchaseHistory(); Check(data); });
+                return;
+            }
+
             WebRequestHelper requestHelper = new WebRequestHelper(RequestMethod.POST, ContentType.JSON);
             requestHelper.Request = Constants.AcquireLicenseUrl;
             requestHelper.AcceptHeaderRequired = true;

@@ -131,7 +131,13 @@ namespace XBoxVideo.ViewModel
             }
         }
 
-        public double AverageRating { get; set; }
+        private double averageRating;
+        public double AverageRating
+        {
+            get { return averageRating; }
+            // Raised as TVDetailsViewModel's is, so the details page's rating text follows the parsed value.
+            set { averageRating = value; RaisePropertyChanged("AverageRating"); }
+        }
 
         /// <summary>
         /// Gets or sets the duration.
