@@ -160,6 +160,7 @@ namespace XBoxVideo.Views
                 }
             }
 
+            MainViewModel.Instance.CurrentService = Service;
             ApplicationBar = View.ApplicationBar;
             if (!IsLoaded)
             {

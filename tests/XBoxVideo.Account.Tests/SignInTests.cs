@@ -1,16 +1,18 @@
 namespace XBoxVideo.Account.Tests
 {
     using System;
+    using System.Collections.Generic;
     using System.Linq;
     using System.Threading;
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
+    using XBoxVideo.Views;
     using Xunit;
     using static XBoxVideo.Tests.VideoApp;
 
     /// <summary>
     /// Sign-in and sign-out through the account page's LoginCommand: 001 with the stand-in
-    /// broker, the user and XSTS tokens and the profile; then the collection the sign-in loads.
+    /// broker, the user and XSTS tokens and the profile; then the collection page the sign-in fills.
     /// </summary>
     [Collection("app")]
     public class SignInTests
@@ -75,18 +77,21 @@ namespace XBoxVideo.Account.Tests
         }
 
         [Fact]
-        public void Collection_ListsTheTitlesTheRunOrdered()
+        public void Collection_FromHome_ShowsTheOwnedTitles_EachTimeItOpens()
         {
             OwnLowWater();
-            var request = new CollectionRequest(ServiceRequestIds.CollectionRequest);
-            var collection = (PurchaseHistoryViewModel)request.Result;
 
-            collection.PrepareResult().Wait();
-            Wait(() => collection.TVSeries.Collection.Count > 0);
-
-            // Nothing priced is owned: only the free episode's series (and perhaps the free short).
-            Assert.Equal(new[] { "Harbour Patrol" }, collection.TVSeries.Collection.Select(v => v.Name));
-            Assert.All(collection.Movies.Collection, v => Assert.Equal("Harbour Lights (Short)", v.Name));
+            // Nothing priced is owned: the free episode's series, and the free short once a test has ordered it.
+            var owned = Main.PurchaseHistory.Where(p => p.MediaType == VideoType.VideoMarketplaceMovie).Select(p => p.DisplayName).Append("Harbour Patrol").OrderBy(n => n).ToList();
+            Assert.Subset(new HashSet<string> { "Harbour Lights (Short)", "Harbour Patrol" }, new HashSet<string>(owned));
+            BackHome();
+            for (int i = 0; i < 2; i++)
+            {
+                BasePage page = Open(() => Main.CollectionCommand.Execute(null));
+                Wait(() => OnUI(() => Shown(page.View).Count) == owned.Count);
+                Assert.Equal(owned, OnUI(() => Shown(page.View).OrderBy(n => n)));
+                BackHome();
+            }
         }
     }
 }

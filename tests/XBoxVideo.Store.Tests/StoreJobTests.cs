@@ -156,16 +156,13 @@ namespace XBoxVideo.Store.Tests
         }
 
         [Fact]
-        public void CollectionSearch_FromTheHomeCollection_FindsTheSignedInUsersOwnTitles()
+        public void CollectionSearch_FromTheHomeCollection_FindsTheSignedInUsersOwnTitles_AndATappedSeriesOpensItsDetails()
         {
             StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
-            Main.AuthenticationHelper.LoginAndGetTicket().Wait();
-            Wait(() => Main.IsAuthenticated);
+            Main.LoginCommand.Execute(null);
+            Wait(() => Main.IsAuthenticated && PurchaseHistoryHelper.IsDownloadCompleted);
             try
             {
-                PurchaseHistoryHelper.LoadPurchaseHistory();
-                Wait(() => PurchaseHistoryHelper.IsDownloadCompleted);
-
                 // The viewer owns nothing priced: the run orders the free short and the free episode.
                 var movie = new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, "59d9a4f0-480e-509d-adc3-165b867853cb"), null) { VideoId = "59d9a4f0-480e-509d-adc3-165b867853cb" };
                 var episode = new EpisodeDetailsRequest(string.Format(ServiceRequestIds.EpisodeDetailsRequest, "e74a7a3f-4545-5354-a160-7e16b1985232"), null) { MediaId = "e74a7a3f-4545-5354-a160-7e16b1985232" };
@@ -187,12 +184,20 @@ namespace XBoxVideo.Store.Tests
 
                 Assert.Equal(new[] { "Harbour Lights (Short)", "Harbour Lights (Short)", "Harbour Patrol", "Harbour Patrol" }, OnUI(() => Shown(page.View).OrderBy(n => n)));
                 Assert.Equal("Harbour Lights (Short)", search.Movies.Collection.Single().Name);
+
+                // The owned series, tapped in the results, is asked for by its canonical id.
+                var list = OnUI(() => Find<LongListSelector>(page.View).First(l => l.Items.Cast<Video>().Any(v => v.Name == "Harbour Patrol")));
+                BasePage series = Open(() => list.SelectedItem = list.Items.Cast<Video>().First(v => v.Name == "Harbour Patrol"));
+                var tv = (TVDetailsViewModel)series.Service.Result;
+                var episodes = (LongListSelector)series.View.FindName("EpisodesList");
+                Wait(() => tv.IsLoadCompleted && !Main.IsAppBusy && OnUI(() => episodes.Items.Count) > 0);
+                Assert.Equal("Harbour Patrol", OnUI(() => Texts(series.View).First()));
+                Assert.Equal(2, OnUI(() => ((ListBox)series.View.FindName("SeasonsList")).Items.Count));
             }
             finally
             {
-                Main.IsAuthenticated = false;
-                Main.AuthenticatedUser = null;
-                Main.PurchaseHistory = null;
+                Main.LoginCommand.Execute(null);
+                Wait(() => !Main.IsAuthenticated);
             }
         }
 

@@ -191,7 +191,7 @@ namespace XBoxVideo.WP.Views
                         isTermsAcceptedSuccess = true;
 
                         MainViewModel.Instance.AuthenticationHelper.IsTOSTried = true;
-                        MainViewModel.Instance.AuthenticationHelper.LoginAndGetTicket (null);
+                        MainViewModel.Instance.AuthenticationHelper.LoginAndGetTicket (() => PurchaseHistoryHelper.LoadPurchaseHistory());
 
                         CloseDialog();
                     }

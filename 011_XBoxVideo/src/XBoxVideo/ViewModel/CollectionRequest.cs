@@ -4,8 +4,8 @@ using System.Threading.Tasks;
 namespace XBoxVideo.ViewModel
 {
     /// <summary>
-    /// Opens the user's collection on the pivot named by PivotName ("movie" or "tv"); the
-    /// collection view model loads itself from the purchase history.
+    /// Opens the user's collection on the pivot named by PivotName ("movie" or "tv"); loading it
+    /// fills the collection view model from the purchase history (PrepareResult).
     /// </summary>
     public class CollectionRequest : XboxServiceBase
     {
@@ -13,14 +13,18 @@ namespace XBoxVideo.ViewModel
 
         public CollectionRequest()
         {
-            IsLoaded = true;
         }
 
         public CollectionRequest(string id)
             : base(id, false)
         {
             Result = new PurchaseHistoryViewModel { Id = id };
-            IsLoaded = true;
+        }
+
+        protected override void OnLoad()
+        {
+            (Result as PurchaseHistoryViewModel).PrepareResult();
+            base.OnLoad();
         }
 
         protected override void PrepareRequestString()

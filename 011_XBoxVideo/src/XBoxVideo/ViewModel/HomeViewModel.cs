@@ -696,6 +696,7 @@ namespace XBoxVideo.ViewModel
             }
             else
             {
+                MainViewModel.Instance.SetAppBusy("HomePage_Collection", false);
                 //Clear Recently Played Video's
                 if (MainViewModel.Instance.AppSettings.RecentlyPlayedVideo != null && MainViewModel.Instance.AppSettings.RecentlyPlayedVideo.VideoType != VideoType.LocalVideo)
                 {

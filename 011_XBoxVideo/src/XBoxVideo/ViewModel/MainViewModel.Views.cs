@@ -96,7 +96,7 @@ namespace XBoxVideo.ViewModel
                 bool isSeason = video.VideoType == VideoType.VideoMarketplaceSeason;
                 string seriesId = isSeason ? video.ParentId : video.Id;
                 string id = string.Format(ServiceRequestIds.TVDetailsRequest, seriesId);
-                service = ServiceFactory.GetService(id) ?? new TVDetailsRequest(id, video.Name, isSeason ? video.Id : null) { TVSeriesZuneId = seriesId };
+                service = ServiceFactory.GetService(id) ?? new TVDetailsRequest(id, video.Name, isSeason ? video.Id : null) { TVSeriesZuneId = seriesId, IsCanonicalRequest = video.IsCollectionInstance };
             }
 
             AddServiceAndNavigate(service);
@@ -146,7 +146,8 @@ namespace XBoxVideo.ViewModel
         }
 
         /// <summary>
-        /// Opens the collection (purchase history) page on its movies.
+        /// Opens the collection (purchase history) page on its movies, loaded anew each time (the
+        /// page clears its lists when left by back).
         /// </summary>
         public ICommand CollectionCommand
         {
@@ -154,7 +155,7 @@ namespace XBoxVideo.ViewModel
             {
                 return new RelayCommand(() =>
                 {
-                    IServiceRequest service = ServiceFactory.GetService(ServiceRequestIds.CollectionRequest) ?? new CollectionRequest(ServiceRequestIds.CollectionRequest) { PivotName = Constants.CollectionPageMoviePivotName };
+                    IServiceRequest service = new CollectionRequest(ServiceRequestIds.CollectionRequest) { PivotName = Constants.CollectionPageMoviePivotName };
                     AddServiceAndNavigate(service);
                 });
             }
