@@ -19,6 +19,11 @@ namespace GamesHub.View
             // InitializeComponent must run before SetUpApplicationBar, which sets the height of
             // AppBarSpacer from the markup.
             this.InitializeComponent();
+            this.BioPageTitle.Text = Resource.Resource.BioPage_BioPageTitle;
+            this.NameSectionTitle.Text = Resource.Resource.BioPage_NameSectionTitle;
+            this.MottoSectionTitle.Text = Resource.Resource.BioPage_MottoSectionTitle;
+            this.LocationSectionTitle.Text = Resource.Resource.BioPage_LocationSectionTitle;
+            this.BioSectionTitle.Text = Resource.Resource.BioPage_BioSectionTitle;
             this.NeedToSaveViewModel = true;
         }
 

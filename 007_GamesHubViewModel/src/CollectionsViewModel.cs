@@ -260,16 +260,16 @@ namespace GamesHub.ViewModel
 
                     foreach (AppItemData app in tryNowGames)
                     {
-                        FixAppIconUrl(app);
-
-                        XboxCollection.Add(new TryNowItemViewModel(app, RemoveTryNowItemCommand));
-
                         // Stops adding once the list reaches the minimum, so suggestions only top
-                        // up the count.
+                        // up the count (checked before each add: another load may have added since).
                         if (XboxCollection.Count >= GameSuggestionManager.MinimumXboxGames)
                         {
                             break;
                         }
+
+                        FixAppIconUrl(app);
+
+                        XboxCollection.Add(new TryNowItemViewModel(app, RemoveTryNowItemCommand));
                     }
                 }
             }

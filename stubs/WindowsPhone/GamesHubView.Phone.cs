@@ -99,6 +99,9 @@ namespace Microsoft.Phone.Controls
         public static readonly DependencyProperty CommandProperty =
             DependencyProperty.Register("Command", typeof(ICommand), typeof(MenuItem), null);
 
+        public static readonly DependencyProperty CommandParameterProperty =
+            DependencyProperty.Register("CommandParameter", typeof(object), typeof(MenuItem), null);
+
         public event RoutedEventHandler Click;
 
         public object Header
@@ -113,7 +116,31 @@ namespace Microsoft.Phone.Controls
             set { this.SetValue(CommandProperty, value); }
         }
 
-        public object CommandParameter { get; set; }
+        public object CommandParameter
+        {
+            get { return this.GetValue(CommandParameterProperty); }
+            set { this.SetValue(CommandParameterProperty, value); }
+        }
+
+        /// <summary>Host side: taps the entry (raises Click, runs Command, closes its menu).</summary>
+        public void PerformClick()
+        {
+            if (this.Click != null)
+            {
+                this.Click(this, new RoutedEventArgs { OriginalSource = this });
+            }
+
+            if (this.Command != null && this.Command.CanExecute(this.CommandParameter))
+            {
+                this.Command.Execute(this.CommandParameter);
+            }
+
+            ContextMenu menu = this.Parent as ContextMenu;
+            if (menu != null)
+            {
+                menu.IsOpen = false;
+            }
+        }
     }
 
     /// <summary>A long-press menu: IsOpen raises Opened and Closed.</summary>
@@ -152,7 +179,7 @@ namespace Microsoft.Phone.Controls
     public static class ContextMenuService
     {
         public static readonly DependencyProperty ContextMenuProperty =
-            DependencyProperty.RegisterAttached("ContextMenu", typeof(ContextMenu), typeof(ContextMenuService), null);
+            DependencyProperty.RegisterAttached("ContextMenu", typeof(ContextMenu), typeof(ContextMenuService), new PropertyMetadata(null, OnContextMenuChanged));
 
         public static ContextMenu GetContextMenu(DependencyObject element)
         {
@@ -172,6 +199,16 @@ namespace Microsoft.Phone.Controls
             }
 
             element.SetValue(ContextMenuProperty, value);
+        }
+
+        /// <summary>The menu takes its owner's DataContext (and follows it), as on the phone.</summary>
+        private static void OnContextMenuChanged(DependencyObject owner, DependencyPropertyChangedEventArgs e)
+        {
+            ContextMenu menu = e.NewValue as ContextMenu;
+            if (menu != null)
+            {
+                menu.SetBinding(FrameworkElement.DataContextProperty, new System.Windows.Data.Binding("DataContext") { Source = owner });
+            }
         }
     }
 

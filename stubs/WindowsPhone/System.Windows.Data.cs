@@ -1,10 +1,11 @@
 // Stands in for the Windows Phone platform's System.Windows.Data namespace: a binding reads a
 // property path from its source (the element's DataContext unless given; for a DataContext binding,
-// the parent's), follows INotifyPropertyChanged and DataContext changes, and writes back on
-// UpdateSource when TwoWay.
+// the parent's), follows a change anywhere along its path (INotifyPropertyChanged, an element's
+// DataContext), and writes back on UpdateSource when TwoWay.
 namespace System.Windows.Data
 {
     using System;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Globalization;
     using System.Reflection;
@@ -122,7 +123,7 @@ namespace System.Windows.Data
 
         private readonly DependencyProperty targetProperty;
 
-        private INotifyPropertyChanged observed;
+        private readonly List<object> observed = new List<object>();
 
         private bool updating;
 
@@ -273,40 +274,59 @@ namespace System.Windows.Data
             return null;
         }
 
+        /// <summary>Listens to each object along the path (an element's DataContext too), where the path reads it.</summary>
         private void Observe(object source)
         {
-            INotifyPropertyChanged notifying = source as INotifyPropertyChanged;
-            if (object.ReferenceEquals(notifying, this.observed))
+            foreach (object old in this.observed)
             {
-                return;
+                if (old is INotifyPropertyChanged)
+                {
+                    ((INotifyPropertyChanged)old).PropertyChanged -= this.Source_PropertyChanged;
+                }
+                else
+                {
+                    ((FrameworkElement)old).DataContextChanged -= this.OnPathChanged;
+                }
             }
 
-            if (this.observed != null)
+            this.observed.Clear();
+            string[] parts = (this.ParentBinding.Path != null ? this.ParentBinding.Path.Path : string.Empty).Split('.');
+            for (int i = 0; source != null && i < parts.Length && this.ParentBinding.Mode != BindingMode.OneTime; i++)
             {
-                this.observed.PropertyChanged -= this.Source_PropertyChanged;
-            }
+                if (source is INotifyPropertyChanged)
+                {
+                    ((INotifyPropertyChanged)source).PropertyChanged += this.Source_PropertyChanged;
+                    this.observed.Add(source);
+                }
+                else if (source is FrameworkElement && parts[i] == "DataContext")
+                {
+                    ((FrameworkElement)source).DataContextChanged += this.OnPathChanged;
+                    this.observed.Add(source);
+                }
 
-            this.observed = notifying;
-            if (this.observed != null && this.ParentBinding.Mode != BindingMode.OneTime)
-            {
-                this.observed.PropertyChanged += this.Source_PropertyChanged;
+                PropertyInfo property = i < parts.Length - 1 ? source.GetType().GetProperty(parts[i], BindingFlags.Public | BindingFlags.Instance) : null;
+                source = property != null ? property.GetValue(source, null) : null;
             }
         }
 
         private void Source_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             string path = this.ParentBinding.Path != null ? this.ParentBinding.Path.Path : string.Empty;
-            string first = path.Split('.')[0];
-            if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == first)
+            if (string.IsNullOrEmpty(e.PropertyName) || Array.IndexOf(path.Split('.'), e.PropertyName) >= 0)
             {
-                if (this.target.Dispatcher.CheckAccess())
-                {
-                    this.Refresh();
-                }
-                else
-                {
-                    this.target.Dispatcher.BeginInvoke(this.Refresh);
-                }
+                this.OnPathChanged();
+            }
+        }
+
+        private void OnPathChanged()
+        {
+            if (this.target.Dispatcher.CheckAccess())
+            {
+                this.Refresh();
+            }
+            else
+            {
+                this.target.Dispatcher.BeginInvoke(this.Refresh);
             }
         }
     }
@@ -323,6 +343,9 @@ namespace System.Windows
         private Dictionary<DependencyProperty, BindingExpression> bindings;
 
         private bool settingBoundValue;
+
+        /// <summary>Raised when the DataContext this element sees changed (bindings through it follow).</summary>
+        internal event Action DataContextChanged;
 
         public BindingExpression SetBinding(DependencyProperty dp, Binding binding)
         {
@@ -376,6 +399,11 @@ namespace System.Windows
         /// (a child's DataContext binding reads this DataContext again).</summary>
         internal void OnDataContextChanged()
         {
+            if (this.DataContextChanged != null)
+            {
+                this.DataContextChanged();
+            }
+
             if (this.bindings != null)
             {
                 foreach (KeyValuePair<DependencyProperty, BindingExpression> pair in new List<KeyValuePair<DependencyProperty, BindingExpression>>(this.bindings))

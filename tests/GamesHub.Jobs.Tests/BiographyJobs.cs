@@ -1,6 +1,8 @@
 namespace GamesHub.Jobs.Tests
 {
     using System.Threading.Tasks;
+    using GamesHub.Resource;
+    using GamesHub.View;
     using GamesHub.ViewModel;
     using Xunit;
 
@@ -17,14 +19,18 @@ namespace GamesHub.Jobs.Tests
             ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => c.NavigateToProfile());
             await Phone.Until(() => profile.CurrentGamer?.GamerTag == "GamesHubPlayer", "the profile is loaded");
 
-            BiographyPageViewModel own = await Phone.Open<BiographyPageViewModel>(c => profile.NavigateToBiography.Execute(null));
-            await Phone.Until(() => own.Motto == "Always one more level", "the own motto is shown");
-            await Phone.OnUI(() => Assert.Equal("Racing games by day, puzzles by night.", own.Bio));
+            PageBase own = await Phone.Open(() => profile.NavigateToBiography.Execute(null));
+            await Phone.Until(() => ProfileJobs.Texts(own, "MottoSectionContent")[0] == "Always one more level", "the own motto is shown");
+            await Phone.OnUI(() =>
+            {
+                Assert.Equal(new[] { "GamesHubPlayer", "Racing games by day, puzzles by night." }, ProfileJobs.Texts(own, "BiographyPageGamerTag", "BioSectionContent"));
+                Assert.Equal(new[] { Resource.BioPage_BioPageTitle, Resource.BioPage_NameSectionTitle, Resource.BioPage_MottoSectionTitle, Resource.BioPage_LocationSectionTitle, Resource.BioPage_BioSectionTitle }, ProfileJobs.Texts(own, "BioPageTitle", "NameSectionTitle", "MottoSectionTitle", "LocationSectionTitle", "BioSectionTitle"));
+            });
 
             await Phone.Open(() => Phone.Conductor.GoBack());
-            BiographyPageViewModel friend = await Phone.Open<BiographyPageViewModel>(c => c.NavigateToBiographyDetails("Coral Queen"));
-            await Phone.Until(() => friend.Bio == "Collector of rare achievements.", "the friend's biography is shown");
-            await Phone.OnUI(() => Assert.Equal("Lisbon", friend.Location));
+            PageBase friend = await Phone.Open(() => Phone.Conductor.NavigateToBiographyDetails("Coral Queen"));
+            await Phone.Until(() => ProfileJobs.Texts(friend, "BioSectionContent")[0] == "Collector of rare achievements.", "the friend's biography is shown");
+            await Phone.OnUI(() => Assert.Equal("Lisbon", ProfileJobs.Texts(friend, "LocationSectionContent")[0]));
         }
 
         [Fact]

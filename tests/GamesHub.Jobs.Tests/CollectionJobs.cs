@@ -1,9 +1,15 @@
 namespace GamesHub.Jobs.Tests
 {
     using System;
+    using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Media;
+    using GamesHub.View;
     using GamesHub.ViewModel;
+    using Microsoft.Phone.Controls;
     using Xunit;
     using Launcher = Windows.System.Launcher;
 
@@ -25,8 +31,8 @@ namespace GamesHub.Jobs.Tests
             {
                 Assert.Contains(collections.GameCollection, i => i.Name == "Solitaire Tour");
                 IAppItemViewModel game = collections.XboxCollection.Single(i => i.Name == "Rally Sprint");
-                game.LaunchApp.Execute(null);
-                game.ContextualCommand.Command.Execute(null);
+                Phone.TapItem((PageBase)App.RootFrame.Content, "LayoutRoot", game);
+                Assert.Equal(game.ContextualCommand.Description, TapMenuEntry(game));
             });
 
             await Phone.Until(() => Phone.Launches.All.Any(l => l.Contains("2c4d8a10-6e3b-4f7a-8b2d-9e0f1a3c5b02")), "the game is launched");
@@ -43,15 +49,41 @@ namespace GamesHub.Jobs.Tests
             await Phone.OnUI(() =>
             {
                 TryNowItemViewModel suggestion = collections.XboxCollection.OfType<TryNowItemViewModel>().Single(i => i.Name == "Castle Defenders");
-                suggestion.LaunchApp.Execute(null);
-                suggestion.ContextualCommand.Command.Execute(suggestion);
+                Phone.TapItem((PageBase)App.RootFrame.Content, "LayoutRoot", suggestion);
+                TapMenuEntry(suggestion);
                 Assert.DoesNotContain(suggestion, collections.XboxCollection);
             });
             await Phone.Until(() => Launcher.LaunchedUris.Contains(new Uri("ms-windows-store://navigate/?appid=9a1e5f37-0b8c-4e2d-a6f4-7c3d2b1e0f03")), "its store page is opened");
 
-            await Phone.OnUI(() => main.Refresh(null, null));
+            // Two hub loads at once top the list up to its minimum (one less after the hide), no further.
+            await Phone.OnUI(() =>
+            {
+                main.Refresh(null, null);
+                main.Refresh(null, null);
+            });
+            await Task.Delay(500);
             await Phone.Until(() => collections.XboxCollection.OfType<TryNowItemViewModel>().Any(), "the suggestions are back after the refresh");
-            await Phone.OnUI(() => Assert.DoesNotContain(collections.XboxCollection, i => i.Name == "Castle Defenders"));
+            await Phone.OnUI(() =>
+            {
+                Assert.DoesNotContain(collections.XboxCollection, i => i.Name == "Castle Defenders");
+                Assert.Equal(3, collections.XboxCollection.Count);
+            });
+        }
+
+        /// <summary>Opens, as a long press does, the menu of the item on the hub and taps its entry; returns the entry's text.</summary>
+        private static string TapMenuEntry(object item)
+        {
+            Button owner = Tree((DependencyObject)App.RootFrame.Content).OfType<Button>().Single(b => b.DataContext == item);
+            ContextMenu menu = ContextMenuService.GetContextMenu(owner);
+            menu.IsOpen = true;
+            MenuItem entry = Assert.IsType<MenuItem>(Assert.Single(menu.Items));
+            entry.PerformClick();
+            return (string)entry.Header;
+        }
+
+        private static IEnumerable<DependencyObject> Tree(DependencyObject parent)
+        {
+            return Enumerable.Range(0, VisualTreeHelper.GetChildrenCount(parent)).Select(i => VisualTreeHelper.GetChild(parent, i)).SelectMany(c => Tree(c).Prepend(c));
         }
     }
 }

@@ -3,6 +3,7 @@ namespace GamesHub.Jobs.Tests
     using System.Linq;
     using System.Numerics;
     using System.Threading.Tasks;
+    using System.Windows.Controls;
     using GamesHub.Contracts;
     using GamesHub.View;
     using GamesHub.ViewModel;
@@ -82,10 +83,18 @@ namespace GamesHub.Jobs.Tests
             PageBase achievements = await Phone.Open(() => games.NavigateToGameAchievements.Execute(game.GameInfo));
             var page = await Phone.OnUI(() => Assert.IsType<GameAchievementsPageViewModel>(achievements.DataContext));
             await Phone.Until(() => page.Achievements.Count == 5, "the game's achievements are shown");
+            await Phone.OnUI(() => Assert.Equal(new[] { "Sky Foundry", "25 of 100", "2 of 5" }, Texts(achievements, "GameTitle", "GamerScoreRatio", "AchievementsRatio")));
             ExtendedGameAchievementsViewModel rookie = await Phone.OnUI(() => page.Achievements.Single(a => a.Name == "Sky Foundry Rookie"));
 
-            ExtendedGameAchievementsViewModel detail = await Phone.Open<ExtendedGameAchievementsViewModel>(c => Phone.TapItem(achievements, "GameAchievementList", rookie));
-            await Phone.OnUI(() => Assert.Equal("Collect stage 1 in Sky Foundry.", detail.Description));
+            PageBase detail = await Phone.Open(() => Phone.TapItem(achievements, "GameAchievementList", rookie));
+            string unlocked = string.Format(GamesHub.Resource.Resource.AchievementDetail_UnlockDate, new System.DateTime(2013, 9, 16).ToShortDateString());
+            await Phone.OnUI(() => Assert.Equal(new[] { "Sky Foundry", "Sky Foundry Rookie", unlocked, "10", "Collect stage 1 in Sky Foundry." }, Texts(detail, "GameTitle", "AchievementName", "UnlockedDate", "GamerScoreEarned", "Description")));
+        }
+
+        /// <summary>What the page's named texts show (on the UI thread).</summary>
+        internal static string[] Texts(PageBase page, params string[] names)
+        {
+            return names.Select(n => ((TextBlock)page.FindName(n)).Text).ToArray();
         }
     }
 }

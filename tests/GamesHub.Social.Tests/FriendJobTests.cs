@@ -82,7 +82,8 @@ namespace GamesHub.Social.Tests
                 Assert.Equal("Little Comet", Assert.Single(friends.PendingFriendProfiles).ProfileEx.GamerTag);
             });
 
-            var profile = await Phone.Open<YouProfilePageViewModel>(c => friends.NavigateToFriendProfile.Execute(friends.OfflineFriendProfiles.Concat(friends.OnlineFriendProfiles).First(f => f.ProfileEx.GamerTag == "Turbo Otter").ProfileEx));
+            FriendsSummaryPage page = await Hub.Shown<FriendsSummaryPage>();
+            var profile = await Phone.Open<YouProfilePageViewModel>(c => Phone.TapItem(page, "LayoutRoot", friends.OfflineFriendProfiles.Concat(friends.OnlineFriendProfiles).First(f => f.ProfileEx.GamerTag == "Turbo Otter")));
             Assert.Equal("Turbo Otter", profile.YouGamerTag);
         }
 
