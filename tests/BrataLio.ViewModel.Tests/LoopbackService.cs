@@ -6,10 +6,8 @@ namespace BrataLio.ViewModel.Tests
     using System.Collections.Generic;
     using System.IO;
     using System.Net;
-    using System.Net.Sockets;
-    using System.Text;
     using System.Threading;
-    using System.Threading.Tasks;
+    using TestHost;
     using XBoxVideo.ViewModel;
     using Xunit;
 
@@ -18,22 +16,12 @@ namespace BrataLio.ViewModel.Tests
     /// and answers with what the test's responder returns (status, body). The app's
     /// MainViewModel is made once, over a fresh data folder.
     /// </summary>
-    public sealed class LoopbackService : IDisposable
+    public sealed class LoopbackService : LoopbackServer
     {
-        private readonly HttpListener listener = new HttpListener();
         private readonly List<HttpListenerRequest> requests = new List<HttpListenerRequest>();
 
         public LoopbackService()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            this.Root = "http://127.0.0.1:" + port;
-            this.listener.Prefixes.Add(this.Root + "/");
-            this.listener.Start();
-            Task.Run(this.Serve);
-
             Environment.SetEnvironmentVariable("SERVICE_ROOT", this.Root);
             Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(Path.GetTempPath(), "BrataLioTests_" + Guid.NewGuid().ToString("N")));
             if (MainViewModel.Instance == null)
@@ -43,8 +31,6 @@ namespace BrataLio.ViewModel.Tests
 
             MainViewModel.Instance.IsInternetAvailable = true;
         }
-
-        public string Root { get; private set; }
 
         /// <summary>Answers a request's path and query with (status, body).</summary>
         public Func<string, Tuple<int, string>> Responder { get; set; }
@@ -66,36 +52,16 @@ namespace BrataLio.ViewModel.Tests
             Assert.True(finished.Wait(TimeSpan.FromSeconds(10)), "DownloadFinished was not raised");
         }
 
-        public void Dispose()
+        protected override string Respond(HttpListenerRequest request, HttpListenerResponse response)
         {
-            this.listener.Close();
-        }
-
-        private async Task Serve()
-        {
-            while (this.listener.IsListening)
+            lock (this.requests)
             {
-                HttpListenerContext context;
-                try
-                {
-                    context = await this.listener.GetContextAsync();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-
-                lock (this.requests)
-                {
-                    this.requests.Add(context.Request);
-                }
-
-                Tuple<int, string> answer = this.Responder(context.Request.Url.PathAndQuery);
-                byte[] body = Encoding.UTF8.GetBytes(answer.Item2);
-                context.Response.StatusCode = answer.Item1;
-                context.Response.OutputStream.Write(body, 0, body.Length);
-                context.Response.Close();
+                this.requests.Add(request);
             }
+
+            Tuple<int, string> answer = this.Responder(request.Url.PathAndQuery);
+            response.StatusCode = answer.Item1;
+            return answer.Item2;
         }
     }
 }

@@ -6,14 +6,10 @@ using Xunit;
 namespace TestHost
 {
     using System;
-    using System.Collections.Generic;
-    using System.Diagnostics;
     using System.IO;
     using System.IO.IsolatedStorage;
     using System.Net.Http;
-    using System.Threading;
     using System.Threading.Tasks;
-    using System.Windows;
     using GamesHub;
     using GamesHub.Contracts;
     using GamesHub.Model;
@@ -33,18 +29,6 @@ namespace TestHost
     /// </summary>
     internal static partial class Phone
     {
-        public const string SignInState = "GAMESHUB_SIGNIN_STATE";
-
-        static Phone()
-        {
-            Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(Path.GetTempPath(), "JobsTests-" + Guid.NewGuid().ToString("N")));
-            Environment.SetEnvironmentVariable(ServiceInvoker.ServiceRootVariable, StandInServer.Start(0));
-            Trace.Listeners.Add(Launches);
-        }
-
-        /// <summary>Gets the package launches the installed-packages stand-in writes to the trace.</summary>
-        public static LaunchListener Launches { get; } = new LaunchListener();
-
         public static IConductor Conductor => Container.Instance.Conductor();
 
         /// <summary>
@@ -122,6 +106,11 @@ namespace TestHost
             {
                 return false;
             }
+        }
+
+        static partial void StartServer()
+        {
+            Environment.SetEnvironmentVariable(ServiceInvoker.ServiceRootVariable, StandInServer.Start(0));
         }
 
         /// <summary>Asks the stand-in server, as the signed-in gamer, what it now holds at /host/path.</summary>

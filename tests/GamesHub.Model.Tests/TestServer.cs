@@ -5,33 +5,14 @@ namespace GamesHub.Model.Tests
     using System.Collections.Generic;
     using System.IO;
     using System.Net;
-    using System.Net.Sockets;
-    using System.Text;
-    using System.Threading.Tasks;
 
     /// <summary>
     /// A loopback HTTP server answering "METHOD host/path" (query left out) with a fixed reply, and
     /// keeping the requests it received, so the model's requests can be checked.
     /// </summary>
-    internal sealed class TestServer : IDisposable
+    internal sealed class TestServer : LoopbackServer
     {
-        private readonly HttpListener listener = new HttpListener();
         private readonly ConcurrentDictionary<string, Reply> replies = new ConcurrentDictionary<string, Reply>();
-
-        public TestServer()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-
-            this.Root = "http://127.0.0.1:" + port;
-            this.listener.Prefixes.Add(this.Root + "/");
-            this.listener.Start();
-            Task.Run(this.Serve);
-        }
-
-        public string Root { get; }
 
         public ConcurrentQueue<Received> Requests { get; } = new ConcurrentQueue<Received>();
 
@@ -40,44 +21,27 @@ namespace GamesHub.Model.Tests
             this.replies[method + " " + hostAndPath] = new Reply { Body = body, Status = status, ContentType = contentType };
         }
 
-        public void Dispose() => this.listener.Close();
-
-        private async Task Serve()
+        protected override string Respond(HttpListenerRequest request, HttpListenerResponse response)
         {
-            while (this.listener.IsListening)
+            string body = new StreamReader(request.InputStream).ReadToEnd();
+            string path = request.Url.AbsolutePath.TrimStart('/');
+            var received = new Received { Method = request.HttpMethod, Path = path, Query = request.Url.Query, Body = body, Headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) };
+            foreach (string name in request.Headers.AllKeys)
             {
-                HttpListenerContext context;
-                try
-                {
-                    context = await this.listener.GetContextAsync();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-
-                string body = new StreamReader(context.Request.InputStream).ReadToEnd();
-                string path = context.Request.Url.AbsolutePath.TrimStart('/');
-                var received = new Received { Method = context.Request.HttpMethod, Path = path, Query = context.Request.Url.Query, Body = body, Headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) };
-                foreach (string name in context.Request.Headers.AllKeys)
-                {
-                    received.Headers[name] = context.Request.Headers[name];
-                }
-
-                this.Requests.Enqueue(received);
-
-                Reply reply;
-                if (!this.replies.TryGetValue(received.Method + " " + path, out reply))
-                {
-                    reply = new Reply { Status = 404, Body = string.Empty, ContentType = "text/plain" };
-                }
-
-                byte[] bytes = Encoding.UTF8.GetBytes(reply.Body);
-                context.Response.StatusCode = reply.Status;
-                context.Response.ContentType = reply.ContentType;
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
+                received.Headers[name] = request.Headers[name];
             }
+
+            this.Requests.Enqueue(received);
+
+            Reply reply;
+            if (!this.replies.TryGetValue(received.Method + " " + path, out reply))
+            {
+                reply = new Reply { Status = 404, Body = string.Empty, ContentType = "text/plain" };
+            }
+
+            response.StatusCode = reply.Status;
+            response.ContentType = reply.ContentType;
+            return reply.Body;
         }
 
         internal sealed class Received

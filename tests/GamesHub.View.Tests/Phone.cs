@@ -4,16 +4,13 @@ namespace TestHost
     using System.IO;
     using System.Net;
     using System.Net.Sockets;
-    using System.Threading;
     using System.Threading.Tasks;
-    using System.Windows;
     using GamesHub.Contracts;
     using GamesHub.Model;
     using GamesHub.Shell;
     using GamesHub.View;
     using GamesHub.ViewModel;
     using Microsoft.Phone.Controls;
-    using Microsoft.Phone.Shell;
     using Toolkit;
     using Toolkit.Common;
     using Xunit;
@@ -26,14 +23,14 @@ namespace TestHost
     /// </summary>
     internal static partial class Phone
     {
-        public static PhoneApplicationFrame Frame { get; private set; }
+        public static PhoneApplicationFrame Frame => Shell.RootFrame;
 
-        public static IConductor Conductor { get; private set; }
+        public static IConductor Conductor => Container.Instance.Resolve<IConductor>();
 
         public static async Task Start()
         {
             Environment.SetEnvironmentVariable("WP_DATA_DIR", Path.Combine(Path.GetTempPath(), "ViewTests-" + Guid.NewGuid().ToString("N")));
-            Environment.SetEnvironmentVariable("GAMESHUB_SIGNIN_STATE", "SignedIn");
+            Environment.SetEnvironmentVariable(SignInState, "SignedIn");
             var closed = new TcpListener(IPAddress.Loopback, 0);
             closed.Start();
             Environment.SetEnvironmentVariable(ServiceInvoker.ServiceRootVariable, "http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port);
@@ -41,58 +38,29 @@ namespace TestHost
 
             IContainer container = Container.Instance;
             container.UnregisterAll();
-            var threads = new ThreadManager();
-            var models = new ModelManagerService();
-            var tokens = new TokenManager();
-            var launcher = new Launcher();
-            var boxes = new MessageBoxManager();
-            var accounts = new AccountStatusManager();
             var network = new NetworkConnectionUtility();
             var invoker = new ServiceInvoker();
             var services = new XboxLiveServiceManager();
-            var initialization = new InitializationManager();
             var localization = new LocalizationService();
-            container.Register<IThreadManager>(() => threads);
-            container.Register<IIsolatedStorageManager>(() => new IsolatedStorageManager());
-            container.Register<ICacheManager>(() => new StubCacheManager());
-            container.Register<IModelManagerService>(() => models);
-            container.Register<ICurrentGamer>(() => models.ProfileManager);
-            container.Register<ITokenManager>(() => tokens);
-            container.Register<ILauncher>(() => launcher);
-            container.Register<IMessageBoxManager>(() => boxes);
-            container.Register<IAccountStatusManager>(() => accounts);
             container.Register<INetworkConnectionUtility>(() => network);
             container.Register<IServiceInvoker>(() => invoker);
             container.Register<IXboxLiveServiceManager>(() => services);
-            container.Register<IInitializationManager>(() => initialization);
             container.Register<ILocalizationService>(() => localization);
-            container.Register<IAppInfo>(() => new AppInfoDouble());
+            await RegisterShell(container);
 
             await OnUI(() =>
             {
-                var app = new TestApplication();
-                new PhoneApplicationService();
-                var shell = new Toolkit.Shell(new ShellComponents(), app);
-                var navigation = new NavigationManager(shell.RootFrame, new PagePersistenceManager(new Type[0]), false);
-                var conductor = new GamesHub.Shell.Conductor(navigation);
-                var indicator = new NetworkStatusIndicatorManager();
+                var shell = Shell;
                 var interrupts = new UiInterruptService();
-                container.Register<IShell>(() => shell);
                 container.Register<IShellCommon>(() => shell);
-                container.Register<INavigationManager>(() => navigation);
-                container.Register<IConductor>(() => conductor);
-                container.Register<INetworkStatusIndicator>(() => indicator);
                 container.Register<IUiInterruptService>(() => interrupts);
-                shell.RootFrame.Navigated += (sender, e) => app.RootVisual = shell.RootFrame;
                 Watch(shell.RootFrame);
-                Frame = shell.RootFrame;
-                Conductor = conductor;
                 AccelerometerManager.Initialize();
-                models.ProfileManager.Initialize();
-                initialization.InitializeSystems();
+                container.Resolve<IModelManagerService>().ProfileManager.Initialize();
+                Initialization.InitializeSystems();
             });
             await Navigate(() => Frame.Navigate(PageUri.Main));
-            await Within(initialization.GameFoundationReady);
+            await Within(Initialization.GameFoundationReady);
         }
 
         /// <summary>

@@ -36,56 +36,7 @@ namespace Toolkit.Tests
 {
     using System;
     using System.Runtime.Serialization;
-    using System.Windows;
-    using Microsoft.Phone.Controls;
     using Toolkit.Common;
-
-    /// <summary>
-    /// A page that keeps its context, as the app's page base does.
-    /// </summary>
-    public class TestPage : PhoneApplicationPage, IApplicationPage
-    {
-        private IApplicationPageContext context = PageContext.Empty;
-
-        public TestPage()
-        {
-            Application.LoadComponent(this, new Uri("/Toolkit.Tests;component/TestPage.xaml", UriKind.Relative));
-        }
-
-        public bool NeedToSaveViewModel => true;
-
-        public bool AllowMultipleInstances => true;
-
-        public bool Persistent => false;
-
-        public bool RemoveFromNavigationStack => false;
-
-        public IApplicationPageContext Context
-        {
-            get { return this.context; }
-            set { this.context = value; this.DataContext = value.DataContext; }
-        }
-
-        public bool IsAppBarVisible => false;
-
-        public bool IsUtilityBarVisible => true;
-
-        public bool IsNavigateBackButtonVisible => true;
-
-        public bool IsSystemTrayVisible => true;
-
-        public bool IsAppBarMinimizable => false;
-
-        public bool HandleWebViewObscured => false;
-
-        public void PageNavigatedFrom(ShellNavigationEventArgs navigationArgs)
-        {
-        }
-
-        public void PageNavigatedTo(ShellNavigationEventArgs navigationArgs)
-        {
-        }
-    }
 
     [DataContract(Namespace = "")]
     public class NoteViewModel : ViewModelBase
