@@ -84,6 +84,15 @@ namespace System.Windows
         public event RoutedEventHandler GotFocus;
 
         public Size RenderSize { get; internal set; }
+
+        /// <summary>Host side: a finger taps the element (raises Tap).</summary>
+        public void PerformTap()
+        {
+            if (this.Tap != null)
+            {
+                this.Tap(this, new System.Windows.Input.GestureEventArgs());
+            }
+        }
     }
 
     /// <summary>

@@ -4,6 +4,7 @@ namespace XBoxVideo.Account.Tests
     using System.Linq;
     using DaldaVan.WP.Views;
     using Microsoft.Phone.Controls;
+    using ServiceStandIn;
     using XBoxVideo.Views;
     using XBoxVideo.ViewModel;
     using XBoxVideo.WP.Views;
@@ -40,6 +41,9 @@ namespace XBoxVideo.Account.Tests
                 Shows<PurchasePage>();
             });
             Assert.False(details.IsPurchased);
+
+            // The tap is reported as an action of the page it was made on.
+            Wait(() => StandInServer.TelemetryEvents().Any(e => e.Contains("PageAction") && e.Contains("PageName:MovieDetails")));
         }
 
         [Fact]

@@ -7,6 +7,7 @@ namespace XBoxVideo.Account.Tests
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
     using XBoxVideo.Views;
+    using XBoxVideo.WP.Views;
     using Xunit;
     using static XBoxVideo.Tests.VideoApp;
 
@@ -84,10 +85,10 @@ namespace XBoxVideo.Account.Tests
             // Nothing priced is owned: the free episode's series, and the free short once a test has ordered it.
             var owned = Main.PurchaseHistory.Where(p => p.MediaType == VideoType.VideoMarketplaceMovie).Select(p => p.DisplayName).Append("Harbour Patrol").OrderBy(n => n).ToList();
             Assert.Subset(new HashSet<string> { "Harbour Lights (Short)", "Harbour Patrol" }, new HashSet<string>(owned));
-            BackHome();
             for (int i = 0; i < 2; i++)
             {
-                BasePage page = Open(() => Main.CollectionCommand.Execute(null));
+                HomePage home = BackHome();
+                BasePage page = Open(() => Tap(home, "CollectionButton"));
                 Wait(() => OnUI(() => Shown(page.View).Count) == owned.Count);
                 Assert.Equal(owned, OnUI(() => Shown(page.View).OrderBy(n => n)));
                 BackHome();

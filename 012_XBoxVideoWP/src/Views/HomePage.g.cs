@@ -11,6 +11,10 @@ namespace XBoxVideo.WP.Views {
         
         internal System.Windows.Controls.ScrollViewer HomeCollectionScrollViewer;
         
+        internal System.Windows.Controls.Button SignInButton;
+        
+        internal System.Windows.Controls.Button CollectionButton;
+        
         internal System.Windows.Controls.ListBox PersonalVideolist;
         
         internal System.Windows.Controls.Button TVStoreButton;
@@ -42,6 +46,8 @@ namespace XBoxVideo.WP.Views {
             this.appBar = ((Microsoft.Phone.Shell.ApplicationBar)(this.FindName("appBar")));
             this.MainPano = ((Microsoft.Phone.Controls.Panorama)(this.FindName("MainPano")));
             this.HomeCollectionScrollViewer = ((System.Windows.Controls.ScrollViewer)(this.FindName("HomeCollectionScrollViewer")));
+            this.SignInButton = ((System.Windows.Controls.Button)(this.FindName("SignInButton")));
+            this.CollectionButton = ((System.Windows.Controls.Button)(this.FindName("CollectionButton")));
             this.PersonalVideolist = ((System.Windows.Controls.ListBox)(this.FindName("PersonalVideolist")));
             this.TVStoreButton = ((System.Windows.Controls.Button)(this.FindName("TVStoreButton")));
             this.MovieStoreButton = ((System.Windows.Controls.Button)(this.FindName("MovieStoreButton")));

@@ -303,6 +303,11 @@ namespace XBoxVideo.WP.Views
             MainViewModel.Instance.RedeemCodeCommand.Execute(null);
         }
 
+        private void CollectionButton_Click(object sender, RoutedEventArgs e)
+        {
+            MainViewModel.Instance.CollectionCommand.Execute(null);
+        }
+
         private void TVStoreButton_Click(object sender, RoutedEventArgs e)
         {
             MainViewModel.Instance.TVStoreCommand.Execute(null);
