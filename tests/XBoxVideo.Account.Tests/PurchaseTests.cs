@@ -23,7 +23,8 @@ namespace XBoxVideo.Account.Tests
         [InlineData(PurchaseAction.Rent)]
         public void BuyOrRent_ThePurchasePageEndsUnpaid_AndTheMovieStaysUnowned(PurchaseAction action)
         {
-            SignIn();
+            // Signed out, the tap signs in first; the purchase goes on once the history is in.
+            SignOut();
             HomePage home = BackHome();
             Open(() => TapVideo(home, "Iron Meadow"));
             var details = (MovieDetailsViewModel)Shows<MovieDetailsPage>().DataContext;

@@ -668,7 +668,7 @@ namespace XBoxVideo.WP.Views
                     // order opens.
                     if (this.dataContext.IsFreePrePurchased && this.dataContext.FreePurchaseOfferId != null)
                     {
-                        PurchaseHelper.PurchaseFreeVideo(this.dataContext.FreePurchaseOfferId, this.dataContext.FreePurchaseSignedOffer, this.FreeVideoOrdered);
+                        PurchaseHelper.PurchaseFreeVideo(this.dataContext.FreePurchaseOfferId, this.dataContext.FreePurchaseSignedOffer, UIHelper.FreeVideoOrdered);
                     }
                     else if (purchaseOptionsInstance.BuyOffer != null)
                     {
@@ -688,28 +688,10 @@ namespace XBoxVideo.WP.Views
             else
             {
                 // Buy stays disabled until the user comes back. OnBackNavigation and Loaded enable
-                // it again.
-                MainViewModel.Instance.AuthenticationHelper.LoginAndGetTicket();
+                // it again. The sign-in loads the history, as the sign-in button's does.
+                MainViewModel.Instance.AuthenticationHelper.LoginAndGetTicket(() => PurchaseHistoryHelper.LoadPurchaseHistory());
                 this.dataContext.IsBuyEnabled = false;
             }
-        }
-
-        /// <summary>
-        /// A free order has ended: the overlay it opened closes, and a refused order says so. An
-        /// ordered episode shows as owned once PurchaseHistoryHelper_DownloadCompleted has run.
-        /// </summary>
-        /// <param name="isOrdered">whether the service took the order</param>
-        /// <param name="answer">the service's answer, or its error</param>
-        private void FreeVideoOrdered(bool isOrdered, string answer)
-        {
-            MainViewModel.Instance.Dispatcher.BeginInvoke(() =>
-            {
-                MainViewModel.Instance.IsOverlayOpen = false;
-                if (!isOrdered)
-                {
-                    ExceptionHandler.HandleError_DefaultErrorMessageEnabled(answer);
-                }
-            });
         }
 
         /// <summary>

@@ -1084,7 +1084,7 @@ namespace XBoxVideo.WP.Views
                             // opens.
                             if (dataContext.IsFreePrePurchased && dataContext.FreePurchaseOfferId != null)
                             {
-                                PurchaseHelper.PurchaseFreeVideo(dataContext.FreePurchaseOfferId, dataContext.FreePurchaseSignedOffer, this.FreeVideoOrdered);
+                                PurchaseHelper.PurchaseFreeVideo(dataContext.FreePurchaseOfferId, dataContext.FreePurchaseSignedOffer, UIHelper.FreeVideoOrdered);
                             }
                             else if (purchaseOptionsViewModel.BuyOffer != null)
                             {
@@ -1120,28 +1120,11 @@ namespace XBoxVideo.WP.Views
             {
                 // Rent and Buy stay disabled until ResetPurchaseButtonState runs, after history
                 // download or on back navigation, so a second tap cannot start another sign-in.
-                MainViewModel.Instance.AuthenticationHelper.LoginAndGetTicket();
+                // The sign-in loads the history, as the sign-in button's does.
+                MainViewModel.Instance.AuthenticationHelper.LoginAndGetTicket(() => PurchaseHistoryHelper.LoadPurchaseHistory());
                 RentButton.IsEnabled = false;
                 BuyButton.IsEnabled = false;
             }
-        }
-
-        /// <summary>
-        /// A free order has ended: the overlay it opened closes, and a refused order says so. An
-        /// ordered title shows as owned once PurchaseHistoryHelper_DownloadCompleted has run.
-        /// </summary>
-        /// <param name="isOrdered">whether the service took the order</param>
-        /// <param name="answer">the service's answer, or its error</param>
-        private void FreeVideoOrdered(bool isOrdered, string answer)
-        {
-            MainViewModel.Instance.Dispatcher.BeginInvoke(() =>
-            {
-                MainViewModel.Instance.IsOverlayOpen = false;
-                if (!isOrdered)
-                {
-                    ExceptionHandler.HandleError_DefaultErrorMessageEnabled(answer);
-                }
-            });
         }
 
         /// <summary>

@@ -208,6 +208,25 @@ namespace XBoxVideo.UI.Helper
         }
 
         /// <summary>
+        /// A free order from a details page has ended: the overlay it opened closes, and a refused
+        /// order says so. An ordered title shows as owned once the page's
+        /// PurchaseHistoryHelper_DownloadCompleted has run.
+        /// </summary>
+        /// <param name="isOrdered">whether the service took the order</param>
+        /// <param name="answer">the service's answer, or its error</param>
+        public static void FreeVideoOrdered(bool isOrdered, string answer)
+        {
+            MainViewModel.Instance.Dispatcher.BeginInvoke(() =>
+            {
+                MainViewModel.Instance.IsOverlayOpen = false;
+                if (!isOrdered)
+                {
+                    ExceptionHandler.HandleError_DefaultErrorMessageEnabled(answer);
+                }
+            });
+        }
+
+        /// <summary>
         /// When online, callback runs at once. When offline, a Retry/Close box is shown. Retry
         /// checks again and runs callback if the network is back.
         /// </summary>
