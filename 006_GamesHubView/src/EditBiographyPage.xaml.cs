@@ -20,6 +20,15 @@ namespace GamesHub.View
             : base(false, false)
         {
             InitializeComponent();
+            this.EditBioPageTitle.Text = Resource.Resource.EditBiographyPage_EditBiographyPageTitle;
+            this.NameSectionTitle.Text = Resource.Resource.BioPage_NameSectionTitle;
+            this.MottoSectionTitle.Text = Resource.Resource.BioPage_MottoSectionTitle;
+            this.LocationSectionTitle.Text = Resource.Resource.BioPage_LocationSectionTitle;
+            this.BioSectionTitle.Text = Resource.Resource.BioPage_BioSectionTitle;
+            this.ChangeGamertagSectionTitle.Text = Resource.Resource.EditBiographyPage_ChangeGamertagSectionTitle;
+            this.MicrosoftAccountSectionTitle.Text = Resource.Resource.EditBiographyPage_MicrosoftAccountSectionTitle;
+            this.MicrosoftAccountSectionDescription.Text = Resource.Resource.EditBiographyPage_MicrosoftAccountDescription;
+            this.PrivacySettingsSectionTitle.Text = Resource.Resource.EditBiographyPage_PrivacySettingsSectionTitle;
             this.NeedToSaveViewModel = true;
         }
 

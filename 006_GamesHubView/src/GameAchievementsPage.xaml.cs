@@ -16,6 +16,8 @@ namespace GamesHub.View
             : base(false, false)
         {
             InitializeComponent();
+            this.GameAchievementsPageTitle.Text = GamesHub.Resource.Resource.GameAchievementsPage_PageTitle;
+            this.NoAchievementsText.Text = GamesHub.Resource.Resource.AchievementsList_NoAchievements;
             this.NeedToSaveViewModel = true;
         }
 

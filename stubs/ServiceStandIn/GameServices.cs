@@ -607,7 +607,7 @@ namespace ServiceStandIn
                 return Error(400, InvalidArgument);
             }
 
-            var limits = new Dictionary<ProfileProperty, int> { { ProfileProperty.UniqueModernGamertag, 15 }, { ProfileProperty.MottoModerated, 21 }, { ProfileProperty.Location, 40 }, { ProfileProperty.Bio, 499 } };
+            var limits = new Dictionary<ProfileProperty, int> { { ProfileProperty.UniqueModernGamertag, 129 }, { ProfileProperty.MottoModerated, 21 }, { ProfileProperty.Location, 40 }, { ProfileProperty.Bio, 499 } };
             foreach (var property in update.ProfileProperties)
             {
                 var text = property.Value == null ? string.Empty : property.Value.ToString();

@@ -1,6 +1,7 @@
 namespace GamesHub.Jobs.Tests
 {
     using System.Threading.Tasks;
+    using System.Windows.Controls;
     using GamesHub.Resource;
     using GamesHub.View;
     using GamesHub.ViewModel;
@@ -40,10 +41,14 @@ namespace GamesHub.Jobs.Tests
             BiographyPageViewModel biography = await Phone.Open<BiographyPageViewModel>(c => c.NavigateToBiographyDetails("GamesHubPlayer"));
             await Phone.Until(() => biography.Location == "Seattle", "the biography is shown");
 
-            EditBiographyPageViewModel edit = await Phone.Open<EditBiographyPageViewModel>(c => BiographyPageViewModel.NavigateToEditBiographyPage());
+            PageBase page = await Phone.Open(() => BiographyPageViewModel.NavigateToEditBiographyPage());
+            EditBiographyPageViewModel edit = await Phone.OnUI(() => Assert.IsType<EditBiographyPageViewModel>(page.DataContext));
             await Phone.Until(() => edit.Location == "Seattle", "the profile is ready to edit");
             await Phone.OnUI(() =>
             {
+                // A 22-character name typed in the page's box is counted against the app's limit.
+                ((TextBox)page.FindName("NameSectionContent")).Text = "Harbour Lights Captain";
+                Assert.Equal("22/129", ProfileJobs.Texts(page, "NameSectionCharacterCount")[0]);
                 edit.Motto = "Speed first";
                 edit.Location = "Tacoma";
                 Assert.True(edit.SaveEnabled);
@@ -53,6 +58,7 @@ namespace GamesHub.Jobs.Tests
             // Saving goes back to the biography, which shows what the service now holds.
             await Phone.Until(() => App.RootFrame.Content is GamesHub.View.BiographyPage, "the page goes back");
             await Phone.Until(() => biography.Motto == "Speed first" && biography.Location == "Tacoma", "the saved profile is shown");
+            await Phone.OnUI(() => Assert.Equal("Harbour Lights Captain", ProfileJobs.Texts((PageBase)App.RootFrame.Content, "NameSectionContent")[0]));
             Assert.Contains("Tacoma", await Phone.AskServer("/uds-part.xboxlive.com/Profile.svc/profile?sectionFlags=5&friendsSectionFlags=0&gamerTag=GamesHubPlayer"));
         }
 

@@ -2,6 +2,7 @@ namespace GamesHub.Jobs.Tests
 {
     using System;
     using System.Collections.Generic;
+    using System.Collections.Specialized;
     using System.Linq;
     using System.Threading.Tasks;
     using System.Windows;
@@ -55,19 +56,16 @@ namespace GamesHub.Jobs.Tests
             });
             await Phone.Until(() => Launcher.LaunchedUris.Contains(new Uri("ms-windows-store://navigate/?appid=9a1e5f37-0b8c-4e2d-a6f4-7c3d2b1e0f03")), "its store page is opened");
 
-            // Two hub loads at once top the list up to its minimum (one less after the hide), no further.
+            // Two hub loads at once (each clears the list first) top it up to its minimum (one less after the hide), no further.
+            int cleared = 0;
             await Phone.OnUI(() =>
             {
+                collections.XboxCollection.CollectionChanged += (s, e) => cleared += e.Action == NotifyCollectionChangedAction.Reset ? 1 : 0;
                 main.Refresh(null, null);
                 main.Refresh(null, null);
             });
-            await Task.Delay(500);
-            await Phone.Until(() => collections.XboxCollection.OfType<TryNowItemViewModel>().Any(), "the suggestions are back after the refresh");
-            await Phone.OnUI(() =>
-            {
-                Assert.DoesNotContain(collections.XboxCollection, i => i.Name == "Castle Defenders");
-                Assert.Equal(3, collections.XboxCollection.Count);
-            });
+            await Phone.Until(() => cleared >= 2 && collections.XboxCollection.OfType<TryNowItemViewModel>().Any() && collections.XboxCollection.Count == 3, "both loads have filled the list with suggestions up to 3");
+            await Phone.OnUI(() => Assert.DoesNotContain(collections.XboxCollection, i => i.Name == "Castle Defenders"));
         }
 
         /// <summary>Opens, as a long press does, the menu of the item on the hub and taps its entry; returns the entry's text.</summary>

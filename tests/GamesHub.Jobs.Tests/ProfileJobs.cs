@@ -83,7 +83,7 @@ namespace GamesHub.Jobs.Tests
             PageBase achievements = await Phone.Open(() => games.NavigateToGameAchievements.Execute(game.GameInfo));
             var page = await Phone.OnUI(() => Assert.IsType<GameAchievementsPageViewModel>(achievements.DataContext));
             await Phone.Until(() => page.Achievements.Count == 5, "the game's achievements are shown");
-            await Phone.OnUI(() => Assert.Equal(new[] { "Sky Foundry", "25 of 100", "2 of 5" }, Texts(achievements, "GameTitle", "GamerScoreRatio", "AchievementsRatio")));
+            await Phone.OnUI(() => Assert.Equal(new[] { GamesHub.Resource.Resource.GameAchievementsPage_PageTitle, "Sky Foundry", "25 of 100", "2 of 5" }, Texts(achievements, "GameAchievementsPageTitle", "GameTitle", "GamerScoreRatio", "AchievementsRatio")));
             ExtendedGameAchievementsViewModel rookie = await Phone.OnUI(() => page.Achievements.Single(a => a.Name == "Sky Foundry Rookie"));
 
             PageBase detail = await Phone.Open(() => Phone.TapItem(achievements, "GameAchievementList", rookie));
