@@ -349,7 +349,14 @@ namespace BrataLio.BaseUI
             }
 
             SetContents();
-            EnableContentScaling();
+            if (EnableScaling)
+                EnableContentScaling();
+            // Drags turn the pages (and pan a zoomed one) whatever EnableScaling is; only the
+            // scaling gestures (pinch, tap, double tap) follow it.
+            GestureListener gestures = GestureService.GetGestureListener(this);
+            gestures.DragStarted += DragStartedHandler;
+            gestures.DragDelta += DragDeltaHandler;
+            gestures.DragCompleted += DragCompletedHandler;
 
             this.ManipulationStarted += new EventHandler<ManipulationStartedEventArgs>(PageFlipper_ManipulationStarted);
 
@@ -377,9 +384,6 @@ namespace BrataLio.BaseUI
             // OnApplyTemplate and EnableScaling both attach; detaching first keeps one of each.
             DissableContentScaling();
             GestureListener _gestureService = GestureService.GetGestureListener(this);
-            _gestureService.DragStarted += DragStartedHandler;
-            _gestureService.DragDelta += DragDeltaHandler;
-            _gestureService.DragCompleted += DragCompletedHandler;
             _gestureService.PinchStarted += PinchStartedHandler;
             _gestureService.PinchDelta += PinchDeltaHandler;
             _gestureService.PinchCompleted += PinchCompletedHandler;
@@ -402,9 +406,6 @@ namespace BrataLio.BaseUI
         private void DissableContentScaling()
         {
             GestureListener _gestureService = GestureService.GetGestureListener(this);
-            _gestureService.DragStarted -= DragStartedHandler;
-            _gestureService.DragDelta -= DragDeltaHandler;
-            _gestureService.DragCompleted -= DragCompletedHandler;
             _gestureService.PinchStarted -= PinchStartedHandler;
             _gestureService.PinchDelta -= PinchDeltaHandler;
             _gestureService.PinchCompleted -= PinchCompletedHandler;

@@ -1,6 +1,7 @@
 // Stands in for the Windows Phone toolkit's GestureService and GestureListener (used by
 // BrataLio.BaseUI's PageFlipper for swipes, pinches and taps). There is no touch screen here: the
-// listener's events fire only when the host drags a finger over the element (Drag).
+// listener's events fire only when the host drags a finger over the element (Drag), pinches two
+// fingers on it (Pinch) or taps it (PerformTap, PerformDoubleTap).
 namespace Microsoft.Phone.Controls
 {
     using System;
@@ -70,6 +71,47 @@ namespace Microsoft.Phone.Controls
             if (this.DragCompleted != null)
             {
                 this.DragCompleted(this, new DragCompletedGestureEventArgs { Direction = direction, HorizontalChange = horizontalChange, VerticalChange = verticalChange });
+            }
+        }
+
+        /// <summary>
+        /// Host side: two fingers touch at the given points (relative to the element), move until
+        /// their distance is <paramref name="distanceRatio"/> times the first, and lift.
+        /// </summary>
+        public void Pinch(Point first, Point second, double distanceRatio)
+        {
+            if (this.PinchStarted != null)
+            {
+                this.PinchStarted(this, new PinchStartedGestureEventArgs(first, second));
+            }
+
+            if (this.PinchDelta != null)
+            {
+                this.PinchDelta(this, new PinchGestureEventArgs { DistanceRatio = distanceRatio });
+            }
+
+            if (this.PinchCompleted != null)
+            {
+                this.PinchCompleted(this, new PinchGestureEventArgs { DistanceRatio = distanceRatio });
+            }
+        }
+
+        /// <summary>Host side: a finger taps the element once.</summary>
+        public void PerformTap()
+        {
+            if (this.Tap != null)
+            {
+                this.Tap(this, new GestureEventArgs());
+            }
+        }
+
+        /// <summary>Host side: a finger taps the element twice quickly; the first tap is raised as a Tap, as the toolkit does.</summary>
+        public void PerformDoubleTap()
+        {
+            this.PerformTap();
+            if (this.DoubleTap != null)
+            {
+                this.DoubleTap(this, new GestureEventArgs());
             }
         }
     }

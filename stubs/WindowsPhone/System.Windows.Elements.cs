@@ -350,7 +350,7 @@ namespace System.Windows
             }
         }
 
-        /// <summary>Raises Loaded on this element and its logical children (as the phone does when a tree is shown).</summary>
+        /// <summary>Sizes this element and its logical children, then raises Loaded on them (as the phone does when a tree is shown: Loaded comes after layout).</summary>
         internal void RaiseLoaded()
         {
             if (this.IsLoaded)
@@ -360,6 +360,12 @@ namespace System.Windows
 
             this.IsLoaded = true;
             this.OnShowing();
+            FrameworkElement parent = this.Parent as FrameworkElement;
+            if (this.IsRoot || parent == null || parent.RenderSize.Width > 0 || parent.RenderSize.Height > 0)
+            {
+                this.UpdateSize();
+            }
+
             foreach (object child in new List<object>(this.LogicalChildren))
             {
                 FrameworkElement element = child as FrameworkElement;
@@ -372,18 +378,6 @@ namespace System.Windows
             if (this.Loaded != null)
             {
                 this.Loaded(this, new RoutedEventArgs { OriginalSource = this });
-            }
-
-            FrameworkElement parent = this.Parent as FrameworkElement;
-            if (this.IsRoot || parent == null || parent.RenderSize.Width > 0 || parent.RenderSize.Height > 0)
-            {
-                this.Dispatcher.BeginInvoke(() =>
-                {
-                    if (this.IsLoaded)
-                    {
-                        this.UpdateSize();
-                    }
-                });
             }
         }
 
