@@ -199,8 +199,14 @@ namespace GamesHub.Model
                         // Save the refreshed data in the local file
                         await this.SaveData();
 
-                        // We're done, let's complete the task
-                        this.refreshTaskCompletionSource.TrySetResult(this.currentData);
+                        // We're done, let's complete the task. It is completed on the UI thread, after what
+                        // RefreshDataInternal posted there (the profile's UpdateGamer), so a caller that finds
+                        // the refresh done, even without yielding, also finds that work done.
+                        Container.Instance.ThreadManager().UIThreadPost(
+                            () =>
+                            {
+                                this.refreshTaskCompletionSource.TrySetResult(this.currentData);
+                            });
                     }
                     catch (WebException exception)
                     {

@@ -210,7 +210,7 @@ namespace GamesHub.ViewModel
                 {
                     if (!this.IsLoaded)
                     {
-                        // PreBusy is only set on the first load, so a viewmodel that already has
+                        // LoadingState is only set on the first load, so a viewmodel that already has
                         // data keeps its displayed state while it repopulates.
                         this.CurrentState = ViewModelState.LoadingState;                        
                     }

@@ -54,10 +54,18 @@ namespace GamesHub.Social.Tests
             return Phone.OnUI(() => Assert.IsAssignableFrom<T>(App.RootFrame.Content));
         }
 
-        /// <summary>Waits until the view model, activated, shows its content.</summary>
-        public static Task Loaded(ViewModelBase viewModel)
+        /// <summary>Waits until the view model, activated, shows its content; a failure says the state it is in.</summary>
+        public static async Task Loaded(ViewModelBase viewModel)
         {
-            return Phone.Until(() => viewModel.IsActive && viewModel.CurrentState == ViewModelState.ValidContentState, viewModel.GetType().Name + " has loaded");
+            string what = viewModel.GetType().Name + " has loaded";
+            try
+            {
+                await Phone.Until(() => viewModel.IsActive && viewModel.CurrentState == ViewModelState.ValidContentState, what);
+            }
+            catch (Xunit.Sdk.FailException)
+            {
+                Assert.Fail("Never happened: " + what + " (it is in " + await Phone.OnUI(() => viewModel.CurrentState) + ")");
+            }
         }
 
         /// <summary>Runs the action on the UI thread and returns the package launch it caused ("app id parameters").</summary>
