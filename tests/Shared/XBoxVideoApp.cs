@@ -18,6 +18,7 @@ namespace XBoxVideo.Tests
     using BrataLio.ViewModel;
     using Microsoft.Phone.Shell;
     using ServiceStandIn;
+    using XBoxVideo.UI.Helper;
     using XBoxVideo.ViewModel;
     using XBoxVideo.Views;
     using XBoxVideo.WP;
@@ -245,13 +246,13 @@ namespace XBoxVideo.Tests
             return Open(() => ((App)Application.Current).RootFrame.Navigate(new Uri("/BasePage.xaml" + query, UriKind.Relative)));
         }
 
-        /// <summary>Orders a free offer as the details page does, waits until the service has taken it and closes the overlay the order opened.</summary>
+        /// <summary>Orders a free offer as the details page does (its end is the page's UIHelper.FreeVideoOrdered) and waits until the service has taken it and the overlay is closed.</summary>
         public static void OrderFree(string offerId, string signedOffer)
         {
             var ordered = new TaskCompletionSource<bool>();
-            PurchaseHelper.PurchaseFreeVideo(offerId, signedOffer, (ok, answer) => ordered.SetResult(ok));
+            PurchaseHelper.PurchaseFreeVideo(offerId, signedOffer, (ok, answer) => { UIHelper.FreeVideoOrdered(ok, answer); ordered.SetResult(ok); });
             Assert.True(ordered.Task.Wait(TimeSpan.FromSeconds(20)) && ordered.Task.Result);
-            OnUI(() => Main.IsOverlayOpen = false);
+            Wait(() => !Main.IsOverlayOpen);
         }
 
         /// <summary>Waits until a message box has shown the text.</summary>

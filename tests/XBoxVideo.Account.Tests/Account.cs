@@ -22,8 +22,10 @@ namespace XBoxVideo.Tests
             }
         }
 
+        /// <summary>Waits for a running sign-in to end, then signs out (when signed in).</summary>
         public static void SignOut()
         {
+            Wait(() => !Main.IsSigningIn);
             if (Main.IsAuthenticated)
             {
                 Main.LoginCommand.Execute(null);

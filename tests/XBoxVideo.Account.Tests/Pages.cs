@@ -13,8 +13,9 @@ namespace XBoxVideo.Tests
         public static T Shows<T>()
             where T : BaseUserControl
         {
-            Wait(() => CurrentPage.View is T);
-            return (T)CurrentPage.View;
+            T view = null;
+            Wait(() => (view = CurrentPage.View as T) != null);
+            return view;
         }
 
         /// <summary>Runs <paramref name="act"/> and waits until a message box shows <paramref name="text"/>.</summary>

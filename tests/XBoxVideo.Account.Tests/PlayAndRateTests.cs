@@ -1,6 +1,7 @@
 namespace XBoxVideo.Account.Tests
 {
     using System;
+    using System.Collections.Generic;
     using System.IO;
     using System.Linq;
     using System.Windows.Controls;
@@ -17,7 +18,7 @@ namespace XBoxVideo.Account.Tests
 
     /// <summary>
     /// Playing (a personal video from the home page; an owned episode from the video hub's
-    /// history, started signed out, whose licence is refused), rating on the movie details page,
+    /// history, started signed out, whose licence is refused or whose sign-in fails), rating on the movie details page,
     /// and feedback from the home page's menu, through the licensing, ratings and telemetry stand-ins.
     /// </summary>
     [Collection("app")]
@@ -43,8 +44,10 @@ namespace XBoxVideo.Account.Tests
             Assert.IsType<HomePage>(Open(() => ((XBoxVideo.WP.App)System.Windows.Application.Current).RootFrame.GoBack()).View);
         }
 
-        [Fact]
-        public void VideoHub_SignedOut_AnOwnedEpisodeWithoutALicence_SignsInAndFailsInThePlayer_WhichSaysWhy()
+        [Theory]
+        [InlineData("stand-in-pass-1", true)]
+        [InlineData("not-the-password", false)]
+        public void VideoHub_SignedOut_AnOwnedEpisodeWithoutALicence_SignsIn_OrFailsTo_AndFailsInThePlayer_WhichSaysWhy(string password, bool signedIn)
         {
             var episode = OwnLowWater();
             // What the player page wrote when the episode was streamed before.
@@ -62,15 +65,23 @@ namespace XBoxVideo.Account.Tests
             }.UpdateMusicHubData();
 
             // The phone's part: the signed-out user taps the history item, which starts the app on its first page with the item's context.
+            // The sign-in it starts goes through, or ends without a user (a wrong password); either way the player says why it stops.
             SignOut();
-            FirstPage("?Id=" + episode.Id);
+            StandInServer.SetKeyboardLogin("viewer@example.com", password);
+            try
+            {
+                FirstPage("?Id=" + episode.Id);
 
-            Wait(() => CurrentPage.View is PlayerPage);
-            var player = ((PlayerPage)CurrentPage.View).Player;
-            ShownMessage(Main.GetStringResource("WP8_VIDEO_FailedLicenseText"));
-            Wait(() => player.PlayerState == PlayerState.Failed);
-            Assert.True(((LicenseAcquirerMDS)player.LicenseAcquirer).WasRequested);
-            Assert.True(Main.IsAuthenticated);
+                var player = Shows<PlayerPage>().Player;
+                ShownMessage(Main.GetStringResource("WP8_VIDEO_FailedLicenseText"));
+                Wait(() => player.PlayerState == PlayerState.Failed);
+                Assert.True(((LicenseAcquirerMDS)player.LicenseAcquirer).WasRequested);
+                Assert.Equal(signedIn, Main.IsAuthenticated);
+            }
+            finally
+            {
+                StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
+            }
         }
 
         [Fact]
@@ -78,10 +89,11 @@ namespace XBoxVideo.Account.Tests
         {
             SignIn();
             HomePage home = BackHome();
-            BasePage page = Open(() => TapVideo(home, "Signal Lost"));
+            BasePage page = Open(() => TapVideo(home, "Iron Meadow"));
             var movie = (MovieDetailsViewModel)page.Service.Result;
             Wait(() => movie.MediaId != null && movie.AverageRating > 0);
             Assert.False(movie.IsUserRated);
+            Assert.Contains("3.4", OnUI(() => Texts(page.View)));
 
             OnUI(() => Find<Button>(page.View).First(b => b.Content as string == "4").PerformClick());
             Wait(() => movie.IsUserRated && OnUI(() => Texts(page.View)).Contains(Main.GetStringResource("WP8_VIDEO_YourRatingText")));
@@ -99,22 +111,25 @@ namespace XBoxVideo.Account.Tests
         }
 
         [Fact]
-        public void Feedback_FromTheHomeMenu_IsSentAsThreeTelemetryRecordsOfOneSubmission()
+        public void Feedback_FromTheHomeMenu_IsSentAsThreeTelemetryRecordsOfOneSubmission_InTheCategoryShown()
         {
             SignIn();
             var page = Menu(FirstPage(), "feedback");
-            var feedback = (FeedbackViewModel)page.View.DataContext;
-            feedback.IsLiked = true;
-            feedback.Comments = "Clear picture";
+            var picker = (ListPicker)page.View.FindName("CategoryListPicker");
+            string shown = OnUI(() => ((KeyValuePair<FeedbackCategory, string>)picker.SelectedItem).Value);
+            Assert.Equal(Main.GetStringResource("WP8_VIDEO_SuggestionText"), shown);
 
-            feedback.SubmitCommand.Execute(null);
+            // The picker left alone: like, a comment, submit.
+            OnUI(() => Find<CheckBox>(page.View).First(c => c.Content as string == "like").IsChecked = true);
+            OnUI(() => ((TextBox)page.View.FindName("CommentsTextBox")).Text = "Clear picture");
+            OnUI(() => Find<Button>(page.View).First(b => b.Content as string == "submit").PerformClick());
             Wait(() => StandInServer.TelemetryEvents().Any(e => e.EndsWith("|Response:Clear picture")));
             string comment = StandInServer.TelemetryEvents().First(e => e.EndsWith("|Response:Clear picture"));
             string submission = comment.Substring(comment.IndexOf("|SurveyResponseId:"), 55);
             Wait(() => StandInServer.TelemetryEvents().Count(e => e.Contains(submission)) == 3);
 
             var responses = StandInServer.TelemetryEvents().Where(e => e.Contains(submission)).Select(e => e.Substring(e.LastIndexOf("|Response:") + 10));
-            Assert.Equal(new[] { "Clear picture", "Like", feedback.SelectedCategory }, responses.OrderBy(r => r));
+            Assert.Equal(new[] { "Clear picture", "Like", shown }, responses.OrderBy(r => r));
         }
     }
 }

@@ -76,6 +76,7 @@ namespace XBoxVideo.Store.Tests
             BasePage page = Open(() => Tap(home, "TVStoreButton"));
             var store = (TVStorePage)page.View;
             Wait(() => OnUI(() => Shown(store.FindName("StudiosListControl")).Count) > 1);
+            Assert.Equal("TV Store", OnUI(() => ((Pivot)store.FindName("MovieStorePivot")).Title));
             Assert.Equal(new[] { "Channel Nine North", "Tasty TV" }, OnUI(() => Shown(store.FindName("StudiosListControl")).Skip(1)));
 
             OnUI(() => ((Pivot)store.FindName("MovieStorePivot")).SelectedItem = store.FindName("LastNightPivotItem"));
@@ -176,9 +177,7 @@ namespace XBoxVideo.Store.Tests
 
                 HomePage home = BackHome();
                 OnUI(() => ((Panorama)home.FindName("MainPano")).SelectedIndex = 0);
-                OnUI(() => ((ApplicationBarIconButton)home.ApplicationBar.Buttons[0]).PerformClick());
-                OnUI(() => ((TextBox)home.FindName("SearchBox")).Text = "harbour");
-                BasePage page = Open(() => ((Button)home.FindName("SearchSubmitButton")).PerformClick());
+                BasePage page = Search(home, "harbour");
                 var search = (CollectionSearchViewModel)page.Service.Result;
                 Wait(() => OnUI(() => Shown(page.View).Count) > 0);
 
@@ -193,6 +192,11 @@ namespace XBoxVideo.Store.Tests
                 Wait(() => tv.IsLoadCompleted && !Main.IsAppBusy && OnUI(() => episodes.Items.Count) > 0);
                 Assert.Equal("Harbour Patrol", OnUI(() => Texts(series.View).First()));
                 Assert.Equal(2, OnUI(() => ((ListBox)series.View.FindName("SeasonsList")).Items.Count));
+
+                // A term the collection does not hold: each pivot says so.
+                BasePage none = Search(BackHome(), "qqzx");
+                Assert.IsType<CollectionSearchViewModel>(none.Service.Result);
+                ShowsOnEachPivot(none, Main.GetStringResource("WP8_VIDEO_NoResultFoundText"));
             }
             finally
             {

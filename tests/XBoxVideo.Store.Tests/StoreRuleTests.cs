@@ -1,5 +1,6 @@
 namespace XBoxVideo.Store.Tests
 {
+    using System;
     using System.Linq;
     using BrataLio.ViewModel;
     using DaldaVan.ViewModel;
@@ -7,6 +8,7 @@ namespace XBoxVideo.Store.Tests
     using Microsoft.Phone.Shell;
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
+    using XBoxVideo.Views;
     using Xunit;
     using static XBoxVideo.Tests.VideoApp;
 
@@ -18,42 +20,46 @@ namespace XBoxVideo.Store.Tests
     public class StoreRuleTests
     {
         [Fact]
-        public void Offline_SearchShowsTheNoNetworkMessageInsteadOfResults()
+        public void Offline_SearchShowsTheNoNetworkMessageOnEachPivot()
         {
+            // No network: the phone says so, and no request gets through.
+            string root = Environment.GetEnvironmentVariable("SERVICE_ROOT");
             DeviceNetworkInformation.SetNetworkAvailable(false);
+            Environment.SetEnvironmentVariable("SERVICE_ROOT", "http://127.0.0.1:9");
             Main.GetNetworkAvailability(online => { });
             Drain();
             try
             {
-                Assert.False(Main.IsInternetAvailable);
-                Main.SearchTerm = "orbit";
-                var request = new StoreSearchRequest(ServiceRequestIds.SearchRequest + "Offline", Main.SearchTerm);
-                var search = (StoreSearchViewModel)request.Result;
-                search.SetErrorMessageValues(false);
+                BasePage page = Search(BackHome(), "orbit");
+                var search = (StoreSearchViewModel)page.Service.Result;
+                ShowsOnEachPivot(page, Main.GetStringResource("WP8_VIDEO_NoNetworkStoreSearchText"));
 
                 Assert.False(search.ShowContent);
-                Assert.Equal(Main.GetStringResource("WP8_VIDEO_NoNetworkStoreSearchText"), search.AllPivotErrorMessage);
                 Assert.Equal(string.Format(Main.GetStringResource("WP8_VIDEO_NoNetworkStoreSearchText"), "orbit"), search.NoInternetErrorMessage);
             }
             finally
             {
+                Environment.SetEnvironmentVariable("SERVICE_ROOT", root);
                 DeviceNetworkInformation.SetNetworkAvailable(true);
                 Main.GetNetworkAvailability(online => { });
                 Drain();
             }
         }
 
-        [Fact]
-        public void EmptySearchTerm_IsRefused_AndTheSearchShowsNoResults()
+        [Theory]
+        [InlineData("qqzx")]
+        [InlineData("")]
+        public void NoMatchOrABlankTerm_ShowsNoResultsFoundOnEachPivot(string term)
         {
-            var request = new StoreSearchRequest(ServiceRequestIds.SearchRequest + "Empty", string.Empty);
-            Run(request);
-            var search = (StoreSearchViewModel)request.Result;
-            search.SetErrorMessageValues(false);
+            BasePage page = Search(BackHome(), term);
+            var search = (StoreSearchViewModel)page.Service.Result;
+            ShowsOnEachPivot(page, Main.GetStringResource("WP8_VIDEO_NoResultFoundText"));
 
-            Assert.Contains("q is required.", search.Error);
             Assert.Empty(search.AllVideos.Collection);
-            Assert.Equal(Main.GetStringResource("WP8_VIDEO_NoResultFoundText"), search.AllPivotErrorMessage);
+            if (term.Length == 0)
+            {
+                Assert.Contains("q is required.", search.Error);
+            }
         }
 
         [Fact]

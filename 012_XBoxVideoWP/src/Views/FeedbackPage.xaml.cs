@@ -44,6 +44,14 @@ namespace XBoxVideo.WP.Views
             dataContext.CharactersRemaining = 1024 - CommentsTextBox.Text.Length;
         }
 
+        protected override void OnResultUserControlLoaded(FrameworkElement basePage, bool isBack = false)
+        {
+            // The picker starts on the category the view model holds (Suggestion), as OnNavigatedFrom resets it.
+            if (!isBack)
+                CategoryListPicker.SelectedIndex = 6;
+            base.OnResultUserControlLoaded(basePage, isBack);
+        }
+
         protected override void OnNavigatedFrom(System.Windows.Navigation.NavigationEventArgs args, bool isBack)
         {
             if (args.Uri.OriginalString == "/Microsoft.Phone.Controls.Toolkit;component/ListPicker/ListPickerPage.xaml")

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using BrataLio.ViewModel;
 using Newtonsoft.Json.Linq;
 
@@ -25,6 +26,18 @@ namespace XBoxVideo.ViewModel
             // Signed out (the video hub can start the app so): sign in first, as PurchaseHelper does.
             if (!MainViewModel.Instance.IsAuthenticated)
             {
+                // A sign-in that ends without a signed-in user (a wrong password) answers with a failure.
+                PropertyChangedEventHandler ended = null;
+                ended = (sender, e) =>
+                {
+                    if (e.PropertyName == "IsSigningIn" && !MainViewModel.Instance.IsSigningIn)
+                    {
+                        MainViewModel.Instance.PropertyChanged -= ended;
+                        if (!MainViewModel.Instance.IsAuthenticated)
+                            MainViewModel.Instance.Dispatcher.BeginInvoke(() => callback(false, null));
+                    }
+                };
+                MainViewModel.Instance.PropertyChanged += ended;
                 MainViewModel.Instance.AuthenticationHelper.LoginAndGetTicket(() => { PurchaseHistoryHelper.LoadPurchaseHistory(); Check(data); });
                 return;
             }
