@@ -20,12 +20,17 @@ namespace System.Security.Authentication.OnlineId
 
         private CancellationTokenSource navigation;
 
+        private readonly object gate = new object();
+
         protected override void ToggleAuthWindow(bool visible)
         {
             // Closing the window (back key or end of sign-in) stops a navigation still under way.
             if (!visible && this.navigation != null)
             {
-                this.navigation.Cancel();
+                lock (this.gate)
+                {
+                    this.navigation.Cancel();
+                }
             }
         }
 
@@ -66,11 +71,11 @@ namespace System.Security.Authentication.OnlineId
                 {
                     for (int hop = 0; hop <= MaxRedirects && !loaded; hop++)
                     {
-                        this.WebBrowserNavigating(current);
+                        this.Signal(token, () => this.WebBrowserNavigating(current));
                         if (endUri != null && SameHostAndPath(current, endUri))
                         {
                             // The end address is not requested; the base class takes its fragment.
-                            this.WebBrowserNavigated(current);
+                            this.Signal(token, () => this.WebBrowserNavigated(current));
                             return;
                         }
 
@@ -107,13 +112,30 @@ namespace System.Security.Authentication.OnlineId
             if (loaded || endUri == null)
             {
                 // Sign-out and other plain pages end the wait on whatever was loaded.
-                this.WebBrowserNavigated(current);
+                this.Signal(token, () => this.WebBrowserNavigated(current));
             }
 
             if (endUri != null)
             {
                 // A page that is not the end address waits for a user this broker has not got.
-                this.CancelNavigation();
+                this.Signal(token, () => this.CancelNavigation());
+            }
+        }
+
+        /// <summary>
+        /// Reports a browser event unless the window has closed on this navigation (cancelled, as
+        /// the end of its sign-in or the back key does): a late signal would reach the next call
+        /// after its reset and hand it this call's result. The gate keeps a signal under way and
+        /// the closing apart.
+        /// </summary>
+        private void Signal(CancellationToken token, Action send)
+        {
+            lock (this.gate)
+            {
+                if (!token.IsCancellationRequested)
+                {
+                    send();
+                }
             }
         }
 

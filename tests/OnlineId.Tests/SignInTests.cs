@@ -128,6 +128,10 @@ namespace OnlineId.Tests
         {
             private readonly Func<Uri, string> land;
 
+            private readonly object gate = new object();
+
+            private bool windowOpen;
+
             public LandingBroker(Func<Uri, string> land)
             {
                 this.land = land;
@@ -148,6 +152,10 @@ namespace OnlineId.Tests
 
             protected override void ToggleAuthWindow(bool visible)
             {
+                lock (this.gate)
+                {
+                    this.windowOpen = visible;
+                }
             }
 
             protected override void ToggleProgressBar(bool visible)
@@ -160,16 +168,25 @@ namespace OnlineId.Tests
                 string end = this.land(uri);
 
                 // As a browser does, the events come once the page has loaded, after Navigate.
+                // A closed window sends nothing more: a late event would reach the next sign-in.
                 Task.Delay(50).ContinueWith(loaded =>
                 {
-                    if (end == null)
+                    lock (this.gate)
                     {
-                        this.CancelNavigation();
-                        return;
-                    }
+                        if (!this.windowOpen)
+                        {
+                            return;
+                        }
 
-                    this.WebBrowserNavigating(new Uri(end));
-                    this.WebBrowserNavigated(new Uri(end));
+                        if (end == null)
+                        {
+                            this.CancelNavigation();
+                            return;
+                        }
+
+                        this.WebBrowserNavigating(new Uri(end));
+                        this.WebBrowserNavigated(new Uri(end));
+                    }
                 });
             }
         }
