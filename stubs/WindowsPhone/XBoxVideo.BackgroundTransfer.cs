@@ -171,7 +171,11 @@ namespace Windows.Networking.BackgroundTransfer
             this.cancel.Cancel();
         }
 
-        private static Uri Route(Uri uri)
+        /// <summary>
+        /// An http(s) address as requested: SERVICE_ROOT/host/path when SERVICE_ROOT is set and the
+        /// address is not already under it. The WebBrowser stand-in posts through it too.
+        /// </summary>
+        internal static Uri Route(Uri uri)
         {
             string root = Environment.GetEnvironmentVariable("SERVICE_ROOT");
             if (string.IsNullOrEmpty(root) || (uri.Scheme != "http" && uri.Scheme != "https") || uri.AbsoluteUri.StartsWith(root, StringComparison.OrdinalIgnoreCase))

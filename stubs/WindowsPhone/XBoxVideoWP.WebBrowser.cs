@@ -17,6 +17,7 @@ namespace Microsoft.Phone.Controls
     using System.Windows;
     using System.Windows.Navigation;
     using System.Windows.Threading;
+    using Windows.Networking.BackgroundTransfer;
     using Jint;
 
     public class NotifyEventArgs : EventArgs
@@ -71,7 +72,7 @@ namespace Microsoft.Phone.Controls
                         content.Headers.TryAddWithoutValidation(header.Groups[1].Value.Trim(), header.Groups[2].Value.Trim());
                     }
 
-                    using (HttpResponseMessage response = await Client.PostAsync(Route(uri), content))
+                    using (HttpResponseMessage response = await Client.PostAsync(DownloadOperation.Route(uri), content))
                     {
                         page = await response.Content.ReadAsStringAsync();
                         response.EnsureSuccessStatusCode();
@@ -84,17 +85,6 @@ namespace Microsoft.Phone.Controls
 
                 dispatcher.BeginInvoke(() => this.Show(uri, page, failure));
             });
-        }
-
-        private static Uri Route(Uri uri)
-        {
-            string root = Environment.GetEnvironmentVariable("SERVICE_ROOT");
-            if (string.IsNullOrEmpty(root) || (uri.Scheme != "http" && uri.Scheme != "https"))
-            {
-                return uri;
-            }
-
-            return new Uri(root.TrimEnd('/') + "/" + uri.Host + uri.PathAndQuery);
         }
 
         private void Show(Uri uri, string page, Exception failure)
@@ -168,7 +158,7 @@ namespace Microsoft.Phone.Controls
             Dispatcher dispatcher = Deployment.Current.Dispatcher;
             Task.Run(async () =>
             {
-                using (HttpResponseMessage response = await Client.PostAsync(Route(new Uri(pageOrigin + "/message")), new StringContent(data, Encoding.UTF8, "application/json")))
+                using (HttpResponseMessage response = await Client.PostAsync(DownloadOperation.Route(new Uri(pageOrigin + "/message")), new StringContent(data, Encoding.UTF8, "application/json")))
                 {
                     string answer = await response.Content.ReadAsStringAsync();
                     dispatcher.BeginInvoke(() => this.Deliver(document, answer));
