@@ -49,6 +49,19 @@ namespace TestHost
         /// </summary>
         public static async Task<PageBase> StartAt(Uri link, string signInState = "SignedIn", string gamertag = null, bool keepServer = false)
         {
+            await Install(signInState, gamertag, keepServer);
+            PhoneApplicationService.Current.RaiseLaunching();
+            PageBase first = await Open(() => App.RootFrame.Navigate(link));
+            await Within(Container.Instance.InitializationManager().GameFoundationReady);
+            return first;
+        }
+
+        /// <summary>
+        /// A fresh install and App constructed, as the phone does before Launching (no page yet); the
+        /// options are StartAt's.
+        /// </summary>
+        public static async Task Install(string signInState = "SignedIn", string gamertag = null, bool keepServer = false)
+        {
             // A fresh install: nothing kept from an earlier start.
             await Until(() => Uninstall(), "the app's data is removed");
             IsolatedStorageSettings.Reset();
@@ -68,10 +81,6 @@ namespace TestHost
                 new App();
                 Watch(App.RootFrame);
             });
-            PhoneApplicationService.Current.RaiseLaunching();
-            PageBase first = await Open(() => App.RootFrame.Navigate(link));
-            await Within(Container.Instance.InitializationManager().GameFoundationReady);
-            return first;
         }
 
         /// <summary>Waits for the next navigation and returns the view model of the page it opens.</summary>

@@ -13,7 +13,7 @@ namespace GamesHub.Shell.Tests
         [Fact]
         public async Task OnTheMainPageEachAccountStateIsPassedOrExplained()
         {
-            await Phone.RegisterServices();
+            await Phone.Install();
             var accounts = new AccountStatusManager();
             Guide.Answer = 1;
             System.Action none = () => { };
@@ -45,7 +45,7 @@ namespace GamesHub.Shell.Tests
         [Fact]
         public async Task OffTheMainPageAnAccountErrorLeavesThePage()
         {
-            await Phone.RegisterServices("SignedOut");
+            await Phone.Install("SignedOut");
             var accounts = new AccountStatusManager();
             bool navigated = false;
 

@@ -12,7 +12,7 @@ namespace GamesHub.Shell.Tests
         [Fact]
         public async Task ATitleIdWithNoAppIsReported()
         {
-            await Phone.RegisterServices();
+            await Phone.Install();
             var launcher = new Launcher();
 
             await Phone.OnUI(async () => { await launcher.LaunchApp(1u, string.Empty); return true; });
@@ -32,7 +32,7 @@ namespace GamesHub.Shell.Tests
         [Fact]
         public async Task AcceptingTheTermsOfUseClearsTheTermsNeededState()
         {
-            await Phone.RegisterServices("0x" + WindowsPhoneInterop.TermsOfUseNeededStatus.ToString("X8"));
+            await Phone.Install("0x" + WindowsPhoneInterop.TermsOfUseNeededStatus.ToString("X8"));
             var tokens = new TokenManager();
             Assert.Equal(XboxAccountStatus.TermsOfUseRequired, tokens.AccountStatus);
 

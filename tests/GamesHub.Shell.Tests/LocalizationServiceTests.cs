@@ -13,7 +13,7 @@ namespace GamesHub.Shell.Tests
         [Fact]
         public async Task TheDeviceRegionIsCheckedAgainstTheServiceSettings()
         {
-            await Phone.RegisterServices();
+            await Phone.Install();
             Container.Instance.Register<ISettingsServiceManager>(() => new SettingsService());
             var localization = new LocalizationService();
             localization.Initialize();
@@ -50,7 +50,7 @@ namespace GamesHub.Shell.Tests
         }
 
         /// <summary>
-        /// The service settings (no implementation of ISettingsServiceManager is in the project).
+        /// The service settings this test names, in place of those the app ships (which list fr-FR for Gold too).
         /// </summary>
         private sealed class SettingsService : ISettingsServiceManager
         {

@@ -11,7 +11,7 @@ namespace GamesHub.Shell.Tests
         [Fact]
         public async Task BoxesAreShownOneAtATimeAndAPendingHighBoxHoldsBackOthersOfItsRank()
         {
-            await Phone.RegisterServices();
+            await Phone.Install();
             IMessageBoxManager boxes = new MessageBoxManager();
             Task<bool>[] shown = null;
 
@@ -36,7 +36,7 @@ namespace GamesHub.Shell.Tests
         [Fact]
         public async Task ThePrioritiesCallersNameAreShownAndTheFirstButtonAnswersTrue()
         {
-            await Phone.RegisterServices();
+            await Phone.Install();
             IMessageBoxManager boxes = new MessageBoxManager();
 
             foreach (MessageBoxPriority priority in new[] { MessageBoxPriority.Batched, MessageBoxPriority.Medium, MessageBoxPriority.Urgent, MessageBoxPriority.Immediate })

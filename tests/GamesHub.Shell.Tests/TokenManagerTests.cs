@@ -10,7 +10,7 @@ namespace GamesHub.Shell.Tests
         [Fact]
         public async Task AccountStatusMapsTheSignInResult()
         {
-            await Phone.RegisterServices();
+            await Phone.Install();
             var tokens = new TokenManager();
 
             Assert.Equal(XboxAccountStatus.Active, tokens.AccountStatus);
@@ -28,7 +28,7 @@ namespace GamesHub.Shell.Tests
         [Fact]
         public async Task AnUnreachableNetworkGivesTheLastStatusSeen()
         {
-            await Phone.RegisterServices("SignedOut");
+            await Phone.Install("SignedOut");
             var tokens = new TokenManager();
             Assert.Equal(XboxAccountStatus.SignedOut, tokens.AccountStatus);
 
@@ -60,7 +60,7 @@ namespace GamesHub.Shell.Tests
         [Fact]
         public async Task GetMsaTicketGivesATicketForTheSignedInAccountAndNoneWhenSignedOut()
         {
-            await Phone.RegisterServices();
+            await Phone.Install();
             var tokens = new TokenManager();
 
             Assert.False(string.IsNullOrEmpty(await tokens.GetMsaTicket()));

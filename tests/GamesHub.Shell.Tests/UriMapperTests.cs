@@ -15,7 +15,7 @@ namespace GamesHub.Shell.Tests
         [Fact]
         public async Task LinksWithoutAGamertagOrGameAndOtherAddressesOpenTheirPage()
         {
-            await Phone.RegisterServices();
+            await Phone.Install();
             var mapper = new UriMapper();
             var plain = new Uri("/GamesHub.View;component/Pages/SettingsPage.xaml", UriKind.Relative);
 
@@ -35,22 +35,29 @@ namespace GamesHub.Shell.Tests
         [Fact]
         public async Task ASessionLinkLaunchesTheGameInItsSessionAndClosesTheApp()
         {
-            await Phone.RegisterServices();
+            await Phone.Install();
             int launched = Phone.Launches.Count;
             Assert.Equal(PageUri.Main, await Phone.OnUI(() => Task.FromResult(new UriMapper().MapUri(Link("xbls://session?titleId=1297287201&sessionId=abc")))));
             Assert.Equal(InstalledApp + " sessionId=abc", await Phone.Launches.Next(launched + 1));
-            Assert.True(await Phone.Within(Phone.AppInfo.Exited.Task));
+            await Phone.Until(() => System.Windows.Application.Current.IsTerminated, "the app closes");
         }
 
         [Fact]
         public async Task InKidsCornerEveryLinkLeadsToTheKidsCornerPage()
         {
-            await Phone.RegisterServices();
-            Phone.AppInfo.InKidsCorner = true;
+            await Phone.Install();
+            Environment.SetEnvironmentVariable("WP_APPLICATION_PROFILE", "Alternate");
             var mapper = new UriMapper();
 
-            Assert.Equal(PageUri.KidsCornerError, mapper.MapUri(Link("xboxgames://messages")));
-            Assert.Equal(PageUri.KidsCornerError, mapper.MapUri(PageUri.Settings));
+            try
+            {
+                Assert.Equal(PageUri.KidsCornerError, mapper.MapUri(Link("xboxgames://messages")));
+                Assert.Equal(PageUri.KidsCornerError, mapper.MapUri(PageUri.Settings));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("WP_APPLICATION_PROFILE", null);
+            }
         }
 
         private static Uri Link(string launchUri)

@@ -1,6 +1,3 @@
-// The tests share Container.Instance, the phone's statics and SERVICE_ROOT.
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
 namespace GamesHub.View.Tests
 {
     using System;
@@ -29,7 +26,7 @@ namespace GamesHub.View.Tests
         {
             await Phone.Start();
             PageBase main = null;
-            await Phone.OnUI(() => main = Assert.IsType<MainPage>(Phone.Frame.Content));
+            await Phone.OnUI(() => main = Assert.IsType<MainPage>(App.RootFrame.Content));
             await Phone.OnUI(() => AssertMeets(main, typeof(MainViewModel)));
 
             var game = new GameInfo { Id = 7, Name = "Game", ImageUrl = string.Empty };
@@ -54,7 +51,7 @@ namespace GamesHub.View.Tests
 
             foreach (var item in cases)
             {
-                PageBase page = await Phone.Open(() => item.Item1(Phone.Conductor));
+                PageBase page = await Phone.OpenLoaded(() => item.Item1(Phone.Conductor));
                 await Phone.OnUI(() =>
                 {
                     Assert.IsType(item.Item2, page);
@@ -64,15 +61,15 @@ namespace GamesHub.View.Tests
 
             // A deep link hands its view model over through the Conductor as a new navigation.
             var mapped = new ProfilePageViewModel(0);
-            PageBase linked = await Phone.Open(() =>
+            PageBase linked = await Phone.OpenLoaded(() =>
             {
                 Phone.Conductor.MappedUriDataContext = mapped;
-                Phone.Frame.Navigate(PageUri.Profile);
+                App.RootFrame.Navigate(PageUri.Profile);
             });
             await Phone.OnUI(() => Assert.Same(mapped, linked.DataContext));
 
             // The Kids Corner page has no view model; it shows its own texts.
-            PageBase kids = await Phone.Open(() => Phone.Frame.Navigate(PageUri.KidsCornerError));
+            PageBase kids = await Phone.OpenLoaded(() => App.RootFrame.Navigate(PageUri.KidsCornerError));
             await Phone.OnUI(() =>
             {
                 Assert.Equal(Resource.Resource.KidsCornerErrorPage_Text, ((TextBlock)kids.FindName("ErrorExplanation")).Text);

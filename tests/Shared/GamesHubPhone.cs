@@ -1,6 +1,5 @@
-// What the GamesHub test projects' phones share beyond TestHost.cs: a fresh data folder, the shell
-// services' wiring, a tap on a list's item, the app's information and the package launches the
-// installed-packages stand-in reports.
+// What the GamesHub test projects' phones share beyond TestHost.cs: a fresh data folder, the sign-in
+// state, a tap on a list's item and the package launches the installed-packages stand-in reports.
 namespace TestHost
 {
     using System;
@@ -12,14 +11,7 @@ namespace TestHost
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Media;
-    using GamesHub.Contracts;
-    using GamesHub.Model;
-    using GamesHub.Shell;
-    using GamesHub.ViewModel;
-    using Microsoft.Phone.Shell;
     using Microsoft.Xna.Framework.GamerServices;
-    using Toolkit;
-    using Toolkit.Common;
 
     internal static partial class Phone
     {
@@ -35,57 +27,10 @@ namespace TestHost
         /// <summary>Gets the package launches the installed-packages stand-in writes to the trace.</summary>
         public static LaunchListener Launches { get; } = new LaunchListener();
 
-        public static AppInfoDouble AppInfo { get; private set; }
-
-        public static InitializationManager Initialization { get; private set; }
-
-        public static Toolkit.Shell Shell { get; private set; }
-
-        /// <summary>
-        /// Registers the services in the (emptied) container as the app's start-up does, over the real
-        /// toolkit, model and shell classes, and then the shell with its frame and conductor on the UI
-        /// thread; the first page is not loaded yet.
-        /// </summary>
-        public static async Task RegisterShell(IContainer container)
+        /// <summary>Sets the sign-in state the native stand-in reports from now on.</summary>
+        public static void SetSignInState(string state)
         {
-            var threads = new ThreadManager();
-            var storage = new IsolatedStorageManager();
-            var models = new ModelManagerService();
-            var tokens = new TokenManager();
-            var launcher = new Launcher();
-            var boxes = new MessageBoxManager();
-            var accounts = new AccountStatusManager();
-            var indicator = new NetworkStatusIndicatorManager();
-            var initialization = new InitializationManager();
-            var appInfo = new AppInfoDouble();
-            container.Register<IThreadManager>(() => threads);
-            container.Register<IIsolatedStorageManager>(() => storage);
-            container.Register<ICacheManager>(() => new StubCacheManager());
-            container.Register<IModelManagerService>(() => models);
-            container.Register<ICurrentGamer>(() => models.ProfileManager);
-            container.Register<ITokenManager>(() => tokens);
-            container.Register<ILauncher>(() => launcher);
-            container.Register<IMessageBoxManager>(() => boxes);
-            container.Register<IAccountStatusManager>(() => accounts);
-            container.Register<INetworkStatusIndicator>(() => indicator);
-            container.Register<IInitializationManager>(() => initialization);
-            container.Register<IAppInfo>(() => appInfo);
-            AppInfo = appInfo;
-            Initialization = initialization;
-
-            await OnUI(() =>
-            {
-                var app = new TestApplication();
-                new PhoneApplicationService();
-                var shell = new Toolkit.Shell(new ShellComponents(), app);
-                var navigation = new NavigationManager(shell.RootFrame, new PagePersistenceManager(new Type[0]), false);
-                var conductor = new GamesHub.Shell.Conductor(navigation);
-                container.Register<IShell>(() => shell);
-                container.Register<INavigationManager>(() => navigation);
-                container.Register<IConductor>(() => conductor);
-                shell.RootFrame.Navigated += (sender, e) => app.RootVisual = shell.RootFrame;
-                Shell = shell;
-            });
+            Environment.SetEnvironmentVariable(SignInState, state);
         }
 
         /// <summary>Waits until a message box with this text has been shown.</summary>
@@ -112,23 +57,8 @@ namespace TestHost
             }
         }
 
-        /// <summary>Starts the stand-in server the requests go to, where the project has one (GamesHub.Jobs.Tests).</summary>
+        /// <summary>Starts the stand-in server the requests go to (GamesHub.Jobs.Tests' Phone.cs, which each GamesHub phone includes).</summary>
         static partial void StartServer();
-    }
-
-    /// <summary>
-    /// The app's information (App implements it in 002): not in Kids Corner unless set; an exit is
-    /// kept.
-    /// </summary>
-    internal sealed class AppInfoDouble : IAppInfo
-    {
-        public TaskCompletionSource<bool> Exited { get; } = new TaskCompletionSource<bool>();
-
-        public bool InKidsCorner { get; set; }
-
-        public string VersionText => "1.0";
-
-        public void ExitApplication() => this.Exited.TrySetResult(true);
     }
 
     /// <summary>
