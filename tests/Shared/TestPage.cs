@@ -1,4 +1,4 @@
-// The first page of the Toolkit and GamesHub.Shell tests' frames (TestPage.xaml beside it).
+// The first page of the Toolkit tests' frames (TestPage.xaml beside it).
 namespace TestHost
 {
     using System;
