@@ -48,6 +48,20 @@ namespace GamesHub.View
         }
 
         /// <summary>
+        /// Shows the no-achievements text only while the game has no achievements.
+        /// </summary>
+        protected override void ViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            base.ViewModel_PropertyChanged(sender, e);
+
+            GameAchievementsPageViewModel viewModel = sender as GameAchievementsPageViewModel;
+            if (e != null && viewModel != null && string.Equals(e.PropertyName, "ContentIsEmpty", StringComparison.Ordinal))
+            {
+                this.NoAchievementsText.Visibility = viewModel.ContentIsEmpty ? Visibility.Visible : Visibility.Collapsed;
+            }
+        }
+
+        /// <summary>
         /// Starts the page-enter visual state immediately on load, without transitions.
         /// </summary>
         private void PageBase_Loaded(object sender, RoutedEventArgs e)

@@ -84,6 +84,7 @@ namespace GamesHub.Jobs.Tests
             var page = await Phone.OnUI(() => Assert.IsType<GameAchievementsPageViewModel>(achievements.DataContext));
             await Phone.Until(() => page.Achievements.Count == 5, "the game's achievements are shown");
             await Phone.OnUI(() => Assert.Equal(new[] { GamesHub.Resource.Resource.GameAchievementsPage_PageTitle, "Sky Foundry", "25 of 100", "2 of 5" }, Texts(achievements, "GameAchievementsPageTitle", "GameTitle", "GamerScoreRatio", "AchievementsRatio")));
+            await Phone.Until(() => ((System.Windows.Controls.TextBlock)achievements.FindName("NoAchievementsText")).Visibility == System.Windows.Visibility.Collapsed, "no no-achievements text beside the achievements");
             ExtendedGameAchievementsViewModel rookie = await Phone.OnUI(() => page.Achievements.Single(a => a.Name == "Sky Foundry Rookie"));
 
             PageBase detail = await Phone.Open(() => Phone.TapItem(achievements, "GameAchievementList", rookie));
