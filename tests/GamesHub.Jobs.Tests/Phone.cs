@@ -117,7 +117,8 @@ namespace TestHost
             }
         }
 
-        static partial void StartServer()
+        /// <summary>Starts the stand-in server the requests go to.</summary>
+        private static void StartServer()
         {
             Environment.SetEnvironmentVariable(ServiceInvoker.ServiceRootVariable, StandInServer.Start(0));
         }

@@ -56,9 +56,6 @@ namespace TestHost
                 }
             }
         }
-
-        /// <summary>Starts the stand-in server the requests go to (GamesHub.Jobs.Tests' Phone.cs, which each GamesHub phone includes).</summary>
-        static partial void StartServer();
     }
 
     /// <summary>
