@@ -20,6 +20,8 @@ namespace GamesHub.View
             : base(false, false)
         {
             InitializeComponent();
+            // The view model's Gamer is static, which a binding path cannot reach, so the title binds to the gamer itself.
+            this.EditBiographyPageGamerTag.DataContext = EditBiographyPageViewModel.Gamer;
             this.EditBioPageTitle.Text = Resource.Resource.EditBiographyPage_EditBiographyPageTitle;
             this.NameSectionTitle.Text = Resource.Resource.BioPage_NameSectionTitle;
             this.MottoSectionTitle.Text = Resource.Resource.BioPage_MottoSectionTitle;

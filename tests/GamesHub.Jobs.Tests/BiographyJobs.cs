@@ -1,10 +1,12 @@
 namespace GamesHub.Jobs.Tests
 {
+    using System;
     using System.Threading.Tasks;
     using System.Windows.Controls;
     using GamesHub.Resource;
     using GamesHub.View;
     using GamesHub.ViewModel;
+    using Microsoft.Phone.Tasks;
     using Xunit;
 
     /// <summary>
@@ -46,6 +48,11 @@ namespace GamesHub.Jobs.Tests
             await Phone.Until(() => edit.Location == "Seattle", "the profile is ready to edit");
             await Phone.OnUI(() =>
             {
+                // The page shows whose profile it edits, and its Microsoft account text opens that page when tapped.
+                Assert.Equal("GamesHubPlayer", ProfileJobs.Texts(page, "EditBiographyPageGamerTag")[0]);
+                ((Button)((TextBlock)page.FindName("MicrosoftAccountSectionDescription")).Parent).PerformClick();
+                Assert.Contains(new Uri("https://windowsphone.xbox.com/mobile/accountlinking?Gamertag=GamesHubPlayer"), WebBrowserTask.Opened);
+
                 // A 22-character name typed in the page's box is counted against the app's limit.
                 ((TextBox)page.FindName("NameSectionContent")).Text = "Harbour Lights Captain";
                 Assert.Equal("22/129", ProfileJobs.Texts(page, "NameSectionCharacterCount")[0]);
