@@ -199,9 +199,10 @@ namespace GamesHub.Model
                         // Save the refreshed data in the local file
                         await this.SaveData();
 
-                        // We're done, let's complete the task. It is completed on the UI thread, after what
-                        // RefreshDataInternal posted there (the profile's UpdateGamer), so a caller that finds
-                        // the refresh done, even without yielding, also finds that work done.
+                        // We're done, let's complete the task
+                        // It is completed on the UI thread, after what RefreshDataInternal posted there (the
+                        // profile's UpdateGamer), so a caller that finds the refresh done, even without
+                        // yielding, also finds that work done.
                         Container.Instance.ThreadManager().UIThreadPost(
                             () =>
                             {

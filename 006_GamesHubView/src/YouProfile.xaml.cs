@@ -34,6 +34,7 @@ namespace GamesHub.View
             : base(false, false)
         {
             InitializeComponent();
+            this.NoRecentGamesText.Text = GamesHub.Resource.Resource.YouProfilePage_NoRecentGames;
             // Keeps the view model state across tombstoning so the selected pivot and loaded pages
             // survive.
             this.NeedToSaveViewModel = true;
@@ -77,6 +78,21 @@ namespace GamesHub.View
                 throw new ArgumentException("YouProfilePageViewModel should have a non-null CompareGameAchievementsViewModel member");
             }
             throw new ArgumentNullException("viewModelDataContext", "Must be not null and of the type YouProfilePageViewModel");
+        }
+
+        /// <summary>
+        /// Shows the no-recent-games text only while the recent games are in the error state (none
+        /// loaded, or no profile).
+        /// </summary>
+        protected override void ViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            base.ViewModel_PropertyChanged(sender, e);
+
+            YouProfilePageViewModel viewModel = sender as YouProfilePageViewModel;
+            if (e != null && viewModel != null && string.Equals(e.PropertyName, "RecentGamesState", StringComparison.Ordinal))
+            {
+                this.NoRecentGamesText.Visibility = viewModel.RecentGamesState == ViewModelState.ErrorState ? Visibility.Visible : Visibility.Collapsed;
+            }
         }
 
         protected override void OnViewmodelBaseActivated()

@@ -250,7 +250,7 @@ namespace GamesHub.ViewModel
             var data = await model.GetCurrentData();
 
             // Make sure that we have data...
-            if (data != null && data.Count > 0)
+            if (data != null)
             {
                 // Fresh lists are built and only assigned at the end, so bound views never see a
                 // half-filled group while the loop runs.
@@ -315,8 +315,8 @@ namespace GamesHub.ViewModel
                 this.PendingFriendProfiles = pendingFriends;
                 this.RequestedFriendProfiles = requestedFriends;
 
-                // When the source returns null or an empty list, the previous lists stay in place
-                // and false is returned.
+                // An empty list is a list of no friends and empties the four lists; only when the
+                // source returns null do the previous lists stay in place and false is returned.
                 return true;
             }
 

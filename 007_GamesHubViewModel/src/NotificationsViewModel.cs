@@ -211,8 +211,8 @@ namespace GamesHub.ViewModel
 
                 this.UpdateDisplayState();
 
-                // Returns true only if at least one tile was built, not whether anything changed.
-                return this.NotificationTiles.Count > 0;
+                // Returns true when the notifications or the messages came, even with no tile to show.
+                return notificationsCurrentData != null || messageSummaries != null;
             }
 
             return false;

@@ -2,6 +2,8 @@ namespace GamesHub.Social.Tests
 {
     using System.Linq;
     using System.Threading.Tasks;
+    using System.Windows;
+    using System.Windows.Controls;
     using GamesHub.Contracts;
     using GamesHub.View;
     using GamesHub.ViewModel;
@@ -58,6 +60,11 @@ namespace GamesHub.Social.Tests
             });
             await Phone.ShownBox(Resource.SendMessagePage_ErrorInSending_General_Msg);
             await Hub.Shown<SendMessagePage>();
+
+            // Their profile has no recent games to show, and says so.
+            PageBase profile = await Phone.Open(() => Phone.Conductor.NavigateToYouProfilePage("Nobody Here"));
+            TextBlock noGames = await Phone.OnUI(() => (TextBlock)profile.FindName("NoRecentGamesText"));
+            await Phone.Until(() => noGames.Visibility == Visibility.Visible && noGames.Text == Resource.YouProfilePage_NoRecentGames, "the page says it has no recent games");
         }
 
         [Fact]

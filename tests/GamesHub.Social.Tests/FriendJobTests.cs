@@ -8,13 +8,17 @@ namespace GamesHub.Social.Tests
     using GamesHub.Contracts;
     using GamesHub.View;
     using GamesHub.ViewModel;
+    using Microsoft.Phone.Shell;
+    using Microsoft.Xna.Framework.GamerServices;
     using Toolkit.Common;
     using Xunit;
+    using Resource = GamesHub.Resource.Resource;
 
     /// <summary>
     /// Finding gamers, their profiles and the friendship between them. The seed gamer
     /// GamesHubPlayer is friends with Coral Queen and Turbo Otter, has a request from Quiet Fox and
-    /// has sent one to Little Comet; Quiet Fox and Turbo Otter do not know each other.
+    /// has sent one to Little Comet; Quiet Fox and Turbo Otter do not know each other, and
+    /// GamesHubPlayer is Turbo Otter's only friend.
     /// </summary>
     public class FriendJobTests
     {
@@ -47,6 +51,7 @@ namespace GamesHub.Social.Tests
                 Assert.False(string.IsNullOrEmpty(profile.YouGamer.Motto));
                 Assert.True(profile.ShowExtendedProfile);
                 Assert.NotEmpty(profile.YouGamer.RecentGames);
+                Assert.Equal(Visibility.Collapsed, ((TextBlock)((YouProfilePage)App.RootFrame.Content).FindName("NoRecentGamesText")).Visibility);
             });
         }
 
@@ -85,6 +90,28 @@ namespace GamesHub.Social.Tests
             FriendsSummaryPage page = await Hub.Shown<FriendsSummaryPage>();
             var profile = await Phone.Open<YouProfilePageViewModel>(c => Phone.TapItem(page, "LayoutRoot", friends.OfflineFriendProfiles.Concat(friends.OnlineFriendProfiles).First(f => f.ProfileEx.GamerTag == "Turbo Otter")));
             Assert.Equal("Turbo Otter", profile.YouGamerTag);
+        }
+
+        [Fact]
+        public async Task RemovingTheLastFriendEmptiesTheFriendsList()
+        {
+            var summary = await Hub.StartAt<FriendsSummaryPageViewModel>(c => c.NavigateToFriendsSummaryFriendList(), "Turbo Otter");
+            var friends = summary.FriendsViewModel;
+            await Hub.Loaded(friends);
+            FriendsSummaryPage page = await Hub.Shown<FriendsSummaryPage>();
+            var profile = await Phone.Open<YouProfilePageViewModel>(c => Phone.TapItem(page, "LayoutRoot", Assert.Single(friends.OnlineFriendProfiles.Concat(friends.OfflineFriendProfiles))));
+            await Shows(profile, FriendState.Friend);
+
+            await Phone.OnUI(() => profile.RemoveFriend.Execute(null));
+            await Phone.Until(() => profile.FriendshipStatus == FriendState.None, "GamesHubPlayer is no friend");
+            Assert.Same(summary, await Phone.Open<FriendsSummaryPageViewModel>(c => c.GoBack()));
+            await Phone.Until(() => friends.OnlineFriendProfiles.Count + friends.OfflineFriendProfiles.Count + friends.PendingFriendProfiles.Count + friends.RequestedFriendProfiles.Count == 0, "the list is empty");
+
+            // A refresh reads the empty list again (new lists) and tells of no failure.
+            var shown = await Phone.OnUI(() => friends.OfflineFriendProfiles);
+            await Phone.OnUI(() => page.ApplicationBar.MenuItems.Cast<ApplicationBarMenuItem>().Single(i => i.Text == Resource.AppBar_RefreshMenuItem).PerformClick());
+            await Phone.Until(() => friends.OfflineFriendProfiles != shown, "the list is read again");
+            Assert.DoesNotContain(Resource.Error_Refresh_Generic, Guide.Shown);
         }
 
         [Fact]

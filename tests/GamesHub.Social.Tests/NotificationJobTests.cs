@@ -9,6 +9,7 @@ namespace GamesHub.Social.Tests
     using GamesHub.View;
     using GamesHub.ViewModel;
     using Microsoft.Phone.Shell;
+    using Microsoft.Xna.Framework.GamerServices;
     using Toolkit.Common;
     using Xunit;
 
@@ -31,6 +32,22 @@ namespace GamesHub.Social.Tests
             Assert.Equal(
                 new[] { "GameInviteNotificationTile Coral Queen", "YourTurnNotificationTile Turbo Otter", "MessageNotificationTile Coral Queen", "FriendRequestNotificationTile Quiet Fox" },
                 shown);
+        }
+
+        [Fact]
+        public async Task AHubRefreshForAGamerWithNoNotificationsTellsOfNoFailure()
+        {
+            // Turbo Otter has no notifications and no messages.
+            await Hub.Start("Turbo Otter");
+            NotificationsViewModel notifications = Hub.Main.NotificationsViewModel;
+            int read = 0;
+            await Phone.OnUI(() => notifications.NotificationTiles.CollectionChanged += (sender, e) => read++);
+
+            // The refresh reads the tiles from what is kept, then again from what the service sent.
+            await Phone.OnUI(() => AppBarItem(Resource.AppBar_RefreshMenuItem).PerformClick());
+            await Phone.Until(() => read >= 2, "the notifications are read again");
+            Assert.True(await Phone.OnUI(() => notifications.ShowZeroNotificationsMessage));
+            Assert.DoesNotContain(Resource.Error_Refresh_Generic, Guide.Shown);
         }
 
         [Fact]

@@ -20,6 +20,8 @@ namespace GamesHub.View {
         
         internal GamesHub.View.AvatarOverlay Avatar;
         
+        internal System.Windows.Controls.TextBlock NoRecentGamesText;
+        
         internal System.Windows.Controls.ScrollViewer CompareAchievementsScrollViewer;
         
         internal System.Windows.Controls.Grid AppBarSpacer;
@@ -42,6 +44,7 @@ namespace GamesHub.View {
             this.DefaultState = ((System.Windows.VisualState)(this.FindName("DefaultState")));
             this.ProfilePivot = ((Microsoft.Phone.Controls.Pivot)(this.FindName("ProfilePivot")));
             this.Avatar = ((GamesHub.View.AvatarOverlay)(this.FindName("Avatar")));
+            this.NoRecentGamesText = ((System.Windows.Controls.TextBlock)(this.FindName("NoRecentGamesText")));
             this.CompareAchievementsScrollViewer = ((System.Windows.Controls.ScrollViewer)(this.FindName("CompareAchievementsScrollViewer")));
             this.AppBarSpacer = ((System.Windows.Controls.Grid)(this.FindName("AppBarSpacer")));
         }
