@@ -4,7 +4,9 @@ namespace XBoxVideo.Account.Tests
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
+    using System.Windows;
     using System.Windows.Controls;
+    using System.Windows.Navigation;
     using DaldaVan.ViewModel;
     using Microsoft.Phone.Controls;
     using Microsoft.PlayerFramework;
@@ -18,7 +20,8 @@ namespace XBoxVideo.Account.Tests
 
     /// <summary>
     /// Playing (a personal video from the home page; an owned episode from the video hub's
-    /// history, started signed out, whose licence is refused or whose sign-in fails), rating on the movie details page,
+    /// history, started signed out, whose licence is refused or whose sign-in fails or stops for the terms; an item the app
+    /// no longer keeps opens home), rating on the movie details page,
     /// and feedback from the home page's menu, through the licensing, ratings and telemetry stand-ins.
     /// </summary>
     [Collection("app")]
@@ -45,10 +48,14 @@ namespace XBoxVideo.Account.Tests
         }
 
         [Theory]
-        [InlineData("stand-in-pass-1", true)]
-        [InlineData("not-the-password", false)]
-        public void VideoHub_SignedOut_AnOwnedEpisodeWithoutALicence_SignsIn_OrFailsTo_AndFailsInThePlayer_WhichSaysWhy(string password, bool signedIn)
+        [InlineData("viewer@example.com", "stand-in-pass-1", true)]
+        [InlineData("viewer@example.com", "not-the-password", false)]
+        [InlineData("newcomer@example.com", "stand-in-pass-2", true)]
+        public void VideoHub_SignedOut_AnOwnedEpisodeWithoutALicence_SignsIn_OrFailsTo_AndFailsInThePlayer_WhichSaysWhy(string login, string password, bool signedIn)
         {
+            // The newcomer has not accepted the terms (as the data file seeds them).
+            SignOut();
+            StandInServer.Reset();
             var episode = OwnLowWater();
             // What the player page wrote when the episode was streamed before.
             new PlayBack
@@ -65,23 +72,56 @@ namespace XBoxVideo.Account.Tests
             }.UpdateMusicHubData();
 
             // The phone's part: the signed-out user taps the history item, which starts the app on its first page with the item's context.
-            // The sign-in it starts goes through, or ends without a user (a wrong password); either way the player says why it stops.
+            // The sign-in it starts goes through, or ends without a user (a wrong password), or stops for the terms page of an account
+            // that has not accepted them; either way the player says once why it stops.
             SignOut();
-            StandInServer.SetKeyboardLogin("viewer@example.com", password);
+            StandInServer.SetKeyboardLogin(login, password);
+            string failed = Main.GetStringResource("WP8_VIDEO_FailedLicenseText");
+            var frame = ((XBoxVideo.WP.App)Application.Current).RootFrame;
+            int? boxesWhenTermsOpen = null;
+            NavigatedEventHandler terms = (sender, e) =>
+            {
+                if (e.Uri.OriginalString.EndsWith(ServiceRequestIds.AcceptTOSRequest))
+                {
+                    lock (MessageBox.Shown)
+                    {
+                        boxesWhenTermsOpen = MessageBox.Shown.Count(m => m == failed);
+                    }
+                }
+            };
+            frame.Navigated += terms;
             try
             {
                 FirstPage("?Id=" + episode.Id);
 
-                var player = Shows<PlayerPage>().Player;
-                ShownMessage(Main.GetStringResource("WP8_VIDEO_FailedLicenseText"));
-                Wait(() => player.PlayerState == PlayerState.Failed);
+                ShownMessage(failed);
+                var page = Shows<PlayerPage>();
+                var player = OnUI(() => page.Player);
+                Wait(() => player.PlayerState == PlayerState.Failed && PurchaseHistoryHelper.IsDownloadCompleted == signedIn);
                 Assert.True(((LicenseAcquirerMDS)player.LicenseAcquirer).WasRequested);
                 Assert.Equal(signedIn, Main.IsAuthenticated);
+                Assert.Single(OnUI(() => MessageBox.Shown.ToList()), failed);
+
+                // The newcomer's terms page opened before any answer (its flow accepts the terms and signs in).
+                Assert.Equal(login.StartsWith("newcomer") ? 0 : (int?)null, boxesWhenTermsOpen);
             }
             finally
             {
-                StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
+                frame.Navigated -= terms;
+                SignOut();
+                StandInServer.Reset();
             }
+        }
+
+        [Fact]
+        public void VideoHub_AnItemTheAppNoLongerKeeps_OpensHome()
+        {
+            // The phone's hub still lists an item whose entry the app dropped (it keeps the last 25).
+            int errors = UIErrors.Count;
+            FirstPage("?Id=" + Guid.NewGuid());
+            Assert.IsType<HomePage>(Next().View);
+            Assert.Equal(errors, UIErrors.Count);
+            Assert.False(Main.IsOverlayOpen);
         }
 
         [Fact]

@@ -184,10 +184,12 @@ namespace XBoxVideo.ViewModel
                             }
                             else
                             {
-                                MainViewModel.Instance.IsSigningIn = false;
                                 // Passes the account ticket along with the error so the handler
                                 // gets the ticket that was rejected.
                                 ExceptionHandler.HandleError_DefaultErrorMessageEnabled(error, null, authenticatedUser.MSATicket);
+                                // Ended after the handler, so those waiting on the end see whether
+                                // it opened the terms page (IsTOSTried).
+                                MainViewModel.Instance.IsSigningIn = false;
                             }
 
                         });

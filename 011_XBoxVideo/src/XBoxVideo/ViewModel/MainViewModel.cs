@@ -307,6 +307,8 @@ namespace XBoxVideo.ViewModel
                 AuthenticatedUser = null;
                 PurchaseHistory = null;
                 PurchaseHistoryHelper.IsDownloadCompleted = false;
+                // The next account's sign-in may open the terms page again.
+                AuthenticationHelper.IsTOSTried = false;
                 IsAuthenticated = false;
             }
             else if (!IsSigningIn)
@@ -317,7 +319,7 @@ namespace XBoxVideo.ViewModel
 
         /// <summary>
         /// Opens the terms page (AcceptTOSRequest) with the refused ticket, unless the terms page
-        /// was tried already.
+        /// was tried already, and marks it tried (the page clears the mark when declined).
         /// </summary>
         public override bool OpenTermsOfUse(string msaTicket)
         {
@@ -326,6 +328,7 @@ namespace XBoxVideo.ViewModel
                 return false;
             }
 
+            AuthenticationHelper.IsTOSTried = true;
             Dispatcher.BeginInvoke(() => AddServiceAndNavigate(new AcceptTOSRequest(ServiceRequestIds.AcceptTOSRequest, msaTicket)));
             return true;
         }

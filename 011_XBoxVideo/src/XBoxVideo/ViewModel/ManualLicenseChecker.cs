@@ -12,6 +12,13 @@ namespace XBoxVideo.ViewModel
     /// </summary>
     public class ManualLicenseChecker
     {
+        /// <summary>
+        /// Set when a check's sign-in stopped for the terms page. That check does not answer: its
+        /// player, left for the page, asks again when it comes back, and this next check answers,
+        /// after the sign-in that follows accepting, or at once when the terms were declined.
+        /// </summary>
+        private static volatile bool stoppedForTerms;
+
         private readonly string mediaInstanceId;
         private readonly Action<bool, XdlcLicenseResponse> callback;
 
@@ -23,22 +30,39 @@ namespace XBoxVideo.ViewModel
 
         public void Check(LicenseAcquirerData data)
         {
+            // Back from the terms page signed out, with no sign-in going on: the terms were declined.
+            bool declined = stoppedForTerms && !MainViewModel.Instance.IsAuthenticated && !MainViewModel.Instance.IsSigningIn;
+            stoppedForTerms = false;
+            if (declined)
+            {
+                MainViewModel.Instance.Dispatcher.BeginInvoke(() => callback(false, null));
+                return;
+            }
+
             // Signed out (the video hub can start the app so): sign in first, as PurchaseHelper does.
             if (!MainViewModel.Instance.IsAuthenticated)
             {
-                // A sign-in that ends without a signed-in user (a wrong password) answers with a failure.
+                // When the sign-in ends: signed in, the check goes on; stopped for the terms page
+                // (which marks the terms tried), no answer; otherwise (a wrong password) a failure.
+                // A sign-in going on (the one that follows accepting the terms) is waited for.
+                bool tosTried = MainViewModel.Instance.AuthenticationHelper.IsTOSTried;
                 PropertyChangedEventHandler ended = null;
                 ended = (sender, e) =>
                 {
                     if (e.PropertyName == "IsSigningIn" && !MainViewModel.Instance.IsSigningIn)
                     {
                         MainViewModel.Instance.PropertyChanged -= ended;
-                        if (!MainViewModel.Instance.IsAuthenticated)
+                        if (MainViewModel.Instance.IsAuthenticated)
+                            Check(data);
+                        else if (!tosTried && MainViewModel.Instance.AuthenticationHelper.IsTOSTried)
+                            stoppedForTerms = true;
+                        else
                             MainViewModel.Instance.Dispatcher.BeginInvoke(() => callback(false, null));
                     }
                 };
                 MainViewModel.Instance.PropertyChanged += ended;
-                MainViewModel.Instance.AuthenticationHelper.LoginAndGetTicket(() => { PurchaseHistoryHelper.LoadPurchaseHistory(); Check(data); });
+                if (!MainViewModel.Instance.IsSigningIn)
+                    MainViewModel.Instance.AuthenticationHelper.LoginAndGetTicket(() => PurchaseHistoryHelper.LoadPurchaseHistory());
                 return;
             }
 

@@ -18,8 +18,14 @@ namespace XBoxVideo.ViewModel
 
         public void NavigateToPlayer()
         {
-            // The indexer throws KeyNotFoundException if no mapping was stored for this Id.
-            string queryString = MainViewModel.Instance.AppSettings.MusicHubUrlMapper[this.Id];
+            // An item whose entry the app no longer keeps (it keeps the last 25) opens home, as a
+            // start without an Id does.
+            string queryString;
+            if (!MainViewModel.Instance.AppSettings.MusicHubUrlMapper.TryGetValue(this.Id, out queryString))
+            {
+                MainVMBase.InstanceBase.Navigate(ServiceRequestIds.HomeRequest);
+                return;
+            }
             urlMapper = queryString.ParseQueryString();
 
             bool isOffline = Convert.ToBoolean(urlMapper["IsAvailableOffline"]);
