@@ -529,6 +529,14 @@ namespace System.Windows.Controls
             this.SelectionLength = length;
         }
 
+        /// <summary>Host side: the user types the text at the end of the box; as on the phone, MaxLength (0: none) stops the typing, not a Text set in code.</summary>
+        public void PerformTyping(string text)
+        {
+            string typed = this.Text ?? string.Empty;
+            int room = this.MaxLength > 0 ? this.MaxLength - typed.Length : text.Length;
+            this.Text = typed + text.Substring(0, Math.Max(0, Math.Min(room, text.Length)));
+        }
+
         /// <summary>Host side: a key pressed while the box has focus raises KeyDown.</summary>
         public void PerformKeyDown(Key key)
         {

@@ -119,9 +119,15 @@ namespace XBoxVideo.Account.Tests
             string shown = OnUI(() => ((KeyValuePair<FeedbackCategory, string>)picker.SelectedItem).Value);
             Assert.Equal(Main.GetStringResource("WP8_VIDEO_SuggestionText"), shown);
 
-            // The picker left alone: like, a comment, submit.
+            // Typed past the limit, the box keeps 1024 characters and the count stops at 0.
+            var box = (TextBox)page.View.FindName("CommentsTextBox");
+            OnUI(() => box.PerformTyping(new string('x', 1030)));
+            Assert.Equal(1024, OnUI(() => box.Text.Length));
+            Assert.Contains("0", OnUI(() => Texts(page.View)));
+
+            // The picker left alone: like, the box cleared and a comment typed, submit.
             OnUI(() => Find<CheckBox>(page.View).First(c => c.Content as string == "like").IsChecked = true);
-            OnUI(() => ((TextBox)page.View.FindName("CommentsTextBox")).Text = "Clear picture");
+            OnUI(() => { box.Text = string.Empty; box.PerformTyping("Clear picture"); });
             OnUI(() => Find<Button>(page.View).First(b => b.Content as string == "submit").PerformClick());
             Wait(() => StandInServer.TelemetryEvents().Any(e => e.EndsWith("|Response:Clear picture")));
             string comment = StandInServer.TelemetryEvents().First(e => e.EndsWith("|Response:Clear picture"));

@@ -2,6 +2,8 @@ namespace XBoxVideo.Store.Tests
 {
     using System;
     using System.Linq;
+    using System.Net;
+    using System.Net.Sockets;
     using BrataLio.ViewModel;
     using DaldaVan.ViewModel;
     using Microsoft.Phone.Net.NetworkInformation;
@@ -14,7 +16,7 @@ namespace XBoxVideo.Store.Tests
 
     /// <summary>
     /// The rules and error paths the store jobs rest on: no network, an empty search term, a
-    /// server error, search paging, and a TV series page coming back after tombstoning.
+    /// server error, search paging, and a TV series page and a search with no result coming back after tombstoning.
     /// </summary>
     [Collection("app")]
     public class StoreRuleTests
@@ -22,10 +24,13 @@ namespace XBoxVideo.Store.Tests
         [Fact]
         public void Offline_SearchShowsTheNoNetworkMessageOnEachPivot()
         {
-            // No network: the phone says so, and no request gets through.
+            // No network: the phone says so, and no request gets through (to a port that was free a moment ago).
             string root = Environment.GetEnvironmentVariable("SERVICE_ROOT");
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            free.Stop();
             DeviceNetworkInformation.SetNetworkAvailable(false);
-            Environment.SetEnvironmentVariable("SERVICE_ROOT", "http://127.0.0.1:9");
+            Environment.SetEnvironmentVariable("SERVICE_ROOT", "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port);
             Main.GetNetworkAvailability(online => { });
             Drain();
             try
@@ -91,8 +96,12 @@ namespace XBoxVideo.Store.Tests
         }
 
         [Fact]
-        public void TVDetails_AfterTombstoning_ReopenOnTheSeasonThatWasOpen()
+        public void TVDetailsAndASearch_AfterTombstoning_ReopenOnTheSeasonThatWasOpen_AndWithTheNoResultMessage()
         {
+            var frame = ((XBoxVideo.WP.App)System.Windows.Application.Current).RootFrame;
+            string noResult = Main.GetStringResource("WP8_VIDEO_NoResultFoundText");
+            BasePage searched = Search(BackHome(), "qqzx");
+            ShowsOnEachPivot(searched, noResult);
             var series = Main.HomeViewModel.NewTVVideo3;
             var request = new TVDetailsRequest(string.Format(ServiceRequestIds.TVDetailsRequest, series.Id) + "Tombstoned", series.Name) { TVSeriesZuneId = series.Id };
             Run(request);
@@ -102,15 +111,23 @@ namespace XBoxVideo.Store.Tests
             tv.LoadSelectedSeasonDetails(tv.Seasons.Collection[0].SeasonId);
             Wait(() => tv.SelectedSeason.Episodes.Count == 4 && !Main.IsAppBusy);
 
+            OnUI(() => frame.SwitchAway());
             Main.CurrentService = request;
             PhoneApplicationService.Current.RaiseDeactivated(DeactivationReason.UserAction);
             Main.ServiceFactory = new ServiceRequestConcreteFactory();
             Main.CurrentService = null;
             try
             {
+                // The phone's part: the page shown is made anew, holding the state the search page kept.
+                OnUI(() => { var fresh = new BasePage(); foreach (var kept in searched.State) fresh.State.Add(kept); frame.Content = fresh; });
                 PhoneApplicationService.Current.RaiseActivated(false);
                 Wait(() => Main.CurrentService != null && !Main.IsAppBusy);
                 var restored = (TVDetailsRequest)Main.CurrentService;
+                BasePage page = Open(() => frame.SwitchBack());
+                Wait(() => OnUI(() => page.View) != null);
+                ShowsOnEachPivot(page, noResult);
+                Assert.NotSame(searched.Service, page.Service);
+
                 Run(restored);
                 var again = (TVDetailsViewModel)restored.Result;
                 Wait(() => again.IsLoadCompleted && !Main.IsAppBusy);

@@ -20,7 +20,8 @@ namespace XBoxVideo.WP.Views
         {
             SearchVMBase search = (SearchVMBase)DataContext;
             ServiceRequestBase request = MainViewModel.Instance.ServiceFactory.GetService(search) as ServiceRequestBase;
-            if (isBack)
+            // A search restored after tombstoning comes back (isBack) while its request runs again.
+            if (isBack && (request == null || !request.IsBusy))
             {
                 search.SetErrorMessageValues(true);
             }

@@ -12,8 +12,7 @@ namespace XBoxVideo.ViewModel
         }
 
         /// <summary>
-        /// Fills the three lists from the purchase history on the UI thread, then sets the
-        /// no-result messages.
+        /// Fills the three lists from the purchase history on the UI thread.
         /// </summary>
         public void PrepareResult()
         {
@@ -29,7 +28,6 @@ namespace XBoxVideo.ViewModel
                 all.ForEach(AllVideos.Collection.Add);
                 movies.ForEach(Movies.Collection.Add);
                 tvSeries.ForEach(TVSeries.Collection.Add);
-                SetErrorMessageValues(false);
             });
         }
 
