@@ -46,6 +46,24 @@ namespace Microsoft.Phone.Controls
 
         public PageOrientation Orientation { get; internal set; }
 
+        /// <summary>
+        /// Host side: the phone starts a tombstoned app again and switches back to it: the page shown
+        /// is made anew from its URI, holding the State the old one kept, and entered as by SwitchBack.
+        /// </summary>
+        public void SwitchBackTombstoned()
+        {
+            PhoneApplicationPage kept = (PhoneApplicationPage)this.Content;
+            PhoneApplicationPage page = (PhoneApplicationPage)XamlLoader.CreatePage(this.Map(this.CurrentSource));
+            foreach (KeyValuePair<string, object> entry in kept.State)
+            {
+                page.State.Add(entry.Key, entry.Value);
+            }
+
+            this.Content = page;
+            this.SwitchBack();
+            this.Dispatcher.BeginInvoke(() => page.RaiseLoaded());
+        }
+
         internal override void OnPageNavigatingFrom(object page, NavigatingCancelEventArgs e)
         {
             PhoneApplicationPage phonePage = page as PhoneApplicationPage;

@@ -118,12 +118,10 @@ namespace XBoxVideo.Store.Tests
             Main.CurrentService = null;
             try
             {
-                // The phone's part: the page shown is made anew, holding the state the search page kept.
-                OnUI(() => { var fresh = new BasePage(); foreach (var kept in searched.State) fresh.State.Add(kept); frame.Content = fresh; });
                 PhoneApplicationService.Current.RaiseActivated(false);
                 Wait(() => Main.CurrentService != null && !Main.IsAppBusy);
                 var restored = (TVDetailsRequest)Main.CurrentService;
-                BasePage page = Open(() => frame.SwitchBack());
+                BasePage page = Open(() => frame.SwitchBackTombstoned());
                 Wait(() => OnUI(() => page.View) != null);
                 ShowsOnEachPivot(page, noResult);
                 Assert.NotSame(searched.Service, page.Service);
