@@ -349,8 +349,7 @@ namespace BrataLio.BaseUI
             }
 
             SetContents();
-            if (EnableScaling)
-                EnableContentScaling();
+            EnableContentScaling();
             // Drags turn the pages (and pan a zoomed one) whatever EnableScaling is; only the
             // scaling gestures (pinch, tap, double tap) follow it.
             GestureListener gestures = GestureService.GetGestureListener(this);
@@ -382,7 +381,10 @@ namespace BrataLio.BaseUI
         private void EnableContentScaling()
         {
             // OnApplyTemplate and EnableScaling both attach; detaching first keeps one of each.
+            // The scaling gestures are attached only while EnableScaling is on.
             DissableContentScaling();
+            if (!EnableScaling)
+                return;
             GestureListener _gestureService = GestureService.GetGestureListener(this);
             _gestureService.PinchStarted += PinchStartedHandler;
             _gestureService.PinchDelta += PinchDeltaHandler;

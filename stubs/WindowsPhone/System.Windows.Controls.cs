@@ -109,6 +109,11 @@ namespace System.Windows.Controls
             return true;
         }
 
+        internal override bool ChildrenJoinAtMeasure
+        {
+            get { return true; }
+        }
+
         internal override void OnShowing()
         {
             this.ApplyTemplate();
@@ -214,6 +219,12 @@ namespace System.Windows.Controls
         {
             get { return (UIElement)this.GetValue(ContentProperty); }
             set { this.SetValue(ContentProperty, value); }
+        }
+
+        /// <summary>Gets a value indicating whether the content joins the tree at measure: no, a user control's content is its own.</summary>
+        internal override bool ChildrenJoinAtMeasure
+        {
+            get { return false; }
         }
 
         internal override IEnumerable<object> LogicalChildren

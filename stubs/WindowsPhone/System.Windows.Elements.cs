@@ -126,6 +126,8 @@ namespace System.Windows
 
         private ResourceDictionary resources;
 
+        private bool measured;
+
         public event RoutedEventHandler Loaded;
 
         public event RoutedEventHandler Unloaded;
@@ -294,13 +296,38 @@ namespace System.Windows
         /// <summary>Gets or sets a value indicating whether this is the application's shown root (sized to the host).</summary>
         internal bool IsRoot { get; set; }
 
-        /// <summary>Called before Loaded: controls build their template here.</summary>
+        /// <summary>
+        /// Gets a value indicating whether the children join the tree (Loaded) only at this element's
+        /// first measure pass: a control's content and items sit in its template.
+        /// </summary>
+        internal virtual bool ChildrenJoinAtMeasure
+        {
+            get { return false; }
+        }
+
+        /// <summary>Called in the measure pass, after Loaded: controls build their template here.</summary>
         internal virtual void OnShowing()
         {
         }
 
-        /// <summary>A layout pass: the element takes its own Width/Height or its parent's size; SizeChanged is raised when that changes.</summary>
+        /// <summary>
+        /// A layout pass: each element takes its own Width/Height or its parent's size (arrange);
+        /// then SizeChanged is raised on those whose size changed.
+        /// </summary>
         internal void UpdateSize()
+        {
+            List<KeyValuePair<FrameworkElement, Size>> changed = new List<KeyValuePair<FrameworkElement, Size>>();
+            this.Arrange(changed);
+            foreach (KeyValuePair<FrameworkElement, Size> element in changed)
+            {
+                if (element.Key.SizeChanged != null)
+                {
+                    element.Key.SizeChanged(element.Key, new SizeChangedEventArgs { OriginalSource = element.Key, NewSize = element.Key.RenderSize, PreviousSize = element.Value });
+                }
+            }
+        }
+
+        private void Arrange(List<KeyValuePair<FrameworkElement, Size>> changed)
         {
             Size parentSize;
             FrameworkElement parent = this.Parent as FrameworkElement;
@@ -322,17 +349,13 @@ namespace System.Windows
             }
 
             this.RenderSize = size;
-            if (this.SizeChanged != null)
-            {
-                this.SizeChanged(this, new SizeChangedEventArgs { OriginalSource = this, NewSize = size, PreviousSize = previous });
-            }
-
+            changed.Add(new KeyValuePair<FrameworkElement, Size>(this, previous));
             foreach (object child in new List<object>(this.LogicalChildren))
             {
                 FrameworkElement element = child as FrameworkElement;
                 if (element != null && element.IsLoaded)
                 {
-                    element.UpdateSize();
+                    element.Arrange(changed);
                 }
             }
         }
@@ -350,7 +373,11 @@ namespace System.Windows
             }
         }
 
-        /// <summary>Sizes this element and its logical children, then raises Loaded on them (as the phone does when a tree is shown: Loaded comes after layout).</summary>
+        /// <summary>
+        /// Raises Loaded on this element and its logical children, then lays them out: measure
+        /// (controls apply their templates) and, once the parent has a size, arrange (SizeChanged).
+        /// This is the phone's order: Loaded comes when a tree is shown, before any layout.
+        /// </summary>
         internal void RaiseLoaded()
         {
             if (this.IsLoaded)
@@ -358,26 +385,50 @@ namespace System.Windows
                 return;
             }
 
-            this.IsLoaded = true;
-            this.OnShowing();
+            this.LoadTree();
+            this.Measure();
             FrameworkElement parent = this.Parent as FrameworkElement;
             if (this.IsRoot || parent == null || parent.RenderSize.Width > 0 || parent.RenderSize.Height > 0)
             {
                 this.UpdateSize();
             }
+        }
 
-            foreach (object child in new List<object>(this.LogicalChildren))
+        private void LoadTree()
+        {
+            this.IsLoaded = true;
+            foreach (object child in this.ChildrenJoinAtMeasure && !this.measured ? new List<object>() : new List<object>(this.LogicalChildren))
             {
                 FrameworkElement element = child as FrameworkElement;
-                if (element != null)
+                if (element != null && !element.IsLoaded)
                 {
-                    element.RaiseLoaded();
+                    element.LoadTree();
                 }
             }
 
             if (this.Loaded != null)
             {
                 this.Loaded(this, new RoutedEventArgs { OriginalSource = this });
+            }
+        }
+
+        /// <summary>The measure pass: templates are applied; elements they add join the tree (Loaded) and are measured.</summary>
+        private void Measure()
+        {
+            this.OnShowing();
+            this.measured = true;
+            foreach (object child in new List<object>(this.LogicalChildren))
+            {
+                FrameworkElement element = child as FrameworkElement;
+                if (element != null && this.IsLoaded)
+                {
+                    if (!element.IsLoaded)
+                    {
+                        element.LoadTree();
+                    }
+
+                    element.Measure();
+                }
             }
         }
 

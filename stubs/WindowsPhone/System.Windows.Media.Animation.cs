@@ -1,12 +1,14 @@
 // Stands in for the Windows Phone platform's System.Windows.Media.Animation namespace: a storyboard
 // waits its animations' time, then sets each target property to the animation's end value and raises
-// Completed on the UI thread. No frames are drawn in between.
+// Completed on the UI thread. No frames are drawn in between. The storyboard begun last owns the
+// properties it animates: an older one that ends later leaves them alone.
 namespace System.Windows.Media.Animation
 {
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Linq;
+    using System.Runtime.CompilerServices;
     using System.Threading;
     using System.Threading.Tasks;
     using System.Windows;
@@ -139,14 +141,42 @@ namespace System.Windows.Media.Animation
             }
         }
 
-        /// <summary>Sets the property that Storyboard.TargetProperty names on the resolved target.</summary>
+        /// <summary>Sets the property that Storyboard.TargetProperty names on the resolved target, unless a later begun animation owns it.</summary>
         internal void SetTargetValue(Func<string, object> findTarget, object value)
         {
             object target = Storyboard.ResolveTarget(this, findTarget);
             PropertyPath path = Storyboard.GetTargetProperty(this);
-            if (target != null && path != null)
+            if (target != null && path != null && this.Claim(findTarget, false) == this)
             {
                 path.SetValue(target, value);
+            }
+        }
+
+        /// <summary>
+        /// Makes this animation the owner of its target property (<paramref name="take"/>) or
+        /// returns the property's owner (this one when the property has none).
+        /// </summary>
+        internal virtual Timeline Claim(Func<string, object> findTarget, bool take)
+        {
+            object target = Storyboard.ResolveTarget(this, findTarget);
+            PropertyPath path = Storyboard.GetTargetProperty(this);
+            string name = null;
+            object owner = target != null && path != null ? path.Resolve(target, out name) : null;
+            if (owner == null || name == null)
+            {
+                return this;
+            }
+
+            Dictionary<string, Timeline> owners = Storyboard.Owners.GetOrCreateValue(owner);
+            lock (owners)
+            {
+                Timeline current;
+                if (take || !owners.TryGetValue(name, out current))
+                {
+                    owners[name] = current = this;
+                }
+
+                return current;
             }
         }
     }
@@ -189,6 +219,9 @@ namespace System.Windows.Media.Animation
 
         private static readonly DependencyProperty TargetProperty =
             DependencyProperty.RegisterAttached("Target", typeof(DependencyObject), typeof(Storyboard), null);
+
+        /// <summary>For each animated object, the animation begun last on each of its properties.</summary>
+        internal static readonly ConditionalWeakTable<object, Dictionary<string, Timeline>> Owners = new ConditionalWeakTable<object, Dictionary<string, Timeline>>();
 
         private CancellationTokenSource running;
 
@@ -242,6 +275,7 @@ namespace System.Windows.Media.Animation
             this.Stop();
             CancellationTokenSource cancellation = new CancellationTokenSource();
             this.running = cancellation;
+            this.Claim(this.FindTarget, true);
             TimeSpan length = this.Length;
             System.Windows.Threading.Dispatcher dispatcher = Deployment.Current.Dispatcher;
             Task.Delay(length).ContinueWith(
@@ -285,6 +319,16 @@ namespace System.Windows.Media.Animation
 
             string name = GetTargetName(timeline);
             return name != null && findTarget != null ? findTarget(name) : null;
+        }
+
+        internal override Timeline Claim(Func<string, object> findTarget, bool take)
+        {
+            foreach (Timeline child in this.Children.ToList())
+            {
+                child.Claim(this.FindTarget ?? findTarget, take);
+            }
+
+            return this;
         }
 
         internal override void Finish(Func<string, object> findTarget)
@@ -335,33 +379,45 @@ namespace System.Windows
                 return;
             }
 
-            string[] steps = SplitSteps(this.Path);
-            object current = target;
-            for (int i = 0; current != null && i < steps.Length; i++)
+            string name;
+            object current = this.Resolve(target, out name);
+            if (current != null && name != null)
             {
-                string name = steps[i];
-                if (i == steps.Length - 1)
+                DependencyObject owner = current as DependencyObject;
+                DependencyProperty dp = owner != null ? DependencyProperty.Find(owner.GetType(), name) : null;
+                if (dp != null)
                 {
-                    DependencyObject owner = current as DependencyObject;
-                    DependencyProperty dp = owner != null ? DependencyProperty.Find(owner.GetType(), name) : null;
-                    if (dp != null)
-                    {
-                        owner.SetValue(dp, value);
-                        return;
-                    }
-
-                    PropertyInfo info = current.GetType().GetProperty(name);
-                    if (info != null && info.CanWrite)
-                    {
-                        info.SetValue(current, value, null);
-                    }
-
+                    owner.SetValue(dp, value);
                     return;
                 }
 
-                PropertyInfo step = current.GetType().GetProperty(name);
+                PropertyInfo info = current.GetType().GetProperty(name);
+                if (info != null && info.CanWrite)
+                {
+                    info.SetValue(current, value, null);
+                }
+            }
+        }
+
+        /// <summary>The object that holds the property the path names on <paramref name="target"/>, and that property's name.</summary>
+        internal object Resolve(object target, out string name)
+        {
+            if (this.property != null)
+            {
+                name = this.property.Name;
+                return target;
+            }
+
+            string[] steps = SplitSteps(this.Path);
+            object current = target;
+            for (int i = 0; current != null && i < steps.Length - 1; i++)
+            {
+                PropertyInfo step = current.GetType().GetProperty(steps[i]);
                 current = step != null ? step.GetValue(current, null) : null;
             }
+
+            name = steps.Length > 0 ? steps[steps.Length - 1] : null;
+            return current;
         }
 
         /// <summary>"(UIElement.RenderTransform).(CompositeTransform.TranslateY)" gives RenderTransform, TranslateY.</summary>

@@ -50,7 +50,7 @@ namespace Toolkit.Tests
         private static PagePersistenceManager StartProcess()
         {
             new PhoneApplicationService();
-            var shell = new Shell(new NoComponents(), new TestApplication());
+            var shell = new Shell(new Components(), new TestApplication());
             Container.Instance.Register<IShell>(() => shell);
             var persistence = new PagePersistenceManager(new[] { typeof(NoteViewModel) });
             persistence.Initialize();

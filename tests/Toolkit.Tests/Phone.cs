@@ -50,7 +50,8 @@ namespace Toolkit.Tests
         public string Text { get; set; }
     }
 
-    internal class NoComponents : IShellComponents
+    /// <summary>The caller's shell components: none but the dashboard a test gives.</summary>
+    internal class Components : IShellComponents
     {
         public Func<System.Windows.Controls.UserControl> AppBarFactory => null;
 
@@ -60,9 +61,9 @@ namespace Toolkit.Tests
 
         public Func<System.Windows.Controls.UserControl> UtilityBarFactory => null;
 
-        public Func<System.Windows.Controls.UserControl> DashboardFactory => null;
+        public Func<System.Windows.Controls.UserControl> DashboardFactory { get; set; }
 
-        public bool ShowDashboardOnLaunch => false;
+        public bool ShowDashboardOnLaunch { get; set; }
 
         public Uri SplashScreenImageSource => null;
     }

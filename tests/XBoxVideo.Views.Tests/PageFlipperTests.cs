@@ -43,7 +43,8 @@ namespace XBoxVideo.Views.Tests
         /// With EnableScaling on, a tap shows the zoom copy in place of the page and a double tap
         /// the page again; two fingers spread to twice their distance zoom the page to x2; a drag
         /// then pans it: 30 px down stays, 300 px left is pulled back to the limit (a 480 px wide
-        /// page at x2 pans 240 px either way); a double tap zooms back, and the page swipes again.
+        /// page at x2 pans 240 px either way); a double tap zooms back, also straight after a drag
+        /// (whose longer settle must not zoom it again), and the page swipes again.
         /// </summary>
         [Fact]
         public void WithScalingOnZoomsByTapAndPinchPansAndZoomsBack()
@@ -63,7 +64,17 @@ namespace XBoxVideo.Views.Tests
             Wait(() => OnUI(() => Zoom(flipper)) == "zoomed x2 at (-240, 30)");
             OnUI(() => gestures.PerformDoubleTap());
             Wait(() => OnUI(() => Zoom(flipper)) == "page x1 at (0, 0)");
+
+            OnUI(() => gestures.Pinch(new Point(200, 380), new Point(280, 420), 2));
+            Wait(() => OnUI(() => Zoom(flipper)) == "zoomed x2 at (0, 0)");
+            OnUI(() =>
+            {
+                gestures.Drag(-100, 30);
+                gestures.PerformDoubleTap();
+            });
+            Wait(() => OnUI(() => Zoom(flipper)) == "page x1 at (0, 0)");
             Swipe(flipper, changed, -150, "-1:Two 0:Three 1:");
+            OnUI(() => Assert.Equal("page x1 at (0, 0)", Zoom(flipper)));
         }
 
         /// <summary>
