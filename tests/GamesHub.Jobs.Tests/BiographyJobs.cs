@@ -41,7 +41,8 @@ namespace GamesHub.Jobs.Tests
         {
             await Phone.Start();
             BiographyPageViewModel biography = await Phone.Open<BiographyPageViewModel>(c => c.NavigateToBiographyDetails("GamesHubPlayer"));
-            await Phone.Until(() => biography.Location == "Seattle", "the biography is shown");
+            // The edit page takes the signed-in gamer as it is when opened, so the hub's profile load comes first.
+            await Phone.Until(() => biography.Location == "Seattle" && EditBiographyPageViewModel.Gamer.Location == "Seattle", "the biography and the signed-in gamer are loaded");
 
             PageBase page = await Phone.Open(() => BiographyPageViewModel.NavigateToEditBiographyPage());
             EditBiographyPageViewModel edit = await Phone.OnUI(() => Assert.IsType<EditBiographyPageViewModel>(page.DataContext));
