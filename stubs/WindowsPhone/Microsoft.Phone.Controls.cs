@@ -61,7 +61,7 @@ namespace Microsoft.Phone.Controls
 
             this.Content = page;
             this.SwitchBack();
-            this.Dispatcher.BeginInvoke(() => page.RaiseLoaded());
+            this.RaiseLoadedWhileShown(page);
         }
 
         internal override void OnPageNavigatingFrom(object page, NavigatingCancelEventArgs e)

@@ -238,7 +238,12 @@ namespace System.Windows.Controls
             }
 
             this.OnPageNavigatedTo(page, args);
+            this.RaiseLoadedWhileShown(page);
+        }
 
+        /// <summary>Raises Loaded on the page entered, later on the UI thread, if it is still the one shown.</summary>
+        internal void RaiseLoadedWhileShown(object page)
+        {
             FrameworkElement element = page as FrameworkElement;
             if (element != null)
             {
