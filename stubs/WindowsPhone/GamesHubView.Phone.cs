@@ -1,6 +1,6 @@
 // Stands in for the Windows Phone platform's Pivot, Panorama and LongListSelector and for the Windows
 // Phone Toolkit's ContextMenu, MenuItem, HubTileService and page transitions, as GamesHub.View uses
-// them. Pivot and Panorama keep their items, a bindable title and the selected one (raising
+// them. Pivot and Panorama keep their items, a bindable title, bindable item headers and the selected one (raising
 // SelectionChanged); a context menu raises Opened/Closed as IsOpen changes; hub tile
 // groups are kept frozen or not; a transition raises Completed when begun. Nothing is drawn.
 namespace Microsoft.Phone.Controls
@@ -14,7 +14,14 @@ namespace Microsoft.Phone.Controls
 
     public class PivotItem : ContentControl
     {
-        public object Header { get; set; }
+        public static readonly DependencyProperty HeaderProperty =
+            DependencyProperty.Register("Header", typeof(object), typeof(PivotItem), null);
+
+        public object Header
+        {
+            get { return this.GetValue(HeaderProperty); }
+            set { this.SetValue(HeaderProperty, value); }
+        }
     }
 
     public class Pivot : Selector
@@ -31,7 +38,14 @@ namespace Microsoft.Phone.Controls
 
     public class PanoramaItem : ContentControl
     {
-        public object Header { get; set; }
+        public static readonly DependencyProperty HeaderProperty =
+            DependencyProperty.Register("Header", typeof(object), typeof(PanoramaItem), null);
+
+        public object Header
+        {
+            get { return this.GetValue(HeaderProperty); }
+            set { this.SetValue(HeaderProperty, value); }
+        }
 
         public Orientation Orientation { get; set; }
     }
