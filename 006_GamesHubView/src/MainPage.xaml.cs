@@ -31,6 +31,19 @@ namespace GamesHub.View
             : base(suppressAccountErrors: false, isMainPage: true)
         {
             this.InitializeComponent();
+            this.SocialPane.Header = Resource.MainPage_SocialTitle;
+            this.NotificationsPane.Header = Resource.MainPage_NotificationsTitle;
+            this.SpotlightPane.Header = Resource.MainPage_SpotlightTitle;
+            this.GamesStoreButton.Content = Resource.Collections_GamesStore;
+            this.NonXboxGamesTitle.Text = Resource.Collections_NonXboxGamesSubtitle;
+            this.ProfileButton.Content = Resource.ProfilePage_ProfileTitle;
+            this.AchievementsButton.Content = Resource.ProfilePage_AchievementsTitle;
+            this.FriendsButton.Content = Resource.FriendsSummaryPage_FriendsTitle;
+            this.MessagesButton.Content = Resource.FriendsSummaryPage_MessagesTitle;
+            this.AvatarEditorButton.Content = Resource.ProfilePage_AvatarButton;
+            this.AccountSetupButton.Content = Resource.Account_SetUpAccountTitle;
+            this.AccountLinkingButton.Content = Resource.MainPage_XboxAccountLinking;
+            this.NoNotificationsMessage.Text = Resource.NotificationsPane_NoNotificationsMessage;
             this.NeedToSaveViewModel = true;
         }
 
@@ -50,6 +63,7 @@ namespace GamesHub.View
         protected override void OnNavigatedFrom(NavigationEventArgs e)
         {
             base.OnNavigatedFrom(e);
+            this.FollowPaneViewModels(false);
 
             // This is needed because only the group that is switched into will
             // change state.  Tiles in the old group need to rely on the ticks
@@ -76,6 +90,10 @@ namespace GamesHub.View
             {
                 this.DataContext = new MainViewModel();
             }
+
+            // The panes' view models report their changes to ViewModel_PropertyChanged too, from
+            // before they are activated; OnNavigatedFrom stops that.
+            this.FollowPaneViewModels(true);
 
             // This runs before base.OnNavigatedTo, so the pane choice is already in the view model
             // when the base page sets up state from it.
@@ -192,6 +210,20 @@ namespace GamesHub.View
         {
             base.ViewModel_PropertyChanged(sender, e);
 
+            // Each pane, the second games list's title and the no-notifications message show only
+            // while their view models say so. A collapsed pane keeps its place in the panorama's
+            // items, so ShowingPane and the app bar list keep their indexes.
+            var viewModel = this.DataContext as MainViewModel;
+            if (viewModel != null)
+            {
+                this.CollectionsPane.Visibility = viewModel.CollectionsViewModel.ShowCollection ? Visibility.Visible : Visibility.Collapsed;
+                this.NonXboxGamesTitle.Visibility = viewModel.CollectionsViewModel.HasNonXboxGames ? Visibility.Visible : Visibility.Collapsed;
+                this.SocialPane.Visibility = viewModel.SocialViewModel.ShowSocial ? Visibility.Visible : Visibility.Collapsed;
+                this.NotificationsPane.Visibility = viewModel.NotificationsViewModel.ShowNotifications ? Visibility.Visible : Visibility.Collapsed;
+                this.NoNotificationsMessage.Visibility = viewModel.NotificationsViewModel.ShowZeroNotificationsMessage ? Visibility.Visible : Visibility.Collapsed;
+                this.SpotlightPane.Visibility = viewModel.SpotlightViewModel.ShowSpotlight ? Visibility.Visible : Visibility.Collapsed;
+            }
+
             // The avatar is only made ready once. After that, property changes are no longer
             // checked here.
             if (e != null && !this.Avatar.ViewModelReady)
@@ -209,6 +241,26 @@ namespace GamesHub.View
                 if (mainViewModel != null && mainViewModel.SocialViewModel.ShowSocialAvatar)
                 {
                     this.Avatar.ViewModelReady = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Starts or stops following the panes' view models, which raise their changes themselves.
+        /// </summary>
+        /// <param name="follow">True to start, false to stop.</param>
+        private void FollowPaneViewModels(bool follow)
+        {
+            var viewmodel = this.DataContext as MainViewModel;
+            if (viewmodel != null)
+            {
+                foreach (ViewModelBase pane in new ViewModelBase[] { viewmodel.CollectionsViewModel, viewmodel.SocialViewModel, viewmodel.NotificationsViewModel, viewmodel.SpotlightViewModel })
+                {
+                    pane.PropertyChanged -= this.ViewModel_PropertyChanged;
+                    if (follow)
+                    {
+                        pane.PropertyChanged += this.ViewModel_PropertyChanged;
+                    }
                 }
             }
         }

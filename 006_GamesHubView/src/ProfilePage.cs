@@ -26,6 +26,13 @@ namespace GamesHub.View
         {
             // Required to initialize variables
             this.InitializeComponent();
+            this.AchievementsPivotItem.Header = GamesHub.Resource.Resource.ProfilePage_AchievementsTitle;
+            this.ProfilePivotItem.Header = GamesHub.Resource.Resource.ProfilePage_ProfileTitle;
+            this.NoGamesText.Text = GamesHub.Resource.Resource.SwitchPanel_ProfileGames_NoData;
+            this.BioButton.Content = GamesHub.Resource.Resource.ProfilePage_BioButton;
+            this.EditProfileButton.Content = GamesHub.Resource.Resource.AppBar_EditIconText;
+            this.AvatarButton.Content = GamesHub.Resource.Resource.ProfilePage_AvatarButton;
+            this.UpgradeButton.Content = GamesHub.Resource.Resource.ProfilePage_UpgradeButton;
             this.NeedToSaveViewModel = true;
         }
 
@@ -46,6 +53,10 @@ namespace GamesHub.View
             var dataContext = this.DataContext as ProfilePageViewModel;
             if (dataContext != null)
             {
+                // The games list reports its own state changes to ViewModel_PropertyChanged too.
+                dataContext.GameAchievementsViewModel.PropertyChanged -= this.ViewModel_PropertyChanged;
+                dataContext.GameAchievementsViewModel.PropertyChanged += this.ViewModel_PropertyChanged;
+
                 var showingPivot = dataContext.ShowingPivot;
                 // Pivot indexes run from zero, so showingPivot must be below Items.Count.
                 if (this.AchievementsPivot.Items.Count > showingPivot)
@@ -61,6 +72,20 @@ namespace GamesHub.View
             }
         }
         
+        /// <summary>
+        /// Shows the no-games text only while the games list has loaded with no games.
+        /// </summary>
+        protected override void ViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            base.ViewModel_PropertyChanged(sender, e);
+
+            GameAchievementsViewModel games = sender as GameAchievementsViewModel;
+            if (e != null && games != null && string.Equals(e.PropertyName, "CurrentState", StringComparison.Ordinal))
+            {
+                this.NoGamesText.Visibility = games.CurrentState == ViewModelState.NoContentState ? Visibility.Visible : Visibility.Collapsed;
+            }
+        }
+
         // used to override default of SetUpLoadingApplicationBar
         protected override void SetUpApplicationBar(ViewModelBase viewModelDataContext)
         {

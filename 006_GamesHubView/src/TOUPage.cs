@@ -15,6 +15,12 @@ namespace GamesHub.View
             : base(true, false)
         {
             this.InitializeComponent();
+            this.TOUText.Text = GamesHub.Resource.Resource.Account_TOUText1;
+            this.TermsOfUseButton.Content = GamesHub.Resource.Resource.Account_TermsOfUse;
+            this.PrivacyStatementButton.Content = GamesHub.Resource.Resource.Account_PrivacyStatement;
+            this.AcceptText.Text = GamesHub.Resource.Resource.Account_TOUAcceptText;
+            this.AcceptButton.Content = GamesHub.Resource.Resource.Account_TOUAcceptButton;
+            this.CancelButton.Content = GamesHub.Resource.Resource.Account_TOUCancelButton;
         }
 
         protected override void OnBackKeyPress(CancelEventArgs e)

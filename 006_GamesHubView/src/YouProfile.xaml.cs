@@ -35,6 +35,16 @@ namespace GamesHub.View
         {
             InitializeComponent();
             this.NoRecentGamesText.Text = GamesHub.Resource.Resource.YouProfilePage_NoRecentGames;
+            this.ProfilePivotItem.Header = GamesHub.Resource.Resource.YouProfilePage_ProfileTitle;
+            this.RecentGamesPivotItem.Header = GamesHub.Resource.Resource.YouProfilePage_RecentGames;
+            this.ComparePivotItem.Header = GamesHub.Resource.Resource.YouProfilePage_CompareTitle;
+            this.BiographyButton.Content = GamesHub.Resource.Resource.YouProfilePage_BiographyButton;
+            this.SendMessageButton.Content = GamesHub.Resource.Resource.YouProfilePage_SendMessageButton;
+            this.AddFriendButton.Content = GamesHub.Resource.Resource.YouProfilePage_AddFriendButton;
+            this.AcceptRequestButton.Content = GamesHub.Resource.Resource.YouProfilePage_AcceptRequestButton;
+            this.DeclineRequestButton.Content = GamesHub.Resource.Resource.YouProfilePage_DeclineRequestButton;
+            this.CancelRequestButton.Content = GamesHub.Resource.Resource.YouProfilePage_CancelRequestButton;
+            this.RemoveFriendButton.Content = GamesHub.Resource.Resource.YouProfilePage_RemoveFriendButton;
             // Keeps the view model state across tombstoning so the selected pivot and loaded pages
             // survive.
             this.NeedToSaveViewModel = true;
@@ -82,7 +92,7 @@ namespace GamesHub.View
 
         /// <summary>
         /// Shows the no-recent-games text only while the recent games are in the error state (none
-        /// loaded, or no profile).
+        /// loaded, or no profile), the friend actions and the extended profile as the view model says.
         /// </summary>
         protected override void ViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
@@ -92,6 +102,25 @@ namespace GamesHub.View
             if (e != null && viewModel != null && string.Equals(e.PropertyName, "RecentGamesState", StringComparison.Ordinal))
             {
                 this.NoRecentGamesText.Visibility = viewModel.RecentGamesState == ViewModelState.ErrorState ? Visibility.Visible : Visibility.Collapsed;
+            }
+
+            // Each friend action shows only in the friendship it changes.
+            if (e != null && viewModel != null && string.Equals(e.PropertyName, "FriendshipStatus", StringComparison.Ordinal))
+            {
+                this.AddFriendButton.Visibility = viewModel.FriendshipStatus == FriendState.None ? Visibility.Visible : Visibility.Collapsed;
+                this.AcceptRequestButton.Visibility = viewModel.FriendshipStatus == FriendState.PendingReceive ? Visibility.Visible : Visibility.Collapsed;
+                this.DeclineRequestButton.Visibility = viewModel.FriendshipStatus == FriendState.PendingReceive ? Visibility.Visible : Visibility.Collapsed;
+                this.CancelRequestButton.Visibility = viewModel.FriendshipStatus == FriendState.PendingSend ? Visibility.Visible : Visibility.Collapsed;
+                this.RemoveFriendButton.Visibility = viewModel.FriendshipStatus == FriendState.Friend ? Visibility.Visible : Visibility.Collapsed;
+            }
+
+            // The recent games and the compare list show only while the profile is shared with
+            // this gamer; hidden pivot items keep their places, so ShowingPivot and the app bar
+            // list keep their indexes.
+            if (e != null && viewModel != null && string.Equals(e.PropertyName, "ShowExtendedProfile", StringComparison.Ordinal))
+            {
+                this.RecentGamesPivotItem.Visibility = viewModel.ShowExtendedProfile ? Visibility.Visible : Visibility.Collapsed;
+                this.ComparePivotItem.Visibility = viewModel.ShowExtendedProfile ? Visibility.Visible : Visibility.Collapsed;
             }
         }
 

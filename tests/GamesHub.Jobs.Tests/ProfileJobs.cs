@@ -9,6 +9,7 @@ namespace GamesHub.Jobs.Tests
     using GamesHub.ViewModel;
     using GamesHubNative;
     using Microsoft.Devices.Sensors;
+    using Microsoft.Phone.Controls;
     using Xunit;
 
     /// <summary>
@@ -24,7 +25,7 @@ namespace GamesHub.Jobs.Tests
             MainViewModel main = await Phone.Start();
             await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer", "the gamer is loaded");
 
-            ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => main.SocialViewModel.NavigateToProfile.Execute(null));
+            ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => Tap("ProfileButton"));
             // The avatar overlay hands the view model its renderer's scene, as on the page.
             var scene = new GamesHubSceneSource();
             await Phone.OnUI(() => profile.SetupAvatar(scene));
@@ -35,6 +36,16 @@ namespace GamesHub.Jobs.Tests
                 Assert.Equal("Always one more level", profile.CurrentGamer.Motto);
             });
             await Phone.Until(() => scene.LoadedScene == "Profile", "the avatar is shown");
+
+            // The page's pivot items and buttons are labelled.
+            await Phone.OnUI(() =>
+            {
+                var page = Assert.IsType<ProfilePage>(App.RootFrame.Content);
+                Assert.Equal(new object[] { GamesHub.Resource.Resource.ProfilePage_AchievementsTitle, GamesHub.Resource.Resource.ProfilePage_ProfileTitle }, ((Pivot)page.FindName("AchievementsPivot")).Items.Cast<PivotItem>().Select(i => i.Header));
+                Assert.Equal(
+                    new object[] { GamesHub.Resource.Resource.ProfilePage_BioButton, GamesHub.Resource.Resource.AppBar_EditIconText, GamesHub.Resource.Resource.ProfilePage_AvatarButton, GamesHub.Resource.Resource.ProfilePage_UpgradeButton },
+                    Contents(page, "BioButton", "EditProfileButton", "AvatarButton", "UpgradeButton"));
+            });
         }
 
         [Fact]
@@ -66,9 +77,11 @@ namespace GamesHub.Jobs.Tests
         {
             MainViewModel main = await Phone.Start();
             await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer", "the gamer is loaded");
-            ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => main.SocialViewModel.NavigateToAchievements.Execute(null));
+            ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => Tap("AchievementsButton"));
             GameAchievementsViewModel games = profile.GameAchievementsViewModel;
             await Phone.Until(() => games.Games.Count == 20, "the first page of games is shown");
+            PageBase list = await Phone.OnUI(() => Assert.IsType<ProfilePage>(App.RootFrame.Content));
+            await Phone.Until(() => games.CurrentState == Toolkit.Common.ViewModelState.ValidContentState && ((TextBlock)list.FindName("NoGamesText")).Visibility == System.Windows.Visibility.Collapsed, "no no-games text beside the games");
 
             // The list asks for more each time it is scrolled to its end.
             await Phone.Until(
@@ -92,10 +105,22 @@ namespace GamesHub.Jobs.Tests
             await Phone.OnUI(() => Assert.Equal(new[] { "Sky Foundry", "Sky Foundry Rookie", unlocked, "10", "Collect stage 1 in Sky Foundry." }, Texts(detail, "GameTitle", "AchievementName", "UnlockedDate", "GamerScoreEarned", "Description")));
         }
 
+        /// <summary>Taps the button of the page shown (on the UI thread).</summary>
+        internal static void Tap(string button)
+        {
+            ((Button)((PageBase)App.RootFrame.Content).FindName(button)).PerformClick();
+        }
+
         /// <summary>What the page's named texts show (on the UI thread).</summary>
         internal static string[] Texts(PageBase page, params string[] names)
         {
             return names.Select(n => ((TextBlock)page.FindName(n)).Text).ToArray();
+        }
+
+        /// <summary>What the page's named buttons (or other content controls) show (on the UI thread).</summary>
+        internal static object[] Contents(PageBase page, params string[] names)
+        {
+            return names.Select(n => ((ContentControl)page.FindName(n)).Content).ToArray();
         }
     }
 }

@@ -1,5 +1,6 @@
 namespace GamesHub.Social.Tests
 {
+    using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
     using System.Windows;
@@ -8,6 +9,7 @@ namespace GamesHub.Social.Tests
     using GamesHub.Contracts;
     using GamesHub.View;
     using GamesHub.ViewModel;
+    using Microsoft.Phone.Controls;
     using Microsoft.Phone.Shell;
     using Microsoft.Xna.Framework.GamerServices;
     using Toolkit.Common;
@@ -22,6 +24,15 @@ namespace GamesHub.Social.Tests
     /// </summary>
     public class FriendJobTests
     {
+        /// <summary>The friend actions a profile offers in each friendship.</summary>
+        private static readonly Dictionary<FriendState, string[]> Actions = new Dictionary<FriendState, string[]>
+        {
+            { FriendState.None, new[] { "AddFriendButton" } },
+            { FriendState.PendingReceive, new[] { "AcceptRequestButton", "DeclineRequestButton" } },
+            { FriendState.PendingSend, new[] { "CancelRequestButton" } },
+            { FriendState.Friend, new[] { "RemoveFriendButton" } },
+        };
+
         [Fact]
         public async Task FindAGamerOpensTheirProfile()
         {
@@ -51,26 +62,44 @@ namespace GamesHub.Social.Tests
                 Assert.False(string.IsNullOrEmpty(profile.YouGamer.Motto));
                 Assert.True(profile.ShowExtendedProfile);
                 Assert.NotEmpty(profile.YouGamer.RecentGames);
-                Assert.Equal(Visibility.Collapsed, ((TextBlock)((YouProfilePage)App.RootFrame.Content).FindName("NoRecentGamesText")).Visibility);
+                var page = (YouProfilePage)App.RootFrame.Content;
+                Assert.Equal(Visibility.Collapsed, ((TextBlock)page.FindName("NoRecentGamesText")).Visibility);
+
+                // The page shows its three pivot items under their headers and, to a friend, the
+                // remove action only.
+                Assert.Equal(new object[] { Resource.YouProfilePage_ProfileTitle, Resource.YouProfilePage_RecentGames, Resource.YouProfilePage_CompareTitle }, ((Pivot)page.FindName("ProfilePivot")).Items.Cast<PivotItem>().Where(i => i.Visibility == Visibility.Visible).Select(i => i.Header));
+                Assert.Equal(new object[] { Resource.YouProfilePage_BiographyButton, Resource.YouProfilePage_SendMessageButton }, new[] { "BiographyButton", "SendMessageButton" }.Select(b => ((Button)page.FindName(b)).Content));
+                Assert.Equal(new object[] { Resource.YouProfilePage_RemoveFriendButton }, FriendActions(page).Select(b => b.Content));
             });
         }
 
         [Theory]
-        [InlineData("Quiet Fox", "Turbo Otter", "AddFriend", FriendState.None, FriendState.PendingSend)]
-        [InlineData(null, "Quiet Fox", "AcceptRequest", FriendState.PendingReceive, FriendState.Friend)]
-        [InlineData(null, "Quiet Fox", "DeclineRequest", FriendState.PendingReceive, FriendState.None)]
-        [InlineData(null, "Little Comet", "CancelRequest", FriendState.PendingSend, FriendState.None)]
-        [InlineData(null, "Coral Queen", "RemoveFriend", FriendState.Friend, FriendState.None)]
-        public async Task AFriendshipCommandChangesItOnTheServerAndOnThePage(string me, string other, string command, FriendState before, FriendState after)
+        [InlineData("Quiet Fox", "Turbo Otter", "AddFriend", FriendState.None, FriendState.PendingSend, false)]
+        [InlineData(null, "Quiet Fox", "AcceptRequest", FriendState.PendingReceive, FriendState.Friend, true)]
+        [InlineData(null, "Quiet Fox", "DeclineRequest", FriendState.PendingReceive, FriendState.None, true)]
+        [InlineData(null, "Little Comet", "CancelRequest", FriendState.PendingSend, FriendState.None, false)]
+        [InlineData(null, "Coral Queen", "RemoveFriend", FriendState.Friend, FriendState.None, true)]
+        public async Task AFriendshipCommandChangesItOnTheServerAndOnThePage(string me, string other, string command, FriendState before, FriendState after, bool sharedWithMe)
         {
             var profile = await Hub.StartAt<YouProfilePageViewModel>(c => c.NavigateToYouProfilePage(other), me);
+            YouProfilePage page = await Hub.Shown<YouProfilePage>();
 
             await Shows(profile, before);
 
-            await Phone.OnUI(() => ((ICommand)typeof(YouProfilePageViewModel).GetProperty(command).GetValue(profile)).Execute(null));
+            // The page offers the actions of this friendship, and its recent games and compare
+            // list only where the profile is shared with this gamer (Turbo Otter and Little Comet
+            // share theirs with friends only).
+            await Phone.OnUI(() =>
+            {
+                Assert.Equal(Actions[before], FriendActions(page).Select(b => b.Name));
+                Assert.Equal(sharedWithMe, ((PivotItem)page.FindName("RecentGamesPivotItem")).Visibility == Visibility.Visible);
+                Assert.Equal(sharedWithMe, ((PivotItem)page.FindName("ComparePivotItem")).Visibility == Visibility.Visible);
+                ((Button)page.FindName(command + "Button")).PerformClick();
+            });
 
             // The page reads the state back from the server's friend list after the command.
             await Phone.Until(() => profile.FriendshipStatus == after, command + " shows " + after);
+            await Phone.OnUI(() => Assert.Equal(Actions[after], FriendActions(page).Select(b => b.Name)));
         }
 
         [Fact]
@@ -150,6 +179,12 @@ namespace GamesHub.Social.Tests
             Assert.Equal("{2e3d5b46-faff-5019-bb70-042c58677c22} ", await Hub.Launch(() => profile.NavigateToGameDetails.Execute(harbour)));
             await Phone.OnUI(() => profile.NavigateToGameDetails.Execute(manor));
             await Phone.Until(() => Windows.System.Launcher.LaunchedUris.Contains(new System.Uri("ms-windows-store://navigate/?appid=1824959b-72dc-5b82-8822-c9712d1cc366")), "the game's store page opens");
+        }
+
+        /// <summary>The friend action buttons the profile page shows (on the UI thread).</summary>
+        private static Button[] FriendActions(YouProfilePage page)
+        {
+            return new[] { "AddFriendButton", "AcceptRequestButton", "DeclineRequestButton", "CancelRequestButton", "RemoveFriendButton" }.Select(n => (Button)page.FindName(n)).Where(b => b.Visibility == Visibility.Visible).ToArray();
         }
 
         /// <summary>

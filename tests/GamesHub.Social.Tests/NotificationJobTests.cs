@@ -46,7 +46,16 @@ namespace GamesHub.Social.Tests
             // The refresh reads the tiles from what is kept, then again from what the service sent.
             await Phone.OnUI(() => AppBarItem(Resource.AppBar_RefreshMenuItem).PerformClick());
             await Phone.Until(() => read >= 2, "the notifications are read again");
-            Assert.True(await Phone.OnUI(() => notifications.ShowZeroNotificationsMessage));
+            // The page tells there are none; its notifications pane shows only once a tile has
+            // been shown, which Turbo Otter's never had.
+            await Phone.OnUI(() =>
+            {
+                var page = (PageBase)App.RootFrame.Content;
+                var none = (System.Windows.Controls.TextBlock)page.FindName("NoNotificationsMessage");
+                Assert.Equal(Resource.NotificationsPane_NoNotificationsMessage, none.Text);
+                Assert.Equal(System.Windows.Visibility.Visible, none.Visibility);
+                Assert.Equal(System.Windows.Visibility.Collapsed, ((Microsoft.Phone.Controls.PanoramaItem)page.FindName("NotificationsPane")).Visibility);
+            });
             Assert.DoesNotContain(Resource.Error_Refresh_Generic, Guide.Shown);
         }
 

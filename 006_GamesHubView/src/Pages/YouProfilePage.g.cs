@@ -18,9 +18,29 @@ namespace GamesHub.View {
         
         internal Microsoft.Phone.Controls.Pivot ProfilePivot;
         
+        internal Microsoft.Phone.Controls.PivotItem ProfilePivotItem;
+        
         internal GamesHub.View.AvatarOverlay Avatar;
         
+        internal System.Windows.Controls.Button BiographyButton;
+        
+        internal System.Windows.Controls.Button SendMessageButton;
+        
+        internal System.Windows.Controls.Button AddFriendButton;
+        
+        internal System.Windows.Controls.Button AcceptRequestButton;
+        
+        internal System.Windows.Controls.Button DeclineRequestButton;
+        
+        internal System.Windows.Controls.Button CancelRequestButton;
+        
+        internal System.Windows.Controls.Button RemoveFriendButton;
+        
+        internal Microsoft.Phone.Controls.PivotItem RecentGamesPivotItem;
+        
         internal System.Windows.Controls.TextBlock NoRecentGamesText;
+        
+        internal Microsoft.Phone.Controls.PivotItem ComparePivotItem;
         
         internal System.Windows.Controls.ScrollViewer CompareAchievementsScrollViewer;
         
@@ -43,8 +63,18 @@ namespace GamesHub.View {
             this.PageEnterState = ((System.Windows.VisualState)(this.FindName("PageEnterState")));
             this.DefaultState = ((System.Windows.VisualState)(this.FindName("DefaultState")));
             this.ProfilePivot = ((Microsoft.Phone.Controls.Pivot)(this.FindName("ProfilePivot")));
+            this.ProfilePivotItem = ((Microsoft.Phone.Controls.PivotItem)(this.FindName("ProfilePivotItem")));
             this.Avatar = ((GamesHub.View.AvatarOverlay)(this.FindName("Avatar")));
+            this.BiographyButton = ((System.Windows.Controls.Button)(this.FindName("BiographyButton")));
+            this.SendMessageButton = ((System.Windows.Controls.Button)(this.FindName("SendMessageButton")));
+            this.AddFriendButton = ((System.Windows.Controls.Button)(this.FindName("AddFriendButton")));
+            this.AcceptRequestButton = ((System.Windows.Controls.Button)(this.FindName("AcceptRequestButton")));
+            this.DeclineRequestButton = ((System.Windows.Controls.Button)(this.FindName("DeclineRequestButton")));
+            this.CancelRequestButton = ((System.Windows.Controls.Button)(this.FindName("CancelRequestButton")));
+            this.RemoveFriendButton = ((System.Windows.Controls.Button)(this.FindName("RemoveFriendButton")));
+            this.RecentGamesPivotItem = ((Microsoft.Phone.Controls.PivotItem)(this.FindName("RecentGamesPivotItem")));
             this.NoRecentGamesText = ((System.Windows.Controls.TextBlock)(this.FindName("NoRecentGamesText")));
+            this.ComparePivotItem = ((Microsoft.Phone.Controls.PivotItem)(this.FindName("ComparePivotItem")));
             this.CompareAchievementsScrollViewer = ((System.Windows.Controls.ScrollViewer)(this.FindName("CompareAchievementsScrollViewer")));
             this.AppBarSpacer = ((System.Windows.Controls.Grid)(this.FindName("AppBarSpacer")));
         }
