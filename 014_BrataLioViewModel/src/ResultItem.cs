@@ -86,12 +86,13 @@ namespace BrataLio.ViewModel
         }
 
         /// <summary>
-        /// Takes the response body. Overrides parse it and call this last; the base only clears
-        /// the error of an earlier attempt.
+        /// Takes the response body. Overrides parse it and call this last; the base clears the
+        /// error of an earlier attempt and tells the bound page that the whole result changed.
         /// </summary>
         public virtual void SetResult(string data)
         {
             Error = null;
+            RaisePropertyChanged(string.Empty);
         }
 
         public virtual void RefreshPageUIState()

@@ -615,6 +615,11 @@ namespace System.Windows.Controls.Primitives
                 return;
             }
 
+            if (this is ToggleButton)
+            {
+                ((ToggleButton)this).OnToggle();
+            }
+
             if (this.Click != null)
             {
                 this.Click(this, new RoutedEventArgs { OriginalSource = this });
@@ -706,6 +711,11 @@ namespace System.Windows.Controls.Primitives
         {
             get { return (bool?)this.GetValue(IsCheckedProperty); }
             set { this.SetValue(IsCheckedProperty, value); }
+        }
+
+        protected internal virtual void OnToggle()
+        {
+            this.IsChecked = this.IsChecked != true;
         }
 
         internal override void OnValueChanged(DependencyProperty dp, object oldValue, object newValue)

@@ -120,6 +120,11 @@ namespace System.Windows.Controls
     {
         public string GroupName { get; set; }
 
+        protected internal override void OnToggle()
+        {
+            this.IsChecked = true;
+        }
+
         internal override void OnValueChanged(DependencyProperty dp, object oldValue, object newValue)
         {
             base.OnValueChanged(dp, oldValue, newValue);

@@ -2,6 +2,8 @@ namespace XBoxVideo.Account.Tests
 {
     using System;
     using System.Linq;
+    using System.Windows;
+    using System.Windows.Controls;
     using DaldaVan.WP.Views;
     using Microsoft.Phone.Controls;
     using ServiceStandIn;
@@ -27,8 +29,14 @@ namespace XBoxVideo.Account.Tests
             SignOut();
             HomePage home = BackHome();
             Open(() => TapVideo(home, "Iron Meadow"));
-            var details = (MovieDetailsViewModel)Shows<MovieDetailsPage>().DataContext;
+            var page = Shows<MovieDetailsPage>();
+            var details = (MovieDetailsViewModel)page.DataContext;
             Wait(() => details.OfferInstanceDetails != null && details.PriceVisibility);
+
+            // Not owned: buy and rent are offered with their prices.
+            Wait(() => OnUI(() => Texts(page.FindName("RentButton"))).Contains("$4.99"));
+            Assert.Equal(new[] { "BUY SD", "$14.99" }, OnUI(() => Texts(page.FindName("BuyButton"))));
+            Assert.Equal(new[] { Visibility.Visible, Visibility.Visible }, OnUI(() => new[] { ((Button)page.FindName("BuyButton")).Visibility, ((Button)page.FindName("RentButton")).Visibility }));
 
             ShowsMessage(Main.GetStringResource("WP8_VIDEO_ErrorMessage_C101A002"), () =>
             {
@@ -59,10 +67,17 @@ namespace XBoxVideo.Account.Tests
             var details = (MovieDetailsViewModel)page.Service.Result;
             Wait(() => details.IsFreePrePurchased && details.FreePurchaseOfferId != null);
             Assert.Equal("Harbour Lights (Short)", OnUI(() => ((Pivot)page.View.FindName("MainPivot")).Title));
+            var buy = (Button)page.View.FindName("BuyButton");
+            var rent = (Button)page.View.FindName("RentButton");
 
+            // Free and not owned: buy (which orders it) is offered, rent is not.
+            Wait(() => OnUI(() => buy.Visibility == Visibility.Visible && rent.Visibility == Visibility.Collapsed));
             OnUI(() => Tap(page.View, "BuyButton"));
 
             Wait(() => details.IsPurchased && !Main.IsOverlayOpen);
+
+            // Owned: neither buy nor rent is offered any more.
+            Wait(() => OnUI(() => buy.Visibility == Visibility.Collapsed && rent.Visibility == Visibility.Collapsed));
             var collection = ((Panorama)BackHome().FindName("MainPano")).Items[0];
             Wait(() => OnUI(() => Shown(collection)).Contains("Harbour Lights (Short)"));
         }

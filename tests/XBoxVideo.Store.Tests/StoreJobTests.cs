@@ -4,6 +4,7 @@ namespace XBoxVideo.Store.Tests
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
+    using System.Windows.Controls.Primitives;
     using BrataLio.ViewModel;
     using DaldaVan.ViewModel;
     using Microsoft.Phone.Controls;
@@ -108,6 +109,13 @@ namespace XBoxVideo.Store.Tests
             Assert.Equal("88", details.ReviewScore);
             Assert.NotEmpty(details.OfferInstanceDetails.OfferDetailsList);
 
+            // The first open shows the details, prices, reviews and cast that arrive after the page.
+            Wait(() => OnUI(() => Texts(page.View.FindName("MovieCastControl"))).Contains("Ines Hale"));
+            Assert.Equal(new[] { "The Long Harbour", "BUY SD", "$12.99", "RENT SD", "$3.99", "A ferry captain keeps a small harbour town together through one hard winter.", "1h 52m", "Drama", "PG-13", "Northlight Pictures", "2013" }, OnUI(() => Texts(page.View.FindName("DetailsScrollViewer")).Take(11)));
+            Assert.Equal(Visibility.Visible, OnUI(() => ((Button)page.View.FindName("RentButton")).Visibility));
+            Assert.Equal(new[] { "Lena Orr", "Coast Weekly", "Fresh", "Quietly gripping from start to finish.", "Paul Venn", "The Evening Ledger", "Fresh", "A warm, salty drama." }, OnUI(() => Texts(page.View.FindName("ReviewsControl"))));
+            Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_DirectorText"), "Mara Lind", Main.GetStringResource("WP8_VIDEO_CastText"), "Ines Hale", "Owen Brask" }, OnUI(() => Texts(page.View.FindName("MovieCastControl"))));
+
             OnUI(() => ((Pivot)page.View.FindName("MainPivot")).SelectedItem = page.View.FindName("RelatedVideosPivotItem"));
             Wait(() => OnUI(() => Shown(page.View.FindName("RelatedVideosListingControl")).Count) > 0);
             Assert.Contains("Iron Meadow", OnUI(() => Shown(page.View.FindName("RelatedVideosListingControl"))));
@@ -126,9 +134,16 @@ namespace XBoxVideo.Store.Tests
             Assert.Equal(2, OnUI(() => seasons.Items.Count));
             Assert.Equal("Starfall Academy", OnUI(() => Texts(page.View).First()));
 
+            // The series' description, its seasons and the selected season's details and episodes, by name.
+            Assert.Equal(new[] { "Starfall Academy", "Cadets at an orbital school learn what the stars cost." }, OnUI(() => Texts(page.View).Take(2)));
+            Assert.Equal(new[] { "Season 1", "Season 2" }, OnUI(() => Texts(seasons)));
+            Assert.Equal(new[] { "Sci-Fi,Drama", "TV-PG", "Channel Nine North", "3", Main.GetStringResource("WP8_VIDEO_EpisodesText") }, OnUI(() => Texts(episodes.Parent).Take(5)));
+            Assert.Equal(new[] { "1 Second Year", "2 Eclipse", "3 Relay" }, OnUI(() => Texts(episodes)));
+
             OnUI(() => seasons.SelectedIndex = 0);
             Wait(() => !Main.IsAppBusy && OnUI(() => episodes.Items.Count) == 4);
             Assert.Equal(1, tv.SelectedSeason.SeasonNumber);
+            Assert.Equal("4", OnUI(() => Texts(episodes.Parent)[3]));
 
             var first = OnUI(() => (Episode)episodes.Items[0]);
             BasePage episode = Open(() => episodes.SelectedItem = first);
@@ -136,6 +151,21 @@ namespace XBoxVideo.Store.Tests
             Wait(() => details.EpisodeName != null && details.TVSeriesName != null);
             Assert.Equal(first.EpisodeName, details.EpisodeName);
             Assert.Equal("Starfall Academy", details.TVSeriesName);
+
+            // The first open shows the episode's details and price, and the switch to HD its price.
+            var view = episode.View;
+            Wait(() => !string.IsNullOrEmpty(OnUI(() => ((TextBlock)view.FindName("DisplayDurationText")).Text)));
+            Assert.Equal(new[] { "44m 0s", "Sci-Fi, Drama", "TV-PG", "Channel Nine North" }, OnUI(() => new[] { "DisplayDurationText", "GenreText", "ParentalRatingText", "StudioNameText" }.Select(n => ((TextBlock)view.FindName(n)).Text)));
+            string released = OnUI(() => ((System.Windows.Documents.Run)view.FindName("ReleaseDate")).Text);
+            Assert.Contains("2013", released);
+            Assert.Equal(details.ReleaseDate, released);
+            Assert.Equal(2640, OnUI(() => ((ProgressBar)view.FindName("ResumeProgressBar")).Maximum));
+            Assert.Equal(new[] { "BUY SD", "$1.99" }, OnUI(() => Texts(view.FindName("BuyButton"))));
+            var quality = (ToggleButton)view.FindName("ToggleQuality");
+            Assert.Equal(Main.GetStringResource("WP8_VIDEO_SwitchToHDText"), OnUI(() => quality.Content));
+            OnUI(() => quality.PerformClick());
+            Assert.Equal(new[] { "BUY HD", "$2.99" }, OnUI(() => Texts(view.FindName("BuyButton"))));
+            Assert.Equal(Main.GetStringResource("WP8_VIDEO_SwitchToSDText"), OnUI(() => quality.Content));
         }
 
         [Fact]

@@ -94,6 +94,8 @@ namespace XBoxVideo.WP.Views
             // Later steps use this without a null check, so the DataContext must be an
             // EpisodeDetailsViewModel by the time Loaded fires.
             this.dataContext = this.DataContext as EpisodeDetailsViewModel;
+            this.dataContext.PropertyChanged += this.DataContext_PropertyChanged;
+            this.DataContext_PropertyChanged(this.dataContext, new PropertyChangedEventArgs(string.Empty));
 
             //// Attach login window visibility changed event ////
             MainViewModel.Instance.AuthenticationHelper.OnLoginWindowVisibilityChanged += this.AuthenticationHelper_OnLoginWindowVisibilityChanged;
@@ -198,6 +200,22 @@ namespace XBoxVideo.WP.Views
             if (!this.dataContext.IsBuyEnabled)
             {
                 this.dataContext.IsBuyEnabled = true;
+            }
+        }
+
+        /// <summary>
+        /// Shows what no binding here can: the release date's run and the resume bar's end (the
+        /// duration in seconds). The details may come after the page is shown; the result then
+        /// tells of its whole change (base.SetResult).
+        /// </summary>
+        /// <param name="sender">the view model</param>
+        /// <param name="e">the property changed, empty for all</param>
+        private void DataContext_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (string.IsNullOrEmpty(e.PropertyName))
+            {
+                this.ReleaseDate.Text = this.dataContext.ReleaseDate ?? string.Empty;
+                this.ResumeProgressBar.Maximum = this.dataContext.DurationInSeconds;
             }
         }
 
@@ -329,6 +347,8 @@ namespace XBoxVideo.WP.Views
 
                 //// Detach login window visibility changed event ////
                 MainViewModel.Instance.AuthenticationHelper.OnLoginWindowVisibilityChanged -= this.AuthenticationHelper_OnLoginWindowVisibilityChanged;
+
+                this.dataContext.PropertyChanged -= this.DataContext_PropertyChanged;
             }
      
 

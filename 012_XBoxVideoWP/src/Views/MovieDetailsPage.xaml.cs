@@ -115,6 +115,7 @@ namespace XBoxVideo.WP.Views
             MainViewModel.Instance.AuthenticationHelper.OnLoginWindowVisibilityChanged += this.AuthenticationHelper_OnLoginWindowVisibilityChanged;
             MainViewModel.Instance.InternetAvailabilityChanged += this.Instance_InternetAvailabilityChanged;
             MainViewModel.Instance.OverlayVisibilityChanged += this.Instance_OverlayVisibilityChanged;
+            dataContext.PropertyChanged += this.DataContext_PropertyChanged;
 
             // The title is no longer offered. It is removed from the local collection and the
             // collection reloaded, then the page leaves: back when possible, otherwise home.
@@ -256,6 +257,22 @@ namespace XBoxVideo.WP.Views
                 {
                     this.RelatedVideosListingControl.FindChild<LongListSelector>().ScrollTo(video);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Buy and rent are offered as the view model's PriceVisibility means (not owned, not free,
+        /// with offers); a free title not owned keeps buy, which orders it. Followed when the
+        /// details come (the result's whole change) and when the purchase state is refreshed.
+        /// </summary>
+        /// <param name="sender">the view model</param>
+        /// <param name="e">the property changed, empty for all</param>
+        private void DataContext_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == "PriceVisibility")
+            {
+                RentButton.Visibility = dataContext.PriceVisibility ? Visibility.Visible : Visibility.Collapsed;
+                BuyButton.Visibility = dataContext.PriceVisibility || (!dataContext.IsPurchased && dataContext.OfferInstanceDetails.IsFree) ? Visibility.Visible : Visibility.Collapsed;
             }
         }
 
@@ -420,6 +437,7 @@ namespace XBoxVideo.WP.Views
             PurchaseHistoryHelper.DownloadCompleted -= this.PurchaseHistoryHelper_DownloadCompleted;
             MainViewModel.Instance.InternetAvailabilityChanged -= this.Instance_InternetAvailabilityChanged;
             MainViewModel.Instance.OverlayVisibilityChanged -= this.Instance_OverlayVisibilityChanged;
+            dataContext.PropertyChanged -= this.DataContext_PropertyChanged;
             // Removal works even though this is a new delegate: delegates with the same target and
             // method compare equal, so this detaches the handler added in Loaded.
             dataContext.DownloadData.ItemDownloadCompleted -= new EventHandler(this.DownloadData_ItemDownloadCompleted);

@@ -491,6 +491,13 @@ namespace XBoxVideo.ViewModel
                     }
                 }
             }
+
+            // As the movie's: base.SetResult tells the page, on the UI dispatcher behind the
+            // purchase details and name queued above, so the page reads the details set here.
+            MainVMBase.InstanceBase.Dispatcher.BeginInvoke(new Action<string>(s =>
+            {
+                base.SetResult(data);
+            }), string.Empty);
         }
 
         private void GetPurchaseDetails(JArray providers)

@@ -511,6 +511,8 @@ namespace XBoxVideo.ViewModel
                 ExtrasNotAvailableErrorMessage = String.Empty;
                 
                 RaisePropertyChanged("IsDetailsAvailable");
+                // As the movie's: the page reads the series' details parsed above.
+                base.SetResult(data);
             }), "");
 
             // User ratings are fetched only for signed-in users.

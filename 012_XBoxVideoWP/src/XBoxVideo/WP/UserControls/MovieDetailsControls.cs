@@ -4,13 +4,14 @@ using BrataLio.BaseUI;
 namespace XBoxVideo.WP.UserControls
 {
     /// <summary>
-    /// The critics' reviews of a movie (its Critics) with its rating meter.
+    /// The critics' reviews of a movie (its CriticReviews, each with its score) with its rating
+    /// meter.
     /// </summary>
-    public class MovieReviewsControl : BaseUserControl
+    public partial class MovieReviewsControl : BaseUserControl
     {
         public MovieReviewsControl()
         {
-            Content = new ScrollViewer { Name = "ReviewScrollViewer" };
+            InitializeComponent();
         }
 
         /// <summary>
@@ -22,13 +23,13 @@ namespace XBoxVideo.WP.UserControls
     }
 
     /// <summary>
-    /// The cast of a movie.
+    /// The cast of a movie: its directors and actors.
     /// </summary>
-    public class MovieCastControl : BaseUserControl
+    public partial class MovieCastControl : BaseUserControl
     {
         public MovieCastControl()
         {
-            Content = new ScrollViewer { Name = "CastScrollViewer" };
+            InitializeComponent();
         }
     }
 }
