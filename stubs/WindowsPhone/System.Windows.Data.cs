@@ -1,7 +1,8 @@
 // Stands in for the Windows Phone platform's System.Windows.Data namespace: a binding reads a
 // property path from its source (the element's DataContext unless given; for a DataContext binding,
 // the parent's), follows a change anywhere along its path (INotifyPropertyChanged, an element's
-// DataContext), and writes back on UpdateSource when TwoWay.
+// DataContext), and writes back on UpdateSource when TwoWay. A text bound to an image source becomes
+// a BitmapImage of that address, as the platform's converter makes it.
 namespace System.Windows.Data
 {
     using System;
@@ -213,6 +214,11 @@ namespace System.Windows.Data
             if (value != null && this.targetProperty.PropertyType == typeof(string) && !(value is string))
             {
                 value = System.Convert.ToString(value, CultureInfo.CurrentCulture);
+            }
+
+            if (value is string && this.targetProperty.PropertyType == typeof(System.Windows.Media.ImageSource))
+            {
+                value = new System.Windows.Media.Imaging.BitmapImage(new Uri((string)value, UriKind.RelativeOrAbsolute));
             }
 
             this.target.SetBoundValue(this.targetProperty, value);
