@@ -28,6 +28,7 @@ namespace GamesHub.View
             // InitializeComponent must run before SetUpApplicationBar, which sets the height of
             // AppBarSpacer from the markup.
             this.InitializeComponent();
+            this.CompareGameAchievementsPageTitle.Text = Resource.YouProfilePage_CompareTitle;
             this.NeedToSaveViewModel = true;
         }
 

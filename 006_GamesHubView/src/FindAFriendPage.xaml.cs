@@ -24,6 +24,8 @@ namespace GamesHub.View
             : base(false, false)
         {
             InitializeComponent();
+            this.PageTitle.Text = Resource.Resource.FindAFriendPage_Title;
+            this.Instructions.Text = Resource.Resource.FindAFriendPage_DirectionsText;
             this.NeedToSaveViewModel = true;
         }
     }

@@ -26,6 +26,14 @@ namespace GamesHub.View
             : base(suppressAccountErrors: false, isMainPage: false)
         {
             this.InitializeComponent();
+            this.MessagesPivotItem.Header = Resource.FriendsSummaryPage_MessagesTitle;
+            this.FriendsPivotItem.Header = Resource.FriendsSummaryPage_FriendsTitle;
+            this.NoMessagesText.Text = Resource.FriendsSummaryPage_NoMessages;
+            this.NoFriendsText.Text = Resource.FriendsSummaryPage_NoFriends;
+            this.OnlineSectionTitle.Text = Resource.FriendsSummaryPage_OnlineSectionTitle;
+            this.OfflineSectionTitle.Text = Resource.FriendsSummaryPage_OfflineSectionTitle;
+            this.PendingSectionTitle.Text = Resource.FriendsSummaryPage_PendingSectionTitle;
+            this.RequestsSectionTitle.Text = Resource.FriendsSummaryPage_RequestsSectionTitle;
             this.NeedToSaveViewModel = true;
         }
 
@@ -44,6 +52,22 @@ namespace GamesHub.View
 
             // The base navigation runs after recovery, so it sees the recovered data context.
             base.OnNavigatedTo(e);
+        }
+
+        /// <summary>
+        /// Stops following the two lists' view models when the page is left.
+        /// </summary>
+        /// <param name="e">A System.Windows.Navigation.NavigationEventArgs that contains the event data.</param>
+        protected override void OnNavigatedFrom(System.Windows.Navigation.NavigationEventArgs e)
+        {
+            base.OnNavigatedFrom(e);
+
+            var viewModel = this.DataContext as FriendsSummaryPageViewModel;
+            if (viewModel != null)
+            {
+                viewModel.MessagesViewModel.PropertyChanged -= this.ListViewModel_PropertyChanged;
+                viewModel.FriendsViewModel.PropertyChanged -= this.ListViewModel_PropertyChanged;
+            }
         }
 
         /// <summary>
@@ -66,6 +90,12 @@ namespace GamesHub.View
             {
                 this.FriendsSummaryPivot.SelectedIndex = (int)pivot;
             }
+
+            // The empty-list texts follow the two lists' own view models, whose changes this
+            // page's view model does not pass on.
+            viewModel.MessagesViewModel.PropertyChanged += this.ListViewModel_PropertyChanged;
+            viewModel.FriendsViewModel.PropertyChanged += this.ListViewModel_PropertyChanged;
+            this.ShowEmptyListTexts(viewModel);
         }
 
         /// <summary>
@@ -134,6 +164,35 @@ namespace GamesHub.View
             {
                 viewmodel.ShowingPivot = (uint)index;
             }
+        }
+
+        /// <summary>
+        /// Shows the empty-list texts again when a list's view model changes.
+        /// </summary>
+        /// <param name="sender">The messages or friends view model.</param>
+        /// <param name="e">System.ComponentModel.PropertyChangedEventArgs that contains the event data.</param>
+        private void ListViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            var viewModel = this.DataContext as FriendsSummaryPageViewModel;
+            if (viewModel != null)
+            {
+                this.ShowEmptyListTexts(viewModel);
+            }
+        }
+
+        /// <summary>
+        /// Shows the no-messages text while the loaded message list is empty, and the no-friends
+        /// text while the loaded friend list has no friends, pending or requested friends at all.
+        /// </summary>
+        /// <param name="viewModel">The page's view model.</param>
+        private void ShowEmptyListTexts(FriendsSummaryPageViewModel viewModel)
+        {
+            var messages = viewModel.MessagesViewModel;
+            this.NoMessagesText.Visibility = messages.CurrentState == ViewModelState.ValidContentState && messages.ContentIsEmpty ? Visibility.Visible : Visibility.Collapsed;
+
+            var friends = viewModel.FriendsViewModel;
+            int count = friends.CountOfOnlineFriendProfiles + friends.CountOfOfflineFriendProfiles + friends.CountOfPendingFriendProfiles + friends.CountOfRequestedFriendProfiles;
+            this.NoFriendsText.Visibility = friends.CurrentState == ViewModelState.ValidContentState && count == 0 ? Visibility.Visible : Visibility.Collapsed;
         }
     }
 }

@@ -18,6 +18,9 @@ namespace GamesHub.View
             InitializeComponent();
             this.GameAchievementsPageTitle.Text = GamesHub.Resource.Resource.GameAchievementsPage_PageTitle;
             this.NoAchievementsText.Text = GamesHub.Resource.Resource.AchievementsList_NoAchievements;
+            this.ErrorText.Text = GamesHub.Resource.Resource.SwitchPanel_Error;
+            this.NoDataText.Text = GamesHub.Resource.Resource.SwitchPanel_GameAchievements_NoData;
+            this.LoadingText.Text = GamesHub.Resource.Resource.SwitchPanel_Loading;
             this.NeedToSaveViewModel = true;
         }
 
@@ -48,7 +51,8 @@ namespace GamesHub.View
         }
 
         /// <summary>
-        /// Shows the no-achievements text only while the game has no achievements.
+        /// Shows the no-achievements text only while the game has no achievements, and the error,
+        /// no-data and loading texts only in their view-model state.
         /// </summary>
         protected override void ViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
@@ -58,6 +62,13 @@ namespace GamesHub.View
             if (e != null && viewModel != null && string.Equals(e.PropertyName, "ContentIsEmpty", StringComparison.Ordinal))
             {
                 this.NoAchievementsText.Visibility = viewModel.ContentIsEmpty ? Visibility.Visible : Visibility.Collapsed;
+            }
+
+            if (e != null && viewModel != null && string.Equals(e.PropertyName, "CurrentState", StringComparison.Ordinal))
+            {
+                this.ErrorText.Visibility = viewModel.CurrentState == ViewModelState.ErrorState ? Visibility.Visible : Visibility.Collapsed;
+                this.NoDataText.Visibility = viewModel.CurrentState == ViewModelState.NoContentState ? Visibility.Visible : Visibility.Collapsed;
+                this.LoadingText.Visibility = viewModel.CurrentState == ViewModelState.LoadingState ? Visibility.Visible : Visibility.Collapsed;
             }
         }
 

@@ -16,6 +16,7 @@ namespace GamesHub.View
             : base(false, false)
         {
             InitializeComponent();
+            this.SendMessageToText.Text = Resource.Resource.SendMessagePage_To;
             this.NeedToSaveViewModel = true;
         }
 

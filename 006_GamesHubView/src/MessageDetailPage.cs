@@ -13,6 +13,7 @@ namespace GamesHub.View
         public MessageDetailPage() : base(false, false)
         {
             this.InitializeComponent();
+            this.MessageDetailPageTitle.Text = Resource.Resource.MessageDetailPage_MessageTitle;
             // Saving the view model lets a restored page show the same message.
             this.NeedToSaveViewModel = true;
 		}

@@ -16,6 +16,8 @@ namespace GamesHub.View
             : base(false, false)
         {
             this.InitializeComponent();
+            this.SendMessageToText.Text = Resource.Resource.SendMessagePage_To;
+            this.AddRecipientButton.Content = Resource.Resource.AppBar_AddIconText;
             this.NeedToSaveViewModel = true;
 		}
 		
@@ -52,6 +54,20 @@ namespace GamesHub.View
 		{
 			this.Avatar.ViewModelReady = true;
 		}
+
+        /// <summary>
+        /// Shows the character count only while the view model says so, near the length limit.
+        /// </summary>
+        protected override void ViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            base.ViewModel_PropertyChanged(sender, e);
+
+            SendMessageViewModel viewModel = sender as SendMessageViewModel;
+            if (e != null && viewModel != null && string.Equals(e.PropertyName, "IsCharacterCountVisible", StringComparison.Ordinal))
+            {
+                this.CharacterCountText.Visibility = viewModel.IsCharacterCountVisible ? Visibility.Visible : Visibility.Collapsed;
+            }
+        }
         
         private void MessageTextBox_TextChanged(object sender, TextChangedEventArgs e)
         {

@@ -10,6 +10,8 @@ namespace GamesHub.View
             : base(true, false)
         {
             InitializeComponent();
+            this.ApplicationTitle.Text = Resource.Resource.SettingsPage_GamesTitle;
+            this.PageTitle.Text = Resource.Resource.SettingsPage_Title;
         }
     }
 }

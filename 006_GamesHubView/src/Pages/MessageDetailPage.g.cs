@@ -16,6 +16,8 @@ namespace GamesHub.View {
         
         internal System.Windows.VisualState DefaultState;
         
+        internal System.Windows.Controls.TextBlock MessageDetailPageTitle;
+        
         internal GamesHub.View.AvatarOverlay Avatar;
         
         internal System.Windows.Controls.Grid AppBarSpacer;
@@ -36,6 +38,7 @@ namespace GamesHub.View {
             this.VisualStateGroup = ((System.Windows.VisualStateGroup)(this.FindName("VisualStateGroup")));
             this.PageEnterState = ((System.Windows.VisualState)(this.FindName("PageEnterState")));
             this.DefaultState = ((System.Windows.VisualState)(this.FindName("DefaultState")));
+            this.MessageDetailPageTitle = ((System.Windows.Controls.TextBlock)(this.FindName("MessageDetailPageTitle")));
             this.Avatar = ((GamesHub.View.AvatarOverlay)(this.FindName("Avatar")));
             this.AppBarSpacer = ((System.Windows.Controls.Grid)(this.FindName("AppBarSpacer")));
         }

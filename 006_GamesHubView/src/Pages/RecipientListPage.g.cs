@@ -10,6 +10,12 @@ namespace GamesHub.View {
         
         internal System.Windows.Controls.Grid LayoutRoot;
         
+        internal System.Windows.Controls.TextBlock ChooseFriendMessage;
+        
+        internal System.Windows.Controls.TextBlock PendingSectionTitle;
+        
+        internal System.Windows.Controls.TextBlock RequestedSectionTitle;
+        
         private bool _contentLoaded;
         
         /// <summary>
@@ -23,6 +29,9 @@ namespace GamesHub.View {
             _contentLoaded = true;
             System.Windows.Application.LoadComponent(this, new System.Uri("/GamesHub.View;component/Pages/RecipientListPage.xaml", System.UriKind.Relative));
             this.LayoutRoot = ((System.Windows.Controls.Grid)(this.FindName("LayoutRoot")));
+            this.ChooseFriendMessage = ((System.Windows.Controls.TextBlock)(this.FindName("ChooseFriendMessage")));
+            this.PendingSectionTitle = ((System.Windows.Controls.TextBlock)(this.FindName("PendingSectionTitle")));
+            this.RequestedSectionTitle = ((System.Windows.Controls.TextBlock)(this.FindName("RequestedSectionTitle")));
         }
     }
 }

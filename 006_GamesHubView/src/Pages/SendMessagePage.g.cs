@@ -16,11 +16,17 @@ namespace GamesHub.View {
         
         internal System.Windows.VisualState SendMessageState;
         
+        internal System.Windows.Controls.TextBlock SendMessageToText;
+        
         internal System.Windows.Controls.TextBox RecipientNameTextBox;
+        
+        internal System.Windows.Controls.Button AddRecipientButton;
         
         internal System.Windows.Controls.ScrollViewer MessageTextScrollViewer;
         
         internal System.Windows.Controls.TextBox MessageTextBox;
+        
+        internal System.Windows.Controls.TextBlock CharacterCountText;
         
         internal GamesHub.View.AvatarOverlay Avatar;
         
@@ -42,9 +48,12 @@ namespace GamesHub.View {
             this.VisualStateGroup = ((System.Windows.VisualStateGroup)(this.FindName("VisualStateGroup")));
             this.DefaultState = ((System.Windows.VisualState)(this.FindName("DefaultState")));
             this.SendMessageState = ((System.Windows.VisualState)(this.FindName("SendMessageState")));
+            this.SendMessageToText = ((System.Windows.Controls.TextBlock)(this.FindName("SendMessageToText")));
             this.RecipientNameTextBox = ((System.Windows.Controls.TextBox)(this.FindName("RecipientNameTextBox")));
+            this.AddRecipientButton = ((System.Windows.Controls.Button)(this.FindName("AddRecipientButton")));
             this.MessageTextScrollViewer = ((System.Windows.Controls.ScrollViewer)(this.FindName("MessageTextScrollViewer")));
             this.MessageTextBox = ((System.Windows.Controls.TextBox)(this.FindName("MessageTextBox")));
+            this.CharacterCountText = ((System.Windows.Controls.TextBlock)(this.FindName("CharacterCountText")));
             this.Avatar = ((GamesHub.View.AvatarOverlay)(this.FindName("Avatar")));
             this.AppBarSpacer = ((System.Windows.Controls.Grid)(this.FindName("AppBarSpacer")));
         }

@@ -10,6 +10,10 @@ namespace GamesHub.View {
         
         internal System.Windows.Controls.StackPanel LayoutRoot;
         
+        internal System.Windows.Controls.TextBlock ApplicationTitle;
+        
+        internal System.Windows.Controls.TextBlock PageTitle;
+        
         private bool _contentLoaded;
         
         /// <summary>
@@ -23,6 +27,8 @@ namespace GamesHub.View {
             _contentLoaded = true;
             System.Windows.Application.LoadComponent(this, new System.Uri("/GamesHub.View;component/Pages/SettingsPage.xaml", System.UriKind.Relative));
             this.LayoutRoot = ((System.Windows.Controls.StackPanel)(this.FindName("LayoutRoot")));
+            this.ApplicationTitle = ((System.Windows.Controls.TextBlock)(this.FindName("ApplicationTitle")));
+            this.PageTitle = ((System.Windows.Controls.TextBlock)(this.FindName("PageTitle")));
         }
     }
 }
