@@ -1,6 +1,7 @@
 namespace GamesHub.Jobs.Tests
 {
     using System;
+    using System.Linq;
     using System.Threading.Tasks;
     using System.Windows.Controls;
     using GamesHub.Resource;
@@ -77,6 +78,11 @@ namespace GamesHub.Jobs.Tests
             SettingsPageViewModel settings = await Phone.Open<SettingsPageViewModel>(c => MainViewModel.LaunchSettings(null, null));
             string version = typeof(App).Assembly.GetName().Version.ToString();
             await Phone.OnUI(() => Assert.Equal(string.Format(GamesHub.Resource.Resource.SettingsPage_VersionNumber, version), settings.VersionString));
+
+            // The page shows the app's title and its own above the version.
+            await Phone.OnUI(() => Assert.Equal(
+                new[] { Resource.SettingsPage_GamesTitle, Resource.SettingsPage_Title, settings.VersionString },
+                ((Panel)((PageBase)App.RootFrame.Content).FindName("LayoutRoot")).Children.OfType<TextBlock>().Select(t => t.Text)));
         }
     }
 }

@@ -3,12 +3,16 @@ namespace GamesHub.Jobs.Tests
     using System.Linq;
     using System.Numerics;
     using System.Threading.Tasks;
+    using System.Windows;
     using System.Windows.Controls;
+    using System.Windows.Media.Imaging;
     using GamesHub.Contracts;
+    using GamesHub.Resource;
     using GamesHub.View;
     using GamesHub.ViewModel;
     using GamesHubNative;
     using Microsoft.Devices.Sensors;
+    using ServiceStandIn;
     using Xunit;
 
     /// <summary>
@@ -18,6 +22,9 @@ namespace GamesHub.Jobs.Tests
     /// </summary>
     public class ProfileJobs
     {
+        /// <summary>The game achievements page's texts for its view model's error, no-data and loading states.</summary>
+        private static readonly string[] StateTexts = { "ErrorText", "NoDataText", "LoadingText" };
+
         [Fact]
         public async Task TheOwnProfileShowsTheGamerAndTheAvatar()
         {
@@ -85,11 +92,33 @@ namespace GamesHub.Jobs.Tests
             await Phone.Until(() => page.Achievements.Count == 5, "the game's achievements are shown");
             await Phone.OnUI(() => Assert.Equal(new[] { GamesHub.Resource.Resource.GameAchievementsPage_PageTitle, "Sky Foundry", "25 of 100", "2 of 5" }, Texts(achievements, "GameAchievementsPageTitle", "GameTitle", "GamerScoreRatio", "AchievementsRatio")));
             await Phone.Until(() => ((System.Windows.Controls.TextBlock)achievements.FindName("NoAchievementsText")).Visibility == System.Windows.Visibility.Collapsed, "no no-achievements text beside the achievements");
+            await Phone.OnUI(() =>
+            {
+                Assert.Equal(game.GameInfo.ImageUrl, ((BitmapImage)((Image)achievements.FindName("RecentGameImage")).Source).UriSource.OriginalString);
+                Assert.Equal(new[] { Resource.SwitchPanel_Error, Resource.SwitchPanel_GameAchievements_NoData, Resource.SwitchPanel_Loading }, Texts(achievements, StateTexts));
+                Assert.All(StateTexts, n => Assert.Equal(Visibility.Collapsed, ((TextBlock)achievements.FindName(n)).Visibility));
+            });
             ExtendedGameAchievementsViewModel rookie = await Phone.OnUI(() => page.Achievements.Single(a => a.Name == "Sky Foundry Rookie"));
 
             PageBase detail = await Phone.Open(() => Phone.TapItem(achievements, "GameAchievementList", rookie));
             string unlocked = string.Format(GamesHub.Resource.Resource.AchievementDetail_UnlockDate, new System.DateTime(2013, 9, 16).ToShortDateString());
             await Phone.OnUI(() => Assert.Equal(new[] { "Sky Foundry", "Sky Foundry Rookie", unlocked, "10", "Collect stage 1 in Sky Foundry." }, Texts(detail, "GameTitle", "AchievementName", "UnlockedDate", "GamerScoreEarned", "Description")));
+        }
+
+        [Fact]
+        public async Task AGameWhoseAchievementsTheServiceFailsToSendSaysSo()
+        {
+            MainViewModel main = await Phone.Start();
+            await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer", "the gamer is loaded");
+            ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => main.SocialViewModel.NavigateToAchievements.Execute(null));
+            GameAchievementsViewModel games = profile.GameAchievementsViewModel;
+            await Phone.Until(() => games.Games.Count > 0, "the games are shown");
+            ExtendedGameInfoViewModel game = await Phone.OnUI(() => games.Games.First());
+
+            StandInServer.FailNext("/uds-part.xboxlive.com/gamedata.svc/achievements", 100);
+            PageBase achievements = await Phone.Open(() => games.NavigateToGameAchievements.Execute(game.GameInfo));
+            await Phone.Until(() => ((TextBlock)achievements.FindName("ErrorText")).Visibility == Visibility.Visible, "the page tells of the error");
+            await Phone.OnUI(() => Assert.All(new[] { "NoDataText", "LoadingText", "NoAchievementsText" }, n => Assert.Equal(Visibility.Collapsed, ((TextBlock)achievements.FindName(n)).Visibility)));
         }
 
         /// <summary>What the page's named texts show (on the UI thread).</summary>

@@ -1,13 +1,17 @@
 namespace GamesHub.Social.Tests
 {
+    using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
+    using System.Windows.Media;
+    using System.Windows.Media.Imaging;
     using GamesHub.Contracts;
     using GamesHub.View;
     using GamesHub.ViewModel;
+    using Microsoft.Phone.Controls;
     using Microsoft.Phone.Shell;
     using Microsoft.Xna.Framework.GamerServices;
     using Toolkit.Common;
@@ -27,11 +31,17 @@ namespace GamesHub.Social.Tests
         {
             await Hub.StartAt<FindAFriendPageViewModel>(c => c.NavigateToFindAFriend());
             FindAFriendPage page = await Hub.Shown<FindAFriendPage>();
+            var gamerTagBox = await Phone.OnUI(() => (Control)page.FindName("GamerTagBox"));
+            await Phone.Until(() => gamerTagBox.IsEnabled, "the page takes a gamertag");
             await Phone.OnUI(() =>
             {
-                var box = (TextBox)((FrameworkElement)page.FindName("GamerTagBox")).FindName("ContentTextBox");
+                Assert.Equal(new[] { Resource.FindAFriendPage_Title, Resource.FindAFriendPage_DirectionsText }, Texts(page, "PageTitle", "Instructions"));
+                var box = (TextBox)gamerTagBox.FindName("ContentTextBox");
                 box.Text = "Quiet Fox";
                 box.PerformKeyDown(Key.Enter);
+
+                // The box takes nothing more while the search runs.
+                Assert.False(gamerTagBox.IsEnabled);
             });
 
             var profile = await Phone.Next<YouProfilePageViewModel>();
@@ -88,6 +98,22 @@ namespace GamesHub.Social.Tests
             });
 
             FriendsSummaryPage page = await Hub.Shown<FriendsSummaryPage>();
+            await Phone.OnUI(() =>
+            {
+                Assert.Equal(new object[] { Resource.FriendsSummaryPage_MessagesTitle, Resource.FriendsSummaryPage_FriendsTitle }, ((Pivot)page.FindName("FriendsSummaryPivot")).Items.Cast<PivotItem>().Select(i => i.Header));
+
+                // Each count under its section's title; no no-friends text.
+                Assert.Equal(
+                    new[]
+                    {
+                        Resource.FriendsSummaryPage_OnlineSectionTitle, friends.OnlineFriendProfiles.Count.ToString(),
+                        Resource.FriendsSummaryPage_OfflineSectionTitle, friends.OfflineFriendProfiles.Count.ToString(),
+                        Resource.FriendsSummaryPage_PendingSectionTitle, "1",
+                        Resource.FriendsSummaryPage_RequestsSectionTitle, "1",
+                    },
+                    ShownTexts((Panel)((FrameworkElement)page.FindName("OnlineSectionTitle")).Parent));
+            });
+
             var profile = await Phone.Open<YouProfilePageViewModel>(c => Phone.TapItem(page, "LayoutRoot", friends.OfflineFriendProfiles.Concat(friends.OnlineFriendProfiles).First(f => f.ProfileEx.GamerTag == "Turbo Otter")));
             Assert.Equal("Turbo Otter", profile.YouGamerTag);
         }
@@ -106,6 +132,12 @@ namespace GamesHub.Social.Tests
             await Phone.Until(() => profile.FriendshipStatus == FriendState.None, "GamesHubPlayer is no friend");
             Assert.Same(summary, await Phone.Open<FriendsSummaryPageViewModel>(c => c.GoBack()));
             await Phone.Until(() => friends.OnlineFriendProfiles.Count + friends.OfflineFriendProfiles.Count + friends.PendingFriendProfiles.Count + friends.RequestedFriendProfiles.Count == 0, "the list is empty");
+            await Phone.Until(() => ((UIElement)page.FindName("NoFriendsText")).Visibility == Visibility.Visible, "the page tells of no friends");
+            Assert.Equal(Resource.FriendsSummaryPage_NoFriends, await Phone.OnUI(() => Texts(page, "NoFriendsText").Single()));
+
+            // Turbo Otter has no messages either.
+            await Phone.Until(() => ((UIElement)page.FindName("NoMessagesText")).Visibility == Visibility.Visible, "the page tells of no messages");
+            Assert.Equal(Resource.FriendsSummaryPage_NoMessages, await Phone.OnUI(() => Texts(page, "NoMessagesText").Single()));
 
             // A refresh reads the empty list again (new lists) and tells of no failure.
             var shown = await Phone.OnUI(() => friends.OfflineFriendProfiles);
@@ -137,6 +169,22 @@ namespace GamesHub.Social.Tests
                 Assert.All(achievements.CompareGameAchievementsInfoList, a => Assert.NotNull(a.FriendAchievementInfo));
                 Assert.Contains(achievements.CompareGameAchievementsInfoList, a => a.FriendAchievementInfo.IsEarned);
             });
+
+            // The page lists each achievement with both scores (the friend's where earned), under
+            // the game; an achievement tapped opens its details.
+            CompareGameAchievementsPage page = await Hub.Shown<CompareGameAchievementsPage>();
+            await Phone.OnUI(() =>
+            {
+                Assert.Equal(new[] { Resource.YouProfilePage_CompareTitle, "Harbour Racer", "50", "4" }, Texts(page, "CompareGameAchievementsPageTitle", "GameTitle", "TotalPossibleGamerscore", "TotalAchievements"));
+                Assert.Equal(harbour.GameInfo.ImageUrl, ((BitmapImage)((Image)page.FindName("RecentGameImage")).Source).UriSource.OriginalString);
+                Assert.Equal(
+                    new[] { "Harbour Racer Rookie 5 5", "Harbour Racer Explorer 10 10", "Harbour Racer Veteran 15 ", "Harbour Racer Master 20 " },
+                    Within<Button>((DependencyObject)page.FindName("CompareGameAchievementsLLS")).Select(b => string.Join(" ", Within<TextBlock>(b).Select(t => t.Text))));
+            });
+
+            CompareAchievementViewModel veteran = await Phone.OnUI(() => achievements.CompareGameAchievementsInfoList.Single(a => a.AchievementTitle == "Harbour Racer Veteran"));
+            var detail = await Phone.Open<ExtendedGameAchievementsViewModel>(c => Phone.TapItem(page, "CompareGameAchievementsLLS", veteran));
+            Assert.Equal("Harbour Racer Veteran", await Phone.OnUI(() => detail.Name));
         }
 
         [Fact]
@@ -150,6 +198,36 @@ namespace GamesHub.Social.Tests
             Assert.Equal("{2e3d5b46-faff-5019-bb70-042c58677c22} ", await Hub.Launch(() => profile.NavigateToGameDetails.Execute(harbour)));
             await Phone.OnUI(() => profile.NavigateToGameDetails.Execute(manor));
             await Phone.Until(() => Windows.System.Launcher.LaunchedUris.Contains(new System.Uri("ms-windows-store://navigate/?appid=1824959b-72dc-5b82-8822-c9712d1cc366")), "the game's store page opens");
+        }
+
+        /// <summary>What the page's named texts show (on the UI thread).</summary>
+        private static string[] Texts(FrameworkElement page, params string[] names)
+        {
+            return names.Select(n => ((TextBlock)page.FindName(n)).Text).ToArray();
+        }
+
+        /// <summary>The texts a panel shows directly (its visible text blocks).</summary>
+        private static string[] ShownTexts(Panel panel)
+        {
+            return panel.Children.OfType<TextBlock>().Where(t => t.Visibility == Visibility.Visible).Select(t => t.Text).ToArray();
+        }
+
+        /// <summary>The elements of this type within an element (on the UI thread).</summary>
+        private static IEnumerable<T> Within<T>(DependencyObject parent) where T : DependencyObject
+        {
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
+            {
+                DependencyObject child = VisualTreeHelper.GetChild(parent, i);
+                if (child is T)
+                {
+                    yield return (T)child;
+                }
+
+                foreach (T inner in Within<T>(child))
+                {
+                    yield return inner;
+                }
+            }
         }
 
         /// <summary>

@@ -2,11 +2,14 @@ namespace GamesHub.Social.Tests
 {
     using System.Linq;
     using System.Threading.Tasks;
+    using System.Windows;
+    using System.Windows.Controls;
     using GamesHub.Contracts;
     using GamesHub.View;
     using GamesHub.ViewModel;
     using Microsoft.Xna.Framework.GamerServices;
     using Xunit;
+    using Resource = GamesHub.Resource.Resource;
 
     /// <summary>
     /// The seed gamer's messages: from Coral Queen (unread), Turbo Otter (read) and Quiet Fox's
@@ -23,6 +26,8 @@ namespace GamesHub.Social.Tests
 
             Assert.Equal(new[] { "Coral Queen", "Turbo Otter", "Quiet Fox" }, await Phone.OnUI(() => messages.MessageSummaryList.Select(m => m.SenderGamertag).ToArray()));
             Assert.False(await Phone.OnUI(() => messages.ContentIsEmpty));
+            FriendsSummaryPage page = await Hub.Shown<FriendsSummaryPage>();
+            Assert.Equal(Visibility.Collapsed, await Phone.OnUI(() => ((UIElement)page.FindName("NoMessagesText")).Visibility));
         }
 
         [Fact]
@@ -35,6 +40,7 @@ namespace GamesHub.Social.Tests
             {
                 Assert.Equal(CoralQueensMessage, detail.MessageSummary.MessageDetails.MessageBody);
                 Assert.True(detail.MessageSummary.HasBeenRead);
+                Assert.Equal(Resource.MessageDetailPage_MessageTitle, Text(App.RootFrame.Content, "MessageDetailPageTitle"));
             });
         }
 
@@ -64,12 +70,36 @@ namespace GamesHub.Social.Tests
         {
             await OpenMessages();
             var send = await Phone.Open<SendMessageViewModel>(c => MessageListViewModel.NavigateToSendMessagePage());
-            var recipients = await Phone.Open<RecipientListViewModel>(c => send.AddRecipient.Execute(null));
+            SendMessagePage page = await Hub.Shown<SendMessagePage>();
+            var add = await Phone.OnUI(() => (Button)page.FindName("AddRecipientButton"));
+            await Phone.OnUI(() =>
+            {
+                Assert.Equal(Resource.SendMessagePage_To, Text(page, "SendMessageToText"));
+                Assert.Equal(Resource.AppBar_AddIconText, add.Content);
+            });
+            await Phone.Until(() => add.IsEnabled, "the page takes recipients");
+            var recipients = await Phone.Open<RecipientListViewModel>(c => add.PerformClick());
             await Hub.Loaded(recipients);
+            RecipientListPage list = await Hub.Shown<RecipientListPage>();
+            await Phone.OnUI(() => Assert.Equal(
+                new[] { Resource.RecipientListPage_ChooseFriendMessage, Resource.RecipientListPage_Pending, Resource.RecipientListPage_Requested },
+                new[] { "ChooseFriendMessage", "PendingSectionTitle", "RequestedSectionTitle" }.Select(n => Text(list, n))));
 
             ProfileEx coral = await Phone.OnUI(() => recipients.Friends.Single(f => f.GamerTag == "Coral Queen"));
-            Assert.Same(send, await Phone.Open<SendMessageViewModel>(c => recipients.SelectRecipient.Execute(coral)));
+            Assert.Same(send, await Phone.Open<SendMessageViewModel>(c => Phone.TapItem(list, "LayoutRoot", coral)));
             Assert.Equal("Coral Queen; ", await Phone.OnUI(() => send.Recipients));
+
+            // The character count shows only near the length limit.
+            await Phone.OnUI(() =>
+            {
+                var box = (TextBox)page.FindName("MessageTextBox");
+                var count = (TextBlock)page.FindName("CharacterCountText");
+                box.Text = "See you at eight.";
+                Assert.Equal(Visibility.Collapsed, count.Visibility);
+                box.Text = new string('a', 215);
+                Assert.Equal(Visibility.Visible, count.Visibility);
+                Assert.Equal(string.Format(Resource.SendMessagePage_CharacterCountString, 215, 250), count.Text);
+            });
 
             await SendAndArrive<FriendsSummaryPageViewModel>(send, "Coral Queen", "See you on the pier at eight.");
         }
@@ -83,6 +113,12 @@ namespace GamesHub.Social.Tests
             Assert.Equal("Coral Queen", await Phone.OnUI(() => send.Recipients));
 
             await SendAndArrive<MessageDetailViewModel>(send, "Coral Queen", "You're on.");
+        }
+
+        /// <summary>What a page's named text shows (on the UI thread).</summary>
+        private static string Text(object page, string name)
+        {
+            return ((TextBlock)((FrameworkElement)page).FindName(name)).Text;
         }
 
         private static async Task<MessageListViewModel> OpenMessages()

@@ -78,7 +78,18 @@ namespace GamesHub.Social.Tests
                 Assert.Equal("Coral Queen", details.InvitationNotification.From.GamerTag);
             });
 
+            // The page shows the invitation's message and game; the sender's gamertag opens their profile.
+            GameInvitationDetailsPage page = await Hub.Shown<GameInvitationDetailsPage>();
+            await Phone.OnUI(() =>
+            {
+                Assert.Equal(string.Format(Resource.GameInvitationPage_MessageBody, "Harbour Racer"), ((System.Windows.Controls.TextBlock)page.FindName("MessageTextBlock")).Text);
+                Assert.Equal(details.InviteImageUrl, ((System.Windows.Media.Imaging.BitmapImage)((System.Windows.Controls.Image)page.FindName("AchievementImage")).Source).UriSource.OriginalString);
+            });
+
             Assert.Equal(HarbourRacer + " ?SessionID=session-harbour-1", await Hub.Launch(() => AppBarItem(Resource.AppBar_PlayIconText).PerformClick()));
+
+            var profile = await Phone.Open<YouProfilePageViewModel>(c => ((System.Windows.Controls.Button)page.FindName("SenderGamerTagButton")).PerformClick());
+            Assert.Equal("Coral Queen", profile.YouGamerTag);
         }
 
         [Fact]
@@ -123,6 +134,12 @@ namespace GamesHub.Social.Tests
             PageBase page = await Hub.StartAt(new Uri("/Protocol?encodedLaunchUri=" + Uri.EscapeDataString(link), UriKind.Relative));
             var invite = await Phone.OnUI(() => Assert.IsType<GameInvitationSendPageViewModel>(page.DataContext));
             await Phone.Until(() => invite.MessageText != null && invite.MessageText.Contains("Harbour Racer"), "the page names the game");
+            await Phone.OnUI(() =>
+            {
+                Assert.Equal(Resource.SendMessagePage_To, ((System.Windows.Controls.TextBlock)page.FindName("SendMessageToText")).Text);
+                Assert.NotNull(invite.GameImage);
+                Assert.Same(invite.GameImage, ((System.Windows.Controls.Image)page.FindName("GameImage")).Source);
+            });
 
             var recipients = await Phone.Open<RecipientListViewModel>(c => ((System.Windows.Controls.Button)page.FindName("AddRecipientButton")).PerformClick());
             await Hub.Loaded(recipients);
