@@ -211,14 +211,14 @@ namespace System.Windows.Data
                 value = string.Format(CultureInfo.CurrentCulture, this.ParentBinding.StringFormat.Contains("{") ? this.ParentBinding.StringFormat : "{0:" + this.ParentBinding.StringFormat + "}", value);
             }
 
-            if (value != null && this.targetProperty.PropertyType == typeof(string) && !(value is string))
-            {
-                value = System.Convert.ToString(value, CultureInfo.CurrentCulture);
-            }
-
             if (value is string && this.targetProperty.PropertyType == typeof(System.Windows.Media.ImageSource))
             {
                 value = new System.Windows.Media.Imaging.BitmapImage(new Uri((string)value, UriKind.RelativeOrAbsolute));
+            }
+
+            if (value != null && this.targetProperty.PropertyType == typeof(string) && !(value is string))
+            {
+                value = System.Convert.ToString(value, CultureInfo.CurrentCulture);
             }
 
             this.target.SetBoundValue(this.targetProperty, value);
