@@ -12,7 +12,6 @@ namespace GamesHub.Jobs.Tests
     using GamesHub.ViewModel;
     using GamesHubNative;
     using Microsoft.Devices.Sensors;
-    using ServiceStandIn;
     using Xunit;
 
     /// <summary>
@@ -24,6 +23,22 @@ namespace GamesHub.Jobs.Tests
     {
         /// <summary>The game achievements page's texts for its view model's error, no-data and loading states.</summary>
         private static readonly string[] StateTexts = { "ErrorText", "NoDataText", "LoadingText" };
+
+        [Fact]
+        public async Task AGameWhoseAchievementsTheServiceFailsToSendSaysSo()
+        {
+            MainViewModel main = await Phone.Start();
+            await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer", "the gamer is loaded");
+            ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => main.SocialViewModel.NavigateToAchievements.Execute(null));
+            GameAchievementsViewModel games = profile.GameAchievementsViewModel;
+            await Phone.Until(() => games.Games.Count > 0, "the games are shown");
+            ExtendedGameInfoViewModel game = await Phone.OnUI(() => games.Games.First());
+
+            ServiceStandIn.StandInServer.FailNext("/uds-part.xboxlive.com/gamedata.svc/achievements", 100);
+            PageBase achievements = await Phone.Open(() => games.NavigateToGameAchievements.Execute(game.GameInfo));
+            await Phone.Until(() => ((TextBlock)achievements.FindName("ErrorText")).Visibility == Visibility.Visible, "the page tells of the error");
+            await Phone.OnUI(() => Assert.All(new[] { "NoDataText", "LoadingText", "NoAchievementsText" }, n => Assert.Equal(Visibility.Collapsed, ((TextBlock)achievements.FindName(n)).Visibility)));
+        }
 
         [Fact]
         public async Task TheOwnProfileShowsTheGamerAndTheAvatar()
@@ -103,22 +118,6 @@ namespace GamesHub.Jobs.Tests
             PageBase detail = await Phone.Open(() => Phone.TapItem(achievements, "GameAchievementList", rookie));
             string unlocked = string.Format(GamesHub.Resource.Resource.AchievementDetail_UnlockDate, new System.DateTime(2013, 9, 16).ToShortDateString());
             await Phone.OnUI(() => Assert.Equal(new[] { "Sky Foundry", "Sky Foundry Rookie", unlocked, "10", "Collect stage 1 in Sky Foundry." }, Texts(detail, "GameTitle", "AchievementName", "UnlockedDate", "GamerScoreEarned", "Description")));
-        }
-
-        [Fact]
-        public async Task AGameWhoseAchievementsTheServiceFailsToSendSaysSo()
-        {
-            MainViewModel main = await Phone.Start();
-            await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer", "the gamer is loaded");
-            ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => main.SocialViewModel.NavigateToAchievements.Execute(null));
-            GameAchievementsViewModel games = profile.GameAchievementsViewModel;
-            await Phone.Until(() => games.Games.Count > 0, "the games are shown");
-            ExtendedGameInfoViewModel game = await Phone.OnUI(() => games.Games.First());
-
-            StandInServer.FailNext("/uds-part.xboxlive.com/gamedata.svc/achievements", 100);
-            PageBase achievements = await Phone.Open(() => games.NavigateToGameAchievements.Execute(game.GameInfo));
-            await Phone.Until(() => ((TextBlock)achievements.FindName("ErrorText")).Visibility == Visibility.Visible, "the page tells of the error");
-            await Phone.OnUI(() => Assert.All(new[] { "NoDataText", "LoadingText", "NoAchievementsText" }, n => Assert.Equal(Visibility.Collapsed, ((TextBlock)achievements.FindName(n)).Visibility)));
         }
 
         /// <summary>What the page's named texts show (on the UI thread).</summary>

@@ -200,6 +200,15 @@ namespace GamesHub.Social.Tests
             await Phone.Until(() => Windows.System.Launcher.LaunchedUris.Contains(new System.Uri("ms-windows-store://navigate/?appid=1824959b-72dc-5b82-8822-c9712d1cc366")), "the game's store page opens");
         }
 
+        /// <summary>
+        /// Waits until the page shows the gamer and this friendship (it may show a profile read
+        /// before the friend list first).
+        /// </summary>
+        private static Task Shows(YouProfilePageViewModel profile, FriendState state)
+        {
+            return Phone.Until(() => profile.IsActive && profile.CurrentState == ViewModelState.ValidContentState && profile.YouGamer != null && profile.FriendshipStatus == state, "the page shows " + state);
+        }
+
         /// <summary>What the page's named texts show (on the UI thread).</summary>
         private static string[] Texts(FrameworkElement page, params string[] names)
         {
@@ -228,15 +237,6 @@ namespace GamesHub.Social.Tests
                     yield return inner;
                 }
             }
-        }
-
-        /// <summary>
-        /// Waits until the page shows the gamer and this friendship (it may show a profile read
-        /// before the friend list first).
-        /// </summary>
-        private static Task Shows(YouProfilePageViewModel profile, FriendState state)
-        {
-            return Phone.Until(() => profile.IsActive && profile.CurrentState == ViewModelState.ValidContentState && profile.YouGamer != null && profile.FriendshipStatus == state, "the page shows " + state);
         }
     }
 }
