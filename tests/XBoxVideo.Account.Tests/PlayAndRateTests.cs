@@ -36,6 +36,7 @@ namespace XBoxVideo.Account.Tests
             var home = FirstPage();
             PersonalVideo video = null;
             Wait(() => Main.HomeViewModel.PersonalVideos != null && (video = Main.HomeViewModel.PersonalVideos.Collection.FirstOrDefault(v => v.LocalVideoUrl == file)) != null);
+            Wait(() => OnUI(() => Texts(home.View.FindName("PersonalVideolist"))).Contains("Beach day"));
 
             var page = Open(() => ((ListBox)home.View.FindName("PersonalVideolist")).SelectedItem = video);
 

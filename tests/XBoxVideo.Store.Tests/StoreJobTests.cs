@@ -44,7 +44,8 @@ namespace XBoxVideo.Store.Tests
             var pivot = (Pivot)store.FindName("MovieStorePivot");
             Wait(() => OnUI(() => Shown(store.FindName("NewReleasesVideoListingControl")).Count > 0 && Shown(store.FindName("GenresListControl")).Count > 1 && Shown(store.FindName("StudiosListControl")).Count > 1));
             Assert.Equal("Iron Meadow", OnUI(() => Shown(store.FindName("NewReleasesVideoListingControl")).First()));
-            Assert.Equal(new[] { "Bluefield Films", "Northlight Pictures", "Redline Studios" }, OnUI(() => Shown(store.FindName("StudiosListControl")).Skip(1)));
+            Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_AllGenresText"), "Iron Meadow" }, OnUI(() => Texts(store.FindName("NewReleasesVideoListingControl")).Take(2)));
+            Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_AllStudiosText"), "Bluefield Films", "Northlight Pictures", "Redline Studios" }, OnUI(() => Texts(store.FindName("StudiosListControl"))));
 
             // Top selling, then a page of one title, a genre from the list's header and a studio from the app bar.
             OnUI(() => pivot.SelectedIndex = 2);
@@ -59,10 +60,12 @@ namespace XBoxVideo.Store.Tests
             OnUI(() => { pivot.SelectedIndex = 3; pivot.SelectedIndex = 2; });
             Wait(() => !browse.IsBusy && OnUI(() => topSelling.Items.Count) == 1);
             Assert.Equal(2, browse.AvailableRecordCount);
+            Assert.Equal("Drama", OnUI(() => ((Button)topSelling.ListHeader).Content));
 
             OnUI(() => topSelling.ScrollTo(topSelling.Items.Last()));
             Wait(() => OnUI(() => topSelling.Items.Count) == 2);
             Assert.Equal(new[] { "A Quiet Orbit", "Harbour Lights (Short)" }, OnUI(() => Shown(topSelling).OrderBy(n => n)));
+            Assert.Equal(new[] { "A Quiet Orbit", "Drama", "Harbour Lights (Short)" }, OnUI(() => Texts(topSelling).OrderBy(n => n)));
 
             BasePage details = Open(() => topSelling.SelectedItem = topSelling.Items.Cast<Video>().First(v => v.Name == "A Quiet Orbit"));
             Assert.IsType<MovieDetailsPage>(details.View);
@@ -77,7 +80,7 @@ namespace XBoxVideo.Store.Tests
             var store = (TVStorePage)page.View;
             Wait(() => OnUI(() => Shown(store.FindName("StudiosListControl")).Count) > 1);
             Assert.Equal("TV Store", OnUI(() => ((Pivot)store.FindName("MovieStorePivot")).Title));
-            Assert.Equal(new[] { "Channel Nine North", "Tasty TV" }, OnUI(() => Shown(store.FindName("StudiosListControl")).Skip(1)));
+            Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_AllNetworksText"), "Channel Nine North", "Tasty TV" }, OnUI(() => Texts(store.FindName("StudiosListControl"))));
 
             OnUI(() => ((Pivot)store.FindName("MovieStorePivot")).SelectedItem = store.FindName("LastNightPivotItem"));
             Wait(() => OnUI(() => Shown(store.FindName("TLastNightVideoListingControl")).Count) > 0);
@@ -92,7 +95,7 @@ namespace XBoxVideo.Store.Tests
 
             Assert.IsType<StoreSetPage>(page.View);
             Wait(() => OnUI(() => Shown(page.View).Count) == 3);
-            Assert.Equal(new[] { "Family night", "Harbour Lights (Short)", "Paper Kites", "Starfall Academy" }, OnUI(() => Texts(page.View).Concat(Shown(page.View)).OrderBy(n => n)));
+            Assert.Equal(new[] { "Family night", "Harbour Lights (Short)", "Paper Kites", "Starfall Academy" }, OnUI(() => Texts(page.View).OrderBy(n => n)));
         }
 
         [Fact]

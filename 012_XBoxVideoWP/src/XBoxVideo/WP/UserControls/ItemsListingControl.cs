@@ -18,7 +18,7 @@ namespace XBoxVideo.WP.UserControls
 
         public ItemsListingControl()
         {
-            list = new ListBox();
+            list = new ListBox { ItemTemplate = (DataTemplate)Application.Current.Resources["NameItemTemplate"] };
             list.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("Collection"));
             list.SelectionChanged += List_SelectionChanged;
             Content = list;

@@ -1,4 +1,5 @@
 using System;
+using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using BrataLio.BaseUI;
@@ -15,6 +16,7 @@ namespace XBoxVideo.WP.UserControls
         public PersonalVideosControl()
         {
             Button header = new Button();
+            header.SetBinding(ContentControl.ContentProperty, new Binding("PersonalVideos.Header"));
             header.Click += (sender, e) =>
             {
                 if (HeaderButtonClicked != null)
@@ -22,7 +24,7 @@ namespace XBoxVideo.WP.UserControls
                     HeaderButtonClicked(this, EventArgs.Empty);
                 }
             };
-            VideoListSelector = new LongListMultiSelector { ListHeader = header };
+            VideoListSelector = new LongListMultiSelector { ListHeader = header, ItemTemplate = (DataTemplate)Application.Current.Resources["NameItemTemplate"] };
             VideoListSelector.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("PersonalVideos.Collection"));
             Content = VideoListSelector;
         }

@@ -19,6 +19,7 @@ namespace XBoxVideo.WP.UserControls
         public VideoListingControl()
         {
             Button header = new Button();
+            header.SetBinding(ContentControl.ContentProperty, new Binding("Header"));
             header.Click += (sender, e) =>
             {
                 if (HeaderButtonClicked != null)
@@ -26,7 +27,7 @@ namespace XBoxVideo.WP.UserControls
                     HeaderButtonClicked(this, EventArgs.Empty);
                 }
             };
-            LongListSelector list = new LongListSelector { ListHeader = header };
+            LongListSelector list = new LongListSelector { ListHeader = header, ItemTemplate = (DataTemplate)Application.Current.Resources["NameItemTemplate"] };
             list.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("Collection"));
             list.SelectionChanged += (sender, e) =>
             {
