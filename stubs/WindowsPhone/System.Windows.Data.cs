@@ -204,6 +204,10 @@ namespace System.Windows.Data
             {
                 value = this.ParentBinding.Converter.Convert(value, this.targetProperty.PropertyType, this.ParentBinding.ConverterParameter, CultureInfo.CurrentCulture);
             }
+            else if (value is IConvertible && this.targetProperty.PropertyType.IsPrimitive && !this.targetProperty.PropertyType.IsInstanceOfType(value))
+            {
+                value = System.Convert.ChangeType(value, this.targetProperty.PropertyType, CultureInfo.CurrentCulture);
+            }
 
             if (this.ParentBinding.StringFormat != null && value != null)
             {

@@ -1,6 +1,8 @@
 namespace XBoxVideo.Account.Tests
 {
     using System.Linq;
+    using System.Windows;
+    using System.Windows.Controls;
     using Microsoft.Phone.Shell;
     using XBoxVideo.ViewModel;
     using XBoxVideo.ViewModel.Enums;
@@ -34,12 +36,30 @@ namespace XBoxVideo.Account.Tests
         }
 
         [Fact]
-        public void ActiveDownloads_OpenFromTheHomeMenu()
+        public void ActiveDownloads_OpenFromTheHomeMenu_ShowTheWaitingDownload_AndCancelAllEndsIt()
         {
+            // The phone's part: a download of the owned episode, queued until Wi-Fi, is among the app's
+            // stored downloads (the refused licence keeps a details page from starting one here).
+            var waiting = new DownloadModel { DownloadProgress = 40 };
+            waiting.PopulateBasicDetails(OwnLowWater());
+            waiting.Status = DownloadStatus.WaitingForWiFi;
+            Main.AppSettings.DownloadItems.Add(waiting);
             var page = Menu(FirstPage(), "downloads");
 
             Assert.IsType<DownloadsPage>(page.View);
             Assert.IsType<DownloadsCollection>(page.View.DataContext);
+            var list = (FrameworkElement)page.View.FindName("DownloadsLongListSelector");
+            var cancelBar = (FrameworkElement)page.View.FindName("CancelDownloadsGrid");
+            Wait(() => OnUI(() => Texts(list).Count) > 0);
+            Assert.Equal(new[] { "S1: Ep. 1 - Low Water", "WaitingForWiFi" }, OnUI(() => Texts(list)));
+            Assert.Equal(40, OnUI(() => Find<ProgressBar>(list).Single().Value));
+            Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_CancelAllText") }, OnUI(() => Texts(cancelBar)));
+            Assert.Equal(Visibility.Collapsed, OnUI(() => ((FrameworkElement)page.View.FindName("DownloadsCompletedGrid")).Visibility));
+
+            OnUI(() => Find<Button>(cancelBar).Single().PerformClick());
+            Wait(() => OnUI(() => cancelBar.Visibility) == Visibility.Collapsed);
+            Assert.Empty(OnUI(() => Texts(list)));
+            Assert.DoesNotContain(waiting, Main.AppSettings.DownloadItems);
         }
     }
 }

@@ -35,6 +35,9 @@ namespace XBoxVideo.WP.Views
         {
             MainViewModel.Instance.SetAppBusy ("Navigation", false);
             datacontext = DataContext as DownloadsCollection;
+            datacontext.PropertyChanged -= Datacontext_PropertyChanged;
+            datacontext.PropertyChanged += Datacontext_PropertyChanged;
+            Datacontext_PropertyChanged (datacontext, null);
 
             if (MainViewModel.Instance.IsAuthenticated)
             {
@@ -46,6 +49,13 @@ namespace XBoxVideo.WP.Views
                 // so it runs at most once per subscription.
                 MainViewModel.Instance.AuthenticationChanged += Instance_AuthenticationChanged;
             }
+        }
+
+        void Datacontext_PropertyChanged (object sender, PropertyChangedEventArgs e)
+        {
+            // The cancel-all bar goes once the downloads are cancelled; the message shows once they are done.
+            CancelDownloadsGrid.Visibility = datacontext.IsDownloadsCancelled ? Visibility.Collapsed : Visibility.Visible;
+            DownloadsCompletedGrid.Visibility = datacontext.IsDownloadsCompleted ? Visibility.Visible : Visibility.Collapsed;
         }
 
         void Instance_AuthenticationChanged (object sender, EventArgs e)
