@@ -4,6 +4,7 @@ namespace XBoxVideo.Account.Tests
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading;
+    using System.Windows.Controls;
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
     using XBoxVideo.Views;
@@ -21,8 +22,17 @@ namespace XBoxVideo.Account.Tests
         [Fact]
         public void SignIn_PublishesUserWithGamertagXuidLocaleAndTokens_AndSignOutEndsIt()
         {
+            // The account page's button and the home page's button each read what a tap on them does.
             SignOut();
-            SignIn();
+            string signIn = Main.GetStringResource("WP8_VIDEO_SignInText"), signOut = Main.GetStringResource("WP8_VIDEO_SignOutText");
+            var home = (Button)BackHome().FindName("SignInButton");
+            Assert.Equal(signIn, OnUI(() => home.Content));
+            BasePage account = Menu(CurrentPage, "settings");
+            var button = (Button)account.View.FindName("ButtonSignInOut");
+            Assert.Equal(signIn, OnUI(() => button.Content));
+            OnUI(() => button.PerformClick());
+            Wait(() => Main.IsAuthenticated && !Main.IsSigningIn && PurchaseHistoryHelper.IsDownloadCompleted);
+            Wait(() => OnUI(() => button.Content) as string == signOut);
 
             var user = Main.AuthenticatedUser;
             Assert.Equal("Harbour Viewer", user.UserName);
@@ -30,9 +40,14 @@ namespace XBoxVideo.Account.Tests
             Assert.Equal("en-US", user.Locale);
             Assert.NotNull(user.XSTSLicensingToken);
 
-            SignOut();
+            BackHome();
+            Assert.Equal(signOut, OnUI(() => home.Content));
+            Wait(() => !Main.IsAppBusy);
+            OnUI(() => home.PerformTap());
+            Wait(() => !Main.IsAuthenticated);
             Assert.Null(Main.AuthenticatedUser.XSTSToken_MMP);
             Assert.Empty(Main.PurchaseHistory);
+            Wait(() => OnUI(() => home.Content) as string == signIn);
         }
 
         [Fact]

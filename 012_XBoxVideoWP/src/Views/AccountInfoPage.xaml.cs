@@ -25,6 +25,20 @@ namespace XBoxVideo.WP.Views
         private void AccountInfoPage_Loaded (object sender, RoutedEventArgs e)
         {
             bool appInstancePreserved = MainVMBase.IsAppInstancePreserved;
+            Instance_AuthenticationChanged (this, System.EventArgs.Empty);
+            MainViewModel.Instance.AuthenticationChanged += Instance_AuthenticationChanged;
+        }
+
+        void Instance_AuthenticationChanged (object sender, System.EventArgs e)
+        {
+            // The button reads what a tap does: LoginCommand signs out when signed in.
+            ButtonSignInOut.Content = MainViewModel.Instance.GetStringResource (MainViewModel.Instance.IsAuthenticated ? "WP8_VIDEO_SignOutText" : "WP8_VIDEO_SignInText");
+        }
+
+        protected override void OnNavigatedFrom (System.Windows.Navigation.NavigationEventArgs args, bool isBack)
+        {
+            MainViewModel.Instance.AuthenticationChanged -= Instance_AuthenticationChanged;
+            base.OnNavigatedFrom (args, isBack);
         }
 
         protected override void OnBackNavigation (System.ComponentModel.CancelEventArgs cancelEvent)

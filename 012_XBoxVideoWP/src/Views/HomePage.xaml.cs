@@ -41,6 +41,7 @@ namespace XBoxVideo.WP.Views
         public HomePage()
         {           
             InitializeComponent();
+            ShowSignInState();
             Loaded += new RoutedEventHandler(HomePage_Loaded);            
             MainViewModel.Instance.AuthenticationHelper.OnLoginWindowVisibilityChanged += new EventHandler<AuthenticationWindowEventArgs>(AuthenticationHelper_OnLoginWindowVisibilityChanged);
             PurchaseHistoryHelper.DownloadCompleted += new EventHandler(PurchaseHistoryHelper_DownloadCompleted);
@@ -395,6 +396,13 @@ namespace XBoxVideo.WP.Views
             }
             SpotlightScrollViewer.ScrollToVerticalOffset(0);
             HomeCollectionScrollViewer.ScrollToVerticalOffset(0);
+            ShowSignInState();
+        }
+
+        private void ShowSignInState()
+        {
+            // The button reads what a tap does: LoginCommand signs out when signed in.
+            SignInButton.Content = MainViewModel.Instance.GetStringResource(MainViewModel.Instance.IsAuthenticated ? "WP8_VIDEO_SignOutText" : "WP8_VIDEO_SignInText");
         }
 
         private void SignInButton_Tap(object sender, System.Windows.Input.GestureEventArgs e)
