@@ -48,13 +48,14 @@ namespace Microsoft.Phone.Controls
 
         /// <summary>
         /// Host side: the phone starts a tombstoned app again and switches back to it: the page shown
-        /// is made anew from its URI, holding the State the old one kept, and entered as by SwitchBack.
+        /// is made anew from its URI, holding the State the old one kept as serialization gives it back,
+        /// and entered as by SwitchBack.
         /// </summary>
         public void SwitchBackTombstoned()
         {
             PhoneApplicationPage kept = (PhoneApplicationPage)this.Content;
             PhoneApplicationPage page = (PhoneApplicationPage)XamlLoader.CreatePage(this.Map(this.CurrentSource));
-            foreach (KeyValuePair<string, object> entry in kept.State)
+            foreach (KeyValuePair<string, object> entry in PhoneApplicationService.Tombstoned(kept.State))
             {
                 page.State.Add(entry.Key, entry.Value);
             }

@@ -1,10 +1,14 @@
 // Stands in for the Windows Phone platform's Microsoft.Phone.Shell namespace (PhoneApplicationService
 // with its lifetime events, which a host raises through RaiseLaunching/RaiseActivated/
-// RaiseDeactivated/RaiseClosing, its State, idle detection; the application bar interfaces).
+// RaiseDeactivated/RaiseClosing, its State (serialized as the phone does when the app is tombstoned),
+// idle detection; the application bar interfaces).
 namespace Microsoft.Phone.Shell
 {
     using System;
     using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
+    using System.Runtime.Serialization;
     using System.Windows;
 
     public enum IdleDetectionMode
@@ -60,7 +64,7 @@ namespace Microsoft.Phone.Shell
     {
         private static PhoneApplicationService current;
 
-        private readonly Dictionary<string, object> state = new Dictionary<string, object>();
+        private Dictionary<string, object> state = new Dictionary<string, object>();
 
         public PhoneApplicationService()
         {
@@ -112,10 +116,15 @@ namespace Microsoft.Phone.Shell
             });
         }
 
-        /// <summary>Host side: raises Activated (the instance was kept or was tombstoned) on the UI thread.</summary>
+        /// <summary>Host side: raises Activated (the instance was kept, or was tombstoned: its State read back) on the UI thread.</summary>
         public void RaiseActivated(bool isApplicationInstancePreserved)
         {
             this.StartupMode = StartupMode.Activate;
+            if (!isApplicationInstancePreserved)
+            {
+                this.state = Tombstoned(this.state);
+            }
+
             Deployment.Current.Dispatcher.Invoke(() =>
             {
                 if (this.Activated != null)
@@ -147,6 +156,18 @@ namespace Microsoft.Phone.Shell
                     this.Closing(this, new ClosingEventArgs());
                 }
             });
+        }
+
+        /// <summary>A State as a tombstoned app gets it back: written and read by DataContractSerializer.</summary>
+        internal static Dictionary<string, object> Tombstoned(IDictionary<string, object> state)
+        {
+            var serializer = new DataContractSerializer(typeof(Dictionary<string, object>), state.Values.Where(v => v != null).Select(v => v.GetType()).Distinct());
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, new Dictionary<string, object>(state));
+                stream.Position = 0;
+                return (Dictionary<string, object>)serializer.ReadObject(stream);
+            }
         }
     }
 }
