@@ -57,6 +57,12 @@ namespace XBoxVideo.WP
             MainVMBase.IsFromTombStoning = !e.IsApplicationInstancePreserved;
             if (!e.IsApplicationInstancePreserved)
             {
+                // The restored request may search a signed-in user's collection: the stored one first.
+                if (MainViewModel.Instance.IsAuthenticated)
+                {
+                    PurchaseHistoryHelper.LoadPurchaseHistoryFromCache();
+                }
+
                 object state;
                 if (PhoneApplicationService.Current.State.TryGetValue(CurrentServiceKey, out state))
                 {
@@ -86,8 +92,8 @@ namespace XBoxVideo.WP
         /// <summary>
         /// Reads the region configuration (which stores the current region has), fetches the EDS
         /// field hashes, then loads the home page: recommendations once the generic hash is in, a
-        /// signed-in user's purchase history (the collection; the stored one offline), and the
-        /// spotlight, which goes on to new TV and new movies.
+        /// signed-in user's purchase history (the collection; the stored one offline, unless a return
+        /// from tombstoning loaded it first), and the spotlight, which goes on to new TV and new movies.
         /// </summary>
         private void Start()
         {
@@ -116,7 +122,7 @@ namespace XBoxVideo.WP
                 {
                     PurchaseHistoryHelper.LoadPurchaseHistory();
                 }
-                else if (main.IsAuthenticated)
+                else if (main.IsAuthenticated && !MainVMBase.IsFromTombStoning)
                 {
                     PurchaseHistoryHelper.LoadPurchaseHistoryFromCache();
                 }

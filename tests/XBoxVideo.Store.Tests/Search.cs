@@ -2,8 +2,10 @@ namespace XBoxVideo.Tests
 {
     using System.Linq;
     using System.Windows.Controls;
+    using BrataLio.ViewModel;
     using Microsoft.Phone.Controls;
     using Microsoft.Phone.Shell;
+    using XBoxVideo.ViewModel;
     using XBoxVideo.Views;
     using XBoxVideo.WP.Views;
 
@@ -26,6 +28,21 @@ namespace XBoxVideo.Tests
         {
             var pivot = OnUI(() => Find<Pivot>(page.View).Single());
             Wait(() => OnUI(() => pivot.Items.Cast<object>().All(item => Texts(item).Contains(text))));
+        }
+
+        /// <summary>Orders the free offer of each title the signed-in viewer does not own yet, as its details show it.</summary>
+        public static void OrderFree(params ServiceRequestBase[] titles)
+        {
+            foreach (var details in titles)
+            {
+                Run(details);
+                var free = (Video)details.Result;
+                if (PurchaseHistoryHelper.GetPurchasedItem(free.Id).Id == null)
+                {
+                    Wait(() => free.FreePurchaseOfferId != null);
+                    OrderFree(free.FreePurchaseOfferId, free.FreePurchaseSignedOffer);
+                }
+            }
         }
     }
 }

@@ -164,16 +164,10 @@ namespace XBoxVideo.Store.Tests
             Wait(() => Main.IsAuthenticated && PurchaseHistoryHelper.IsDownloadCompleted);
             try
             {
-                // The viewer owns nothing priced: the run orders the free short and the free episode.
+                // The viewer owns nothing priced: the run orders the free short and the free episode (unless owned already).
                 var movie = new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, "59d9a4f0-480e-509d-adc3-165b867853cb"), null) { VideoId = "59d9a4f0-480e-509d-adc3-165b867853cb" };
                 var episode = new EpisodeDetailsRequest(string.Format(ServiceRequestIds.EpisodeDetailsRequest, "e74a7a3f-4545-5354-a160-7e16b1985232"), null) { MediaId = "e74a7a3f-4545-5354-a160-7e16b1985232" };
-                foreach (var details in new ServiceRequestBase[] { movie, episode })
-                {
-                    Run(details);
-                    var free = (Video)details.Result;
-                    Wait(() => free.FreePurchaseOfferId != null);
-                    OrderFree(free.FreePurchaseOfferId, free.FreePurchaseSignedOffer);
-                }
+                OrderFree(movie, episode);
 
                 HomePage home = BackHome();
                 OnUI(() => ((Panorama)home.FindName("MainPano")).SelectedIndex = 0);

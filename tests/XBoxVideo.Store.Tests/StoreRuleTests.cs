@@ -6,17 +6,20 @@ namespace XBoxVideo.Store.Tests
     using System.Net.Sockets;
     using BrataLio.ViewModel;
     using DaldaVan.ViewModel;
+    using Microsoft.Phone.Controls;
     using Microsoft.Phone.Net.NetworkInformation;
     using Microsoft.Phone.Shell;
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
     using XBoxVideo.Views;
+    using XBoxVideo.WP.Views;
     using Xunit;
     using static XBoxVideo.Tests.VideoApp;
 
     /// <summary>
     /// The rules and error paths the store jobs rest on: no network, an empty search term, a
-    /// server error, search paging, and a TV series page and a search with no result coming back after tombstoning.
+    /// server error, search paging, and a TV series page, a search with no result and a collection search coming back
+    /// after tombstoning.
     /// </summary>
     [Collection("app")]
     public class StoreRuleTests
@@ -96,9 +99,8 @@ namespace XBoxVideo.Store.Tests
         }
 
         [Fact]
-        public void TVDetailsAndASearch_AfterTombstoning_ReopenOnTheSeasonThatWasOpen_AndWithTheNoResultMessage()
+        public void TVDetailsASearchAndACollectionSearch_AfterTombstoning_ReopenOnTheSeasonThatWasOpen_WithTheNoResultMessage_AndWithTheOwnedTitle()
         {
-            var frame = ((XBoxVideo.WP.App)System.Windows.Application.Current).RootFrame;
             string noResult = Main.GetStringResource("WP8_VIDEO_NoResultFoundText");
             BasePage searched = Search(BackHome(), "qqzx");
             ShowsOnEachPivot(searched, noResult);
@@ -111,18 +113,11 @@ namespace XBoxVideo.Store.Tests
             tv.LoadSelectedSeasonDetails(tv.Seasons.Collection[0].SeasonId);
             Wait(() => tv.SelectedSeason.Episodes.Count == 4 && !Main.IsAppBusy);
 
-            OnUI(() => frame.SwitchAway());
-            Main.CurrentService = request;
-            PhoneApplicationService.Current.RaiseDeactivated(DeactivationReason.UserAction);
-            Main.ServiceFactory = new ServiceRequestConcreteFactory();
-            Main.CurrentService = null;
             try
             {
-                PhoneApplicationService.Current.RaiseActivated(false);
-                Wait(() => Main.CurrentService != null && !Main.IsAppBusy);
-                var restored = (TVDetailsRequest)Main.CurrentService;
-                BasePage page = Open(() => frame.SwitchBackTombstoned());
-                Wait(() => OnUI(() => page.View) != null);
+                IServiceRequest kept;
+                BasePage page = Tombstone(request, out kept);
+                var restored = (TVDetailsRequest)kept;
                 ShowsOnEachPivot(page, noResult);
                 Assert.NotSame(searched.Service, page.Service);
 
@@ -133,12 +128,66 @@ namespace XBoxVideo.Store.Tests
                 Assert.NotSame(tv, again);
                 Assert.Equal(1, again.SelectedSeason.SeasonNumber);
                 Assert.Equal(4, again.SelectedSeason.Episodes.Count);
+
+                // A signed-in viewer's collection search for an owned title (the free short) comes back with its results.
+                StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
+                Main.LoginCommand.Execute(null);
+                Wait(() => Main.IsAuthenticated && PurchaseHistoryHelper.IsDownloadCompleted);
+                OrderFree(new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, "59d9a4f0-480e-509d-adc3-165b867853cb"), null) { VideoId = "59d9a4f0-480e-509d-adc3-165b867853cb" });
+                HomePage home = BackHome();
+                OnUI(() => ((Panorama)home.FindName("MainPano")).SelectedIndex = 0);
+                BasePage owned = Search(home, "lights");
+                Assert.IsType<CollectionSearchViewModel>(owned.Service.Result);
+
+                int loads = 0;
+                EventHandler loaded = (sender, e) => loads++;
+                PurchaseHistoryHelper.DownloadCompleted += loaded;
+                BasePage collection = Tombstone(owned.Service, out kept);
+                var pivot = OnUI(() => Find<Pivot>(collection.View).Single());
+                Wait(() => OnUI(() => Shown(collection.View).Count) == 2);
+                Assert.Equal(new[] { "Harbour Lights (Short)", "Harbour Lights (Short)" }, OnUI(() => Shown(collection.View)));
+                Assert.Contains(noResult, OnUI(() => Texts(pivot.Items[2])));
+                Assert.DoesNotContain(noResult, OnUI(() => Texts(pivot.Items[0]).Concat(Texts(pivot.Items[1]))));
+
+                // The start's own load, after the stored history, ends before the viewer signs out.
+                Wait(() => loads == 2);
+                PurchaseHistoryHelper.DownloadCompleted -= loaded;
             }
             finally
             {
                 MainVMBase.IsFromTombStoning = false;
                 MainVMBase.IsAppInstancePreserved = false;
+                Wait(() => !Main.IsSigningIn);
+                if (Main.IsAuthenticated)
+                {
+                    Main.LoginCommand.Execute(null);
+                    Wait(() => !Main.IsAuthenticated);
+                }
             }
+        }
+
+        /// <summary>
+        /// The phone tombstones the app and starts it again: the page shown and the app keep only their State,
+        /// serialized (a new process has none of the requests, the search term or the purchase history loaded),
+        /// Activated is raised and the page made anew at once, while the app's start is still loading. Gives the request
+        /// the app restored as its current one.
+        /// </summary>
+        private static BasePage Tombstone(IServiceRequest current, out IServiceRequest restored)
+        {
+            var frame = ((XBoxVideo.WP.App)System.Windows.Application.Current).RootFrame;
+            OnUI(() => frame.SwitchAway());
+            Main.CurrentService = current;
+            PhoneApplicationService.Current.RaiseDeactivated(DeactivationReason.UserAction);
+            Main.ServiceFactory = new ServiceRequestConcreteFactory();
+            Main.CurrentService = null;
+            Main.SearchTerm = null;
+            Main.PurchaseHistory = null;
+            PhoneApplicationService.Current.RaiseActivated(false);
+            restored = Main.CurrentService;
+            Assert.NotNull(restored);
+            BasePage page = Open(() => frame.SwitchBackTombstoned());
+            Wait(() => OnUI(() => page.View) != null && !Main.IsAppBusy);
+            return page;
         }
     }
 }

@@ -30,6 +30,7 @@ namespace XBoxVideo.ViewModel
 
         protected override void OnLoad()
         {
+            MainViewModel.Instance.SearchTerm = SearchTerm;
             (Result as CollectionSearchViewModel).PrepareResult();
             base.OnLoad();
         }
