@@ -8,6 +8,7 @@ namespace XBoxVideo.Account.Tests
     using System.Windows.Controls;
     using System.Windows.Navigation;
     using DaldaVan.ViewModel;
+    using Microsoft.Devices;
     using Microsoft.Phone.Controls;
     using Microsoft.PlayerFramework;
     using ServiceStandIn;
@@ -28,11 +29,13 @@ namespace XBoxVideo.Account.Tests
     public class PlayAndRateTests
     {
         [Fact]
-        public void PersonalVideo_TappedOnTheHomePage_PlaysAndBackLeavesThePlayer()
+        public void PersonalVideo_TappedOnTheHomePage_PlaysAndBackLeavesThePlayer_AndItsVideoHubItemPlaysItAgain()
         {
-            // The phone's part: a video the user took is in the phone's videos library.
+            // The phone's part: a video the user took is in the phone's videos library; no one is signed in.
             string file = Path.Combine(Windows.Storage.KnownFolders.VideosLibrary.Path, "Beach day.mp4");
             File.WriteAllBytes(file, new byte[4096]);
+            SignOut();
+            int errors = UIErrors.Count;
             var home = FirstPage();
             PersonalVideo video = null;
             Wait(() => Main.HomeViewModel.PersonalVideos != null && (video = Main.HomeViewModel.PersonalVideos.Collection.FirstOrDefault(v => v.LocalVideoUrl == file)) != null);
@@ -43,8 +46,21 @@ namespace XBoxVideo.Account.Tests
             Wait(() => player.PlayerState == PlayerState.Started);
             Assert.Equal(file, player.Source.LocalPath);
 
+            // Playing put the video in the phone's video hub, now playing.
+            MediaHistoryItem played = null;
+            Wait(() => (played = MediaHistory.Instance.NowPlaying) != null && played.PlayerContext["Id"] == file);
+            Assert.Equal("Beach day", played.Title);
+
             // Back leaves the player (its repeat list has the app's texts).
             Assert.IsType<HomePage>(Open(() => ((XBoxVideo.WP.App)System.Windows.Application.Current).RootFrame.GoBack()).View);
+
+            // The phone's part: the user taps the hub's item, which starts the app with the item's context; it plays the video again.
+            Assert.IsType<MusicHubLandingPage>(FirstPage("?Id=" + Uri.EscapeDataString(played.PlayerContext["Id"])).View);
+            var again = ((PlayerPage)Next().View).Player;
+            Wait(() => again.PlayerState == PlayerState.Started);
+            Assert.Equal(file, again.Source.LocalPath);
+            Assert.Equal(errors, UIErrors.Count);
+            BackHome();
         }
 
         [Theory]
@@ -68,7 +84,6 @@ namespace XBoxVideo.Account.Tests
                 PlaybackType = PlaybackType.Stream,
                 PlayerSource = new Uri("https://musicdelivery-ssl.xboxlive.com/stream/" + episode.MediaId),
                 IsPurchased = true,
-                WideTileImage = new BrataLio.ViewModel.IsolatedImage(null, Main.Placeholders["PreviewVideoSmall"], true, true) { CacheFileName = "hub_Wide" },
             }.UpdateMusicHubData();
 
             // The phone's part: the signed-out user taps the history item, which starts the app on its first page with the item's context.

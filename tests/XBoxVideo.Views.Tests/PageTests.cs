@@ -76,11 +76,15 @@ namespace XBoxVideo.Views.Tests
             var options = new PurchaseOptionsRequest(ServiceRequestIds.PurchaseOptionsRequest) { Result = details.GetPurchaseOptionsInstance() };
             AssertShows(Open(() => main.AddServiceAndNavigate(options)), typeof(PurchaseOptionsPage), typeof(PurchaseOptionsViewModel));
 
-            // A video played before, opened from the phone's media hub: the hub's page goes on to the player.
-            string file = Path.Combine(Path.GetTempPath(), "clip-" + Guid.NewGuid().ToString("N") + ".mp4");
-            new PlayBack { Id = file, DisplayName = "Clip", Name = "Clip", MediaType = VideoType.LocalVideo, OfflineUrl = file, WideTileImage = new IsolatedImage(null, main.Placeholders["PreviewVideoSmall"], true, true) }.UpdateMusicHubData();
-            var hub = new MusicHubRequest(file);
-            BasePage landing = Open(() => main.AddServiceAndNavigate(hub));
+            // A clip played from the home page's personal videos, then opened from its item in the phone's media hub: the hub's page goes on to the player.
+            string file = Path.Combine(Windows.Storage.KnownFolders.VideosLibrary.Path, "Clip.mp4");
+            File.WriteAllBytes(file, new byte[4096]);
+            BasePage home = FirstPage();
+            PersonalVideo clip = null;
+            Wait(() => main.HomeViewModel.PersonalVideos != null && (clip = main.HomeViewModel.PersonalVideos.Collection.FirstOrDefault(v => v.LocalVideoUrl == file)) != null);
+            Open(() => ((ListBox)home.View.FindName("PersonalVideolist")).SelectedItem = clip);
+            Wait(() => Microsoft.Devices.MediaHistory.Instance.NowPlaying != null);
+            BasePage landing = FirstPage("?Id=" + Uri.EscapeDataString(Microsoft.Devices.MediaHistory.Instance.NowPlaying.PlayerContext["Id"]));
             BasePage player = Next();
             AssertShows(landing, typeof(MusicHubLandingPage), typeof(MusicHubModel));
             AssertShows(player, typeof(PlayerPage), typeof(PlayBack));

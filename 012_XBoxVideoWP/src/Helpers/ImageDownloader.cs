@@ -23,11 +23,11 @@ namespace XBoxVideo.WP.Helpers
 
         /// <summary>
         /// Loads the picture at url as the video's tile picture ("TileImage") or video hub picture
-        /// (any other name), cached under the video's id and that name.
+        /// (any other name), cached under the video's id and that name; the placeholder while there is none.
         /// </summary>
         public async Task DownloadImageFromUrlAndUpdateAsBitmapImage(string url, PlayBack video, string name)
         {
-            IsolatedImage image = new IsolatedImage(url, MainViewModel.Instance.Placeholders["PreviewVideoSmall"], true, false);
+            IsolatedImage image = new IsolatedImage(url, MainViewModel.Instance.Placeholders["PreviewVideoSmall"], true, true);
             image.CacheFileName = string.Format("{0}_{1}", video.Id, name);
             await image.LoadIsoImageAsync();
             if (name == "TileImage")

@@ -367,6 +367,23 @@ namespace XBoxVideo.WP.Views
                     }
                 }), "");
         }
+
+        /// <summary>
+        /// The hub picture is fetched as the tile picture is, unless the video has one (a start
+        /// from the hub), and the video is then written to the hub.
+        /// </summary>
+        private void DownloadMusicHubImageandWrite()
+        {
+            if (video.MusicHubImage != null)
+            {
+                this.WriteToMusicHub();
+                return;
+            }
+
+            ImageDownloader MusicHubDownloader = new ImageDownloader(1);
+            MusicHubDownloader.DownloadCompleted += (sender, e) => this.WriteToMusicHub();
+            MusicHubDownloader.DownloadImageFromUrlAndUpdateAsBitmapImage(video.BackgroundImageUrl, video, "Hub");
+        }
     
         private void WriteToMusicHub()
         {
@@ -1162,6 +1179,7 @@ namespace XBoxVideo.WP.Views
                 {
                     this.UpdateLiveTileandMusicHub();
                 });
+                this.DownloadMusicHubImageandWrite();
             }
 
         }

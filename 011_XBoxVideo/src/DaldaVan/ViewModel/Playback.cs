@@ -250,8 +250,8 @@ namespace DaldaVan.ViewModel
             string streamingKeyId = this.StreamLocationInfo != null ? this.StreamLocationInfo.KeyId : string.Empty;
             string streamingLocationUrl = this.StreamLocationInfo != null ? this.StreamLocationInfo.PlaybackUrl : string.Empty;
             string signedLicensePolicyTicket = this.StreamLocationInfo != null ? this.StreamLocationInfo.SignedLicensePolicyTicket : string.Empty;
-            // WideTileImage must be set before this call is made.
-            string backgroundImageUrl = string.Format("http://{0}", this.WideTileImage.CacheFileName);
+            // A video with no tile picture (a personal clip) keeps no picture address.
+            string backgroundImageUrl = this.WideTileImage != null ? string.Format("http://{0}", this.WideTileImage.CacheFileName) : string.Empty;
 
             string url = string.Format("Id={0}&Title={1}&MediaId={2}&IsClosedCaptioning={3}&DurationInSeconds={4}&IsPurchased={5}&PlayerSource={6}&MediaType={7}&ClosedCaptionLanguage={8}&ClosedCaptionUrl={9}&IsAvailableOffline={10}&ShareUrl={11}&BackgroundImageUrl={12}&StreamLocationKeyId={13}&StreamLocationUrl={14}&SignedLicensePolicyTicket={15}&PlayBackType={16}&Name={17}&XUID={18}",
                 this.Id, DisplayName, MediaId, IsClosedCaptioning, DurationinSeconds, IsPurchased, isOfflineUrl ? OfflineUrl : this.PlayerSource.ToString(),
