@@ -6,6 +6,7 @@ namespace GamesHub.Jobs.Tests
     using GamesHub.Resource;
     using GamesHub.View;
     using GamesHub.ViewModel;
+    using Microsoft.Phone.Shell;
     using Microsoft.Phone.Tasks;
     using Xunit;
 
@@ -46,7 +47,8 @@ namespace GamesHub.Jobs.Tests
 
             PageBase page = await Phone.Open(() => BiographyPageViewModel.NavigateToEditBiographyPage());
             EditBiographyPageViewModel edit = await Phone.OnUI(() => Assert.IsType<EditBiographyPageViewModel>(page.DataContext));
-            await Phone.Until(() => edit.Location == "Seattle", "the profile is ready to edit");
+            // As a user does, the edit starts once the page has loaded: its tray's loading indicator (shown while the app's requests run, the profile's among them) is gone.
+            await Phone.Until(() => !SystemTray.GetProgressIndicator(page).IsVisible && edit.Location == "Seattle", "the profile is ready to edit");
             await Phone.OnUI(() =>
             {
                 // The page shows whose profile it edits, and its Microsoft account text opens that page when tapped.
