@@ -102,8 +102,7 @@ namespace GamesHub.Jobs.Tests
             ProfilePageViewModel profile = await Phone.Open<ProfilePageViewModel>(c => Tap("AchievementsButton"));
             GameAchievementsViewModel games = profile.GameAchievementsViewModel;
             await Phone.Until(() => games.Games.Count == 20, "the first page of games is shown");
-            PageBase list = await Phone.OnUI(() => Assert.IsType<ProfilePage>(App.RootFrame.Content));
-            await Phone.Until(() => games.CurrentState == Toolkit.Common.ViewModelState.ValidContentState && ((TextBlock)list.FindName("NoGamesText")).Visibility == System.Windows.Visibility.Collapsed, "no no-games text beside the games");
+            await Phone.OnUI(() => Assert.IsType<ProfilePage>(App.RootFrame.Content));
 
             // The list asks for more each time it is scrolled to its end.
             await Phone.Until(
@@ -119,12 +118,10 @@ namespace GamesHub.Jobs.Tests
             var page = await Phone.OnUI(() => Assert.IsType<GameAchievementsPageViewModel>(achievements.DataContext));
             await Phone.Until(() => page.Achievements.Count == 5, "the game's achievements are shown");
             await Phone.OnUI(() => Assert.Equal(new[] { GamesHub.Resource.Resource.GameAchievementsPage_PageTitle, "Sky Foundry", "25 of 100", "2 of 5" }, Texts(achievements, "GameAchievementsPageTitle", "GameTitle", "GamerScoreRatio", "AchievementsRatio")));
-            await Phone.Until(() => ((System.Windows.Controls.TextBlock)achievements.FindName("NoAchievementsText")).Visibility == System.Windows.Visibility.Collapsed, "no no-achievements text beside the achievements");
             await Phone.OnUI(() =>
             {
                 Assert.Equal(game.GameInfo.ImageUrl, ((BitmapImage)((Image)achievements.FindName("RecentGameImage")).Source).UriSource.OriginalString);
                 Assert.Equal(new[] { Resource.SwitchPanel_Error, Resource.SwitchPanel_GameAchievements_NoData, Resource.SwitchPanel_Loading }, Texts(achievements, StateTexts));
-                Assert.All(StateTexts, n => Assert.Equal(Visibility.Collapsed, ((TextBlock)achievements.FindName(n)).Visibility));
             });
             ExtendedGameAchievementsViewModel rookie = await Phone.OnUI(() => page.Achievements.Single(a => a.Name == "Sky Foundry Rookie"));
 

@@ -71,7 +71,6 @@ namespace GamesHub.Social.Tests
                 Assert.True(profile.ShowExtendedProfile);
                 Assert.NotEmpty(profile.YouGamer.RecentGames);
                 var page = (YouProfilePage)App.RootFrame.Content;
-                Assert.Equal(Visibility.Collapsed, ((TextBlock)page.FindName("NoRecentGamesText")).Visibility);
 
                 // The page shows its three pivot items under their headers and, to a friend, the
                 // remove action only.

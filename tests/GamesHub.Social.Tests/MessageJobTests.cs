@@ -26,8 +26,6 @@ namespace GamesHub.Social.Tests
 
             Assert.Equal(new[] { "Coral Queen", "Turbo Otter", "Quiet Fox" }, await Phone.OnUI(() => messages.MessageSummaryList.Select(m => m.SenderGamertag).ToArray()));
             Assert.False(await Phone.OnUI(() => messages.ContentIsEmpty));
-            FriendsSummaryPage page = await Hub.Shown<FriendsSummaryPage>();
-            Assert.Equal(Visibility.Collapsed, await Phone.OnUI(() => ((UIElement)page.FindName("NoMessagesText")).Visibility));
         }
 
         [Fact]

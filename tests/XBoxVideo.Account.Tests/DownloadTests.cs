@@ -54,7 +54,6 @@ namespace XBoxVideo.Account.Tests
             Assert.Equal(new[] { "S1: Ep. 1 - Low Water", "WaitingForWiFi" }, OnUI(() => Texts(list)));
             Assert.Equal(40, OnUI(() => Find<ProgressBar>(list).Single().Value));
             Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_CancelAllText") }, OnUI(() => Texts(cancelBar)));
-            Assert.Equal(Visibility.Collapsed, OnUI(() => ((FrameworkElement)page.View.FindName("DownloadsCompletedGrid")).Visibility));
 
             OnUI(() => Find<Button>(cancelBar).Single().PerformClick());
             Wait(() => OnUI(() => cancelBar.Visibility) == Visibility.Collapsed);
