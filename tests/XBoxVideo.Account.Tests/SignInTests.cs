@@ -4,6 +4,7 @@ namespace XBoxVideo.Account.Tests
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading;
+    using System.Windows;
     using System.Windows.Controls;
     using ServiceStandIn;
     using XBoxVideo.ViewModel;
@@ -93,19 +94,40 @@ namespace XBoxVideo.Account.Tests
         }
 
         [Fact]
-        public void Collection_FromHome_ShowsTheOwnedTitles_EachTimeItOpens()
+        public void Collection_FromHome_AsksToSignIn_SaysWhenEmpty_AndShowsTheOwnedTitlesEachTimeItOpens()
         {
+            // Signed out, the collection asks the user to sign in; signed in with nothing owned (the
+            // services as seeded), it says it is empty.
+            SignOut();
+            StandInServer.Reset();
+            HomePage home = BackHome();
+            BasePage page = Open(() => Tap(home, "CollectionButton"));
+            var hint = (FrameworkElement)page.View.FindName("SignInGrid");
+            var empty = (FrameworkElement)page.View.FindName("EmptyCollectionText");
+            Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_CollectionSignInText") }, OnUI(() => Texts(hint)));
+            Assert.Equal(new[] { Visibility.Visible, Visibility.Collapsed }, OnUI(() => new[] { hint.Visibility, empty.Visibility }));
+            Assert.DoesNotContain(Main.GetStringResource("WP8_VIDEO_NoVideosFoundText"), OnUI(() => Texts(page.View)));
+            SignIn();
+            home = BackHome();
+            page = Open(() => Tap(home, "CollectionButton"));
+            hint = (FrameworkElement)page.View.FindName("SignInGrid");
+            empty = (FrameworkElement)page.View.FindName("EmptyCollectionText");
+            Wait(() => OnUI(() => empty.Visibility) == Visibility.Visible);
+            Assert.Equal(Main.GetStringResource("WP8_VIDEO_CollectionEmptyText"), OnUI(() => ((TextBlock)empty).Text));
+            Assert.Equal(Visibility.Collapsed, OnUI(() => hint.Visibility));
             OwnLowWater();
 
-            // Nothing priced is owned: the free episode's series, and the free short once a test has ordered it.
-            var owned = Main.PurchaseHistory.Where(p => p.MediaType == VideoType.VideoMarketplaceMovie).Select(p => p.DisplayName).Append("Harbour Patrol").OrderBy(n => n).ToList();
-            Assert.Subset(new HashSet<string> { "Harbour Lights (Short)", "Harbour Patrol" }, new HashSet<string>(owned));
+            // Only the free episode's series is owned: the movie list, shown first, has no results.
+            var owned = new List<string> { "Harbour Patrol" };
+            Assert.Empty(Main.PurchaseHistory.Where(p => p.MediaType == VideoType.VideoMarketplaceMovie));
             for (int i = 0; i < 2; i++)
             {
-                HomePage home = BackHome();
-                BasePage page = Open(() => Tap(home, "CollectionButton"));
+                home = BackHome();
+                page = Open(() => Tap(home, "CollectionButton"));
                 Wait(() => OnUI(() => Shown(page.View).Count) == owned.Count);
                 Assert.Equal(owned, OnUI(() => Shown(page.View).OrderBy(n => n)));
+                Wait(() => OnUI(() => Texts(page.View.FindName("NoContentPanel1"))).Contains(Main.GetStringResource("WP8_VIDEO_NoVideosFoundText")));
+                Assert.Equal(new[] { Visibility.Collapsed, Visibility.Collapsed }, OnUI(() => new[] { ((FrameworkElement)page.View.FindName("SignInGrid")).Visibility, ((FrameworkElement)page.View.FindName("EmptyCollectionText")).Visibility }));
                 BackHome();
             }
         }

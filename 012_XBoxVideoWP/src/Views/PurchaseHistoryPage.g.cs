@@ -25,6 +25,8 @@ namespace XBoxVideo.WP.Views {
         
         internal System.Windows.Controls.Grid SignInGrid;
         
+        internal System.Windows.Controls.TextBlock EmptyCollectionText;
+        
         internal XBoxVideo.WP.Controls.CustomPopupControl SortOptionDisplayControl;
         
         internal System.Windows.Controls.ListBox FilterListBox;
@@ -51,6 +53,7 @@ namespace XBoxVideo.WP.Views {
             this.PersonalVideolist = ((XBoxVideo.WP.UserControls.PersonalVideosControl)(this.FindName("PersonalVideolist")));
             this.SignInGridRoot = ((System.Windows.Controls.Grid)(this.FindName("SignInGridRoot")));
             this.SignInGrid = ((System.Windows.Controls.Grid)(this.FindName("SignInGrid")));
+            this.EmptyCollectionText = ((System.Windows.Controls.TextBlock)(this.FindName("EmptyCollectionText")));
             this.SortOptionDisplayControl = ((XBoxVideo.WP.Controls.CustomPopupControl)(this.FindName("SortOptionDisplayControl")));
             this.FilterListBox = ((System.Windows.Controls.ListBox)(this.FindName("FilterListBox")));
         }

@@ -49,6 +49,9 @@ namespace XBoxVideo.WP.Views
             // The busy state set for navigation is cleared once the page has loaded.
             MainViewModel.Instance.SetAppBusy("Navigation", false);
             datacontext = DataContext as PurchaseHistoryViewModel;
+            datacontext.PropertyChanged -= Datacontext_PropertyChanged;
+            datacontext.PropertyChanged += Datacontext_PropertyChanged;
+            ShowSignInState();
             if (localVideosPollingTimer == null)
             {
                 localVideosPollingTimer = new DispatcherTimer();
@@ -142,6 +145,24 @@ namespace XBoxVideo.WP.Views
             PersonalVideolist.HeaderButtonClicked += PersonalVideosSortOption_Click;
             PersonalVideolist.VideoListSelector.IsSelectionEnabledChanged += VideoListSelector_IsSelectionEnabledChanged;
             PersonalVideolist.VideoListSelector.SelectionChanged += VideoListSelector_SelectionChanged;
+        }
+
+        void Datacontext_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            // Raised once the lists are in (SetResult): the shown pivot's "no videos" text is set anew.
+            if (e.PropertyName == "ShowEmptyCollectionMessage")
+            {
+                ShowSignInState();
+                MovieStorePivot_SelectionChanged(MovieStorePivot, null);
+            }
+        }
+
+        void ShowSignInState()
+        {
+            // Signed out, the movie and TV pivots ask the user to sign in; signed in, a collection with
+            // nothing in it says so.
+            SignInGrid.Visibility = MainViewModel.Instance.IsAuthenticated ? Visibility.Collapsed : Visibility.Visible;
+            EmptyCollectionText.Visibility = datacontext.ShowEmptyCollectionMessage ? Visibility.Visible : Visibility.Collapsed;
         }
 
         void ActivateRentalExpiryTimer()
