@@ -21,14 +21,14 @@ namespace XBoxVideo.Account.Tests
     public class PurchaseTests
     {
         [Theory]
-        [InlineData(PurchaseAction.Buy)]
-        [InlineData(PurchaseAction.Rent)]
-        public void BuyOrRent_ThePurchasePageEndsUnpaid_AndTheMovieStaysUnowned(PurchaseAction action)
+        [InlineData(PurchaseAction.Buy, "Iron Meadow")]
+        [InlineData(PurchaseAction.Rent, "Signal Lost")]
+        public void BuyOrRent_ThePurchasePageEndsUnpaid_AndTheMovieStaysUnowned(PurchaseAction action, string title)
         {
             // Signed out, the tap signs in first; the purchase goes on once the history is in.
             SignOut();
             HomePage home = BackHome();
-            Open(() => TapVideo(home, "Iron Meadow"));
+            Open(() => TapVideo(home, title));
             var page = Shows<MovieDetailsPage>();
             var details = (MovieDetailsViewModel)page.DataContext;
             Wait(() => details.OfferInstanceDetails != null && details.PriceVisibility);
@@ -43,7 +43,14 @@ namespace XBoxVideo.Account.Tests
                 OnUI(() => Tap(CurrentPage.View, action == PurchaseAction.Buy ? "BuyButton" : "RentButton"));
                 if (action == PurchaseAction.Rent)
                 {
+                    // The title is rented to stream only: each choice shows the rent price, and download can't be chosen.
                     var options = Shows<PurchaseOptionsPage>();
+                    var stream = (RadioButton)options.FindName("StreamingRadioButton");
+                    var download = (RadioButton)options.FindName("DownloadRadioButton");
+                    Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_StreamCapsText"), "$4.99" }, OnUI(() => Texts(stream)));
+                    Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_DownloadCapsText"), "$4.99" }, OnUI(() => Texts(download)));
+                    Assert.Equal(new[] { true, false }, OnUI(() => new[] { stream.IsEnabled, download.IsEnabled }));
+                    Assert.True(OnUI(() => stream.IsChecked.Value));
                     OnUI(() => Tap(options, "ContinueBuyButton"));
                 }
 
