@@ -47,10 +47,10 @@ namespace XBoxVideo.Account.Tests
                     var options = Shows<PurchaseOptionsPage>();
                     var stream = (RadioButton)options.FindName("StreamingRadioButton");
                     var download = (RadioButton)options.FindName("DownloadRadioButton");
+                    Wait(() => OnUI(() => stream.IsChecked == true));
                     Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_StreamCapsText"), "$4.99" }, OnUI(() => Texts(stream)));
                     Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_DownloadCapsText"), "$4.99" }, OnUI(() => Texts(download)));
                     Assert.Equal(new[] { true, false }, OnUI(() => new[] { stream.IsEnabled, download.IsEnabled }));
-                    Assert.True(OnUI(() => stream.IsChecked.Value));
                     OnUI(() => Tap(options, "ContinueBuyButton"));
                 }
 
