@@ -50,7 +50,7 @@ namespace GamesHub.Jobs.Tests
             {
                 var page = Assert.IsType<TOUPage>(App.RootFrame.Content);
                 Assert.Same(terms, page.DataContext);
-                Assert.Equal(new[] { Resource.Account_TOUText1, Resource.Account_TOUAcceptText }, ProfileJobs.Texts(page, "TOUText", "AcceptText"));
+                Assert.Equal(new[] { Resource.Account_TOUText1, Resource.Account_TOUAcceptText }, Phone.Texts(page, "TOUText", "AcceptText"));
                 Assert.Equal(
                     new object[] { Resource.Account_TermsOfUse, Resource.Account_PrivacyStatement, Resource.Account_TOUAcceptButton, Resource.Account_TOUCancelButton },
                     ProfileJobs.Contents(page, "TermsOfUseButton", "PrivacyStatementButton", "AcceptButton", "CancelButton"));

@@ -25,17 +25,17 @@ namespace GamesHub.Jobs.Tests
             await Phone.Until(() => profile.CurrentGamer?.GamerTag == "GamesHubPlayer", "the profile is loaded");
 
             PageBase own = await Phone.Open(() => profile.NavigateToBiography.Execute(null));
-            await Phone.Until(() => ProfileJobs.Texts(own, "MottoSectionContent")[0] == "Always one more level", "the own motto is shown");
+            await Phone.Until(() => Phone.Texts(own, "MottoSectionContent")[0] == "Always one more level", "the own motto is shown");
             await Phone.OnUI(() =>
             {
-                Assert.Equal(new[] { "GamesHubPlayer", "Racing games by day, puzzles by night." }, ProfileJobs.Texts(own, "BiographyPageGamerTag", "BioSectionContent"));
-                Assert.Equal(new[] { Resource.BioPage_BioPageTitle, Resource.BioPage_NameSectionTitle, Resource.BioPage_MottoSectionTitle, Resource.BioPage_LocationSectionTitle, Resource.BioPage_BioSectionTitle }, ProfileJobs.Texts(own, "BioPageTitle", "NameSectionTitle", "MottoSectionTitle", "LocationSectionTitle", "BioSectionTitle"));
+                Assert.Equal(new[] { "GamesHubPlayer", "Racing games by day, puzzles by night." }, Phone.Texts(own, "BiographyPageGamerTag", "BioSectionContent"));
+                Assert.Equal(new[] { Resource.BioPage_BioPageTitle, Resource.BioPage_NameSectionTitle, Resource.BioPage_MottoSectionTitle, Resource.BioPage_LocationSectionTitle, Resource.BioPage_BioSectionTitle }, Phone.Texts(own, "BioPageTitle", "NameSectionTitle", "MottoSectionTitle", "LocationSectionTitle", "BioSectionTitle"));
             });
 
             await Phone.Open(() => Phone.Conductor.GoBack());
             PageBase friend = await Phone.Open(() => Phone.Conductor.NavigateToBiographyDetails("Coral Queen"));
-            await Phone.Until(() => ProfileJobs.Texts(friend, "BioSectionContent")[0] == "Collector of rare achievements.", "the friend's biography is shown");
-            await Phone.OnUI(() => Assert.Equal("Lisbon", ProfileJobs.Texts(friend, "LocationSectionContent")[0]));
+            await Phone.Until(() => Phone.Texts(friend, "BioSectionContent")[0] == "Collector of rare achievements.", "the friend's biography is shown");
+            await Phone.OnUI(() => Assert.Equal("Lisbon", Phone.Texts(friend, "LocationSectionContent")[0]));
         }
 
         [Fact]
@@ -53,13 +53,13 @@ namespace GamesHub.Jobs.Tests
             await Phone.OnUI(() =>
             {
                 // The page shows whose profile it edits, and its Microsoft account text opens that page when tapped.
-                Assert.Equal("GamesHubPlayer", ProfileJobs.Texts(page, "EditBiographyPageGamerTag")[0]);
+                Assert.Equal("GamesHubPlayer", Phone.Texts(page, "EditBiographyPageGamerTag")[0]);
                 ((Button)((TextBlock)page.FindName("MicrosoftAccountSectionDescription")).Parent).PerformClick();
                 Assert.Contains(new Uri("https://windowsphone.xbox.com/mobile/accountlinking?Gamertag=GamesHubPlayer"), WebBrowserTask.Opened);
 
                 // A 22-character name typed in the page's box is counted against the app's limit.
                 ((TextBox)page.FindName("NameSectionContent")).Text = "Harbour Lights Captain";
-                Assert.Equal("22/129", ProfileJobs.Texts(page, "NameSectionCharacterCount")[0]);
+                Assert.Equal("22/129", Phone.Texts(page, "NameSectionCharacterCount")[0]);
                 edit.Motto = "Speed first";
                 edit.Location = "Tacoma";
                 Assert.True(edit.SaveEnabled);
@@ -69,7 +69,7 @@ namespace GamesHub.Jobs.Tests
             // Saving goes back to the biography, which shows what the service now holds.
             await Phone.Until(() => App.RootFrame.Content is GamesHub.View.BiographyPage, "the page goes back");
             await Phone.Until(() => biography.Motto == "Speed first" && biography.Location == "Tacoma", "the saved profile is shown");
-            await Phone.OnUI(() => Assert.Equal("Harbour Lights Captain", ProfileJobs.Texts((PageBase)App.RootFrame.Content, "NameSectionContent")[0]));
+            await Phone.OnUI(() => Assert.Equal("Harbour Lights Captain", Phone.Texts((PageBase)App.RootFrame.Content, "NameSectionContent")[0]));
             Assert.Contains("Tacoma", await Phone.AskServer("/uds-part.xboxlive.com/Profile.svc/profile?sectionFlags=5&friendsSectionFlags=0&gamerTag=GamesHubPlayer"));
         }
 

@@ -33,7 +33,7 @@ namespace GamesHub.Jobs.Tests
             await Phone.OnUI(() =>
             {
                 Assert.Equal(new object[] { Resource.Collections_XboxGamesSubtitle, Resource.MainPage_SocialTitle, Resource.MainPage_NotificationsTitle, Resource.MainPage_SpotlightTitle }, Panes(page).Select(p => p.Header));
-                Assert.Equal(new[] { Resource.Collections_NonXboxGamesSubtitle }, ProfileJobs.Texts(page, "NonXboxGamesTitle"));
+                Assert.Equal(new[] { Resource.Collections_NonXboxGamesSubtitle }, Phone.Texts(page, "NonXboxGamesTitle"));
                 Assert.Equal(Visibility.Visible, ((TextBlock)page.FindName("NonXboxGamesTitle")).Visibility);
                 Assert.Equal(Visibility.Collapsed, ((TextBlock)page.FindName("NoNotificationsMessage")).Visibility);
                 Assert.Equal(

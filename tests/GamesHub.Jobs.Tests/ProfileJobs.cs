@@ -117,29 +117,23 @@ namespace GamesHub.Jobs.Tests
             PageBase achievements = await Phone.Open(() => games.NavigateToGameAchievements.Execute(game.GameInfo));
             var page = await Phone.OnUI(() => Assert.IsType<GameAchievementsPageViewModel>(achievements.DataContext));
             await Phone.Until(() => page.Achievements.Count == 5, "the game's achievements are shown");
-            await Phone.OnUI(() => Assert.Equal(new[] { GamesHub.Resource.Resource.GameAchievementsPage_PageTitle, "Sky Foundry", "25 of 100", "2 of 5" }, Texts(achievements, "GameAchievementsPageTitle", "GameTitle", "GamerScoreRatio", "AchievementsRatio")));
+            await Phone.OnUI(() => Assert.Equal(new[] { GamesHub.Resource.Resource.GameAchievementsPage_PageTitle, "Sky Foundry", "25 of 100", "2 of 5" }, Phone.Texts(achievements, "GameAchievementsPageTitle", "GameTitle", "GamerScoreRatio", "AchievementsRatio")));
             await Phone.OnUI(() =>
             {
                 Assert.Equal(game.GameInfo.ImageUrl, ((BitmapImage)((Image)achievements.FindName("RecentGameImage")).Source).UriSource.OriginalString);
-                Assert.Equal(new[] { Resource.SwitchPanel_Error, Resource.SwitchPanel_GameAchievements_NoData, Resource.SwitchPanel_Loading }, Texts(achievements, StateTexts));
+                Assert.Equal(new[] { Resource.SwitchPanel_Error, Resource.SwitchPanel_GameAchievements_NoData, Resource.SwitchPanel_Loading }, Phone.Texts(achievements, StateTexts));
             });
             ExtendedGameAchievementsViewModel rookie = await Phone.OnUI(() => page.Achievements.Single(a => a.Name == "Sky Foundry Rookie"));
 
             PageBase detail = await Phone.Open(() => Phone.TapItem(achievements, "GameAchievementList", rookie));
             string unlocked = string.Format(GamesHub.Resource.Resource.AchievementDetail_UnlockDate, new System.DateTime(2013, 9, 16).ToShortDateString());
-            await Phone.OnUI(() => Assert.Equal(new[] { "Sky Foundry", "Sky Foundry Rookie", unlocked, "10", "Collect stage 1 in Sky Foundry." }, Texts(detail, "GameTitle", "AchievementName", "UnlockedDate", "GamerScoreEarned", "Description")));
+            await Phone.OnUI(() => Assert.Equal(new[] { "Sky Foundry", "Sky Foundry Rookie", unlocked, "10", "Collect stage 1 in Sky Foundry." }, Phone.Texts(detail, "GameTitle", "AchievementName", "UnlockedDate", "GamerScoreEarned", "Description")));
         }
 
         /// <summary>Taps the button of the page shown (on the UI thread).</summary>
         internal static void Tap(string button)
         {
             ((Button)((PageBase)App.RootFrame.Content).FindName(button)).PerformClick();
-        }
-
-        /// <summary>What the page's named texts show (on the UI thread).</summary>
-        internal static string[] Texts(PageBase page, params string[] names)
-        {
-            return names.Select(n => ((TextBlock)page.FindName(n)).Text).ToArray();
         }
 
         /// <summary>What the page's named buttons (or other content controls) show (on the UI thread).</summary>

@@ -6,7 +6,6 @@ namespace GamesHub.Social.Tests
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
-    using System.Windows.Media;
     using System.Windows.Media.Imaging;
     using GamesHub.Contracts;
     using GamesHub.View;
@@ -44,7 +43,7 @@ namespace GamesHub.Social.Tests
             await Phone.Until(() => gamerTagBox.IsEnabled, "the page takes a gamertag");
             await Phone.OnUI(() =>
             {
-                Assert.Equal(new[] { Resource.FindAFriendPage_Title, Resource.FindAFriendPage_DirectionsText }, Texts(page, "PageTitle", "Instructions"));
+                Assert.Equal(new[] { Resource.FindAFriendPage_Title, Resource.FindAFriendPage_DirectionsText }, Phone.Texts(page, "PageTitle", "Instructions"));
                 var box = (TextBox)gamerTagBox.FindName("ContentTextBox");
                 box.Text = "Quiet Fox";
                 box.PerformKeyDown(Key.Enter);
@@ -159,11 +158,11 @@ namespace GamesHub.Social.Tests
             Assert.Same(summary, await Phone.Open<FriendsSummaryPageViewModel>(c => c.GoBack()));
             await Phone.Until(() => friends.OnlineFriendProfiles.Count + friends.OfflineFriendProfiles.Count + friends.PendingFriendProfiles.Count + friends.RequestedFriendProfiles.Count == 0, "the list is empty");
             await Phone.Until(() => ((UIElement)page.FindName("NoFriendsText")).Visibility == Visibility.Visible, "the page tells of no friends");
-            Assert.Equal(Resource.FriendsSummaryPage_NoFriends, await Phone.OnUI(() => Texts(page, "NoFriendsText").Single()));
+            Assert.Equal(Resource.FriendsSummaryPage_NoFriends, await Phone.OnUI(() => Phone.Texts(page, "NoFriendsText").Single()));
 
             // Turbo Otter has no messages either.
             await Phone.Until(() => ((UIElement)page.FindName("NoMessagesText")).Visibility == Visibility.Visible, "the page tells of no messages");
-            Assert.Equal(Resource.FriendsSummaryPage_NoMessages, await Phone.OnUI(() => Texts(page, "NoMessagesText").Single()));
+            Assert.Equal(Resource.FriendsSummaryPage_NoMessages, await Phone.OnUI(() => Phone.Texts(page, "NoMessagesText").Single()));
 
             // A refresh reads the empty list again (new lists) and tells of no failure.
             var shown = await Phone.OnUI(() => friends.OfflineFriendProfiles);
@@ -201,11 +200,11 @@ namespace GamesHub.Social.Tests
             CompareGameAchievementsPage page = await Hub.Shown<CompareGameAchievementsPage>();
             await Phone.OnUI(() =>
             {
-                Assert.Equal(new[] { Resource.YouProfilePage_CompareTitle, "Harbour Racer", "50", "4" }, Texts(page, "CompareGameAchievementsPageTitle", "GameTitle", "TotalPossibleGamerscore", "TotalAchievements"));
+                Assert.Equal(new[] { Resource.YouProfilePage_CompareTitle, "Harbour Racer", "50", "4" }, Phone.Texts(page, "CompareGameAchievementsPageTitle", "GameTitle", "TotalPossibleGamerscore", "TotalAchievements"));
                 Assert.Equal(harbour.GameInfo.ImageUrl, ((BitmapImage)((Image)page.FindName("RecentGameImage")).Source).UriSource.OriginalString);
                 Assert.Equal(
                     new[] { "Harbour Racer Rookie 5 5", "Harbour Racer Explorer 10 10", "Harbour Racer Veteran 15 ", "Harbour Racer Master 20 " },
-                    Within<Button>((DependencyObject)page.FindName("CompareGameAchievementsLLS")).Select(b => string.Join(" ", Within<TextBlock>(b).Select(t => t.Text))));
+                    Phone.Elements<Button>((DependencyObject)page.FindName("CompareGameAchievementsLLS")).Select(b => string.Join(" ", Phone.Elements<TextBlock>(b).Select(t => t.Text))));
             });
 
             CompareAchievementViewModel veteran = await Phone.OnUI(() => achievements.CompareGameAchievementsInfoList.Single(a => a.AchievementTitle == "Harbour Racer Veteran"));
@@ -241,34 +240,10 @@ namespace GamesHub.Social.Tests
             return Phone.Until(() => profile.IsActive && profile.CurrentState == ViewModelState.ValidContentState && profile.YouGamer != null && profile.FriendshipStatus == state, "the page shows " + state);
         }
 
-        /// <summary>What the page's named texts show (on the UI thread).</summary>
-        private static string[] Texts(FrameworkElement page, params string[] names)
-        {
-            return names.Select(n => ((TextBlock)page.FindName(n)).Text).ToArray();
-        }
-
         /// <summary>The texts a panel shows directly (its visible text blocks).</summary>
         private static string[] ShownTexts(Panel panel)
         {
             return panel.Children.OfType<TextBlock>().Where(t => t.Visibility == Visibility.Visible).Select(t => t.Text).ToArray();
-        }
-
-        /// <summary>The elements of this type within an element (on the UI thread).</summary>
-        private static IEnumerable<T> Within<T>(DependencyObject parent) where T : DependencyObject
-        {
-            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
-            {
-                DependencyObject child = VisualTreeHelper.GetChild(parent, i);
-                if (child is T)
-                {
-                    yield return (T)child;
-                }
-
-                foreach (T inner in Within<T>(child))
-                {
-                    yield return inner;
-                }
-            }
         }
     }
 }

@@ -38,7 +38,7 @@ namespace GamesHub.Social.Tests
             {
                 Assert.Equal(CoralQueensMessage, detail.MessageSummary.MessageDetails.MessageBody);
                 Assert.True(detail.MessageSummary.HasBeenRead);
-                Assert.Equal(Resource.MessageDetailPage_MessageTitle, Text(App.RootFrame.Content, "MessageDetailPageTitle"));
+                Assert.Equal(Resource.MessageDetailPage_MessageTitle, Phone.Texts((FrameworkElement)App.RootFrame.Content, "MessageDetailPageTitle").Single());
             });
         }
 
@@ -72,7 +72,7 @@ namespace GamesHub.Social.Tests
             var add = await Phone.OnUI(() => (Button)page.FindName("AddRecipientButton"));
             await Phone.OnUI(() =>
             {
-                Assert.Equal(Resource.SendMessagePage_To, Text(page, "SendMessageToText"));
+                Assert.Equal(Resource.SendMessagePage_To, Phone.Texts(page, "SendMessageToText").Single());
                 Assert.Equal(Resource.AppBar_AddIconText, add.Content);
             });
             await Phone.Until(() => add.IsEnabled, "the page takes recipients");
@@ -81,7 +81,7 @@ namespace GamesHub.Social.Tests
             RecipientListPage list = await Hub.Shown<RecipientListPage>();
             await Phone.OnUI(() => Assert.Equal(
                 new[] { Resource.RecipientListPage_ChooseFriendMessage, Resource.RecipientListPage_Pending, Resource.RecipientListPage_Requested },
-                new[] { "ChooseFriendMessage", "PendingSectionTitle", "RequestedSectionTitle" }.Select(n => Text(list, n))));
+                Phone.Texts(list, "ChooseFriendMessage", "PendingSectionTitle", "RequestedSectionTitle")));
 
             ProfileEx coral = await Phone.OnUI(() => recipients.Friends.Single(f => f.GamerTag == "Coral Queen"));
             Assert.Same(send, await Phone.Open<SendMessageViewModel>(c => Phone.TapItem(list, "LayoutRoot", coral)));
@@ -111,12 +111,6 @@ namespace GamesHub.Social.Tests
             Assert.Equal("Coral Queen", await Phone.OnUI(() => send.Recipients));
 
             await SendAndArrive<MessageDetailViewModel>(send, "Coral Queen", "You're on.");
-        }
-
-        /// <summary>What a page's named text shows (on the UI thread).</summary>
-        private static string Text(object page, string name)
-        {
-            return ((TextBlock)((FrameworkElement)page).FindName(name)).Text;
         }
 
         private static async Task<MessageListViewModel> OpenMessages()

@@ -1,5 +1,5 @@
 // What the GamesHub test projects' phones share beyond TestHost.cs: a fresh data folder, the sign-in
-// state, a tap on a list's item and the package launches the installed-packages stand-in reports.
+// state, a tap on a list's item, the texts and elements a page shows, and the package launches the installed-packages stand-in reports.
 namespace TestHost
 {
     using System;
@@ -42,17 +42,25 @@ namespace TestHost
         /// <summary>Taps, as the user does, the button the page's named list shows for this item (on the UI thread).</summary>
         public static void TapItem(FrameworkElement page, string list, object item)
         {
-            Buttons((DependencyObject)page.FindName(list)).Single(b => b.DataContext == item).PerformClick();
+            Elements<Button>((DependencyObject)page.FindName(list)).Single(b => b.DataContext == item).PerformClick();
         }
 
-        private static IEnumerable<Button> Buttons(DependencyObject parent)
+        /// <summary>What the page's named texts show (on the UI thread).</summary>
+        public static string[] Texts(FrameworkElement page, params string[] names)
+        {
+            return names.Select(n => ((TextBlock)page.FindName(n)).Text).ToArray();
+        }
+
+        /// <summary>The elements of this type within an element, in tree order (on the UI thread).</summary>
+        public static IEnumerable<T> Elements<T>(DependencyObject parent)
+            where T : DependencyObject
         {
             for (int i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
             {
                 DependencyObject child = VisualTreeHelper.GetChild(parent, i);
-                foreach (Button button in Buttons(child).Prepend(child as Button).Where(b => b != null))
+                foreach (T element in Elements<T>(child).Prepend(child as T).Where(e => e != null))
                 {
-                    yield return button;
+                    yield return element;
                 }
             }
         }
