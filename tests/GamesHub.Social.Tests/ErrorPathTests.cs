@@ -97,6 +97,10 @@ namespace GamesHub.Social.Tests
             });
             await Phone.ShownBox(Resource.NetworkUnavailableNotification);
             await Hub.Shown<SendMessagePage>();
+
+            // The box is closed at once; the UI thread then frees its slot, before the user's next tap.
+            var slot = typeof(GamesHub.Shell.MessageBoxManager).GetField("informationalCompletionSource", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            await Phone.Until(() => slot.GetValue(null) == null, "the box is closed");
             lock (Guide.Shown)
             {
                 Guide.Shown.Clear();

@@ -83,6 +83,7 @@ namespace GamesHub.Social.Tests
                 new[] { Resource.RecipientListPage_ChooseFriendMessage, Resource.RecipientListPage_Pending, Resource.RecipientListPage_Requested },
                 Phone.Texts(list, "ChooseFriendMessage", "PendingSectionTitle", "RequestedSectionTitle")));
 
+            await Phone.Until(() => recipients.Friends != null, "the friends are listed");
             ProfileEx coral = await Phone.OnUI(() => recipients.Friends.Single(f => f.GamerTag == "Coral Queen"));
             Assert.Same(send, await Phone.Open<SendMessageViewModel>(c => Phone.TapItem(list, "LayoutRoot", coral)));
             Assert.Equal("Coral Queen; ", await Phone.OnUI(() => send.Recipients));

@@ -152,6 +152,7 @@ namespace GamesHub.Social.Tests
 
             var recipients = await Phone.Open<RecipientListViewModel>(c => ((System.Windows.Controls.Button)page.FindName("AddRecipientButton")).PerformClick());
             await Hub.Loaded(recipients);
+            await Phone.Until(() => recipients.Friends != null, "the friends are listed");
             ProfileEx turbo = await Phone.OnUI(() => recipients.Friends.Single(f => f.GamerTag == "Turbo Otter"));
             await Phone.Open<GameInvitationSendPageViewModel>(c => recipients.SelectRecipient.Execute(turbo));
 

@@ -36,7 +36,7 @@ namespace XBoxVideo.Account.Tests
             // Not owned: buy and rent are offered with their prices.
             Wait(() => OnUI(() => Texts(page.FindName("RentButton"))).Contains("$4.99"));
             Assert.Equal(new[] { "BUY SD", "$14.99" }, OnUI(() => Texts(page.FindName("BuyButton"))));
-            Assert.Equal(new[] { Visibility.Visible, Visibility.Visible }, OnUI(() => new[] { ((Button)page.FindName("BuyButton")).Visibility, ((Button)page.FindName("RentButton")).Visibility }));
+            Wait(() => OnUI(() => ((Button)page.FindName("BuyButton")).Visibility == Visibility.Visible && ((Button)page.FindName("RentButton")).Visibility == Visibility.Visible));
 
             ShowsMessage(Main.GetStringResource("WP8_VIDEO_ErrorMessage_C101A002"), () =>
             {

@@ -115,7 +115,7 @@ namespace XBoxVideo.Store.Tests
             // The first open shows the details, prices, reviews and cast that arrive after the page.
             Wait(() => OnUI(() => Texts(page.View.FindName("MovieCastControl"))).Contains("Ines Hale"));
             Assert.Equal(new[] { "The Long Harbour", "BUY SD", "$12.99", "RENT SD", "$3.99", "A ferry captain keeps a small harbour town together through one hard winter.", "1h 52m", "Drama", "PG-13", "Northlight Pictures", "2013" }, OnUI(() => Texts(page.View.FindName("DetailsScrollViewer")).Take(11)));
-            Assert.Equal(Visibility.Visible, OnUI(() => ((Button)page.View.FindName("RentButton")).Visibility));
+            Wait(() => OnUI(() => ((Button)page.View.FindName("RentButton")).Visibility) == Visibility.Visible);
             Assert.Equal(new[] { "Lena Orr", "Coast Weekly", "Fresh", "Quietly gripping from start to finish.", "Paul Venn", "The Evening Ledger", "Fresh", "A warm, salty drama." }, OnUI(() => Texts(page.View.FindName("ReviewsControl"))));
             Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_DirectorText"), "Mara Lind", Main.GetStringResource("WP8_VIDEO_CastText"), "Ines Hale", "Owen Brask" }, OnUI(() => Texts(page.View.FindName("MovieCastControl"))));
 

@@ -214,8 +214,12 @@ namespace XBoxVideo.WP.Views
         {
             if (string.IsNullOrEmpty(e.PropertyName))
             {
-                this.ReleaseDate.Text = this.dataContext.ReleaseDate ?? string.Empty;
-                this.ResumeProgressBar.Maximum = this.dataContext.DurationInSeconds;
+                // Raised where the details are parsed: set on the UI thread, from the state when it runs.
+                this.Dispatcher.BeginInvoke(() =>
+                {
+                    this.ReleaseDate.Text = this.dataContext.ReleaseDate ?? string.Empty;
+                    this.ResumeProgressBar.Maximum = this.dataContext.DurationInSeconds;
+                });
             }
         }
 

@@ -373,9 +373,9 @@ namespace DaldaVan.ViewModel
             {
                 // The busy flag "RedeemCodeProcess" stays set until the purchase history has
                 // loaded, so the app keeps showing busy across both downloads.
-                PurchaseHistoryHelper.LoadPurchaseHistory(false, null);
                 // The handler removes itself when the history has loaded.
                 PurchaseHistoryHelper.DownloadCompleted += PurchaseHistoryHelper_DownloadCompleted;
+                PurchaseHistoryHelper.LoadPurchaseHistory(false, null);
             }
             else
             {

@@ -260,8 +260,6 @@ namespace XBoxVideo.ViewModel
                 {
                     // Success is reported only after the refreshed purchase history finishes
                     // downloading, so callers see the new item as owned.
-                    PurchaseHistoryHelper.LoadPurchaseHistoryAfterPurchase(offerId);
-
                     EventHandler handler = null;
 
                     handler = (se, e) =>
@@ -271,6 +269,7 @@ namespace XBoxVideo.ViewModel
                     };
 
                     PurchaseHistoryHelper.DownloadCompleted += handler;
+                    PurchaseHistoryHelper.LoadPurchaseHistoryAfterPurchase(offerId);
                 }
                 else
                 {

@@ -101,9 +101,6 @@ namespace XBoxVideo.ViewModel
             // fires once all have answered. With 6 movies, 0 episodes and 11 seasons at page size
             // 5 this is 2 + 0 + 3 = 5 requests.
             PurchaseHistoryDownloader purchaseHistoryDownloader = new PurchaseHistoryDownloader(moviePageSize + episodePageSize + seasonPageSize, purchaseHistoryRequestPageSize);
-            CallPurchaseHistoryRequest(seasons, InventoryType.Season, seasonPageSize, purchaseHistoryDownloader);
-            CallPurchaseHistoryRequest(movies, InventoryType.Movie, moviePageSize, purchaseHistoryDownloader);
-            CallPurchaseHistoryRequest(episodes, InventoryType.Episode, episodePageSize, purchaseHistoryDownloader);
             // When no page is requested no download event can arrive, so completion must be raised
             // here; the handler below is never attached in that case.
             if (moviePageSize + episodePageSize + seasonPageSize == 0)
@@ -116,8 +113,8 @@ namespace XBoxVideo.ViewModel
                 MainViewModel.Instance.SetAppBusy("CollectionLoading", busy: false);
                 return;
             }
-            // The handler is attached after the requests are issued; this relies on the downloader
-            // reporting completion asynchronously, or the event would be missed.
+            // The handler is attached before the requests are issued: after an inventory download
+            // this runs off the UI thread, where the pages may answer at once.
             purchaseHistoryDownloader.DownloadCompleted += (sender, purchaseHistory) =>
                 {
                     var purchasedItems = purchaseHistory;
@@ -187,6 +184,9 @@ namespace XBoxVideo.ViewModel
                         }), "");
                     }
                 };
+            CallPurchaseHistoryRequest(seasons, InventoryType.Season, seasonPageSize, purchaseHistoryDownloader);
+            CallPurchaseHistoryRequest(movies, InventoryType.Movie, moviePageSize, purchaseHistoryDownloader);
+            CallPurchaseHistoryRequest(episodes, InventoryType.Episode, episodePageSize, purchaseHistoryDownloader);
         }
 
         /// <summary>
