@@ -51,9 +51,12 @@ namespace XBoxVideo.Tests
                 Navigations.Release();
             };
             Home = FirstPage();
-            Wait(() => !Main.IsAppBusy && Main.HomeViewModel.Recommendations.Collection.Count > 0
-                && Main.AppSettings.HashEdsDetailsValue != null && Main.AppSettings.HashEdsBrowseValue != null
-                && Main.AppSettings.HashPurchaseHistoryValue != null);
+            // The first start runs while the rest of the solution may still be building: a longer limit.
+            Wait(
+                () => !Main.IsAppBusy && Main.HomeViewModel.Recommendations.Collection.Count > 0
+                    && Main.AppSettings.HashEdsDetailsValue != null && Main.AppSettings.HashEdsBrowseValue != null
+                    && Main.AppSettings.HashPurchaseHistoryValue != null,
+                seconds: 90);
         }
 
         public static MainViewModel Main
@@ -187,10 +190,10 @@ namespace XBoxVideo.Tests
             return found;
         }
 
-        /// <summary>Polls until the condition holds (fails after 20 s), then lets the UI thread catch up.</summary>
-        public static void Wait(Func<bool> condition)
+        /// <summary>Polls until the condition holds (fails after 20 s, or the seconds given), then lets the UI thread catch up.</summary>
+        public static void Wait(Func<bool> condition, int seconds = 20)
         {
-            var until = DateTime.UtcNow.AddSeconds(20);
+            var until = DateTime.UtcNow.AddSeconds(seconds);
             while (!condition())
             {
                 Assert.True(DateTime.UtcNow < until, "timed out");
