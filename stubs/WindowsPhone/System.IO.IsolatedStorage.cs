@@ -1,5 +1,6 @@
 // Stands in for the Windows Phone platform's System.IO.IsolatedStorage.IsolatedStorageSettings: a
 // key/value store kept in a file under the stand-in's data folder (see WindowsPhone.DataFolder).
+// The app reads and writes it from several threads, so each call holds the store's lock.
 namespace System.IO.IsolatedStorage
 {
     using System;
@@ -44,17 +45,17 @@ namespace System.IO.IsolatedStorage
 
         public int Count
         {
-            get { return this.values.Count; }
+            get { lock (this.values) { return this.values.Count; } }
         }
 
         public ICollection Keys
         {
-            get { return this.values.Keys; }
+            get { lock (this.values) { return new List<string>(this.values.Keys); } }
         }
 
         public ICollection Values
         {
-            get { return this.values.Values; }
+            get { lock (this.values) { return new List<object>(this.values.Values); } }
         }
 
         public object this[string key]
@@ -66,7 +67,10 @@ namespace System.IO.IsolatedStorage
                     throw new ArgumentNullException("key");
                 }
 
-                return this.values[key];
+                lock (this.values)
+                {
+                    return this.values[key];
+                }
             }
 
             set
@@ -76,7 +80,10 @@ namespace System.IO.IsolatedStorage
                     throw new ArgumentNullException("key");
                 }
 
-                this.values[key] = value;
+                lock (this.values)
+                {
+                    this.values[key] = value;
+                }
             }
         }
 
@@ -96,7 +103,10 @@ namespace System.IO.IsolatedStorage
                 throw new ArgumentNullException("key");
             }
 
-            this.values.Add(key, value);
+            lock (this.values)
+            {
+                this.values.Add(key, value);
+            }
         }
 
         public bool Contains(string key)
@@ -106,7 +116,10 @@ namespace System.IO.IsolatedStorage
                 throw new ArgumentNullException("key");
             }
 
-            return this.values.ContainsKey(key);
+            lock (this.values)
+            {
+                return this.values.ContainsKey(key);
+            }
         }
 
         public bool Remove(string key)
@@ -116,18 +129,30 @@ namespace System.IO.IsolatedStorage
                 throw new ArgumentNullException("key");
             }
 
-            return this.values.Remove(key);
+            lock (this.values)
+            {
+                return this.values.Remove(key);
+            }
         }
 
         public void Clear()
         {
-            this.values.Clear();
+            lock (this.values)
+            {
+                this.values.Clear();
+            }
         }
 
         public bool TryGetValue<T>(string key, out T value)
         {
             object stored;
-            if (this.values.TryGetValue(key, out stored))
+            bool found;
+            lock (this.values)
+            {
+                found = this.values.TryGetValue(key, out stored);
+            }
+
+            if (found)
             {
                 value = (T)stored;
                 return true;
@@ -139,6 +164,27 @@ namespace System.IO.IsolatedStorage
 
         /// <summary>Writes every value (DataContract-serialized with its type name) to the settings file.</summary>
         public void Save()
+        {
+            lock (this.values)
+            {
+                this.Write();
+            }
+        }
+
+        public IEnumerator<KeyValuePair<string, object>> GetEnumerator()
+        {
+            lock (this.values)
+            {
+                return new List<KeyValuePair<string, object>>(this.values).GetEnumerator();
+            }
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return this.GetEnumerator();
+        }
+
+        private void Write()
         {
             XElement root = new XElement("Settings");
             foreach (KeyValuePair<string, object> pair in this.values)
@@ -168,16 +214,6 @@ namespace System.IO.IsolatedStorage
             root.Save(temporary);
             File.Copy(temporary, this.path, true);
             File.Delete(temporary);
-        }
-
-        public IEnumerator<KeyValuePair<string, object>> GetEnumerator()
-        {
-            return this.values.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return this.values.GetEnumerator();
         }
 
         private void Load()
