@@ -35,7 +35,6 @@ namespace GamesHub.Jobs.Tests
                 Assert.Equal(new object[] { Resource.Collections_XboxGamesSubtitle, Resource.MainPage_SocialTitle, Resource.MainPage_NotificationsTitle, Resource.MainPage_SpotlightTitle }, Panes(page).Select(p => p.Header));
                 Assert.Equal(new[] { Resource.Collections_NonXboxGamesSubtitle }, Phone.Texts(page, "NonXboxGamesTitle"));
                 Assert.Equal(Visibility.Visible, ((TextBlock)page.FindName("NonXboxGamesTitle")).Visibility);
-                Assert.Equal(Visibility.Collapsed, ((TextBlock)page.FindName("NoNotificationsMessage")).Visibility);
                 Assert.Equal(
                     new object[] { Resource.Collections_GamesStore, Resource.ProfilePage_ProfileTitle, Resource.ProfilePage_AchievementsTitle, Resource.FriendsSummaryPage_FriendsTitle, Resource.FriendsSummaryPage_MessagesTitle, Resource.ProfilePage_AvatarButton, Resource.Account_SetUpAccountTitle, Resource.MainPage_XboxAccountLinking },
                     ProfileJobs.Contents(page, "GamesStoreButton", "ProfileButton", "AchievementsButton", "FriendsButton", "MessagesButton", "AvatarEditorButton", "AccountSetupButton", "AccountLinkingButton"));

@@ -161,7 +161,15 @@ namespace GamesHub.Social.Tests
 
             // On Turbo Otter's phone the hub shows the invitation.
             await Hub.Start("Turbo Otter", keepServer: true);
-            Assert.Contains(await Phone.OnUI(() => Hub.Main.NotificationsViewModel.NotificationTiles.OfType<GameNotificationTile>().ToList()), t => t.SenderGamertag == "GamesHubPlayer" && t.NotificationSource == "Harbour Racer");
+            GameNotificationTile received = await Phone.OnUI(() => Hub.Main.NotificationsViewModel.NotificationTiles.OfType<GameNotificationTile>().Single());
+            Assert.True(received.SenderGamertag == "GamesHubPlayer" && received.NotificationSource == "Harbour Racer");
+
+            // Turbo Otter deletes it: the hub, which has shown a tile, tells there are none left.
+            await Phone.Open<GameInvitationDetailsPageViewModel>(c => TapTile(received));
+            await Phone.OnUI(() => AppBarItem(Resource.AppBar_DeleteMenuItem).PerformClick());
+            await Phone.Next<MainViewModel>();
+            var hub = await Phone.OnUI(() => (PageBase)App.RootFrame.Content);
+            await Phone.Until(() => ((Microsoft.Phone.Controls.PanoramaItem)hub.FindName("NotificationsPane")).Visibility == System.Windows.Visibility.Visible && ((System.Windows.Controls.TextBlock)hub.FindName("NoNotificationsMessage")).Visibility == System.Windows.Visibility.Visible, "the hub tells there are no notifications");
         }
 
         private static Task<NotificationTileBase> Tile(string sender, string kind)
