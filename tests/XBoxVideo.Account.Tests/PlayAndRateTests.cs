@@ -174,6 +174,7 @@ namespace XBoxVideo.Account.Tests
             var picker = (ListPicker)page.View.FindName("CategoryListPicker");
             string shown = OnUI(() => ((KeyValuePair<FeedbackCategory, string>)picker.SelectedItem).Value);
             Assert.Equal(Main.GetStringResource("WP8_VIDEO_SuggestionText"), shown);
+            Assert.Contains(shown, OnUI(() => Texts(picker)));
 
             // Typed past the limit, the box keeps 1024 characters and the count stops at 0.
             var box = (TextBox)page.View.FindName("CommentsTextBox");
