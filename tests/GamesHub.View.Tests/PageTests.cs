@@ -39,7 +39,8 @@ namespace GamesHub.View.Tests
                 Case(c => c.NavigateToEditBiography(), typeof(EditBiographyPage), typeof(EditBiographyPageViewModel)),
                 Case(c => c.NavigateToFriendsSummaryMessages(), typeof(FriendsSummaryPage), typeof(FriendsSummaryPageViewModel)),
                 Case(c => c.NavigateToFindAFriend(), typeof(FindAFriendPage), typeof(FindAFriendPageViewModel)),
-                Case(c => c.NavigateToMessageDetail(new MessageSummary { MessageId = 1, SenderGamertag = "friend", Subject = "hi" }), typeof(MessageDetailPage), typeof(MessageDetailViewModel)),
+                // The seed's first message (the server numbers them from 1000): an unknown one makes the page leave itself.
+                Case(c => c.NavigateToMessageDetail(new MessageSummary { MessageId = 1000, SenderGamertag = "Coral Queen", Subject = "hi" }), typeof(MessageDetailPage), typeof(MessageDetailViewModel)),
                 Case(c => c.NavigateToSendMessage("friend"), typeof(SendMessagePage), typeof(SendMessageViewModel)),
                 Case(c => c.NavigateToRecipientList(tag => { }), typeof(RecipientListPage), typeof(RecipientListViewModel)),
                 Case(c => c.NavigateToGameAchivements(game), typeof(GameAchievementsPage), typeof(GameAchievementsPageViewModel)),
