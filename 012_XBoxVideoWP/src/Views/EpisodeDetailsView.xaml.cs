@@ -214,12 +214,8 @@ namespace XBoxVideo.WP.Views
         {
             if (string.IsNullOrEmpty(e.PropertyName))
             {
-                // Raised where the details are parsed: set on the UI thread, from the state when it runs.
-                this.Dispatcher.BeginInvoke(() =>
-                {
-                    this.ReleaseDate.Text = this.dataContext.ReleaseDate ?? string.Empty;
-                    this.ResumeProgressBar.Maximum = this.dataContext.DurationInSeconds;
-                });
+                this.ReleaseDate.Text = this.dataContext.ReleaseDate ?? string.Empty;
+                this.ResumeProgressBar.Maximum = this.dataContext.DurationInSeconds;
             }
         }
 

@@ -271,12 +271,8 @@ namespace XBoxVideo.WP.Views
         {
             if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == "PriceVisibility")
             {
-                // Raised where the details are parsed too: set on the UI thread, from the state when it runs.
-                Dispatcher.BeginInvoke(() =>
-                {
-                    RentButton.Visibility = dataContext.PriceVisibility ? Visibility.Visible : Visibility.Collapsed;
-                    BuyButton.Visibility = dataContext.PriceVisibility || (!dataContext.IsPurchased && dataContext.OfferInstanceDetails.IsFree) ? Visibility.Visible : Visibility.Collapsed;
-                });
+                RentButton.Visibility = dataContext.PriceVisibility ? Visibility.Visible : Visibility.Collapsed;
+                BuyButton.Visibility = dataContext.PriceVisibility || (!dataContext.IsPurchased && dataContext.OfferInstanceDetails.IsFree) ? Visibility.Visible : Visibility.Collapsed;
             }
         }
 

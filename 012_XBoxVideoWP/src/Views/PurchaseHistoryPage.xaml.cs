@@ -152,12 +152,8 @@ namespace XBoxVideo.WP.Views
             // Raised once the lists are in (SetResult): the shown pivot's "no videos" text is set anew.
             if (e.PropertyName == "ShowEmptyCollectionMessage")
             {
-                // Raised where the lists are parsed: set on the UI thread, from the state when it runs.
-                Dispatcher.BeginInvoke(() =>
-                {
-                    ShowSignInState();
-                    MovieStorePivot_SelectionChanged(MovieStorePivot, null);
-                });
+                ShowSignInState();
+                MovieStorePivot_SelectionChanged(MovieStorePivot, null);
             }
         }
 
