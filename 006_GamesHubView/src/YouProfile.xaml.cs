@@ -116,10 +116,11 @@ namespace GamesHub.View
 
             // The recent games and the compare list show only while the profile is shared with
             // this gamer; hidden pivot items keep their places, so ShowingPivot and the app bar
-            // list keep their indexes.
+            // list keep their indexes. The recent games show in the error state too, where they
+            // tell there are none (ShowExtendedProfile is raised whenever CurrentState changes).
             if (e != null && viewModel != null && string.Equals(e.PropertyName, "ShowExtendedProfile", StringComparison.Ordinal))
             {
-                this.RecentGamesPivotItem.Visibility = viewModel.ShowExtendedProfile ? Visibility.Visible : Visibility.Collapsed;
+                this.RecentGamesPivotItem.Visibility = viewModel.ShowExtendedProfile || viewModel.CurrentState == ViewModelState.ErrorState ? Visibility.Visible : Visibility.Collapsed;
                 this.ComparePivotItem.Visibility = viewModel.ShowExtendedProfile ? Visibility.Visible : Visibility.Collapsed;
             }
         }
@@ -135,6 +136,11 @@ namespace GamesHub.View
             var dataContext = this.DataContext as YouProfilePageViewModel;
             if (dataContext != null)
             {
+                // A page made anew over a view model that has loaded (switched back to after a
+                // tombstone) gets no change for what it already holds, so it shows it now.
+                this.ViewModel_PropertyChanged(dataContext, new System.ComponentModel.PropertyChangedEventArgs("RecentGamesState"));
+                this.ViewModel_PropertyChanged(dataContext, new System.ComponentModel.PropertyChangedEventArgs("FriendshipStatus"));
+                this.ViewModel_PropertyChanged(dataContext, new System.ComponentModel.PropertyChangedEventArgs("ShowExtendedProfile"));
                 var showingPivot = dataContext.ShowingPivot;
                 // ShowingPivot is unsigned and may exceed the item count; an out-of-range value
                 // leaves the default selection.

@@ -61,10 +61,11 @@ namespace GamesHub.Social.Tests
             await Phone.ShownBox(Resource.SendMessagePage_ErrorInSending_General_Msg);
             await Hub.Shown<SendMessagePage>();
 
-            // Their profile has no recent games to show, and says so.
+            // Their profile has no recent games to show, and says so in its recent games item.
             PageBase profile = await Phone.Open(() => Phone.Conductor.NavigateToYouProfilePage("Nobody Here"));
             TextBlock noGames = await Phone.OnUI(() => (TextBlock)profile.FindName("NoRecentGamesText"));
-            await Phone.Until(() => noGames.Visibility == Visibility.Visible && noGames.Text == Resource.YouProfilePage_NoRecentGames, "the page says it has no recent games");
+            UIElement recentGames = await Phone.OnUI(() => (UIElement)profile.FindName("RecentGamesPivotItem"));
+            await Phone.Until(() => recentGames.Visibility == Visibility.Visible && noGames.Visibility == Visibility.Visible && noGames.Text == Resource.YouProfilePage_NoRecentGames, "the page says it has no recent games");
         }
 
         [Fact]

@@ -106,6 +106,15 @@ namespace GamesHub.Social.Tests
             // The page reads the state back from the server's friend list after the command.
             await Phone.Until(() => profile.FriendshipStatus == after, command + " shows " + after);
             await Phone.OnUI(() => Assert.Equal(Actions[after], FriendActions(page).Select(b => b.Name)));
+
+            // A page made anew over this view model (the app tombstoned and switched back to) shows
+            // the same, though the view model raises no change.
+            page = (YouProfilePage)await Phone.Open(() =>
+            {
+                App.RootFrame.SwitchAway();
+                App.RootFrame.SwitchBackTombstoned();
+            });
+            await Phone.Until(() => FriendActions(page).Select(b => b.Name).SequenceEqual(Actions[after]) && ((PivotItem)page.FindName("RecentGamesPivotItem")).Visibility == (sharedWithMe ? Visibility.Visible : Visibility.Collapsed), "the page made anew shows " + after);
         }
 
         [Fact]
