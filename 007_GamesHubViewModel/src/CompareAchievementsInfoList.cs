@@ -99,6 +99,12 @@ namespace GamesHub.ViewModel
         }
 
         /// <summary>
+        /// Gets the gamerscore the game offers, as the current gamer's achievements data tell it;
+        /// null until the list is populated
+        /// </summary>
+        public uint? TotalPossibleGamerscore { get; private set; }
+
+        /// <summary>
         /// Populate the viewmodel achievement list and gamerscore from the provided achievements lists.
         /// </summary>
         /// <param name="currentGamerAchievements"> current gamer's achievements</param>
@@ -271,6 +277,7 @@ namespace GamesHub.ViewModel
                 // Gamerscores are stored before the list checks, so they stay set even if a later
                 // check throws.
                 this.currentUserGamerscore = currentGamerAchievementData.Gamerscore;
+                this.TotalPossibleGamerscore = currentGamerAchievementData.TotalPossibleGamerscore;
                 currentGamerAchievementList = currentGamerAchievementData.AchievementList;
             }
             else

@@ -185,40 +185,41 @@ namespace GamesHub.Social.Tests
         {
             var profile = await Hub.StartAt<YouProfilePageViewModel>(c => c.NavigateToYouProfilePage("Coral Queen"));
             var compare = profile.CompareAchievementsViewModel;
-            await Phone.Until(() => compare.CompareGameInfoList.Any(g => g.GameTitle == "Harbour Racer"), "the games compare");
+            await Phone.Until(() => compare.CompareGameInfoList.Any(g => g.GameTitle == "Neon Drift"), "the games compare");
 
-            CompareGameInfoViewModel harbour = await Phone.OnUI(() => compare.CompareGameInfoList.First(g => g.GameTitle == "Harbour Racer"));
+            CompareGameInfoViewModel drift = await Phone.OnUI(() => compare.CompareGameInfoList.First(g => g.GameTitle == "Neon Drift"));
             await Phone.OnUI(() =>
             {
-                Assert.NotNull(harbour.CurrentGamerGameInfo);
-                Assert.NotNull(harbour.FriendGameInfo);
+                Assert.NotNull(drift.CurrentGamerGameInfo);
+                Assert.NotNull(drift.FriendGameInfo);
             });
 
-            var achievements = await Phone.Open<CompareGameAchievementsPageViewModel>(c => compare.NavigateToCompareAchievementsPage.Execute(harbour.GameInfo));
+            var achievements = await Phone.Open<CompareGameAchievementsPageViewModel>(c => compare.NavigateToCompareAchievementsPage.Execute(drift.GameInfo));
             await Hub.Loaded(achievements);
             await Phone.OnUI(() =>
             {
-                Assert.Equal("Harbour Racer", achievements.GameTitle);
+                Assert.Equal("Neon Drift", achievements.GameTitle);
                 Assert.NotEmpty(achievements.CompareGameAchievementsInfoList);
                 Assert.All(achievements.CompareGameAchievementsInfoList, a => Assert.NotNull(a.FriendAchievementInfo));
                 Assert.Contains(achievements.CompareGameAchievementsInfoList, a => a.FriendAchievementInfo.IsEarned);
             });
 
             // The page lists each achievement with both scores (the friend's where earned), under
-            // the game; an achievement tapped opens its details.
+            // the game and the gamerscore it offers (110; GamesHubPlayer has earned 80); an
+            // achievement tapped opens its details.
             CompareGameAchievementsPage page = await Hub.Shown<CompareGameAchievementsPage>();
             await Phone.OnUI(() =>
             {
-                Assert.Equal(new[] { Resource.YouProfilePage_CompareTitle, "Harbour Racer", "50", "4" }, Phone.Texts(page, "CompareGameAchievementsPageTitle", "GameTitle", "TotalPossibleGamerscore", "TotalAchievements"));
-                Assert.Equal(harbour.GameInfo.ImageUrl, ((BitmapImage)((Image)page.FindName("RecentGameImage")).Source).UriSource.OriginalString);
+                Assert.Equal(new[] { Resource.YouProfilePage_CompareTitle, "Neon Drift", "110", "5" }, Phone.Texts(page, "CompareGameAchievementsPageTitle", "GameTitle", "TotalPossibleGamerscore", "TotalAchievements"));
+                Assert.Equal(drift.GameInfo.ImageUrl, ((BitmapImage)((Image)page.FindName("RecentGameImage")).Source).UriSource.OriginalString);
                 Assert.Equal(
-                    new[] { "Harbour Racer Rookie 5 5", "Harbour Racer Explorer 10 10", "Harbour Racer Veteran 15 ", "Harbour Racer Master 20 " },
+                    new[] { "Neon Drift Rookie 30 30", "Neon Drift Explorer 50 50", "Neon Drift Veteran  5", "Neon Drift Master  ", "Neon Drift Legend  " },
                     Phone.Elements<Button>((DependencyObject)page.FindName("CompareGameAchievementsLLS")).Select(b => string.Join(" ", Phone.Elements<TextBlock>(b).Select(t => t.Text))));
             });
 
-            CompareAchievementViewModel veteran = await Phone.OnUI(() => achievements.CompareGameAchievementsInfoList.Single(a => a.AchievementTitle == "Harbour Racer Veteran"));
+            CompareAchievementViewModel veteran = await Phone.OnUI(() => achievements.CompareGameAchievementsInfoList.Single(a => a.AchievementTitle == "Neon Drift Veteran"));
             var detail = await Phone.Open<ExtendedGameAchievementsViewModel>(c => Phone.TapItem(page, "CompareGameAchievementsLLS", veteran));
-            Assert.Equal("Harbour Racer Veteran", await Phone.OnUI(() => detail.Name));
+            Assert.Equal("Neon Drift Veteran", await Phone.OnUI(() => detail.Name));
         }
 
         [Fact]
