@@ -88,19 +88,20 @@ namespace GamesHub.Social.Tests
             Assert.Same(send, await Phone.Open<SendMessageViewModel>(c => Phone.TapItem(list, "LayoutRoot", coral)));
             Assert.Equal("Coral Queen; ", await Phone.OnUI(() => send.Recipients));
 
-            // The character count shows only near the length limit.
+            // The character count shows only near the length limit, and goes when the text is short again.
             await Phone.OnUI(() =>
             {
                 var box = (TextBox)page.FindName("MessageTextBox");
                 var count = (TextBlock)page.FindName("CharacterCountText");
-                box.Text = "See you at eight.";
-                Assert.Equal(Visibility.Collapsed, count.Visibility);
                 box.Text = new string('a', 215);
                 Assert.Equal(Visibility.Visible, count.Visibility);
                 Assert.Equal(string.Format(Resource.SendMessagePage_CharacterCountString, 215, 250), count.Text);
+                box.Text = "See you at eight.";
+                Assert.Equal(Visibility.Collapsed, count.Visibility);
             });
 
-            await SendAndArrive<FriendsSummaryPageViewModel>(send, "Coral Queen", "See you on the pier at eight.");
+            // 262 characters typed: the box keeps the first 250, which Coral Queen gets.
+            await SendAndArrive<FriendsSummaryPageViewModel>(send, "Coral Queen", "See you on the pier at eight. " + new string('a', 232));
         }
 
         [Fact]
@@ -135,19 +136,30 @@ namespace GamesHub.Social.Tests
             return (await Phone.Next<FriendsSummaryPageViewModel>()).MessagesViewModel;
         }
 
-        /// <summary>Sends, sees the page go back to the one it came from, then reads the recipient's list on their phone.</summary>
-        private static async Task SendAndArrive<TBack>(SendMessageViewModel send, string recipient, string text)
+        /// <summary>
+        /// Types the text into the page's emptied box, which keeps up to 250 characters, sends, sees the
+        /// page go back to the one it came from, then opens the message on the recipient's phone: its
+        /// body is what the box kept.
+        /// </summary>
+        private static async Task SendAndArrive<TBack>(SendMessageViewModel send, string recipient, string typed)
         {
+            string kept = typed.Substring(0, System.Math.Min(typed.Length, 250));
             await Phone.OnUI(() =>
             {
-                send.MessageText = text;
+                var box = (TextBox)((FrameworkElement)App.RootFrame.Content).FindName("MessageTextBox");
+                box.Text = string.Empty;
+                box.PerformTyping(typed);
+                Assert.Equal(kept, box.Text);
                 send.PerformSendMessage();
             });
             await Phone.Next<TBack>();
 
             var summary = await Hub.StartAt<FriendsSummaryPageViewModel>(c => c.NavigateToFriendsSummaryMessages(), recipient, keepServer: true);
             await Hub.Loaded(summary.MessagesViewModel);
-            Assert.Contains(await Phone.OnUI(() => summary.MessagesViewModel.MessageSummaryList.ToList()), m => m.SenderGamertag == "GamesHubPlayer" && m.Subject == text);
+            MessageSummary sent = await Phone.OnUI(() => summary.MessagesViewModel.MessageSummaryList.First(m => m.SenderGamertag == "GamesHubPlayer"));
+            var detail = await Phone.Open<MessageDetailViewModel>(c => summary.MessagesViewModel.NavigateToMessageDetail.Execute(sent));
+            await Hub.Loaded(detail);
+            Assert.Equal(kept, await Phone.OnUI(() => detail.MessageSummary.MessageDetails.MessageBody));
         }
     }
 }
