@@ -17,6 +17,7 @@ namespace GamesHub.View
         {
             InitializeComponent();
             this.SendMessageToText.Text = Resource.Resource.SendMessagePage_To;
+            this.PlusIcon.Text = Resource.Resource.AppBar_AddIconText;
             this.NeedToSaveViewModel = true;
         }
 

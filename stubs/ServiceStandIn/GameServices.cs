@@ -367,6 +367,7 @@ namespace ServiceStandIn
             }
 
             this.requests.RemoveAll(r => r.Key == other && r.Value == me);
+            this.messages.RemoveAll(m => m.To == me && m.From == other && m.Type == (uint)MessageType.FriendRequestReceivedMessage);
             if (accept)
             {
                 this.friendships.Add(new KeyValuePair<Gamer, Gamer>(me, other));

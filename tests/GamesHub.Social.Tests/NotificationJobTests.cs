@@ -134,6 +134,11 @@ namespace GamesHub.Social.Tests
 
             await Phone.OnUI(() => profile.AcceptRequest.Execute(null));
             await Phone.Until(() => profile.FriendshipStatus == FriendState.Friend, "Quiet Fox is a friend");
+
+            // The request's message goes with it: on a fresh start, the messages list no longer holds it.
+            var messages = (await Hub.StartAt<FriendsSummaryPageViewModel>(c => c.NavigateToFriendsSummaryMessages(), keepServer: true)).MessagesViewModel;
+            await Hub.Loaded(messages);
+            Assert.DoesNotContain(await Phone.OnUI(() => messages.MessageSummaryList.ToList()), m => m.SenderGamertag == "Quiet Fox");
         }
 
         [Fact]
@@ -146,6 +151,7 @@ namespace GamesHub.Social.Tests
             await Phone.OnUI(() =>
             {
                 Assert.Equal(Resource.SendMessagePage_To, ((System.Windows.Controls.TextBlock)page.FindName("SendMessageToText")).Text);
+                Assert.Equal(Resource.AppBar_AddIconText, ((System.Windows.Controls.TextBlock)page.FindName("PlusIcon")).Text);
                 Assert.NotNull(invite.GameImage);
                 Assert.Same(invite.GameImage, ((System.Windows.Controls.Image)page.FindName("GameImage")).Source);
             });
