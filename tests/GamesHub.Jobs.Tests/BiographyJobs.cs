@@ -4,11 +4,12 @@ namespace GamesHub.Jobs.Tests
     using System.Linq;
     using System.Threading.Tasks;
     using System.Windows.Controls;
+    using GamesHub.Model;
     using GamesHub.Resource;
     using GamesHub.View;
     using GamesHub.ViewModel;
-    using Microsoft.Phone.Shell;
     using Microsoft.Phone.Tasks;
+    using Toolkit.Common;
     using Xunit;
 
     /// <summary>
@@ -48,8 +49,10 @@ namespace GamesHub.Jobs.Tests
 
             PageBase page = await Phone.Open(() => BiographyPageViewModel.NavigateToEditBiographyPage());
             EditBiographyPageViewModel edit = await Phone.OnUI(() => Assert.IsType<EditBiographyPageViewModel>(page.DataContext));
-            // As a user does, the edit starts once the page has loaded: its tray's loading indicator (shown while the app's requests run, the profile's among them) is gone.
-            await Phone.Until(() => !SystemTray.GetProgressIndicator(page).IsVisible && edit.Location == "Seattle", "the profile is ready to edit");
+            // As a user does, the edit starts once the page has loaded, its own profile refresh included: the page, once it shows the
+            // profile, has started that refresh (or found the profile fresh), which RefreshGamer(false) joins (or returns at once).
+            await Phone.Until(() => edit.IsActive && edit.CurrentState == ViewModelState.ValidContentState && edit.Location == "Seattle", "the profile is shown");
+            await Phone.OnUI(() => Container.Instance.ModelManagerService().ProfileManager.RefreshGamer(false));
             await Phone.OnUI(() =>
             {
                 // The page shows whose profile it edits, and its Microsoft account text opens that page when tapped.
