@@ -3,6 +3,7 @@ namespace XBoxVideo.Account.Tests
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
+    using System.Windows.Controls.Primitives;
     using Microsoft.Phone.Shell;
     using XBoxVideo.ViewModel;
     using XBoxVideo.ViewModel.Enums;
@@ -25,6 +26,8 @@ namespace XBoxVideo.Account.Tests
             Assert.True(episode.IsDownloadable);
             var page = Open(() => Main.AddServiceAndNavigate(Main.ServiceFactory.GetService(string.Format(ServiceRequestIds.EpisodeDetailsRequest, LowWater))));
             Assert.IsType<EpisodeDetailsView>(page.View);
+            // Owned and free (in both formats): neither buy nor the quality switch is offered.
+            Wait(() => OnUI(() => ((Button)page.View.FindName("BuyButton")).Visibility == Visibility.Collapsed && ((ToggleButton)page.View.FindName("ToggleQuality")).Visibility == Visibility.Collapsed));
 
             ApplicationBarIconButton download = null;
             Wait(() => (download = page.ApplicationBar.Buttons.OfType<ApplicationBarIconButton>().FirstOrDefault(b => b.Text == Main.GetStringResource("WP8_VIDEO_DownloadText"))) != null);

@@ -206,7 +206,9 @@ namespace XBoxVideo.WP.Views
         /// <summary>
         /// Shows what no binding here can: the release date's run and the resume bar's end (the
         /// duration in seconds). The details may come after the page is shown; the result then
-        /// tells of its whole change (base.SetResult).
+        /// tells of its whole change (base.SetResult). The quality switch is offered when both
+        /// formats are (IsBothFormatAvailable); buy as on the movie page: when PriceVisibility
+        /// (raised again by RefreshPageUIState), or free and not owned.
         /// </summary>
         /// <param name="sender">the view model</param>
         /// <param name="e">the property changed, empty for all</param>
@@ -216,6 +218,12 @@ namespace XBoxVideo.WP.Views
             {
                 this.ReleaseDate.Text = this.dataContext.ReleaseDate ?? string.Empty;
                 this.ResumeProgressBar.Maximum = this.dataContext.DurationInSeconds;
+                this.ToggleQuality.Visibility = this.dataContext.IsBothFormatAvailable ? Visibility.Visible : Visibility.Collapsed;
+            }
+
+            if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == "PriceVisibility")
+            {
+                this.BuyButton.Visibility = this.dataContext.PriceVisibility || (!this.dataContext.IsPurchased && this.dataContext.OfferInstanceDetails.IsFree) ? Visibility.Visible : Visibility.Collapsed;
             }
         }
 
