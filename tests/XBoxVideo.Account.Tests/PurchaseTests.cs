@@ -23,7 +23,8 @@ namespace XBoxVideo.Account.Tests
         [Theory]
         [InlineData(PurchaseAction.Buy, "Iron Meadow")]
         [InlineData(PurchaseAction.Rent, "Signal Lost")]
-        public void BuyOrRent_ThePurchasePageEndsUnpaid_AndTheMovieStaysUnowned(PurchaseAction action, string title)
+        [InlineData(PurchaseAction.Rent, "Iron Meadow", "$5.49")]
+        public void BuyOrRent_ThePurchasePageEndsUnpaid_AndTheMovieStaysUnowned(PurchaseAction action, string title, string downloadRent = null)
         {
             // Signed out, the tap signs in first; the purchase goes on once the history is in.
             SignOut();
@@ -43,14 +44,14 @@ namespace XBoxVideo.Account.Tests
                 OnUI(() => Tap(CurrentPage.View, action == PurchaseAction.Buy ? "BuyButton" : "RentButton"));
                 if (action == PurchaseAction.Rent)
                 {
-                    // The title is rented to stream only: each choice shows the rent price, and download can't be chosen.
+                    // Each choice shows its own rent's price; Signal Lost is rented to stream only, so download shows none and can't be chosen.
                     var options = Shows<PurchaseOptionsPage>();
                     var stream = (RadioButton)options.FindName("StreamingRadioButton");
                     var download = (RadioButton)options.FindName("DownloadRadioButton");
                     Wait(() => OnUI(() => stream.IsChecked == true));
                     Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_StreamCapsText"), "$4.99" }, OnUI(() => Texts(stream)));
-                    Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_DownloadCapsText"), "$4.99" }, OnUI(() => Texts(download)));
-                    Assert.Equal(new[] { true, false }, OnUI(() => new[] { stream.IsEnabled, download.IsEnabled }));
+                    Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_DownloadCapsText"), downloadRent }.Where(t => t != null), OnUI(() => Texts(download)));
+                    Assert.Equal(new[] { true, downloadRent != null }, OnUI(() => new[] { stream.IsEnabled, download.IsEnabled }));
                     OnUI(() => Tap(options, "ContinueBuyButton"));
                 }
 

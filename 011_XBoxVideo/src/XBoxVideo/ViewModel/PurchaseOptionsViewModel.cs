@@ -109,6 +109,25 @@ namespace XBoxVideo.ViewModel
             }
         }
 
+        public string DownloadPrice
+        {
+            get
+            {
+                // The download rent offer's own price; none when the title has no such offer.
+                OfferDetail offer = this.RentOffers.FirstOrDefault(o => o.DeliveryFormatType == DeliveryFormat.Progressive);
+                return offer != null ? offer.DisplayPrice : null;
+            }
+        }
+
+        public string StreamPrice
+        {
+            get
+            {
+                OfferDetail offer = this.RentOffers.FirstOrDefault(o => o.DeliveryFormatType == DeliveryFormat.Streaming);
+                return offer != null ? offer.DisplayPrice : null;
+            }
+        }
+
         #endregion Properties
 
         #region Constructors
