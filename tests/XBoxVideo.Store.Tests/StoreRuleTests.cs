@@ -151,6 +151,16 @@ namespace XBoxVideo.Store.Tests
 
                 // The start's own load, after the stored history, ends before the viewer signs out.
                 Wait(() => loads == 2);
+
+                // Signed in, a store search with results (in pages of 20) and the TV series page come back from the signed-in host; the start loads the history twice again.
+                HomePage store = BackHome();
+                OnUI(() => ((Panorama)store.FindName("MainPano")).SelectedIndex = 1);
+                Search(store, "harbour");
+                BasePage found = Tombstone(request, out kept);
+                Wait(() => OnUI(() => Shown(found.View).Count) == 6);
+                Assert.Equal(20, ((StoreSearchRequest)found.Service).MaxResult);
+                Run((TVDetailsRequest)kept);
+                Wait(() => ((TVDetailsViewModel)kept.Result).IsLoadCompleted && loads == 4 && !Main.IsAppBusy);
                 PurchaseHistoryHelper.DownloadCompleted -= loaded;
             }
             finally

@@ -79,6 +79,8 @@ namespace XBoxVideo.ViewModel
                 // the header text is formatted from it.
                 SearchTerm = stateInfo["SearchTerm"];
 
+                MaxResult = 20;
+                IsEdsRequest = true;
                 Result = new StoreSearchViewModel
                 {
                     Id = Id,

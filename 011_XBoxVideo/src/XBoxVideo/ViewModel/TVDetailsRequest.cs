@@ -94,6 +94,7 @@ namespace XBoxVideo.ViewModel
                 TVSeriesZuneId = stateInfo["TVSeriesZuneId"];
                 SelectedSeasonId = stateInfo["SelectedSeasonId"];
                 SelectedIndex = stateInfo["SelectedIndex"];
+                IsEdsRequest = true;
                 Result = new TVDetailsViewModel { Id = Id, DisplayName = Title };
             }
         }
