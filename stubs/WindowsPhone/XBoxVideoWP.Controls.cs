@@ -104,7 +104,7 @@ namespace System.Windows.Controls
 
         public double Minimum { get; set; }
 
-        public double Maximum { get; set; }
+        public double Maximum { get; set; } = 100;
 
         public double Value
         {
