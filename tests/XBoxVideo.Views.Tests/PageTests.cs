@@ -106,8 +106,8 @@ namespace XBoxVideo.Views.Tests
             var request = basePage.Service as ServiceRequestBase;
             Wait(() => request == null || !request.IsBusy);
 
-            // A series' seasons come from a request of their own.
-            Wait(() => !(basePage.View.DataContext is TVDetailsViewModel tv) || (tv.Seasons != null && tv.Seasons.Collection.Count > 0));
+            // A series' seasons come from a request of their own, and the selected season's genre from another, shown once it posts its change.
+            Wait(() => !(basePage.View.DataContext is TVDetailsViewModel tv) || (tv.Seasons != null && tv.Seasons.Collection.Count > 0 && OnUI(() => Texts(basePage.View)).Contains(tv.SelectedSeason.Genre)));
             Assert.Empty(UIErrors);
             BaseUserControl page = basePage.View;
             Assert.IsType(pageType, page);
