@@ -161,6 +161,14 @@ namespace XBoxVideo.Store.Tests
                 Assert.Equal(20, ((StoreSearchRequest)found.Service).MaxResult);
                 Run((TVDetailsRequest)kept);
                 Wait(() => ((TVDetailsViewModel)kept.Result).IsLoadCompleted && loads == 4 && !Main.IsAppBusy);
+
+                // So do an episode page and the recommendations page.
+                Tombstone(new EpisodeDetailsRequest(string.Format(ServiceRequestIds.EpisodeDetailsRequest, "e74a7a3f-4545-5354-a160-7e16b1985232"), null) { MediaId = "e74a7a3f-4545-5354-a160-7e16b1985232" }, out kept);
+                Run((EpisodeDetailsRequest)kept);
+                Wait(() => ((EpisodeDetailsViewModel)kept.Result).EpisodeName != null && loads == 6 && !Main.IsAppBusy);
+                Tombstone(new StoreRecommendedRequest(string.Format(ServiceRequestIds.RecommendedRequest, 20), 20), out kept);
+                Run((StoreRecommendedRequest)kept);
+                Wait(() => ((StoreRecommendedViewModel)kept.Result).Recommendations.Collection.Count > 0 && loads == 8 && !Main.IsAppBusy);
                 PurchaseHistoryHelper.DownloadCompleted -= loaded;
             }
             finally

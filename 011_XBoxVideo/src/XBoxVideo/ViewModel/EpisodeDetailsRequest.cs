@@ -41,6 +41,7 @@ namespace XBoxVideo.ViewModel
             {
                 MediaId = stateInfo["MediaId"];
                 Title = stateInfo["Title"];
+                IsEdsRequest = true;
                 Result = new EpisodeDetailsViewModel { Id = Id, DisplayName = Title };
             }
         }

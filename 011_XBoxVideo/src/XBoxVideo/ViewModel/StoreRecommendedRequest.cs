@@ -38,6 +38,7 @@ namespace XBoxVideo.ViewModel
             if (Result == null)
             {
                 MaxResult = Convert.ToInt32(stateInfo["MaxResult"]);
+                IsEdsRequest = true;
                 Result = new StoreRecommendedViewModel { Id = Id, ClassID = "StoreRecommendedViewModel", DisplayName = stateInfo["DisplayName"] };
             }
         }
