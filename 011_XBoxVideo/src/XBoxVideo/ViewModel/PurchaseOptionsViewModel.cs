@@ -111,21 +111,19 @@ namespace XBoxVideo.ViewModel
 
         public string DownloadPrice
         {
-            get
-            {
-                // The download rent offer's own price; none when the title has no such offer.
-                OfferDetail offer = this.RentOffers.FirstOrDefault(o => o.DeliveryFormatType == DeliveryFormat.Progressive);
-                return offer != null ? offer.DisplayPrice : null;
-            }
+            get { return RentPrice(DeliveryFormat.Progressive); }
         }
 
         public string StreamPrice
         {
-            get
-            {
-                OfferDetail offer = this.RentOffers.FirstOrDefault(o => o.DeliveryFormatType == DeliveryFormat.Streaming);
-                return offer != null ? offer.DisplayPrice : null;
-            }
+            get { return RentPrice(DeliveryFormat.Streaming); }
+        }
+
+        // The delivery's own rent offer's price; none when the title has no such offer.
+        private string RentPrice(DeliveryFormat delivery)
+        {
+            OfferDetail offer = this.RentOffers.FirstOrDefault(o => o.DeliveryFormatType == delivery);
+            return offer != null ? offer.DisplayPrice : null;
         }
 
         #endregion Properties
