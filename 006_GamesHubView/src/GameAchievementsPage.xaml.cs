@@ -51,6 +51,16 @@ namespace GamesHub.View
         }
 
         /// <summary>
+        /// A page made anew over a view model that has loaded (switched back to after a tombstone)
+        /// gets no change for what it already holds, so it shows it now.
+        /// </summary>
+        protected override void OnViewmodelBaseActivated()
+        {
+            this.ViewModel_PropertyChanged(this.DataContext, new System.ComponentModel.PropertyChangedEventArgs("ContentIsEmpty"));
+            this.ViewModel_PropertyChanged(this.DataContext, new System.ComponentModel.PropertyChangedEventArgs("CurrentState"));
+        }
+
+        /// <summary>
         /// Shows the no-achievements text only while the game has no achievements, and the error,
         /// no-data and loading texts only in their view-model state.
         /// </summary>

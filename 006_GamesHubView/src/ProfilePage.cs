@@ -56,6 +56,9 @@ namespace GamesHub.View
                 // The games list reports its own state changes to ViewModel_PropertyChanged too.
                 dataContext.GameAchievementsViewModel.PropertyChanged -= this.ViewModel_PropertyChanged;
                 dataContext.GameAchievementsViewModel.PropertyChanged += this.ViewModel_PropertyChanged;
+                // A page made anew over a view model that has loaded (switched back to after a
+                // tombstone) gets no change for what it already holds, so it shows it now.
+                this.ViewModel_PropertyChanged(dataContext.GameAchievementsViewModel, new System.ComponentModel.PropertyChangedEventArgs("CurrentState"));
 
                 var showingPivot = dataContext.ShowingPivot;
                 // Pivot indexes run from zero, so showingPivot must be below Items.Count.

@@ -53,6 +53,9 @@ namespace GamesHub.View
 		protected override void OnViewmodelBaseActivated()
 		{
 			this.Avatar.ViewModelReady = true;
+			// A page made anew over a view model that has loaded (switched back to after a
+			// tombstone) gets no change for what it already holds, so it shows it now.
+			this.ViewModel_PropertyChanged(this.DataContext, new System.ComponentModel.PropertyChangedEventArgs("IsCharacterCountVisible"));
 		}
 
         /// <summary>

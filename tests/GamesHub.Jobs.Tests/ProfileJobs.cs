@@ -108,7 +108,7 @@ namespace GamesHub.Jobs.Tests
                 () =>
                 {
                     games.ShowMoreData();
-                    return games.Games.Count == 23;
+                    return games.Games.Count == 24;
                 },
                 "the second page of games is shown");
 
@@ -127,6 +127,21 @@ namespace GamesHub.Jobs.Tests
             PageBase detail = await Phone.Open(() => Phone.TapItem(achievements, "GameAchievementList", rookie));
             string unlocked = string.Format(GamesHub.Resource.Resource.AchievementDetail_UnlockDate, new System.DateTime(2013, 9, 16).ToShortDateString());
             await Phone.OnUI(() => Assert.Equal(new[] { "Sky Foundry", "Sky Foundry Rookie", unlocked, "10", "Collect stage 1 in Sky Foundry." }, Phone.Texts(detail, "GameTitle", "AchievementName", "UnlockedDate", "GamerScoreEarned", "Description")));
+
+            // A game with no achievements tells so, also on a page made anew (the app tombstoned and
+            // switched back to).
+            await Phone.Open(() => Phone.Conductor.GoBack());
+            await Phone.Open(() => Phone.Conductor.GoBack());
+            ExtendedGameInfoViewModel kites = await Phone.OnUI(() => games.Games.Single(g => g.GameTitle == "Paper Kites"));
+            achievements = await Phone.Open(() => games.NavigateToGameAchievements.Execute(kites.GameInfo));
+            await Phone.Until(() => ((TextBlock)achievements.FindName("NoAchievementsText")).Visibility == Visibility.Visible, "the page tells there are none");
+            achievements = await Phone.Open(() =>
+            {
+                App.RootFrame.SwitchAway();
+                App.RootFrame.SwitchBackTombstoned();
+            });
+            await Phone.Until(() => ((TextBlock)achievements.FindName("NoAchievementsText")).Visibility == Visibility.Visible, "the page made anew tells there are none");
+            await Phone.OnUI(() => Assert.Equal(Resource.AchievementsList_NoAchievements, Phone.Texts(achievements, "NoAchievementsText").Single()));
         }
 
         /// <summary>Taps the button of the page shown (on the UI thread).</summary>

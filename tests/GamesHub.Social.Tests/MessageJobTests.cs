@@ -100,8 +100,23 @@ namespace GamesHub.Social.Tests
                 Assert.Equal(Visibility.Collapsed, count.Visibility);
             });
 
-            // 262 characters typed: the box keeps the first 250, which Coral Queen gets.
-            await SendAndArrive<FriendsSummaryPageViewModel>(send, "Coral Queen", "See you on the pier at eight. " + new string('a', 232));
+            // 262 characters typed: the box keeps the first 250, which Coral Queen gets. The count
+            // shows 250/250, also on a page made anew (the app tombstoned and switched back to).
+            string typed = "See you on the pier at eight. " + new string('a', 232);
+            await Phone.OnUI(() =>
+            {
+                var box = (TextBox)page.FindName("MessageTextBox");
+                box.Text = string.Empty;
+                box.PerformTyping(typed);
+            });
+            page = (SendMessagePage)await Phone.Open(() =>
+            {
+                App.RootFrame.SwitchAway();
+                App.RootFrame.SwitchBackTombstoned();
+            });
+            var shown = await Phone.OnUI(() => (TextBlock)page.FindName("CharacterCountText"));
+            await Phone.Until(() => shown.Visibility == Visibility.Visible && shown.Text == string.Format(Resource.SendMessagePage_CharacterCountString, 250, 250), "the page made anew shows the count");
+            await SendAndArrive<FriendsSummaryPageViewModel>(send, "Coral Queen", typed);
         }
 
         [Fact]
