@@ -194,6 +194,12 @@ namespace GamesHub.Social.Tests
                 Assert.NotNull(drift.FriendGameInfo);
             });
 
+            // A game only GamesHubPlayer played shows his score and none (no "-1") for Coral Queen.
+            YouProfilePage profilePage = await Hub.Shown<YouProfilePage>();
+            string[] rows = await Phone.OnUI(() => Phone.Elements<Button>((DependencyObject)profilePage.FindName("ComparePivotItem")).Select(b => string.Join(" ", Phone.Elements<TextBlock>(b).Select(t => t.Text))).ToArray());
+            Assert.Contains("Sky Foundry 25 ", rows);
+            Assert.DoesNotContain(rows, r => r.Contains("-1"));
+
             var achievements = await Phone.Open<CompareGameAchievementsPageViewModel>(c => compare.NavigateToCompareAchievementsPage.Execute(drift.GameInfo));
             await Hub.Loaded(achievements);
             await Phone.OnUI(() =>
