@@ -366,8 +366,7 @@ namespace ServiceStandIn
                 return Error(400, InvalidArgument);
             }
 
-            this.requests.RemoveAll(r => r.Key == other && r.Value == me);
-            this.messages.RemoveAll(m => m.To == me && m.From == other && m.Type == (uint)MessageType.FriendRequestReceivedMessage);
+            this.DropRequest(other, me);
             if (accept)
             {
                 this.friendships.Add(new KeyValuePair<Gamer, Gamer>(me, other));
@@ -385,8 +384,15 @@ namespace ServiceStandIn
             }
 
             var removed = this.friendships.RemoveAll(f => (f.Key == me && f.Value == other) || (f.Key == other && f.Value == me))
-                + this.requests.RemoveAll(r => r.Key == me && r.Value == other);
+                + this.DropRequest(me, other);
             return removed == 0 ? Error(400, InvalidArgument) : Reply.Empty(200);
+        }
+
+        /// <summary>Drops the request from one gamer to another and the message delivered with it; returns the requests dropped.</summary>
+        private int DropRequest(Gamer from, Gamer to)
+        {
+            this.messages.RemoveAll(m => m.To == to && m.From == from && m.Type == (uint)MessageType.FriendRequestReceivedMessage);
+            return this.requests.RemoveAll(r => r.Key == from && r.Value == to);
         }
 
         private bool AreFriends(Gamer a, Gamer b)

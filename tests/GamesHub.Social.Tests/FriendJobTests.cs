@@ -115,6 +115,14 @@ namespace GamesHub.Social.Tests
                 App.RootFrame.SwitchBackTombstoned();
             });
             await Phone.Until(() => FriendActions(page).Select(b => b.Name).SequenceEqual(Actions[after]) && ((PivotItem)page.FindName("RecentGamesPivotItem")).Visibility == (sharedWithMe ? Visibility.Visible : Visibility.Collapsed), "the page made anew shows " + after);
+
+            // A cancelled request's message goes with it: Little Comet's phone tells of no messages.
+            if (command == "CancelRequest")
+            {
+                await Hub.StartAt<FriendsSummaryPageViewModel>(c => c.NavigateToFriendsSummaryMessages(), other, keepServer: true);
+                FriendsSummaryPage summary = await Hub.Shown<FriendsSummaryPage>();
+                await Phone.Until(() => ((UIElement)summary.FindName("NoMessagesText")).Visibility == Visibility.Visible, other + "'s phone tells of no messages");
+            }
         }
 
         [Fact]
