@@ -144,7 +144,7 @@ namespace GamesHub.Social.Tests
             {
                 Assert.Equal(new object[] { Resource.FriendsSummaryPage_MessagesTitle, Resource.FriendsSummaryPage_FriendsTitle }, ((Pivot)page.FindName("FriendsSummaryPivot")).Items.Cast<PivotItem>().Select(i => i.Header));
 
-                // Each count under its section's title; no no-friends text.
+                // Each count under its section's title.
                 Assert.Equal(
                     new[]
                     {

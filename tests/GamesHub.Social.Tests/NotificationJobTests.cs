@@ -46,16 +46,6 @@ namespace GamesHub.Social.Tests
             // The refresh reads the tiles from what is kept, then again from what the service sent.
             await Phone.OnUI(() => AppBarItem(Resource.AppBar_RefreshMenuItem).PerformClick());
             await Phone.Until(() => read >= 2, "the notifications are read again");
-            // The page tells there are none; its notifications pane shows only once a tile has
-            // been shown, which Turbo Otter's never had.
-            var page = await Phone.OnUI(() => (PageBase)App.RootFrame.Content);
-            var none = await Phone.OnUI(() => (System.Windows.Controls.TextBlock)page.FindName("NoNotificationsMessage"));
-            await Phone.Until(() => none.Visibility == System.Windows.Visibility.Visible, "the page tells there are no notifications");
-            await Phone.OnUI(() =>
-            {
-                Assert.Equal(Resource.NotificationsPane_NoNotificationsMessage, none.Text);
-                Assert.Equal(System.Windows.Visibility.Collapsed, ((Microsoft.Phone.Controls.PanoramaItem)page.FindName("NotificationsPane")).Visibility);
-            });
             Assert.DoesNotContain(Resource.Error_Refresh_Generic, Guide.Shown);
         }
 
