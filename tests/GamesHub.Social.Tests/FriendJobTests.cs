@@ -115,6 +115,14 @@ namespace GamesHub.Social.Tests
                 App.RootFrame.SwitchBackTombstoned();
             });
             await Phone.Until(() => FriendActions(page).Select(b => b.Name).SequenceEqual(Actions[after]) && ((PivotItem)page.FindName("RecentGamesPivotItem")).Visibility == (sharedWithMe ? Visibility.Visible : Visibility.Collapsed), "the page made anew shows " + after);
+
+            // A cancelled request's message goes with it: Little Comet's phone tells of no messages.
+            if (command == "CancelRequest")
+            {
+                await Hub.StartAt<FriendsSummaryPageViewModel>(c => c.NavigateToFriendsSummaryMessages(), other, keepServer: true);
+                FriendsSummaryPage summary = await Hub.Shown<FriendsSummaryPage>();
+                await Phone.Until(() => ((UIElement)summary.FindName("NoMessagesText")).Visibility == Visibility.Visible, other + "'s phone tells of no messages");
+            }
         }
 
         [Fact]
@@ -136,7 +144,7 @@ namespace GamesHub.Social.Tests
             {
                 Assert.Equal(new object[] { Resource.FriendsSummaryPage_MessagesTitle, Resource.FriendsSummaryPage_FriendsTitle }, ((Pivot)page.FindName("FriendsSummaryPivot")).Items.Cast<PivotItem>().Select(i => i.Header));
 
-                // Each count under its section's title; no no-friends text.
+                // Each count under its section's title.
                 Assert.Equal(
                     new[]
                     {
@@ -193,6 +201,12 @@ namespace GamesHub.Social.Tests
                 Assert.NotNull(drift.CurrentGamerGameInfo);
                 Assert.NotNull(drift.FriendGameInfo);
             });
+
+            // A game only GamesHubPlayer played shows his score and none (no "-1") for Coral Queen.
+            YouProfilePage profilePage = await Hub.Shown<YouProfilePage>();
+            string[] rows = await Phone.OnUI(() => Phone.Elements<Button>((DependencyObject)profilePage.FindName("ComparePivotItem")).Select(b => string.Join(" ", Phone.Elements<TextBlock>(b).Select(t => t.Text))).ToArray());
+            Assert.Contains("Sky Foundry 25 ", rows);
+            Assert.DoesNotContain(rows, r => r.Contains("-1"));
 
             var achievements = await Phone.Open<CompareGameAchievementsPageViewModel>(c => compare.NavigateToCompareAchievementsPage.Execute(drift.GameInfo));
             await Hub.Loaded(achievements);
