@@ -40,6 +40,7 @@ namespace XBoxVideo.Views
             { Constants.SearchClassID, "XBoxVideo.WP.Views.SearchResultsPage" },
             { Constants.CollectionSearchClassID, "XBoxVideo.WP.Views.SearchResultsPage" },
             { Constants.SetsClassID, "XBoxVideo.WP.Views.StoreSetPage" },
+            { Constants.StoreRecommendedClassID, "XBoxVideo.WP.Views.StoreRecommendedPage" },
         };
 
         private static BasePage current;

@@ -34,6 +34,16 @@ namespace XBoxVideo.Store.Tests
             Assert.Equal(new[] { "movie store", "Iron Meadow", "Signal Lost", "The Long Harbour" }, OnUI(() => Texts(pano.Items[2])));
             Assert.Equal(new[] { "Iron Meadow", "Family night" }, OnUI(() => Texts(pano.Items[3])));
             Assert.Equal(4, OnUI(() => Shown(pano.Items[4]).Count));
+
+            // See all, signed out: the popular titles under their heading; one opens its details.
+            BasePage all = Open(() => TapVideo((FrameworkElement)pano.Items[4], Main.GetStringResource("WP8_VIDEO_SeeAllText")));
+            Assert.IsType<StoreRecommendedPage>(all.View);
+            Wait(() => OnUI(() => Shown(all.View).Count) == 9);
+            Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_PopularMoviesText"), "Paper Kites", "Starfall Academy", "A Quiet Orbit", "Harbour Patrol", "The Long Harbour", "Harbour Lights (Short)", "Signal Lost", "Kitchen Rivals", "Iron Meadow" }, OnUI(() => Texts(all.View)));
+            var list = OnUI(() => Find<LongListSelector>(all.View).Single());
+            BasePage details = Open(() => list.SelectedItem = list.Items.Cast<Video>().First(v => v.Name == "Signal Lost"));
+            Assert.IsType<MovieDetailsPage>(details.View);
+            Wait(() => OnUI(() => Texts(details.View).Contains("Signal Lost")));
         }
 
         [Fact]

@@ -129,6 +129,13 @@ namespace XBoxVideo.Store.Tests
                 Assert.Equal(1, again.SelectedSeason.SeasonNumber);
                 Assert.Equal(4, again.SelectedSeason.Episodes.Count);
 
+                // A store set comes back under its name.
+                HomePage spotlight = BackHome();
+                BasePage set = Tombstone(Open(() => TapVideo(spotlight, "Family night")).Service, out kept);
+                Assert.IsType<StoreSetPage>(set.View);
+                Wait(() => OnUI(() => Shown(set.View).Count) == 3);
+                Assert.Equal("Family night", OnUI(() => Texts(set.View).First()));
+
                 // A signed-in viewer's collection search for an owned title (the free short) comes back with its results.
                 StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
                 Main.LoginCommand.Execute(null);
@@ -166,9 +173,11 @@ namespace XBoxVideo.Store.Tests
                 Tombstone(new EpisodeDetailsRequest(string.Format(ServiceRequestIds.EpisodeDetailsRequest, "e74a7a3f-4545-5354-a160-7e16b1985232"), null) { MediaId = "e74a7a3f-4545-5354-a160-7e16b1985232" }, out kept);
                 Run((EpisodeDetailsRequest)kept);
                 Wait(() => ((EpisodeDetailsViewModel)kept.Result).EpisodeName != null && loads == 6 && !Main.IsAppBusy);
-                Tombstone(new StoreRecommendedRequest(string.Format(ServiceRequestIds.RecommendedRequest, 20), 20), out kept);
-                Run((StoreRecommendedRequest)kept);
-                Wait(() => ((StoreRecommendedViewModel)kept.Result).Recommendations.Collection.Count > 0 && loads == 8 && !Main.IsAppBusy);
+                HomePage signedIn = BackHome();
+                BasePage recommended = Tombstone(Open(() => TapVideo(signedIn, Main.GetStringResource("WP8_VIDEO_SeeAllText"))).Service, out kept);
+                Assert.IsType<StoreRecommendedPage>(recommended.View);
+                Wait(() => OnUI(() => Shown(recommended.View).Count) > 0 && loads == 8 && !Main.IsAppBusy);
+                Assert.Equal(Main.GetStringResource("WP8_VIDEO_StoreRecommendedText"), OnUI(() => Texts(recommended.View).First()));
                 PurchaseHistoryHelper.DownloadCompleted -= loaded;
             }
             finally

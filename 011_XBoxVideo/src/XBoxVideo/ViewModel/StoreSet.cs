@@ -64,6 +64,7 @@ namespace XBoxVideo.ViewModel
             // Copies the set name into the result so the details page has a title before its data
             // loads.
             request.Result.DisplayName = Name;
+            request.Title = Name;
 
             // Navigation runs after the request is updated so the page opens on this set.
             MainViewModel.Instance.Navigate(ServiceRequestIds.MovieStoreSetsDetailsRequest);

@@ -69,7 +69,7 @@ namespace XBoxVideo.ViewModel
                 // address can be built.
                 SetId = stateInfo["SetId"];
 
-                Result = new VideoCollection { Id = Id, ClassID = "StoreViewModel_Sets" };
+                Result = new VideoCollection { Id = Id, ClassID = "StoreViewModel_Sets", DisplayName = Title };
             }
         }
 
