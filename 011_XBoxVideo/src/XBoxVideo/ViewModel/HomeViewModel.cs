@@ -624,6 +624,9 @@ namespace XBoxVideo.ViewModel
             {
                 (recommendedRequest.Result as StoreRecommendedViewModel).DisplayName = MainViewModel.Instance.GetStringResource("WP8_VIDEO_PopularMoviesText");
             }
+            // A kept list may be another account's (or the signed-out one's): fetched again, as home's is.
+            recommendedRequest.ClearResult = MainViewModel.Instance.IsInternetAvailable;
+            recommendedRequest.Execute();
             
             MainViewModel.Instance.Navigate((string.Format(ServiceRequestIds.RecommendedRequest, 20)));
         }

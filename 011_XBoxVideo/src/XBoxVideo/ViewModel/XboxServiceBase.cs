@@ -55,6 +55,12 @@ namespace XBoxVideo.ViewModel
                 }
             }
 
+            if (IsEdsRequest && !main.IsAuthenticated)
+            {
+                // A request kept from a signed-in visit no longer sends that account's token.
+                Headers.Remove("Authorization");
+            }
+
             if ((IsEdsRequest && main.IsAuthenticated) || IsAuthorizationHeaderRequired)
             {
                 var token = main.AuthenticatedUser == null ? null : main.AuthenticatedUser.XSTSToken_MMP;
