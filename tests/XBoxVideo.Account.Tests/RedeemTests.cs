@@ -1,7 +1,10 @@
 namespace XBoxVideo.Account.Tests
 {
+    using System;
+    using System.Windows;
     using System.Windows.Controls;
     using DaldaVan.ViewModel;
+    using Microsoft.Phone.Tasks;
     using XBoxVideo.WP.Views;
     using Xunit;
     using static XBoxVideo.Tests.VideoApp;
@@ -22,6 +25,14 @@ namespace XBoxVideo.Account.Tests
             Assert.Equal(Main.GetStringResource("WP8_VIDEO_UnexpectedErrorMessageText"), TextOf(page, "ErrorTextBlock"));
             Assert.Equal("Paper Kites", TextOf(page, "OfferNameTextBlock"));
             Assert.False(((RedeemCodeViewModel)page.DataContext).ShowRedeemSuccessGrid);
+
+            // No success part; the terms link opens the gift card terms for the region.
+            var success = (FrameworkElement)page.FindName("RedeemSuccessPanel");
+            Assert.Equal(Visibility.Collapsed, OnUI(() => success.Visibility));
+            Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_RedeemSuccessMessage"), Main.GetStringResource("WP8_VIDEO_ViewDetailsText") }, OnUI(() => Texts(success)));
+            Assert.Equal(Main.GetStringResource("WP8_VIDEO_RedeemTermsOfUse"), OnUI(() => ((Button)page.FindName("TermsOfUseButton")).Content));
+            OnUI(() => Tap(page, "TermsOfUseButton"));
+            Assert.Contains(new Uri("http://www.xbox.com/en-US/legal/LiveTOU"), WebBrowserTask.Opened);
         }
 
         [Fact]

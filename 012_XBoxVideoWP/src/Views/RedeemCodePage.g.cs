@@ -13,6 +13,12 @@ namespace XBoxVideo.WP.Views {
         
         internal System.Windows.Controls.TextBlock OfferNameTextBlock;
         
+        internal System.Windows.Controls.Button TermsOfUseButton;
+        
+        internal System.Windows.Controls.StackPanel RedeemSuccessPanel;
+        
+        internal System.Windows.Controls.Button ViewDetailsButton;
+        
         private bool _contentLoaded;
         
         /// <summary>
@@ -29,6 +35,9 @@ namespace XBoxVideo.WP.Views {
             this.RedeemButton = ((System.Windows.Controls.Button)(this.FindName("RedeemButton")));
             this.ErrorTextBlock = ((System.Windows.Controls.TextBlock)(this.FindName("ErrorTextBlock")));
             this.OfferNameTextBlock = ((System.Windows.Controls.TextBlock)(this.FindName("OfferNameTextBlock")));
+            this.TermsOfUseButton = ((System.Windows.Controls.Button)(this.FindName("TermsOfUseButton")));
+            this.RedeemSuccessPanel = ((System.Windows.Controls.StackPanel)(this.FindName("RedeemSuccessPanel")));
+            this.ViewDetailsButton = ((System.Windows.Controls.Button)(this.FindName("ViewDetailsButton")));
         }
     }
 }

@@ -1,4 +1,7 @@
+using System.ComponentModel;
+using System.Windows;
 using BrataLio.BaseUI;
+using DaldaVan.ViewModel;
 
 namespace XBoxVideo.WP.Views
 {
@@ -10,6 +13,21 @@ namespace XBoxVideo.WP.Views
         public RedeemCodePage()
         {
             InitializeComponent();
+            Loaded += RedeemCodePage_Loaded;
+        }
+
+        private void RedeemCodePage_Loaded(object sender, RoutedEventArgs e)
+        {
+            var datacontext = (RedeemCodeViewModel)DataContext;
+            datacontext.PropertyChanged -= Datacontext_PropertyChanged;
+            datacontext.PropertyChanged += Datacontext_PropertyChanged;
+            Datacontext_PropertyChanged(datacontext, null);
+        }
+
+        void Datacontext_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            // The success part shows once a code is redeemed.
+            RedeemSuccessPanel.Visibility = ((RedeemCodeViewModel)sender).ShowRedeemSuccessGrid ? Visibility.Visible : Visibility.Collapsed;
         }
     }
 }
