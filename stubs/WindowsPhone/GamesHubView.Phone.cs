@@ -1,8 +1,8 @@
 // Stands in for the Windows Phone platform's Pivot, Panorama and LongListSelector and for the Windows
 // Phone Toolkit's ContextMenu, MenuItem, HubTileService and page transitions, as GamesHub.View uses
 // them. Pivot and Panorama keep their items, a bindable title, bindable item headers and the selected one (raising
-// SelectionChanged); a context menu raises Opened/Closed as IsOpen changes; hub tile
-// groups are kept frozen or not; a transition raises Completed when begun. Nothing is drawn.
+// SelectionChanged); a context menu raises Opened/Closed as IsOpen changes and opens on a Hold of its owner
+// left unhandled; hub tile groups are kept frozen or not; a transition raises Completed when begun. Nothing is drawn.
 namespace Microsoft.Phone.Controls
 {
     using System;
@@ -229,13 +229,23 @@ namespace Microsoft.Phone.Controls
             element.SetValue(ContextMenuProperty, value);
         }
 
-        /// <summary>The menu takes its owner's DataContext (and follows it), as on the phone.</summary>
+        /// <summary>
+        /// The menu takes its owner's DataContext (and follows it), as on the phone, and opens on a
+        /// Hold of its owner that the owner's earlier handlers left unhandled.
+        /// </summary>
         private static void OnContextMenuChanged(DependencyObject owner, DependencyPropertyChangedEventArgs e)
         {
             ContextMenu menu = e.NewValue as ContextMenu;
             if (menu != null)
             {
                 menu.SetBinding(FrameworkElement.DataContextProperty, new System.Windows.Data.Binding("DataContext") { Source = owner });
+                ((UIElement)owner).Hold += (sender, args) =>
+                {
+                    if (!args.Handled)
+                    {
+                        menu.IsOpen = true;
+                    }
+                };
             }
         }
     }

@@ -93,6 +93,15 @@ namespace System.Windows
                 this.Tap(this, new System.Windows.Input.GestureEventArgs());
             }
         }
+
+        /// <summary>Host side: a finger holds the element (raises Hold).</summary>
+        public void PerformHold()
+        {
+            if (this.Hold != null)
+            {
+                this.Hold(this, new System.Windows.Input.GestureEventArgs());
+            }
+        }
     }
 
     /// <summary>

@@ -4,8 +4,11 @@ namespace XBoxVideo.Account.Tests
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
+    using Microsoft.Phone.Controls;
     using Microsoft.Phone.Shell;
+    using ServiceStandIn;
     using XBoxVideo.ViewModel;
+    using XBoxVideo.ViewModel.BTService;
     using XBoxVideo.ViewModel.Enums;
     using XBoxVideo.WP.Views;
     using Xunit;
@@ -41,12 +44,16 @@ namespace XBoxVideo.Account.Tests
         [Fact]
         public void ActiveDownloads_OpenFromTheHomeMenu_ShowTheWaitingDownload_AndCancelAllEndsIt()
         {
-            // The phone's part: a download of the owned episode, queued until Wi-Fi, is among the app's
-            // stored downloads (the refused licence keeps a details page from starting one here).
+            // The phone's part: downloads of the owned episode, one queued until Wi-Fi and one waiting, are among
+            // the app's stored downloads (the refused licence keeps a details page from starting one here).
             var waiting = new DownloadModel { DownloadProgress = 40 };
             waiting.PopulateBasicDetails(OwnLowWater());
             waiting.Status = DownloadStatus.WaitingForWiFi;
             Main.AppSettings.DownloadItems.Add(waiting);
+            var queued = new DownloadModel();
+            queued.PopulateBasicDetails(OwnLowWater());
+            queued.Status = DownloadStatus.Waiting;
+            Main.AppSettings.DownloadItems.Add(queued);
             var page = Menu(FirstPage(), "downloads");
 
             Assert.IsType<DownloadsPage>(page.View);
@@ -54,14 +61,67 @@ namespace XBoxVideo.Account.Tests
             var list = (FrameworkElement)page.View.FindName("DownloadsLongListSelector");
             var cancelBar = (FrameworkElement)page.View.FindName("CancelDownloadsGrid");
             Wait(() => OnUI(() => Texts(list).Count) > 0);
-            Assert.Equal(new[] { "S1: Ep. 1 - Low Water", "WaitingForWiFi" }, OnUI(() => Texts(list)));
-            Assert.Equal(40, OnUI(() => Find<ProgressBar>(list).Single().Value));
+            Assert.Equal(new[] { "S1: Ep. 1 - Low Water", "WaitingForWiFi", "S1: Ep. 1 - Low Water", "Waiting" }, OnUI(() => Texts(list)));
+            Assert.Equal(40, OnUI(() => Find<ProgressBar>(list).First().Value));
             Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_CancelAllText") }, OnUI(() => Texts(cancelBar)));
+
+            // A long press on the waiting row opens its menu; its one item cancels that download alone.
+            var menu = OnUI(() =>
+            {
+                var row = Find<Grid>(list).Single(g => g.DataContext == queued);
+                row.PerformHold();
+                return ContextMenuService.GetContextMenu(row);
+            });
+            Assert.True(OnUI(() => menu.IsOpen));
+            var cancel = Assert.IsType<MenuItem>(Assert.Single(menu.Items));
+            Assert.Equal(Main.GetStringResource("WP8_VIDEO_CancelDownloadText"), OnUI(() => cancel.Header));
+            OnUI(() => cancel.PerformClick());
+            Wait(() => OnUI(() => Texts(list)).Contains("Cancelled"));
+            Assert.Equal(new[] { "S1: Ep. 1 - Low Water", "WaitingForWiFi", "S1: Ep. 1 - Low Water", "Cancelled" }, OnUI(() => Texts(list)));
+            Assert.DoesNotContain(queued, Main.AppSettings.DownloadItems);
+            Assert.Contains(waiting, Main.AppSettings.DownloadItems);
 
             OnUI(() => Find<Button>(cancelBar).Single().PerformClick());
             Wait(() => OnUI(() => cancelBar.Visibility) == Visibility.Collapsed);
             Assert.Empty(OnUI(() => Texts(list)));
             Assert.DoesNotContain(waiting, Main.AppSettings.DownloadItems);
+
+            // Another account's Cancel all: Harbour Viewer's download runs (paused), he signs out and Fresh Newcomer
+            // signs in, whose downloads page neither lists nor counts it, and whose Cancel all leaves it alone.
+            var service = (BlueBTService)MainViewModel.BackgroundDownload;
+            var running = new DownloadModel();
+            running.PopulateBasicDetails(OwnLowWater());
+            OnUI(() => running.StartDownloadCommand.Execute(null));
+            Wait(() => running.Status == DownloadStatus.Downloading);
+            OnUI(() => running.PauseDownloadCommand.Execute(null));
+            Assert.Equal(DownloadStatus.Paused, running.Status);
+            SignOut();
+            StandInServer.SetKeyboardLogin("newcomer@example.com", "stand-in-pass-2");
+            try
+            {
+                SignIn();
+                Assert.Equal("Fresh Newcomer", Main.AuthenticatedUser.UserName);
+                page = Menu(FirstPage(), "downloads");
+                list = (FrameworkElement)page.View.FindName("DownloadsLongListSelector");
+                cancelBar = (FrameworkElement)page.View.FindName("CancelDownloadsGrid");
+                Assert.Empty(OnUI(() => Texts(list)));
+                Assert.Equal(0, service.ActiveDownloads);
+                OnUI(() => Find<Button>(cancelBar).Single().PerformClick());
+                Wait(() => OnUI(() => cancelBar.Visibility) == Visibility.Collapsed);
+                Assert.Contains(running, Main.AppSettings.DownloadItems);
+            }
+            finally
+            {
+                SignOut();
+                StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
+            }
+
+            // Back as Harbour Viewer, his download is still his; he cancels it.
+            SignIn();
+            Assert.Equal(1, service.ActiveDownloads);
+            OnUI(() => running.CancelDownloadCommand.Execute(null));
+            Wait(() => service.ActiveDownloads == 0);
+            Assert.DoesNotContain(running, Main.AppSettings.DownloadItems);
         }
     }
 }

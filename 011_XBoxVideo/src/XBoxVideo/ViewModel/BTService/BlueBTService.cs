@@ -61,10 +61,7 @@ namespace XBoxVideo.ViewModel.BTService
         {
             get
             {
-                // The group is created once and cached, so signing in as another user afterwards
-                // still uses the first group name, while BTGroupName already reflects the new
-                // user.
-                if (btGroup == null)
+                if (btGroup == null || btGroup.Name != BTGroupName)
                     btGroup = BackgroundTransferGroup.CreateGroup(BTGroupName);
                 return btGroup;
             }
