@@ -47,7 +47,7 @@ namespace XBoxVideo.Account.Tests
             waiting.PopulateBasicDetails(OwnLowWater());
             waiting.Status = DownloadStatus.WaitingForWiFi;
             Main.AppSettings.DownloadItems.Add(waiting);
-            var page = Menu(FirstPage(), "downloads");
+            var page = Menu(FirstPage(), Main.GetStringResource("WP8_VIDEO_DownloadsText"));
 
             Assert.IsType<DownloadsPage>(page.View);
             Assert.IsType<DownloadsCollection>(page.View.DataContext);

@@ -170,7 +170,7 @@ namespace XBoxVideo.Account.Tests
         public void Feedback_FromTheHomeMenu_IsSentAsThreeTelemetryRecordsOfOneSubmission_InTheCategoryShown()
         {
             SignIn();
-            var page = Menu(FirstPage(), "feedback");
+            var page = Menu(FirstPage(), Main.GetStringResource("WP8_VIDEO_ProvideFeedbackText"));
             var picker = (ListPicker)page.View.FindName("CategoryListPicker");
             string shown = OnUI(() => ((KeyValuePair<FeedbackCategory, string>)picker.SelectedItem).Value);
             Assert.Equal(Main.GetStringResource("WP8_VIDEO_SuggestionText"), shown);
@@ -183,9 +183,9 @@ namespace XBoxVideo.Account.Tests
             Assert.Contains("0", OnUI(() => Texts(page.View)));
 
             // The picker left alone: like, the box cleared and a comment typed, submit.
-            OnUI(() => Find<CheckBox>(page.View).First(c => c.Content as string == "like").IsChecked = true);
+            OnUI(() => Find<CheckBox>(page.View).First(c => c.Content as string == Main.GetStringResource("WP8_VIDEO_LikeText")).IsChecked = true);
             OnUI(() => { box.Text = string.Empty; box.PerformTyping("Clear picture"); });
-            OnUI(() => Find<Button>(page.View).First(b => b.Content as string == "submit").PerformClick());
+            OnUI(() => Find<Button>(page.View).First(b => b.Content as string == Main.GetStringResource("WP8_VIDEO_SubmitText")).PerformClick());
             Wait(() => StandInServer.TelemetryEvents().Any(e => e.EndsWith("|Response:Clear picture")));
             string comment = StandInServer.TelemetryEvents().First(e => e.EndsWith("|Response:Clear picture"));
             string submission = comment.Substring(comment.IndexOf("|SurveyResponseId:"), 55);

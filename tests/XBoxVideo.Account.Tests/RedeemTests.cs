@@ -56,7 +56,7 @@ namespace XBoxVideo.Account.Tests
         private static RedeemCodePage Redeem(string code)
         {
             BackHome();
-            var page = (RedeemCodePage)Menu(CurrentPage, "redeem code").View;
+            var page = (RedeemCodePage)Menu(CurrentPage, Main.GetStringResource("WP8_VIDEO_RedeemCodeText")).View;
             OnUI(() => ((TextBox)page.FindName("RedeemCodeTextBox")).Text = code);
             OnUI(() => Tap(page, "RedeemButton"));
             Wait(() => ((RedeemCodeViewModel)page.DataContext).IsRedeemingFailed);

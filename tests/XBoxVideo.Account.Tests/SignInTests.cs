@@ -28,7 +28,7 @@ namespace XBoxVideo.Account.Tests
             string signIn = Main.GetStringResource("WP8_VIDEO_SignInText"), signOut = Main.GetStringResource("WP8_VIDEO_SignOutText");
             var home = (Button)BackHome().FindName("SignInButton");
             Assert.Equal(signIn, OnUI(() => home.Content));
-            BasePage account = Menu(CurrentPage, "settings");
+            BasePage account = Menu(CurrentPage, Main.GetStringResource("WP8_VIDEO_SettingsText"));
             var button = (Button)account.View.FindName("ButtonSignInOut");
             Assert.Equal(signIn, OnUI(() => button.Content));
             OnUI(() => button.PerformClick());

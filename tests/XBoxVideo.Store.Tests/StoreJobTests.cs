@@ -30,8 +30,8 @@ namespace XBoxVideo.Store.Tests
         {
             var pano = (Panorama)BackHome().FindName("MainPano");
 
-            Assert.Equal(new[] { "tv store", "Harbour Patrol", "Kitchen Rivals", "Starfall Academy", "Harbour Patrol" }, OnUI(() => Texts(pano.Items[1])));
-            Assert.Equal(new[] { "movie store", "Iron Meadow", "Signal Lost", "The Long Harbour" }, OnUI(() => Texts(pano.Items[2])));
+            Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_TVStoreHomePageText"), "Harbour Patrol", "Kitchen Rivals", "Starfall Academy", "Harbour Patrol" }, OnUI(() => Texts(pano.Items[1])));
+            Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_MovieStoreHomePageText"), "Iron Meadow", "Signal Lost", "The Long Harbour" }, OnUI(() => Texts(pano.Items[2])));
             Assert.Equal(new[] { "Iron Meadow", "Family night" }, OnUI(() => Texts(pano.Items[3])));
             Assert.Equal(4, OnUI(() => Shown(pano.Items[4]).Count));
         }
