@@ -54,7 +54,7 @@ namespace XBoxVideo.Account.Tests
             queued.PopulateBasicDetails(OwnLowWater());
             queued.Status = DownloadStatus.Waiting;
             Main.AppSettings.DownloadItems.Add(queued);
-            var page = Menu(FirstPage(), "downloads");
+            var page = Menu(FirstPage(), Main.GetStringResource("WP8_VIDEO_DownloadsText"));
 
             Assert.IsType<DownloadsPage>(page.View);
             Assert.IsType<DownloadsCollection>(page.View.DataContext);
