@@ -52,11 +52,17 @@ namespace GamesHub.View
 
         /// <summary>
         /// A page made anew over a view model that has loaded (switched back to after a tombstone)
-        /// gets no change for what it already holds, so it shows it now.
+        /// gets no change for what it already holds, so it shows it now. The list is empty before
+        /// a load too, so the no-achievements text waits for loaded content.
         /// </summary>
         protected override void OnViewmodelBaseActivated()
         {
-            this.ViewModel_PropertyChanged(this.DataContext, new System.ComponentModel.PropertyChangedEventArgs("ContentIsEmpty"));
+            GameAchievementsPageViewModel viewModel = this.DataContext as GameAchievementsPageViewModel;
+            if (viewModel != null && viewModel.CurrentState == ViewModelState.ValidContentState)
+            {
+                this.ViewModel_PropertyChanged(viewModel, new System.ComponentModel.PropertyChangedEventArgs("ContentIsEmpty"));
+            }
+
             this.ViewModel_PropertyChanged(this.DataContext, new System.ComponentModel.PropertyChangedEventArgs("CurrentState"));
         }
 

@@ -38,6 +38,7 @@ namespace GamesHub.Jobs.Tests
             ServiceStandIn.StandInServer.FailNext("/uds-part.xboxlive.com/gamedata.svc/achievements", 100);
             PageBase achievements = await Phone.Open(() => games.NavigateToGameAchievements.Execute(game.GameInfo));
             await Phone.Until(() => ((TextBlock)achievements.FindName("ErrorText")).Visibility == Visibility.Visible, "the page tells of the error");
+            Assert.Equal(Visibility.Collapsed, ((TextBlock)achievements.FindName("NoAchievementsText")).Visibility);
         }
 
         [Fact]

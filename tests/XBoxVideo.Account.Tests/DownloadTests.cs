@@ -92,16 +92,23 @@ namespace XBoxVideo.Account.Tests
             var running = new DownloadModel();
             running.PopulateBasicDetails(OwnLowWater());
             OnUI(() => running.StartDownloadCommand.Execute(null));
-            Wait(() => running.Status == DownloadStatus.Downloading);
-            OnUI(() => running.PauseDownloadCommand.Execute(null));
-            Assert.Equal(DownloadStatus.Paused, running.Status);
+            // Paused on the UI thread as soon as it runs there, before the short file completes.
+            Wait(() => OnUI(() =>
+            {
+                if (running.Status == DownloadStatus.Downloading)
+                {
+                    running.PauseDownloadCommand.Execute(null);
+                }
+
+                return running.Status == DownloadStatus.Paused;
+            }));
             SignOut();
             StandInServer.SetKeyboardLogin("newcomer@example.com", "stand-in-pass-2");
             try
             {
                 SignIn();
                 Assert.Equal("Fresh Newcomer", Main.AuthenticatedUser.UserName);
-                page = Menu(FirstPage(), "downloads");
+                page = Menu(FirstPage(), Main.GetStringResource("WP8_VIDEO_DownloadsText"));
                 list = (FrameworkElement)page.View.FindName("DownloadsLongListSelector");
                 cancelBar = (FrameworkElement)page.View.FindName("CancelDownloadsGrid");
                 Assert.Empty(OnUI(() => Texts(list)));
