@@ -10,7 +10,7 @@ namespace XBoxVideo.Account.Tests
     using static XBoxVideo.Tests.VideoApp;
 
     /// <summary>
-    /// Redeem codes, from the home page's menu "redeem code" through RedeemCodePage's text box and
+    /// Redeem codes, from the home page's menu "Redeem code" through RedeemCodePage's text box and
     /// button, the token check and the billing stand-in (which answers unpaid).
     /// </summary>
     [Collection("app")]
