@@ -30,15 +30,21 @@ namespace GamesHub.Shell.Tests
         {
             await Phone.Install("SignedOut");
             var tokens = new TokenManager();
-            Assert.Equal(XboxAccountStatus.SignedOut, tokens.AccountStatus);
 
-            Phone.SetSignInState("0x800704CF");
-            Assert.Equal(XboxAccountStatus.SignedOut, tokens.AccountStatus);
+            // On the UI thread, where the app reads the status too, so no read of the app's
+            // stores an older status between these steps.
+            await Phone.OnUI(() =>
+            {
+                Assert.Equal(XboxAccountStatus.SignedOut, tokens.AccountStatus);
 
-            Phone.SetSignInState("SignedIn");
-            Assert.Equal(XboxAccountStatus.Active, tokens.AccountStatus);
-            Phone.SetSignInState("0x800704CF");
-            Assert.Equal(XboxAccountStatus.Active, tokens.AccountStatus);
+                Phone.SetSignInState("0x800704CF");
+                Assert.Equal(XboxAccountStatus.SignedOut, tokens.AccountStatus);
+
+                Phone.SetSignInState("SignedIn");
+                Assert.Equal(XboxAccountStatus.Active, tokens.AccountStatus);
+                Phone.SetSignInState("0x800704CF");
+                Assert.Equal(XboxAccountStatus.Active, tokens.AccountStatus);
+            });
         }
 
         [Fact]
