@@ -46,6 +46,7 @@ namespace XBoxVideo.Account.Tests
             var player = ((PlayerPage)page.View).Player;
             Wait(() => player.PlayerState == PlayerState.Started);
             Assert.Equal(file, player.Source.LocalPath);
+            Assert.False(OnUI(() => ((Button)page.View.FindName("InfoButton")).IsEnabled));
 
             // Playing put the video in the phone's video hub, now playing.
             MediaHistoryItem played = null;
@@ -115,6 +116,7 @@ namespace XBoxVideo.Account.Tests
                 var player = OnUI(() => page.Player);
                 Wait(() => player.PlayerState == PlayerState.Failed && PurchaseHistoryHelper.IsDownloadCompleted == signedIn);
                 Assert.True(((LicenseAcquirerMDS)player.LicenseAcquirer).WasRequested);
+                Assert.True(OnUI(() => ((Button)page.FindName("InfoButton")).IsEnabled));
                 Assert.Equal(signedIn, Main.IsAuthenticated);
                 Assert.Single(OnUI(() => MessageBox.Shown.ToList()), failed);
 

@@ -38,6 +38,12 @@ namespace XBoxVideo.Account.Tests
             Wait(() => OnUI(() => Texts(page.FindName("RentButton"))).Contains("$4.99"));
             Assert.Equal(new[] { "BUY SD", "$14.99" }, OnUI(() => Texts(page.FindName("BuyButton"))));
             Wait(() => OnUI(() => ((Button)page.FindName("BuyButton")).Visibility == Visibility.Visible && ((Button)page.FindName("RentButton")).Visibility == Visibility.Visible));
+            if (action == PurchaseAction.Buy)
+            {
+                // Sold in SD and HD: the page's switch offers the HD buy at its price, and that is bought.
+                OnUI(() => Tap(page, "ToggleQuality"));
+                Assert.Equal(new[] { "BUY HD", "$19.99" }, OnUI(() => Texts(page.FindName("BuyButton"))));
+            }
 
             ShowsMessage(Main.GetStringResource("WP8_VIDEO_ErrorMessage_C101A002"), () =>
             {
@@ -78,8 +84,9 @@ namespace XBoxVideo.Account.Tests
             var buy = (Button)page.View.FindName("BuyButton");
             var rent = (Button)page.View.FindName("RentButton");
 
-            // Free and not owned: buy (which orders it) is offered, rent is not.
+            // Free and not owned: buy (which orders it) is offered, rent is not, nor the quality switch (SD alone).
             Wait(() => OnUI(() => buy.Visibility == Visibility.Visible && rent.Visibility == Visibility.Collapsed));
+            Assert.Equal(Visibility.Collapsed, OnUI(() => ((UIElement)page.View.FindName("ToggleQuality")).Visibility));
             OnUI(() => Tap(page.View, "BuyButton"));
 
             Wait(() => details.IsPurchased && !Main.IsOverlayOpen);

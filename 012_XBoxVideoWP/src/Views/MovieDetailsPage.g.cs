@@ -11,6 +11,8 @@ namespace XBoxVideo.WP.Views {
         
         internal System.Windows.Controls.ScrollViewer DetailsScrollViewer;
         
+        internal System.Windows.Controls.Primitives.ToggleButton ToggleQuality;
+        
         internal System.Windows.Controls.Button BuyButton;
         
         internal System.Windows.Controls.Button RentButton;
@@ -42,6 +44,7 @@ namespace XBoxVideo.WP.Views {
             this.appBar = ((Microsoft.Phone.Shell.ApplicationBar)(this.FindName("appBar")));
             this.MainPivot = ((Microsoft.Phone.Controls.Pivot)(this.FindName("MainPivot")));
             this.DetailsScrollViewer = ((System.Windows.Controls.ScrollViewer)(this.FindName("DetailsScrollViewer")));
+            this.ToggleQuality = ((System.Windows.Controls.Primitives.ToggleButton)(this.FindName("ToggleQuality")));
             this.BuyButton = ((System.Windows.Controls.Button)(this.FindName("BuyButton")));
             this.RentButton = ((System.Windows.Controls.Button)(this.FindName("RentButton")));
             this.ReviewsPivotItem = ((Microsoft.Phone.Controls.PivotItem)(this.FindName("ReviewsPivotItem")));

@@ -264,6 +264,7 @@ namespace XBoxVideo.WP.Views
         /// Buy and rent are offered as the view model's PriceVisibility means (not owned, not free,
         /// with offers); a free title not owned keeps buy, which orders it. Followed when the
         /// details come (the result's whole change) and when the purchase state is refreshed.
+        /// The quality switch is offered when both formats are (IsBothFormatAvailable).
         /// </summary>
         /// <param name="sender">the view model</param>
         /// <param name="e">the property changed, empty for all</param>
@@ -273,6 +274,7 @@ namespace XBoxVideo.WP.Views
             {
                 RentButton.Visibility = dataContext.PriceVisibility ? Visibility.Visible : Visibility.Collapsed;
                 BuyButton.Visibility = dataContext.PriceVisibility || (!dataContext.IsPurchased && dataContext.OfferInstanceDetails.IsFree) ? Visibility.Visible : Visibility.Collapsed;
+                ToggleQuality.Visibility = dataContext.IsBothFormatAvailable ? Visibility.Visible : Visibility.Collapsed;
             }
         }
 

@@ -7,6 +7,8 @@ namespace XBoxVideo.WP.Views {
         
         internal System.Windows.Controls.Grid RootGrid;
         
+        internal System.Windows.Controls.Button InfoButton;
+        
         internal System.Windows.Controls.Grid MoreGrid;
         
         internal System.Windows.Controls.StackPanel MorePanel;
@@ -34,6 +36,7 @@ namespace XBoxVideo.WP.Views {
             _contentLoaded = true;
             System.Windows.Application.LoadComponent(this, new System.Uri("/XBoxVideo.WP;component/Views/PlayerPage.xaml", System.UriKind.Relative));
             this.RootGrid = ((System.Windows.Controls.Grid)(this.FindName("RootGrid")));
+            this.InfoButton = ((System.Windows.Controls.Button)(this.FindName("InfoButton")));
             this.MoreGrid = ((System.Windows.Controls.Grid)(this.FindName("MoreGrid")));
             this.MorePanel = ((System.Windows.Controls.StackPanel)(this.FindName("MorePanel")));
             this.SubtitlePanel = ((System.Windows.Controls.StackPanel)(this.FindName("SubtitlePanel")));

@@ -696,6 +696,7 @@ namespace XBoxVideo.WP.Views
             player.CurrentStateChanged += Player_CurrentStateChanged;
             player.PlayerStateChanged += Player_PlayerStateChanged;
             player.IsInfoButtonEnable = !video.IsLocalVideo;
+            InfoButton.IsEnabled = player.IsInfoButtonEnable;
             player.PositionChanged +=  Player_PositionChanged;
 
             // Index 0 places the player beneath the overlay panels declared later in RootGrid.
