@@ -80,6 +80,7 @@ namespace XBoxVideo.Account.Tests
 
             // Free and not owned: buy (which orders it) is offered, rent is not.
             Wait(() => OnUI(() => buy.Visibility == Visibility.Visible && rent.Visibility == Visibility.Collapsed));
+            Assert.Equal(Visibility.Collapsed, OnUI(() => ((FrameworkElement)((FrameworkElement)page.View.FindName("ReviewsControl")).FindName("TomatoMeterPanel")).Visibility));
             OnUI(() => Tap(page.View, "BuyButton"));
 
             Wait(() => details.IsPurchased && !Main.IsOverlayOpen);

@@ -126,10 +126,14 @@ namespace XBoxVideo.Store.Tests
             Wait(() => OnUI(() => Texts(page.View.FindName("MovieCastControl"))).Contains("Ines Hale"));
             Assert.Equal(new[] { "The Long Harbour", "BUY SD", "$12.99", "RENT SD", "$3.99", "A ferry captain keeps a small harbour town together through one hard winter.", "1h 52m", "Drama", "PG-13", "Northlight Pictures", "2013" }, OnUI(() => Texts(page.View.FindName("DetailsScrollViewer")).Take(11)));
             Wait(() => OnUI(() => ((Button)page.View.FindName("RentButton")).Visibility) == Visibility.Visible);
-            Assert.Equal(new[] { "Lena Orr", "Coast Weekly", "Fresh", "Quietly gripping from start to finish.", "Paul Venn", "The Evening Ledger", "Fresh", "A warm, salty drama." }, OnUI(() => Texts(page.View.FindName("ReviewsControl"))));
+            OnUI(() => ((Pivot)page.View.FindName("MainPivot")).SelectedItem = page.View.FindName("ReviewsPivotItem"));
+            Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_TomatoMeterText"), "88% Approved", "(142 Reviews)", "Rotten Tomatoes", "Lena Orr", "Coast Weekly", "Fresh", "Quietly gripping from start to finish.", "Paul Venn", "The Evening Ledger", "Fresh", "A warm, salty drama." }, OnUI(() => Texts(page.View.FindName("ReviewsControl"))));
             // A review's publication opens its page.
             OnUI(() => TapVideo((FrameworkElement)page.View.FindName("ReviewsControl"), "Coast Weekly"));
             Assert.Contains(new System.Uri("http://reviews.example.invalid/Coast%20Weekly"), Windows.System.Launcher.LaunchedUris);
+            Assert.Equal(Visibility.Visible, OnUI(() => ((FrameworkElement)((FrameworkElement)page.View.FindName("ReviewsControl")).FindName("TomatoMeterPanel")).Visibility));
+            OnUI(() => TapVideo((FrameworkElement)page.View.FindName("ReviewsControl"), "Rotten Tomatoes"));
+            Assert.Contains(new System.Uri("http://www.rottentomatoes.com/search/?search=The%20Long%20Harbour"), Windows.System.Launcher.LaunchedUris);
             Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_DirectorText"), "Mara Lind", Main.GetStringResource("WP8_VIDEO_CastText"), "Ines Hale", "Owen Brask" }, OnUI(() => Texts(page.View.FindName("MovieCastControl"))));
 
             OnUI(() => ((Pivot)page.View.FindName("MainPivot")).SelectedItem = page.View.FindName("RelatedVideosPivotItem"));

@@ -262,7 +262,8 @@ namespace XBoxVideo.WP.Views
 
         /// <summary>
         /// Buy and rent are offered as the view model's PriceVisibility means (not owned, not free,
-        /// with offers); a free title not owned keeps buy, which orders it. Followed when the
+        /// with offers); a free title not owned keeps buy, which orders it. The critics' score shows
+        /// only when the view model kept a review source (one with a score). Followed when the
         /// details come (the result's whole change) and when the purchase state is refreshed.
         /// </summary>
         /// <param name="sender">the view model</param>
@@ -273,6 +274,7 @@ namespace XBoxVideo.WP.Views
             {
                 RentButton.Visibility = dataContext.PriceVisibility ? Visibility.Visible : Visibility.Collapsed;
                 BuyButton.Visibility = dataContext.PriceVisibility || (!dataContext.IsPurchased && dataContext.OfferInstanceDetails.IsFree) ? Visibility.Visible : Visibility.Collapsed;
+                ReviewsControl.TomatoMeterPanel.Visibility = string.IsNullOrEmpty(dataContext.ReviewSourceName) ? Visibility.Collapsed : Visibility.Visible;
             }
         }
 

@@ -199,6 +199,28 @@ namespace XBoxVideo.ViewModel
         public string ReviewScoreCount { get; set; }
 
         /// <summary>
+        /// Gets the review score as the app words it, e.g. "88% Approved".
+        /// </summary>
+        public string ReviewScoreText
+        {
+            get
+            {
+                return string.Format(MainViewModel.Instance.GetStringResource("WP8_VIDEO_ReviewScoreText_Percentage"), ReviewScore);
+            }
+        }
+
+        /// <summary>
+        /// Gets the count of reviews behind the score as the app words it, e.g. "(142 Reviews)".
+        /// </summary>
+        public string ReviewScoreCountText
+        {
+            get
+            {
+                return string.Format(MainViewModel.Instance.GetStringResource("WP8_VIDEO_ReviewsText_Count"), ReviewScoreCount);
+            }
+        }
+
+        /// <summary>
         /// Gets or sets the name of the review source.
         /// </summary>
         /// <value>

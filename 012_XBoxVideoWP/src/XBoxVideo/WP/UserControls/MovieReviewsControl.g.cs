@@ -7,6 +7,8 @@ namespace XBoxVideo.WP.UserControls {
         
         internal System.Windows.Controls.ScrollViewer ReviewScrollViewer;
         
+        internal System.Windows.Controls.StackPanel TomatoMeterPanel;
+        
         private bool _contentLoaded;
         
         /// <summary>
@@ -20,6 +22,7 @@ namespace XBoxVideo.WP.UserControls {
             _contentLoaded = true;
             System.Windows.Application.LoadComponent(this, new System.Uri("/XBoxVideo.WP;component/XBoxVideo/WP/UserControls/MovieReviewsControl.xaml", System.UriKind.Relative));
             this.ReviewScrollViewer = ((System.Windows.Controls.ScrollViewer)(this.FindName("ReviewScrollViewer")));
+            this.TomatoMeterPanel = ((System.Windows.Controls.StackPanel)(this.FindName("TomatoMeterPanel")));
         }
     }
 }
