@@ -84,9 +84,10 @@ namespace XBoxVideo.Account.Tests
             var buy = (Button)page.View.FindName("BuyButton");
             var rent = (Button)page.View.FindName("RentButton");
 
-            // Free and not owned: buy (which orders it) is offered, rent is not, nor the quality switch (SD alone).
+            // Free and not owned: buy (which orders it) is offered, rent is not, nor the quality switch (SD alone) or a critics' score (none).
             Wait(() => OnUI(() => buy.Visibility == Visibility.Visible && rent.Visibility == Visibility.Collapsed));
             Assert.Equal(Visibility.Collapsed, OnUI(() => ((UIElement)page.View.FindName("ToggleQuality")).Visibility));
+            Assert.Equal(Visibility.Collapsed, OnUI(() => ((FrameworkElement)((FrameworkElement)page.View.FindName("ReviewsControl")).FindName("TomatoMeterPanel")).Visibility));
             OnUI(() => Tap(page.View, "BuyButton"));
 
             Wait(() => details.IsPurchased && !Main.IsOverlayOpen);
