@@ -86,6 +86,7 @@ namespace XBoxVideo.Account.Tests
 
             // Owned: neither buy nor rent is offered any more.
             Wait(() => OnUI(() => buy.Visibility == Visibility.Collapsed && rent.Visibility == Visibility.Collapsed));
+            PinAndUnpin(page);
             var collection = ((Panorama)BackHome().FindName("MainPano")).Items[0];
             Wait(() => OnUI(() => Shown(collection)).Contains("Harbour Lights (Short)"));
         }

@@ -126,7 +126,7 @@ namespace XBoxVideo.WP.Helpers
             if (pinButton != null)
             {
                 pinButton.IconUri = new Uri(dataContext.IsPinnedToTile ? "/Assets/AppBar/unpin.png" : "/Assets/AppBar/pin.png", UriKind.Relative);
-                pinButton.Text = dataContext.IsPinnedToTile ? "unpin" : MainViewModel.Instance.GetStringResource("WP8_VIDEO_PinText");
+                pinButton.Text = MainViewModel.Instance.GetStringResource(dataContext.IsPinnedToTile ? "WP8_VIDEO_UnpinText" : "WP8_VIDEO_PinText");
             }
         }
 

@@ -126,6 +126,25 @@ namespace XBoxVideo.ViewModel
             }
         }
 
+        /// <summary>
+        /// A pinned movie or episode shows the medium front and back its details page composed
+        /// into isolated storage, under the same title as a pinned series.
+        /// </summary>
+        public override CustomTileData PinTileData
+        {
+            get
+            {
+                string title = MainViewModel.Instance.GetStringResource("WP8_VIDEO_VideoText");
+                return new CustomTileData
+                {
+                    BackgroundImage = new Uri("isostore:" + string.Format(Constants.MediumTileBackgroundFileName, Id)),
+                    BackBackgroundImage = new Uri("isostore:" + string.Format(Constants.MediumTileBackBackgroundFileName, Id)),
+                    Title = title,
+                    BackTitle = title,
+                };
+            }
+        }
+
         public override void LoadIsoImages()
         {
             Image.LoadIsoImageAsync();
