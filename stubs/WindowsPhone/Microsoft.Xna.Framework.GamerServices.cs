@@ -1,7 +1,8 @@
 // Stands in for the Windows Phone platform's XNA Microsoft.Xna.Framework.GamerServices.Guide message
 // box: it prints the caption, text and buttons, and answers with the button index named by the
 // environment variable WP_MESSAGEBOX_ANSWER (default: the focused button), or by Guide.Answer
-// when a host sets it (a negative answer is a dismissal with the back key). The same setting
+// when a host sets it (a negative answer is a dismissal with the back key). As a tap on the phone,
+// the answer comes after the UI thread's current step, its callback on a pool thread. The same setting
 // answers the platform's other message boxes (WindowsPhone.MessageBoxAnswer).
 namespace Microsoft.Xna.Framework.GamerServices
 {
@@ -66,7 +67,7 @@ namespace Microsoft.Xna.Framework.GamerServices
             int answer = Answer ?? WindowsPhone.MessageBoxAnswer.Button(focusButton);
             int? result = answer >= 0 && answer < buttonList.Count ? answer : null;
             MessageBoxResult asyncResult = new MessageBoxResult(state, result);
-            Task.Run(() =>
+            System.Windows.Deployment.Current.Dispatcher.BeginInvoke(() => Task.Run(() =>
             {
                 lock (Gate)
                 {
@@ -78,7 +79,7 @@ namespace Microsoft.Xna.Framework.GamerServices
                 {
                     callback(asyncResult);
                 }
-            });
+            }));
 
             return asyncResult;
         }
