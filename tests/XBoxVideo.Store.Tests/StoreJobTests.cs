@@ -35,7 +35,42 @@ namespace XBoxVideo.Store.Tests
             Assert.Equal(new[] { "Iron Meadow", "Family night" }, OnUI(() => Texts(pano.Items[3])));
             Assert.Equal(4, OnUI(() => Shown(pano.Items[4]).Count));
 
+            // See all, for the viewer who owns the free short: his list, without it; then for Fresh Newcomer, signed in after
+            // him, her own nine (the kept list is fetched again, with her token); then signed out, as below.
+            StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
+            Main.LoginCommand.Execute(null);
+            Wait(() => Main.IsAuthenticated && PurchaseHistoryHelper.IsDownloadCompleted);
+            try
+            {
+                OrderFree(new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, "59d9a4f0-480e-509d-adc3-165b867853cb"), null) { VideoId = "59d9a4f0-480e-509d-adc3-165b867853cb" });
+                HomePage home = BackHome();
+                BasePage viewer = Open(() => TapVideo(home, Main.GetStringResource("WP8_VIDEO_SeeAllText")));
+                Wait(() => OnUI(() => Shown(viewer.View).Count > 0 && !Shown(viewer.View).Contains("Harbour Lights (Short)")));
+                Main.LoginCommand.Execute(null);
+                Wait(() => !Main.IsAuthenticated);
+                StandInServer.SetKeyboardLogin("newcomer@example.com", "stand-in-pass-2");
+                Main.LoginCommand.Execute(null);
+                Wait(() => Main.IsAuthenticated && PurchaseHistoryHelper.IsDownloadCompleted);
+                Assert.Equal("Fresh Newcomer", Main.AuthenticatedUser.UserName);
+                home = BackHome();
+                BasePage newcomer = Open(() => TapVideo(home, Main.GetStringResource("WP8_VIDEO_SeeAllText")));
+                Wait(() => OnUI(() => Shown(newcomer.View).Count) == 9);
+                Assert.Equal(Main.GetStringResource("WP8_VIDEO_StoreRecommendedText"), OnUI(() => Texts(newcomer.View).First()));
+            }
+            finally
+            {
+                Wait(() => !Main.IsSigningIn);
+                if (Main.IsAuthenticated)
+                {
+                    Main.LoginCommand.Execute(null);
+                    Wait(() => !Main.IsAuthenticated);
+                }
+
+                StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
+            }
+
             // See all, signed out: the popular titles under their heading; one opens its details.
+            pano = (Panorama)BackHome().FindName("MainPano");
             BasePage all = Open(() => TapVideo((FrameworkElement)pano.Items[4], Main.GetStringResource("WP8_VIDEO_SeeAllText")));
             Assert.IsType<StoreRecommendedPage>(all.View);
             Wait(() => OnUI(() => Shown(all.View).Count) == 9);
@@ -99,7 +134,7 @@ namespace XBoxVideo.Store.Tests
         }
 
         [Fact]
-        public void StoreSet_FromTheHomeSpotlight_ShowsTheSetsVideos()
+        public void StoreSets_FromTheHomeSpotlightThenTheMovieStore_EachShowTheirOwnVideos()
         {
             HomePage home = BackHome();
             BasePage page = Open(() => TapVideo(home, "Family night"));
@@ -107,6 +142,16 @@ namespace XBoxVideo.Store.Tests
             Assert.IsType<StoreSetPage>(page.View);
             Wait(() => OnUI(() => Shown(page.View).Count) == 3);
             Assert.Equal(new[] { "Family night", "Harbour Lights (Short)", "Paper Kites", "Starfall Academy" }, OnUI(() => Texts(page.View).OrderBy(n => n)));
+
+            // Then the set the movie store features, from its Featured pivot: its own videos.
+            home = BackHome();
+            var store = (MovieStorePage)Open(() => Tap(home, "MovieStoreButton")).View;
+            OnUI(() => ((Pivot)store.FindName("MovieStorePivot")).SelectedItem = store.FindName("FeaturedPivotItem"));
+            var featured = (LongListSelector)((VideoListingControl)store.FindName("FeaturedVideoListingControl")).Content;
+            Wait(() => OnUI(() => featured.Items.Cast<Video>().Any(v => v.Name == "Space stories")));
+            BasePage space = Open(() => featured.SelectedItem = featured.Items.Cast<Video>().First(v => v.Name == "Space stories"));
+            Assert.IsType<StoreSetPage>(space.View);
+            Wait(() => OnUI(() => Texts(space.View).OrderBy(n => n).SequenceEqual(new[] { "A Quiet Orbit", "Signal Lost", "Space stories", "Starfall Academy" })));
         }
 
         [Fact]

@@ -65,6 +65,8 @@ namespace XBoxVideo.ViewModel
             // loads.
             request.Result.DisplayName = Name;
             request.Title = Name;
+            // Fetched again, since the page runs only a request that has not loaded, and a reused one has loaded the previous set.
+            request.Execute(true);
 
             // Navigation runs after the request is updated so the page opens on this set.
             MainViewModel.Instance.Navigate(ServiceRequestIds.MovieStoreSetsDetailsRequest);

@@ -36,7 +36,7 @@ namespace XBoxVideo.ViewModel
 
         /// <summary>
         /// Before each send, adds the headers the flags call for that are not there yet; headers
-        /// already set are kept.
+        /// already set are kept, but for an EDS request's token, which is the signed-in account's.
         /// </summary>
         protected override void PrepareRequestHeaders()
         {
@@ -55,9 +55,9 @@ namespace XBoxVideo.ViewModel
                 }
             }
 
-            if (IsEdsRequest && !main.IsAuthenticated)
+            if (IsEdsRequest)
             {
-                // A request kept from a signed-in visit no longer sends that account's token.
+                // A kept request's token is dropped; the one of the account signed in now (none signed out) is added below.
                 Headers.Remove("Authorization");
             }
 
