@@ -398,10 +398,11 @@ namespace XBoxVideo.ViewModel.BTService
                 }
                 if (localFolder != null)
                 {
-                    // Every lookup goes through an <ownerId> subfolder, and the GetFolderAsync and
-                    // GetFileAsync calls throw rather than return null when the folder or file is
-                    // missing; the catch below absorbs that, so a missing file is not reported.
-                    var userIdLocalFolder = await localFolder.GetFolderAsync(item.OwnerId);
+                    // An unfinished phone download sits in the local folder itself, any other file in
+                    // an <ownerId> subfolder. GetFolderAsync and GetFileAsync throw rather than return
+                    // null when the folder or file is missing; the catch below absorbs that, so a
+                    // missing file is not reported.
+                    var userIdLocalFolder = item.DownloadLocation == DownloadLocation.PhoneStorage && item.Status != DownloadStatus.Downloaded ? localFolder : await localFolder.GetFolderAsync(item.OwnerId);
                     if (userIdLocalFolder != null)
                     {
                         var yourFile = await userIdLocalFolder.GetFileAsync(item.Id);
