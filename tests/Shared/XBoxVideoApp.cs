@@ -249,6 +249,27 @@ namespace XBoxVideo.Tests
             return Open(() => ((App)Application.Current).RootFrame.Navigate(new Uri("/BasePage.xaml" + query, UriKind.Relative)));
         }
 
+        /// <summary>Signs in (when signed out) through the app's sign-in helper with the configured account (data/accounts.json KeyboardLogin) and waits for the purchase history the sign-in loads.</summary>
+        public static void SignIn()
+        {
+            if (!Main.IsAuthenticated)
+            {
+                Main.LoginCommand.Execute(null);
+                Wait(() => Main.IsAuthenticated && !Main.IsSigningIn && PurchaseHistoryHelper.IsDownloadCompleted);
+            }
+        }
+
+        /// <summary>Waits for a running sign-in to end, then signs out (when signed in).</summary>
+        public static void SignOut()
+        {
+            Wait(() => !Main.IsSigningIn);
+            if (Main.IsAuthenticated)
+            {
+                Main.LoginCommand.Execute(null);
+                Wait(() => !Main.IsAuthenticated);
+            }
+        }
+
         /// <summary>Orders a free offer as the details page does (its end is the page's UIHelper.FreeVideoOrdered) and waits until the service has taken it and the overlay is closed.</summary>
         public static void OrderFree(string offerId, string signedOffer)
         {

@@ -6,33 +6,9 @@ namespace XBoxVideo.Tests
     using XBoxVideo.Views;
     using Xunit;
 
-    /// <summary>
-    /// Sign-in and sign-out go through the app's sign-in helper with the configured account
-    /// (data/accounts.json KeyboardLogin).
-    /// </summary>
+    /// <summary>The account jobs' shared steps.</summary>
     public sealed partial class VideoApp
     {
-        /// <summary>Signs in (when signed out) and waits for the purchase history the sign-in loads.</summary>
-        public static void SignIn()
-        {
-            if (!Main.IsAuthenticated)
-            {
-                Main.LoginCommand.Execute(null);
-                Wait(() => Main.IsAuthenticated && !Main.IsSigningIn && PurchaseHistoryHelper.IsDownloadCompleted);
-            }
-        }
-
-        /// <summary>Waits for a running sign-in to end, then signs out (when signed in).</summary>
-        public static void SignOut()
-        {
-            Wait(() => !Main.IsSigningIn);
-            if (Main.IsAuthenticated)
-            {
-                Main.LoginCommand.Execute(null);
-                Wait(() => !Main.IsAuthenticated);
-            }
-        }
-
         public const string LowWater = "e74a7a3f-4545-5354-a160-7e16b1985232";
 
         /// <summary>Opens a signed-in viewer's details of the free episode Low Water, ordering its free HD download unless the episode is owned.</summary>

@@ -38,19 +38,16 @@ namespace XBoxVideo.Store.Tests
             // See all, for the viewer who owns the free short: his list, without it; then for Fresh Newcomer, signed in after
             // him, her own nine (the kept list is fetched again, with her token); then signed out, as below.
             StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
-            Main.LoginCommand.Execute(null);
-            Wait(() => Main.IsAuthenticated && PurchaseHistoryHelper.IsDownloadCompleted);
+            SignIn();
             try
             {
                 OrderFree(new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, "59d9a4f0-480e-509d-adc3-165b867853cb"), null) { VideoId = "59d9a4f0-480e-509d-adc3-165b867853cb" });
                 HomePage home = BackHome();
                 BasePage viewer = Open(() => TapVideo(home, Main.GetStringResource("WP8_VIDEO_SeeAllText")));
                 Wait(() => OnUI(() => Shown(viewer.View).Count > 0 && !Shown(viewer.View).Contains("Harbour Lights (Short)")));
-                Main.LoginCommand.Execute(null);
-                Wait(() => !Main.IsAuthenticated);
+                SignOut();
                 StandInServer.SetKeyboardLogin("newcomer@example.com", "stand-in-pass-2");
-                Main.LoginCommand.Execute(null);
-                Wait(() => Main.IsAuthenticated && PurchaseHistoryHelper.IsDownloadCompleted);
+                SignIn();
                 Assert.Equal("Fresh Newcomer", Main.AuthenticatedUser.UserName);
                 home = BackHome();
                 BasePage newcomer = Open(() => TapVideo(home, Main.GetStringResource("WP8_VIDEO_SeeAllText")));
@@ -59,13 +56,7 @@ namespace XBoxVideo.Store.Tests
             }
             finally
             {
-                Wait(() => !Main.IsSigningIn);
-                if (Main.IsAuthenticated)
-                {
-                    Main.LoginCommand.Execute(null);
-                    Wait(() => !Main.IsAuthenticated);
-                }
-
+                SignOut();
                 StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
             }
 
@@ -255,8 +246,7 @@ namespace XBoxVideo.Store.Tests
         public void CollectionSearch_FromTheHomeCollection_FindsTheSignedInUsersOwnTitles_AndATappedSeriesOpensItsDetails()
         {
             StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
-            Main.LoginCommand.Execute(null);
-            Wait(() => Main.IsAuthenticated && PurchaseHistoryHelper.IsDownloadCompleted);
+            SignIn();
             try
             {
                 // The viewer owns nothing priced: the run orders the free short and the free episode (unless owned already).
@@ -289,8 +279,7 @@ namespace XBoxVideo.Store.Tests
             }
             finally
             {
-                Main.LoginCommand.Execute(null);
-                Wait(() => !Main.IsAuthenticated);
+                SignOut();
             }
         }
 

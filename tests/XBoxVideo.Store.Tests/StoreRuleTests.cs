@@ -138,8 +138,7 @@ namespace XBoxVideo.Store.Tests
 
                 // A signed-in viewer's collection search for an owned title (the free short) comes back with its results.
                 StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
-                Main.LoginCommand.Execute(null);
-                Wait(() => Main.IsAuthenticated && PurchaseHistoryHelper.IsDownloadCompleted);
+                SignIn();
                 OrderFree(new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, "59d9a4f0-480e-509d-adc3-165b867853cb"), null) { VideoId = "59d9a4f0-480e-509d-adc3-165b867853cb" });
                 HomePage home = BackHome();
                 OnUI(() => ((Panorama)home.FindName("MainPano")).SelectedIndex = 0);
@@ -184,12 +183,7 @@ namespace XBoxVideo.Store.Tests
             {
                 MainVMBase.IsFromTombStoning = false;
                 MainVMBase.IsAppInstancePreserved = false;
-                Wait(() => !Main.IsSigningIn);
-                if (Main.IsAuthenticated)
-                {
-                    Main.LoginCommand.Execute(null);
-                    Wait(() => !Main.IsAuthenticated);
-                }
+                SignOut();
             }
         }
 
