@@ -8,6 +8,7 @@ namespace GamesHub.Jobs.Tests
     using GamesHub.Resource;
     using GamesHub.View;
     using GamesHub.ViewModel;
+    using Microsoft.Phone.Shell;
     using Microsoft.Phone.Tasks;
     using Toolkit.Common;
     using Xunit;
@@ -63,15 +64,18 @@ namespace GamesHub.Jobs.Tests
                 // A 22-character name typed in the page's box is counted against the app's limit.
                 ((TextBox)page.FindName("NameSectionContent")).Text = "Harbour Lights Captain";
                 Assert.Equal("22/129", Phone.Texts(page, "NameSectionCharacterCount")[0]);
-                edit.Motto = "Speed first";
+                // A 22-character motto typed in its box stops at the profile's 21, which Save (the page's button) saves.
+                var motto = (TextBox)page.FindName("MottoSectionContent");
+                motto.Text = string.Empty;
+                motto.PerformTyping("Pier track champion!!!");
+                Assert.Equal("Pier track champion!!", motto.Text);
                 edit.Location = "Tacoma";
-                Assert.True(edit.SaveEnabled);
-                edit.SaveChanges();
+                page.ApplicationBar.Buttons.Cast<ApplicationBarMenuItem>().Single(b => b.Text == Resource.AppBar_SaveIconText).PerformClick();
             });
 
             // Saving goes back to the biography, which shows what the service now holds.
             await Phone.Until(() => App.RootFrame.Content is GamesHub.View.BiographyPage, "the page goes back");
-            await Phone.Until(() => biography.Motto == "Speed first" && biography.Location == "Tacoma", "the saved profile is shown");
+            await Phone.Until(() => biography.Motto == "Pier track champion!!" && biography.Location == "Tacoma", "the saved profile is shown");
             await Phone.OnUI(() => Assert.Equal("Harbour Lights Captain", Phone.Texts((PageBase)App.RootFrame.Content, "NameSectionContent")[0]));
             Assert.Contains("Tacoma", await Phone.AskServer("/uds-part.xboxlive.com/Profile.svc/profile?sectionFlags=5&friendsSectionFlags=0&gamerTag=GamesHubPlayer"));
         }
