@@ -16,14 +16,14 @@ namespace XBoxVideo.Account.Tests
 
     /// <summary>
     /// Downloads as the details page starts them: its download button asks for the title's
-    /// offline licence first, which the licensing stand-in refuses; and the active downloads page
-    /// from the home page's menu.
+    /// offline licence first, which the licensing stand-in refuses, and the page reopened cancels
+    /// its running download; and the active downloads page from the home page's menu.
     /// </summary>
     [Collection("app")]
     public class DownloadTests
     {
         [Fact]
-        public void Download_FromTheDetailsPage_EndsAtTheRefusedLicence()
+        public void Download_FromTheDetailsPage_EndsAtTheRefusedLicence_AndCancelOnTheReopenedPageEndsARunningOne()
         {
             var episode = OwnLowWater();
             Assert.True(episode.IsDownloadable);
@@ -40,6 +40,37 @@ namespace XBoxVideo.Account.Tests
             ShownMessage(Main.GetStringResource("WP8_VIDEO_LicenceFailedErrorMessageText"));
             Assert.Empty(Main.AppSettings.DownloadItems);
             Assert.Equal(DownloadStatus.None, episode.DownloadData.Status);
+
+            // The phone's part: the page's download runs, as the page starts it once the licence is had (the licence
+            // stand-in refuses it), held by the transfer stand-in after a chunk, as a slow network holds it.
+            var service = (BlueBTService)MainViewModel.BackgroundDownload;
+            var running = episode.DownloadData;
+            running.PopulateBasicDetails(episode);
+            OnUI(() => running.StartDownloadCommand.Execute(null));
+            Wait(() =>
+            {
+                var transfer = service.GetDownloadInstance(running.Guid);
+                transfer?.Pause();
+                return transfer != null;
+            });
+            Assert.True(System.IO.File.Exists(running.ExternalFilePath));
+
+            // Reopened from the collection (its series, then the episode), the page holds that download: its Cancel ends
+            // the transfer, unlists the download and deletes the partial file.
+            HomePage home = BackHome();
+            var collection = Open(() => Tap(home, "CollectionButton"));
+            LongListSelector list = null;
+            Wait(() => (list = OnUI(() => Find<LongListSelector>(collection.View).FirstOrDefault(l => l.Items.Cast<Video>().Any(v => v.Name == "Harbour Patrol")))) != null);
+            var series = Open(() => list.SelectedItem = list.Items.Cast<Video>().First(v => v.Name == "Harbour Patrol"));
+            var episodes = (LongListSelector)series.View.FindName("EpisodesList");
+            Wait(() => OnUI(() => episodes.Items.Cast<Episode>().Any(e => e.EpisodeName == "Low Water")));
+            page = Open(() => episodes.SelectedItem = episodes.Items.Cast<Episode>().First(e => e.EpisodeName == "Low Water"));
+            ApplicationBarIconButton cancel = null;
+            Wait(() => (cancel = OnUI(() => page.ApplicationBar.Buttons.OfType<ApplicationBarIconButton>().FirstOrDefault(b => b.Text == Main.GetStringResource("WP8_VIDEO_CancelText")))) != null);
+            OnUI(() => cancel.PerformClick());
+            Wait(() => service.ActiveDownloads == 0);
+            Assert.DoesNotContain(running, Main.AppSettings.DownloadItems);
+            Assert.False(System.IO.File.Exists(running.ExternalFilePath));
         }
 
         [Fact]

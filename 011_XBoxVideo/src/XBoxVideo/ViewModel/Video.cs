@@ -104,12 +104,16 @@ namespace XBoxVideo.ViewModel
         }
 
         /// <summary>
-        /// Created on first read (also after being set to null) with status None.
+        /// On first read (also after being set to null), the signed-in user's stored download of
+        /// this title, matched as VideoCollection.AttachDownloadStatus matches it; else a new one
+        /// with status None.
         /// </summary>
         public DownloadModel DownloadData
         {
             get
             {
+                if (downloadData == null && MainViewModel.Instance.IsAuthenticated)
+                    downloadData = MainViewModel.Instance.AppSettings.DownloadItems.FirstOrDefault(n => n.Id.Equals(Id) && n.OwnerId.Equals(MainViewModel.Instance.AuthenticatedUser.XUID));
                 if (downloadData == null)
                 {
                     downloadData = new DownloadModel();
