@@ -6,9 +6,11 @@ namespace XBoxVideo.Account.Tests
     using System.Windows.Controls;
     using DaldaVan.WP.Views;
     using Microsoft.Phone.Controls;
+    using Microsoft.Phone.Shell;
     using ServiceStandIn;
     using XBoxVideo.Views;
     using XBoxVideo.ViewModel;
+    using XBoxVideo.WP.UserControls;
     using XBoxVideo.WP.Views;
     using Xunit;
     using static XBoxVideo.Tests.VideoApp;
@@ -40,11 +42,12 @@ namespace XBoxVideo.Account.Tests
             Wait(() => OnUI(() => ((Button)page.FindName("BuyButton")).Visibility == Visibility.Visible && ((Button)page.FindName("RentButton")).Visibility == Visibility.Visible));
             if (action == PurchaseAction.Buy)
             {
-                // Sold in SD and HD: the page's switch offers the HD buy at its price, and that is bought.
+                // Sold in SD and HD: the page's switch offers the HD buy at its price, and that is the offer ordered.
                 OnUI(() => Tap(page, "ToggleQuality"));
                 Assert.Equal(new[] { "BUY HD", "$19.99" }, OnUI(() => Texts(page.FindName("BuyButton"))));
             }
 
+            PurchaseViewModel purchase = null;
             ShowsMessage(Main.GetStringResource("WP8_VIDEO_ErrorMessage_C101A002"), () =>
             {
                 OnUI(() => Tap(CurrentPage.View, action == PurchaseAction.Buy ? "BuyButton" : "RentButton"));
@@ -61,9 +64,12 @@ namespace XBoxVideo.Account.Tests
                     OnUI(() => Tap(options, "ContinueBuyButton"));
                 }
 
-                Shows<PurchasePage>();
+                purchase = (PurchaseViewModel)Shows<PurchasePage>().DataContext;
             });
             Assert.False(details.IsPurchased);
+
+            // The purchase page posts the offer of the format chosen (the HD buy, an SD rent).
+            Assert.Equal(action == PurchaseAction.Buy ? VideoFormat.HD : VideoFormat.SD, details.OfferInstanceDetails.OfferDetailsList.Single(o => o.SignedOffer == purchase.SignedOffer).VideoFormatType);
 
             // The tap is reported as an action of the page it was made on.
             Wait(() => StandInServer.TelemetryEvents().Any(e => e.Contains("PageAction") && e.Contains("PageName:MovieDetails")));
@@ -95,8 +101,16 @@ namespace XBoxVideo.Account.Tests
             // Owned: neither buy nor rent is offered any more.
             Wait(() => OnUI(() => buy.Visibility == Visibility.Collapsed && rent.Visibility == Visibility.Collapsed));
             PinAndUnpin(page);
+            // The tile's front was composed with the title's picture.
+            Assert.Same(details.Image.Value, OnUI(() => Find<Image>((PinTileControl)Application.Current.Resources["PinTileControl"]).Single().Source));
             var collection = ((Panorama)BackHome().FindName("MainPano")).Items[0];
             Wait(() => OnUI(() => Shown(collection)).Contains("Harbour Lights (Short)"));
+
+            // Opened first in a run (nothing kept: the tap's request starts without the details), the owned short shows Pin once they come.
+            Main.ServiceFactory.AddService(new MovieDetailsRequest(page.Service.Id, null) { VideoId = details.Id });
+            var owned = OnUI(() => Find<LongListSelector>((DependencyObject)collection).First());
+            BasePage first = Open(() => owned.SelectedItem = owned.Items.Cast<Video>().First(v => v.Name == "Harbour Lights (Short)"));
+            Wait(() => OnUI(() => first.ApplicationBar.Buttons.OfType<ApplicationBarIconButton>().Any(b => b.Text == Main.GetStringResource("WP8_VIDEO_PinText"))));
         }
     }
 }

@@ -219,6 +219,8 @@ namespace XBoxVideo.WP.Views
                 this.ReleaseDate.Text = this.dataContext.ReleaseDate ?? string.Empty;
                 this.ResumeProgressBar.Maximum = this.dataContext.DurationInSeconds;
                 this.ToggleQuality.Visibility = this.dataContext.IsBothFormatAvailable ? Visibility.Visible : Visibility.Collapsed;
+                // The bar follows the details too (a result made without the title's Id reads as not owned on load).
+                this.ArrangeAppBar();
             }
 
             if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == "PriceVisibility")

@@ -278,6 +278,12 @@ namespace XBoxVideo.WP.Views
                 ToggleQuality.Visibility = dataContext.IsBothFormatAvailable ? Visibility.Visible : Visibility.Collapsed;
                 ReviewsControl.TomatoMeterPanel.Visibility = string.IsNullOrEmpty(dataContext.ReviewSourceName) ? Visibility.Collapsed : Visibility.Visible;
             }
+
+            // The details came: the bar follows them too (a result made without an Id reads as not owned on load).
+            if (string.IsNullOrEmpty(e.PropertyName))
+            {
+                this.ArrangeAppBar();
+            }
         }
 
         /// <summary>

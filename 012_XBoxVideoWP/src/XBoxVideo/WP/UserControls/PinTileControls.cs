@@ -27,7 +27,11 @@ namespace XBoxVideo.WP.UserControls
             set { title.Text = value; }
         }
 
-        public BitmapImage Image { get; set; }
+        public BitmapImage Image
+        {
+            get { return image.Source as BitmapImage; }
+            set { image.Source = value; }
+        }
     }
 
     /// <summary>
@@ -64,7 +68,11 @@ namespace XBoxVideo.WP.UserControls
             Content = new Image();
         }
 
-        public BitmapImage Image { get; set; }
+        public BitmapImage Image
+        {
+            get { return ((Image)Content).Source as BitmapImage; }
+            set { ((Image)Content).Source = value; }
+        }
 
         public bool IsMovie { get; set; }
     }
