@@ -31,6 +31,7 @@ namespace ServiceStandIn
     {
         private static readonly object Gate = new object();
         private static readonly List<KeyValuePair<string, int>> Failures = new List<KeyValuePair<string, int>>();
+        private static readonly List<KeyValuePair<string, Task>> Holds = new List<KeyValuePair<string, Task>>();
         private static WebApplication app;
         private static string address;
         private static Dictionary<string, Func<Call, Reply>> routes;
@@ -97,6 +98,16 @@ namespace ServiceStandIn
             }
         }
 
+        /// <summary>Test hook: answers to requests whose /host/path starts with <paramref name="prefix"/> are held,
+        /// as on a slow network, until <paramref name="release"/> ends.</summary>
+        public static void Hold(string prefix, Task release)
+        {
+            lock (Gate)
+            {
+                Holds.Add(new KeyValuePair<string, Task>(prefix.ToLowerInvariant(), release));
+            }
+        }
+
         /// <summary>Test hook: the credentials the user types at the sign-in page (null login: nobody types, the page stays open).</summary>
         public static void SetKeyboardLogin(string login, string password)
         {
@@ -141,6 +152,7 @@ namespace ServiceStandIn
         private static void Seed()
         {
             Failures.Clear();
+            Holds.Clear();
             var catalogue = new VideoCatalogue(ReadData("catalogue.json"));
             Accounts = new VideoAccounts(ReadData("accounts.json"), catalogue);
             var games = new GameServices(ReadData("gamers.json"));
@@ -186,10 +198,15 @@ namespace ServiceStandIn
 
             var call = new Call(context.Request, body);
             Reply reply;
+            Task hold;
             lock (Gate)
             {
                 reply = Route(call);
+                var target = ("/" + call.Host + call.Path).ToLowerInvariant();
+                hold = Task.WhenAll(Holds.Where(h => target.StartsWith(h.Key, StringComparison.Ordinal)).Select(h => h.Value));
             }
+
+            await hold;
 
             context.Response.StatusCode = reply.Status;
             foreach (var header in reply.Headers)

@@ -1,5 +1,6 @@
 // Stands in for the Windows Phone platform's Microsoft.Phone.Controls namespace (the phone frame and
-// page: navigation calls the page's OnNavigatedTo/From and OnNavigatingFrom).
+// page: navigation calls the page's OnNavigatedTo/From and OnNavigatingFrom; the back key is raised by
+// a host through PhoneApplicationFrame.PressBackKey).
 namespace Microsoft.Phone.Controls
 {
     using System;
@@ -63,6 +64,35 @@ namespace Microsoft.Phone.Controls
             this.Content = page;
             this.SwitchBack();
             this.RaiseLoadedWhileShown(page);
+        }
+
+        /// <summary>Host side: the hardware back key. The current page sees it first, then the frame's handlers; when nobody cancels, the frame goes back (returns false when it could not, i.e. the app would close).</summary>
+        public bool PressBackKey()
+        {
+            CancelEventArgs args = new CancelEventArgs();
+            PhoneApplicationPage page = this.Content as PhoneApplicationPage;
+            if (page != null)
+            {
+                page.RaiseBackKeyPress(args);
+            }
+
+            if (!args.Cancel && this.BackKeyPress != null)
+            {
+                this.BackKeyPress(this, args);
+            }
+
+            if (args.Cancel)
+            {
+                return true;
+            }
+
+            if (!this.CanGoBack)
+            {
+                return false;
+            }
+
+            this.GoBack();
+            return true;
         }
 
         internal override void OnPageNavigatingFrom(object page, NavigatingCancelEventArgs e)
@@ -136,6 +166,16 @@ namespace Microsoft.Phone.Controls
         internal void RaiseNavigatingFrom(NavigatingCancelEventArgs e)
         {
             this.OnNavigatingFrom(e);
+        }
+
+        internal void RaiseBackKeyPress(CancelEventArgs e)
+        {
+            if (this.BackKeyPress != null)
+            {
+                this.BackKeyPress(this, e);
+            }
+
+            this.OnBackKeyPress(e);
         }
 
         protected virtual void OnNavigatedTo(NavigationEventArgs e)

@@ -2,6 +2,7 @@ namespace XBoxVideo.Store.Tests
 {
     using System.Collections.Generic;
     using System.Linq;
+    using System.Threading.Tasks;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
@@ -36,26 +37,36 @@ namespace XBoxVideo.Store.Tests
             Assert.Equal(4, OnUI(() => Shown(pano.Items[4]).Count));
 
             // See all, for the viewer who owns the free short: his list, without it; then for Fresh Newcomer, signed in after
-            // him, her own nine (the kept list is fetched again, with her token); then signed out, as below.
+            // him while his list, asked for again, is on its way (held): her own list, fetched again with her token (without
+            // the series of the free episode she orders, with the short); then signed out, as below.
             StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
             SignIn();
+            var slow = new TaskCompletionSource<bool>();
             try
             {
                 OrderFree(new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, "59d9a4f0-480e-509d-adc3-165b867853cb"), null) { VideoId = "59d9a4f0-480e-509d-adc3-165b867853cb" });
                 HomePage home = BackHome();
                 BasePage viewer = Open(() => TapVideo(home, Main.GetStringResource("WP8_VIDEO_SeeAllText")));
                 Wait(() => OnUI(() => Shown(viewer.View).Count > 0 && !Shown(viewer.View).Contains("Harbour Lights (Short)")));
+                StandInServer.Hold("/eds.xboxlive.com/media/en-us/recommendations", slow.Task);
+                home = BackHome();
+                var held = (ServiceRequestBase)Open(() => TapVideo(home, Main.GetStringResource("WP8_VIDEO_SeeAllText"))).Service;
+                Assert.True(held.IsBusy);
                 SignOut();
                 StandInServer.SetKeyboardLogin("newcomer@example.com", "stand-in-pass-2");
                 SignIn();
                 Assert.Equal("Fresh Newcomer", Main.AuthenticatedUser.UserName);
+                OrderFree(new EpisodeDetailsRequest(string.Format(ServiceRequestIds.EpisodeDetailsRequest, "e74a7a3f-4545-5354-a160-7e16b1985232"), null) { MediaId = "e74a7a3f-4545-5354-a160-7e16b1985232" });
                 home = BackHome();
                 BasePage newcomer = Open(() => TapVideo(home, Main.GetStringResource("WP8_VIDEO_SeeAllText")));
-                Wait(() => OnUI(() => Shown(newcomer.View).Count) == 9);
+                slow.SetResult(true);
+                Wait(() => !held.IsBusy && !((ServiceRequestBase)newcomer.Service).IsBusy);
+                Assert.Equal(new[] { "A Quiet Orbit", "Harbour Lights (Short)", "Iron Meadow", "Kitchen Rivals", "Paper Kites", "Signal Lost", "Starfall Academy", "The Long Harbour" }, OnUI(() => Shown(newcomer.View).OrderBy(n => n)));
                 Assert.Equal(Main.GetStringResource("WP8_VIDEO_StoreRecommendedText"), OnUI(() => Texts(newcomer.View).First()));
             }
             finally
             {
+                slow.TrySetResult(true);
                 SignOut();
                 StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
             }
@@ -127,20 +138,29 @@ namespace XBoxVideo.Store.Tests
         [Fact]
         public void StoreSets_FromTheHomeSpotlightThenTheMovieStore_EachShowTheirOwnVideos()
         {
-            HomePage home = BackHome();
-            BasePage page = Open(() => TapVideo(home, "Family night"));
+            // The set the movie store features, opened from its Featured pivot and left for home while its answer is on its
+            // way (held); Family night, tapped on home then, shows its own videos, after that answer too.
+            var slow = new TaskCompletionSource<bool>();
+            StandInServer.Hold("/mediadiscovery.xboxlive.com/en-us/video/feeds/2.0/sets/space-stories", slow.Task);
+            try
+            {
+                var held = (ServiceRequestBase)OpenSpaceStories().Service;
+                Assert.True(held.IsBusy);
+                HomePage home = BackHome();
+                BasePage page = Open(() => TapVideo(home, "Family night"));
+                slow.SetResult(true);
 
-            Assert.IsType<StoreSetPage>(page.View);
-            Wait(() => OnUI(() => Shown(page.View).Count) == 3);
-            Assert.Equal(new[] { "Family night", "Harbour Lights (Short)", "Paper Kites", "Starfall Academy" }, OnUI(() => Texts(page.View).OrderBy(n => n)));
+                Assert.IsType<StoreSetPage>(page.View);
+                Wait(() => !held.IsBusy && OnUI(() => Shown(page.View).Count) == 3);
+                Assert.Equal(new[] { "Family night", "Harbour Lights (Short)", "Paper Kites", "Starfall Academy" }, OnUI(() => Texts(page.View).OrderBy(n => n)));
+            }
+            finally
+            {
+                slow.TrySetResult(true);
+            }
 
-            // Then the set the movie store features, from its Featured pivot: its own videos.
-            home = BackHome();
-            var store = (MovieStorePage)Open(() => Tap(home, "MovieStoreButton")).View;
-            OnUI(() => ((Pivot)store.FindName("MovieStorePivot")).SelectedItem = store.FindName("FeaturedPivotItem"));
-            var featured = (LongListSelector)((VideoListingControl)store.FindName("FeaturedVideoListingControl")).Content;
-            Wait(() => OnUI(() => featured.Items.Cast<Video>().Any(v => v.Name == "Space stories")));
-            BasePage space = Open(() => featured.SelectedItem = featured.Items.Cast<Video>().First(v => v.Name == "Space stories"));
+            // Then the set the movie store features again: its own videos.
+            BasePage space = OpenSpaceStories();
             Assert.IsType<StoreSetPage>(space.View);
             Wait(() => OnUI(() => Texts(space.View).OrderBy(n => n).SequenceEqual(new[] { "A Quiet Orbit", "Signal Lost", "Space stories", "Starfall Academy" })));
         }
@@ -229,8 +249,17 @@ namespace XBoxVideo.Store.Tests
         {
             HomePage home = BackHome();
             var suggestions = (ListBox)home.FindName("SuggestionsList");
+            var panel = (FrameworkElement)home.FindName("SearchPanel");
+
+            // The back key closes the open search panel (the key taken: home has nothing behind it) and the app bar comes back.
             OnUI(() => ((ApplicationBarIconButton)home.ApplicationBar.Buttons[0]).PerformClick());
-            Assert.Equal(Visibility.Visible, OnUI(() => ((FrameworkElement)home.FindName("SearchPanel")).Visibility));
+            Assert.False(OnUI(() => home.ApplicationBar.IsVisible));
+            Assert.True(OnUI(() => ((XBoxVideo.WP.App)Application.Current).RootFrame.PressBackKey()));
+            Assert.Equal(Visibility.Collapsed, OnUI(() => panel.Visibility));
+            Assert.True(OnUI(() => home.ApplicationBar.IsVisible));
+
+            OnUI(() => ((ApplicationBarIconButton)home.ApplicationBar.Buttons[0]).PerformClick());
+            Assert.Equal(Visibility.Visible, OnUI(() => panel.Visibility));
             OnUI(() => ((TextBox)home.FindName("SearchBox")).Text = "Har");
             Wait(() => OnUI(() => suggestions.Items.Count) == 3);
             Assert.Equal(new[] { "Harbour Lights (Short)", "Harbour Patrol", "The Long Harbour" }, OnUI(() => suggestions.Items.Cast<string>().OrderBy(s => s)));
@@ -281,6 +310,17 @@ namespace XBoxVideo.Store.Tests
             {
                 SignOut();
             }
+        }
+
+        /// <summary>Opens the set the movie store features, from its Featured pivot.</summary>
+        private static BasePage OpenSpaceStories()
+        {
+            HomePage home = BackHome();
+            var store = (MovieStorePage)Open(() => Tap(home, "MovieStoreButton")).View;
+            OnUI(() => ((Pivot)store.FindName("MovieStorePivot")).SelectedItem = store.FindName("FeaturedPivotItem"));
+            var featured = (LongListSelector)((VideoListingControl)store.FindName("FeaturedVideoListingControl")).Content;
+            Wait(() => OnUI(() => featured.Items.Cast<Video>().Any(v => v.Name == "Space stories")));
+            return Open(() => featured.SelectedItem = featured.Items.Cast<Video>().First(v => v.Name == "Space stories"));
         }
 
         /// <summary>Taps the entry with that name in a genre or studio list.</summary>

@@ -238,6 +238,12 @@ namespace XBoxVideo.WP.Views
 
         protected override void OnBackNavigation(CancelEventArgs cancelEvent)
         {
+            // Back closes an open search panel (its handler brings the app bar back) and stays on home.
+            if (MainViewModel.Instance.ShowSearch)
+            {
+                MainViewModel.Instance.ShowSearch = false;
+                cancelEvent.Cancel = true;
+            }
             base.OnBackNavigation(cancelEvent);
         }
 

@@ -611,7 +611,8 @@ namespace XBoxVideo.ViewModel
         private void OnAllRecommendedCommand()
         {            
             StoreRecommendedRequest recommendedRequest = MainViewModel.Instance.ServiceFactory.GetService(string.Format(ServiceRequestIds.RecommendedRequest, 20)) as StoreRecommendedRequest;
-            if (recommendedRequest == null)
+            // One still fetching (another account's list) is replaced, as a busy request does not fetch again.
+            if (recommendedRequest == null || recommendedRequest.IsBusy)
             {
                 recommendedRequest = new StoreRecommendedRequest(string.Format(ServiceRequestIds.RecommendedRequest, 20), 20);
                 MainViewModel.Instance.ServiceFactory.AddService(recommendedRequest);

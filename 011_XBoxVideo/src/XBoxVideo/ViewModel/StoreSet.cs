@@ -44,14 +44,15 @@ namespace XBoxVideo.ViewModel
         }
 
         /// <summary>
-        /// Reuses the details request registered under this id, or creates and registers one, so
-        /// the details page always reads the set that was tapped.
+        /// Reuses the details request registered under this id, or creates and registers one when
+        /// there is none or it is still fetching another set, so the details page always reads the
+        /// set that was tapped.
         /// </summary>
         private void OnSetsDetailsCommand()
         {
             var service = MainViewModel.Instance.ServiceFactory.GetService(ServiceRequestIds.MovieStoreSetsDetailsRequest);
             var request =  service is StoreSetDetailsRequest ? service as StoreSetDetailsRequest : null;
-            if (request == null)
+            if (request == null || request.IsBusy)
             {
                 request = new StoreSetDetailsRequest(ServiceRequestIds.MovieStoreSetsDetailsRequest)
                 {
