@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO.IsolatedStorage;
+using System.Linq;
 using System.Windows;
 using System.Windows.Navigation;
 using BrataLio.BaseUI;
 using BrataLio.ViewModel;
 using Microsoft.Phone.Controls;
+using Microsoft.Phone.Shell;
 using XBoxVideo.ViewModel;
 
 namespace XBoxVideo.Views
@@ -132,7 +135,9 @@ namespace XBoxVideo.Views
                 }
                 IServiceRequest service = MainVMBase.InstanceBase.ServiceFactory.GetService(id);
                 object saved;
-                if (service == null && State.TryGetValue(ServiceStateKey, out saved))
+                // Not live: a tombstoned page's request comes back from its State, a pinned title's
+                // (a start at its tile) from the state kept under its id when it was pinned.
+                if (service == null && (State.TryGetValue(ServiceStateKey, out saved) || IsolatedStorageSettings.ApplicationSettings.TryGetValue(id, out saved)))
                 {
                     service = await MainVMBase.InstanceBase.ServiceFactory.RestoreService((StateInfo)saved);
                 }
@@ -150,6 +155,8 @@ namespace XBoxVideo.Views
                     return;
                 }
 
+                // The page shows the pinned state Start holds (a new result reads unpinned).
+                service.Result.IsPinnedToTile = ShellTile.ActiveTiles.Any(t => t.NavigationUri.OriginalString == "/BasePage.xaml?id=" + service.Id);
                 Service = service;
                 View = (BaseUserControl)Activator.CreateInstance(viewType);
                 View.DataContext = service.Result;

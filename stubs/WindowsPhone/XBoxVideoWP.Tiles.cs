@@ -1,13 +1,18 @@
 // Stands in for the phone's Start tiles (Microsoft.Phone.Shell.ShellTile and its tile data) and for
 // System.Windows.Media.Imaging.WriteableBitmap as XBoxVideo uses them: the app's own tile is always
 // first in ActiveTiles, Create adds a secondary tile (one per navigation URI), Update keeps the data
-// given and Delete removes the tile. A writeable bitmap of an element draws nothing (no renderer):
+// given and Delete removes the tile. As the phone's Start keeps the tiles when the app closes, they are
+// kept in a file under the stand-in's data folder and read back by a new start (Reset, host side, makes
+// the next use read them again). A writeable bitmap of an element draws nothing (no renderer):
 // SaveJpeg writes a blank picture of the asked size (as a BMP image).
 namespace Microsoft.Phone.Shell
 {
     using System;
     using System.Collections.Generic;
+    using System.IO;
     using System.Linq;
+    using System.Text.Json;
+    using System.Xml.Linq;
 
     public abstract class ShellTileData
     {
@@ -38,7 +43,9 @@ namespace Microsoft.Phone.Shell
 
     public sealed class ShellTile
     {
-        private static readonly List<ShellTile> tiles = new List<ShellTile> { new ShellTile(new Uri("/", UriKind.Relative), null, true) };
+        private static readonly object Gate = new object();
+
+        private static List<ShellTile> tiles;
 
         private ShellTile(Uri navigationUri, ShellTileData data, bool supportsWideTile)
         {
@@ -52,9 +59,9 @@ namespace Microsoft.Phone.Shell
         {
             get
             {
-                lock (tiles)
+                lock (Gate)
                 {
-                    return tiles.ToList();
+                    return Tiles.ToList();
                 }
             }
         }
@@ -66,6 +73,26 @@ namespace Microsoft.Phone.Shell
 
         public bool SupportsWideTile { get; private set; }
 
+        /// <summary>Gets the tiles, read from Start's file at first use (the caller holds Gate).</summary>
+        private static List<ShellTile> Tiles
+        {
+            get { return tiles ?? (tiles = Load()); }
+        }
+
+        private static string FilePath
+        {
+            get { return Path.Combine(WindowsPhone.DataFolder.Root, "__ShellTiles"); }
+        }
+
+        /// <summary>Host side: forgets the tiles read, so the next use reads Start's file again (as a new start of the app does).</summary>
+        public static void Reset()
+        {
+            lock (Gate)
+            {
+                tiles = null;
+            }
+        }
+
         public static void Create(Uri navigationUri, ShellTileData initialData, bool supportsWideTile)
         {
             if (navigationUri == null || initialData == null)
@@ -73,14 +100,15 @@ namespace Microsoft.Phone.Shell
                 throw new ArgumentNullException(navigationUri == null ? "navigationUri" : "initialData");
             }
 
-            lock (tiles)
+            lock (Gate)
             {
-                if (tiles.Skip(1).Any(t => t.NavigationUri.OriginalString == navigationUri.OriginalString))
+                if (Tiles.Skip(1).Any(t => t.NavigationUri.OriginalString == navigationUri.OriginalString))
                 {
                     throw new InvalidOperationException("A tile for " + navigationUri + " is already pinned.");
                 }
 
-                tiles.Add(new ShellTile(navigationUri, initialData, supportsWideTile));
+                Tiles.Add(new ShellTile(navigationUri, initialData, supportsWideTile));
+                Save();
             }
         }
 
@@ -91,20 +119,50 @@ namespace Microsoft.Phone.Shell
                 throw new ArgumentNullException("data");
             }
 
-            this.Data = data;
+            lock (Gate)
+            {
+                this.Data = data;
+                Save();
+            }
         }
 
         public void Delete()
         {
-            lock (tiles)
+            lock (Gate)
             {
-                if (tiles.IndexOf(this) == 0)
+                if (Tiles.IndexOf(this) == 0)
                 {
                     throw new InvalidOperationException("The app's own tile cannot be deleted.");
                 }
 
-                tiles.Remove(this);
+                Tiles.Remove(this);
+                Save();
             }
+        }
+
+        /// <summary>The tiles Start's file keeps (each its address, size and data, by its type), else the app's own tile alone.</summary>
+        private static List<ShellTile> Load()
+        {
+            if (!File.Exists(FilePath))
+            {
+                return new List<ShellTile> { new ShellTile(new Uri("/", UriKind.Relative), null, true) };
+            }
+
+            return XElement.Load(FilePath).Elements("Tile").Select(t => new ShellTile(
+                new Uri((string)t.Attribute("NavigationUri"), UriKind.RelativeOrAbsolute),
+                t.Attribute("Type") == null ? null : (ShellTileData)JsonSerializer.Deserialize(t.Value, Type.GetType((string)t.Attribute("Type"))),
+                (bool)t.Attribute("SupportsWideTile"))).ToList();
+        }
+
+        /// <summary>Writes the tiles to Start's file (the caller holds Gate).</summary>
+        private static void Save()
+        {
+            new XElement("Tiles", Tiles.Select(t => new XElement(
+                "Tile",
+                new XAttribute("NavigationUri", t.NavigationUri.OriginalString),
+                new XAttribute("SupportsWideTile", t.SupportsWideTile),
+                t.Data == null ? null : new XAttribute("Type", t.Data.GetType().AssemblyQualifiedName),
+                t.Data == null ? null : JsonSerializer.Serialize(t.Data, t.Data.GetType())))).Save(FilePath);
         }
     }
 }

@@ -91,7 +91,9 @@ namespace XBoxVideo.WP.Helpers
 
         /// <summary>
         /// Makes the start tile of the page's request match the result's IsPinnedToTile (creating
-        /// it from the result's tile data, or removing it) and shows the pin button's state.
+        /// it from the result's tile data, or removing it) and shows the pin button's state. A
+        /// pinned request's state (pinned, not temporary) is kept under its id in the settings, for
+        /// the page to rebuild it at a start from the tile.
         /// </summary>
         public static void UpdatePinnedState<T>(BaseUserControl page, T dataContext, ApplicationBarIconButton pinButton) where T : ResultItem
         {
@@ -103,6 +105,7 @@ namespace XBoxVideo.WP.Helpers
 
             Uri navigationUri = new Uri("/BasePage.xaml?id=" + service.Id, UriKind.Relative);
             ShellTile tile = ShellTile.ActiveTiles.FirstOrDefault(t => t.NavigationUri.OriginalString == navigationUri.OriginalString);
+            service.IsPinnedToTile = dataContext.IsPinnedToTile;
             if (dataContext.IsPinnedToTile && tile == null)
             {
                 CustomTileData tileData = dataContext.PinTileData;
@@ -116,13 +119,14 @@ namespace XBoxVideo.WP.Helpers
                     WideBackgroundImage = dataContext.SupportsWideTile ? tileData.WideBackgroundImage : null,
                     WideBackBackgroundImage = dataContext.SupportsWideTile ? tileData.WideBackBackgroundImage : null,
                 }, dataContext.SupportsWideTile);
+                IsolatedStorageSettings.ApplicationSettings[service.Id] = ((ServiceRequestBase)service).WriteToState();
             }
             else if (!dataContext.IsPinnedToTile && tile != null)
             {
                 tile.Delete();
+                IsolatedStorageSettings.ApplicationSettings.Remove(service.Id);
             }
 
-            service.IsPinnedToTile = dataContext.IsPinnedToTile;
             if (pinButton != null)
             {
                 pinButton.IconUri = new Uri(dataContext.IsPinnedToTile ? "/Assets/AppBar/unpin.png" : "/Assets/AppBar/pin.png", UriKind.Relative);
