@@ -1,9 +1,14 @@
 namespace XBoxVideo.Tests
 {
+    using System;
+    using System.IO.IsolatedStorage;
     using System.Linq;
+    using System.Windows;
+    using BrataLio.ViewModel;
     using Microsoft.Phone.Shell;
     using XBoxVideo.ViewModel;
     using XBoxVideo.Views;
+    using XBoxVideo.WP;
     using Xunit;
 
     /// <summary>The account jobs' shared steps.</summary>
@@ -30,7 +35,9 @@ namespace XBoxVideo.Tests
             return episode;
         }
 
-        /// <summary>Taps the page's pin button: a start tile for the page, showing the pictures the page composed, and the unpin text; a second tap removes it.</summary>
+        /// <summary>Taps the page's pin button: a start tile for the page, showing the pictures the page composed, and the unpin text;
+        /// a new start at the tile opens the title, which reads Unpin, as it does restored after tombstoning, and the tile stays;
+        /// back on the page, a second tap removes it.</summary>
         public static void PinAndUnpin(BasePage page)
         {
             string pin = Main.GetStringResource("WP8_VIDEO_PinText"), uri = "/BasePage.xaml?id=" + page.Service.Id, id = ((BrataLio.ViewModel.ResultItem)page.Service.Result).Id;
@@ -45,9 +52,65 @@ namespace XBoxVideo.Tests
             }
 
             Assert.Equal(Main.GetStringResource("WP8_VIDEO_UnpinText"), OnUI(() => button.Text));
+
+            BasePage started = StartAt(uri);
+            Assert.IsType(page.View.GetType(), started.View);
+            ShowsPinned(started, uri, ((Video)page.Service.Result).Name);
+            ShowsPinned(Tombstone(), uri, ((Video)page.Service.Result).Name);
+            MainVMBase.IsFromTombStoning = false;
+            Assert.Same(page, Open(() => ((App)Application.Current).RootFrame.GoBack()));
             OnUI(() => button.PerformClick());
             Assert.DoesNotContain(ShellTile.ActiveTiles, t => t.NavigationUri.OriginalString == uri);
             Assert.Equal(pin, OnUI(() => button.Text));
+        }
+
+        /// <summary>Waits for the title's name and the page's pin button: it reads Unpin, and the title's tile is on Start.</summary>
+        private static void ShowsPinned(BasePage page, string uri, string name)
+        {
+            string pin = Main.GetStringResource("WP8_VIDEO_PinText"), unpin = Main.GetStringResource("WP8_VIDEO_UnpinText");
+            ApplicationBarIconButton button = null;
+            Wait(() => ((Video)page.Service.Result).Name == name && (button = OnUI(() => page.ApplicationBar.Buttons.OfType<ApplicationBarIconButton>().FirstOrDefault(b => b.Text == pin || b.Text == unpin))) != null);
+            Assert.Equal(unpin, OnUI(() => button.Text));
+            Assert.Contains(ShellTile.ActiveTiles, t => t.NavigationUri.OriginalString == uri);
+        }
+
+        /// <summary>
+        /// The phone's part: the app is closed, then started at a Start tile's address (Launching and the navigation in one
+        /// turn of the UI thread). The new process has only what Start and the data folder keep (read back from their files):
+        /// no request, no page or app State, no history loaded.
+        /// </summary>
+        private static BasePage StartAt(string uri)
+        {
+            PhoneApplicationService.Current.RaiseClosing();
+            ShellTile.Reset();
+            IsolatedStorageSettings.Reset();
+            PhoneApplicationService.Current.State.Clear();
+            Main.ServiceFactory = new ServiceRequestConcreteFactory();
+            Main.CurrentService = null;
+            Main.PurchaseHistory = null;
+            PurchaseHistoryHelper.IsDownloadCompleted = false;
+            return Open(() =>
+            {
+                PhoneApplicationService.Current.RaiseLaunching();
+                ((App)Application.Current).RootFrame.Navigate(new Uri(uri, UriKind.Relative));
+            });
+        }
+
+        /// <summary>The phone tombstones the app on the page shown and brings it back (Activated and the page made anew in one
+        /// turn of the UI thread): the page and the app keep only their State, serialized; no request lives, no history is loaded.</summary>
+        private static BasePage Tombstone()
+        {
+            var frame = ((App)Application.Current).RootFrame;
+            OnUI(() => frame.SwitchAway());
+            PhoneApplicationService.Current.RaiseDeactivated(DeactivationReason.UserAction);
+            Main.ServiceFactory = new ServiceRequestConcreteFactory();
+            Main.CurrentService = null;
+            Main.PurchaseHistory = null;
+            return Open(() =>
+            {
+                PhoneApplicationService.Current.RaiseActivated(false);
+                frame.SwitchBackTombstoned();
+            });
         }
 
         /// <summary>Taps the menu item of a page's application bar and returns the page it opens.</summary>
