@@ -31,7 +31,6 @@ namespace XBoxVideo.Account.Tests
             Assert.IsType<EpisodeDetailsView>(page.View);
             // Owned and free (in both formats): neither buy nor the quality switch is offered.
             Wait(() => OnUI(() => ((Button)page.View.FindName("BuyButton")).Visibility == Visibility.Collapsed && ((ToggleButton)page.View.FindName("ToggleQuality")).Visibility == Visibility.Collapsed));
-            PinAndUnpin(page);
 
             ApplicationBarIconButton download = null;
             Wait(() => (download = page.ApplicationBar.Buttons.OfType<ApplicationBarIconButton>().FirstOrDefault(b => b.Text == Main.GetStringResource("WP8_VIDEO_DownloadText"))) != null);
@@ -71,6 +70,7 @@ namespace XBoxVideo.Account.Tests
             Wait(() => service.ActiveDownloads == 0);
             Assert.DoesNotContain(running, Main.AppSettings.DownloadItems);
             Assert.False(System.IO.File.Exists(running.ExternalFilePath));
+            PinAndUnpin(page);
         }
 
         [Fact]

@@ -42,7 +42,7 @@ namespace XBoxVideo.ViewModel
                 MediaId = stateInfo["MediaId"];
                 Title = stateInfo["Title"];
                 IsEdsRequest = true;
-                Result = new EpisodeDetailsViewModel { Id = Id, DisplayName = Title };
+                Result = new EpisodeDetailsViewModel { Id = MediaId, DisplayName = Title };
             }
         }
 
