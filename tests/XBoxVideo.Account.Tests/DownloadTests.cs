@@ -71,6 +71,22 @@ namespace XBoxVideo.Account.Tests
             Assert.DoesNotContain(running, Main.AppSettings.DownloadItems);
             Assert.False(System.IO.File.Exists(running.ExternalFilePath));
             PinAndUnpin(page);
+
+            // Opened first in a run (a new request, its details held on their way), the owned episode's bar shows Pin once they come.
+            string id = string.Format(ServiceRequestIds.EpisodeDetailsRequest, LowWater);
+            Main.ServiceFactory.AddService(new EpisodeDetailsRequest(id, null) { MediaId = LowWater });
+            var slow = new System.Threading.Tasks.TaskCompletionSource<bool>();
+            StandInServer.Hold("/eds.xboxlive.com", slow.Task);
+            try
+            {
+                page = Open(() => Main.AddServiceAndNavigate(Main.ServiceFactory.GetService(id)));
+            }
+            finally
+            {
+                slow.SetResult(true);
+            }
+
+            Wait(() => OnUI(() => page.ApplicationBar.Buttons.OfType<ApplicationBarIconButton>().Any(b => b.Text == Main.GetStringResource("WP8_VIDEO_PinText"))));
         }
 
         [Fact]
