@@ -2,14 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO.IsolatedStorage;
-using System.Linq;
 using System.Windows;
 using System.Windows.Navigation;
 using BrataLio.BaseUI;
 using BrataLio.ViewModel;
 using Microsoft.Phone.Controls;
-using Microsoft.Phone.Shell;
 using XBoxVideo.ViewModel;
+using XBoxVideo.WP.Helpers;
 
 namespace XBoxVideo.Views
 {
@@ -156,7 +155,7 @@ namespace XBoxVideo.Views
                 }
 
                 // The page shows the pinned state Start holds (a new result reads unpinned).
-                service.Result.IsPinnedToTile = ShellTile.ActiveTiles.Any(t => t.NavigationUri.OriginalString == "/BasePage.xaml?id=" + service.Id);
+                service.Result.IsPinnedToTile = UIPinHelper.FindTile(service.Id) != null;
                 Service = service;
                 View = (BaseUserControl)Activator.CreateInstance(viewType);
                 View.DataContext = service.Result;

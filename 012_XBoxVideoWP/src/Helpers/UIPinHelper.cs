@@ -90,6 +90,15 @@ namespace XBoxVideo.WP.Helpers
         }
 
         /// <summary>
+        /// The start tile that opens the request with that id, or null when it is not pinned.
+        /// </summary>
+        public static ShellTile FindTile(string id)
+        {
+            string uri = TileUri(id).OriginalString;
+            return ShellTile.ActiveTiles.FirstOrDefault(t => t.NavigationUri.OriginalString == uri);
+        }
+
+        /// <summary>
         /// Makes the start tile of the page's request match the result's IsPinnedToTile (creating
         /// it from the result's tile data, or removing it) and shows the pin button's state. A
         /// pinned request's state (pinned, not temporary) is kept under its id in the settings, for
@@ -103,8 +112,8 @@ namespace XBoxVideo.WP.Helpers
                 return;
             }
 
-            Uri navigationUri = new Uri("/BasePage.xaml?id=" + service.Id, UriKind.Relative);
-            ShellTile tile = ShellTile.ActiveTiles.FirstOrDefault(t => t.NavigationUri.OriginalString == navigationUri.OriginalString);
+            Uri navigationUri = TileUri(service.Id);
+            ShellTile tile = FindTile(service.Id);
             service.IsPinnedToTile = dataContext.IsPinnedToTile;
             if (dataContext.IsPinnedToTile && tile == null)
             {
@@ -132,6 +141,14 @@ namespace XBoxVideo.WP.Helpers
                 pinButton.IconUri = new Uri(dataContext.IsPinnedToTile ? "/Assets/AppBar/unpin.png" : "/Assets/AppBar/pin.png", UriKind.Relative);
                 pinButton.Text = MainViewModel.Instance.GetStringResource(dataContext.IsPinnedToTile ? "WP8_VIDEO_UnpinText" : "WP8_VIDEO_PinText");
             }
+        }
+
+        /// <summary>
+        /// The address a request's tile opens: the app's one page showing that request.
+        /// </summary>
+        private static Uri TileUri(string id)
+        {
+            return new Uri("/BasePage.xaml?id=" + id, UriKind.Relative);
         }
 
         private static void UpdateAppTile(string name, BitmapImage image, bool isMovie, string wideBackFile)
