@@ -41,8 +41,7 @@ namespace XBoxVideo.Tests
         public static void PinAndUnpin(BasePage page)
         {
             string pin = Main.GetStringResource("WP8_VIDEO_PinText"), uri = "/BasePage.xaml?id=" + page.Service.Id, id = ((BrataLio.ViewModel.ResultItem)page.Service.Result).Id;
-            ApplicationBarIconButton button = null;
-            Wait(() => (button = OnUI(() => page.ApplicationBar.Buttons.OfType<ApplicationBarIconButton>().FirstOrDefault(b => b.Text == pin))) != null);
+            ApplicationBarIconButton button = BarButton(page, pin);
             OnUI(() => button.PerformClick());
             var tile = (FlipTileData)ShellTile.ActiveTiles.Single(t => t.NavigationUri.OriginalString == uri).Data;
             Assert.Equal(new[] { Main.GetStringResource("WP8_VIDEO_VideoText"), "isostore:/shared/ShellContent/MediumTileBackground" + id + ".jpg", "isostore:/shared/ShellContent/MediumTileBackBackground" + id + ".jpg", null }, new[] { tile.Title, tile.BackgroundImage?.OriginalString, tile.BackBackgroundImage?.OriginalString, tile.WideBackgroundImage?.OriginalString });
@@ -111,6 +110,14 @@ namespace XBoxVideo.Tests
                 PhoneApplicationService.Current.RaiseActivated(false);
                 frame.SwitchBackTombstoned();
             });
+        }
+
+        /// <summary>Waits for the page's application bar to show a button with that text, and returns it.</summary>
+        public static ApplicationBarIconButton BarButton(BasePage page, string text)
+        {
+            ApplicationBarIconButton button = null;
+            Wait(() => (button = OnUI(() => page.ApplicationBar.Buttons.OfType<ApplicationBarIconButton>().FirstOrDefault(b => b.Text == text))) != null);
+            return button;
         }
 
         /// <summary>Taps the menu item of a page's application bar and returns the page it opens.</summary>

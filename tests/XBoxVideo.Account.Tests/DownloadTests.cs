@@ -32,8 +32,7 @@ namespace XBoxVideo.Account.Tests
             // Owned and free (in both formats): neither buy nor the quality switch is offered.
             Wait(() => OnUI(() => ((Button)page.View.FindName("BuyButton")).Visibility == Visibility.Collapsed && ((ToggleButton)page.View.FindName("ToggleQuality")).Visibility == Visibility.Collapsed));
 
-            ApplicationBarIconButton download = null;
-            Wait(() => (download = page.ApplicationBar.Buttons.OfType<ApplicationBarIconButton>().FirstOrDefault(b => b.Text == Main.GetStringResource("WP8_VIDEO_DownloadText"))) != null);
+            ApplicationBarIconButton download = BarButton(page, Main.GetStringResource("WP8_VIDEO_DownloadText"));
             Main.Dispatcher.BeginInvoke(() => download.PerformClick());
 
             ShownMessage(Main.GetStringResource("WP8_VIDEO_LicenceFailedErrorMessageText"));
@@ -64,8 +63,7 @@ namespace XBoxVideo.Account.Tests
             var episodes = (LongListSelector)series.View.FindName("EpisodesList");
             Wait(() => OnUI(() => episodes.Items.Cast<Episode>().Any(e => e.EpisodeName == "Low Water")));
             page = Open(() => episodes.SelectedItem = episodes.Items.Cast<Episode>().First(e => e.EpisodeName == "Low Water"));
-            ApplicationBarIconButton cancel = null;
-            Wait(() => (cancel = OnUI(() => page.ApplicationBar.Buttons.OfType<ApplicationBarIconButton>().FirstOrDefault(b => b.Text == Main.GetStringResource("WP8_VIDEO_CancelText")))) != null);
+            ApplicationBarIconButton cancel = BarButton(page, Main.GetStringResource("WP8_VIDEO_CancelText"));
             OnUI(() => cancel.PerformClick());
             Wait(() => service.ActiveDownloads == 0);
             Assert.DoesNotContain(running, Main.AppSettings.DownloadItems);
@@ -86,7 +84,7 @@ namespace XBoxVideo.Account.Tests
                 slow.SetResult(true);
             }
 
-            Wait(() => OnUI(() => page.ApplicationBar.Buttons.OfType<ApplicationBarIconButton>().Any(b => b.Text == Main.GetStringResource("WP8_VIDEO_PinText"))));
+            BarButton(page, Main.GetStringResource("WP8_VIDEO_PinText"));
         }
 
         [Fact]

@@ -6,7 +6,6 @@ namespace XBoxVideo.Account.Tests
     using System.Windows.Controls;
     using DaldaVan.WP.Views;
     using Microsoft.Phone.Controls;
-    using Microsoft.Phone.Shell;
     using ServiceStandIn;
     using XBoxVideo.Views;
     using XBoxVideo.ViewModel;
@@ -110,7 +109,7 @@ namespace XBoxVideo.Account.Tests
             Main.ServiceFactory.AddService(new MovieDetailsRequest(page.Service.Id, null) { VideoId = details.Id });
             var owned = OnUI(() => Find<LongListSelector>((DependencyObject)collection).First());
             BasePage first = Open(() => owned.SelectedItem = owned.Items.Cast<Video>().First(v => v.Name == "Harbour Lights (Short)"));
-            Wait(() => OnUI(() => first.ApplicationBar.Buttons.OfType<ApplicationBarIconButton>().Any(b => b.Text == Main.GetStringResource("WP8_VIDEO_PinText"))));
+            BarButton(first, Main.GetStringResource("WP8_VIDEO_PinText"));
         }
     }
 }
