@@ -1328,8 +1328,8 @@ namespace XBoxVideo.ViewModel
                     });
             }
 
-            // DownloadData is assigned null and used right after, so its getter must create a
-            // fresh instance for the listener call.
+            // DownloadData is assigned null and used right after, so its getter reads it again: the
+            // signed-in account's stored download of this title, else a fresh one.
             DownloadData = null;
             DownloadData.AttachProgressListener();
 

@@ -113,7 +113,10 @@ namespace XBoxVideo.ViewModel
             get
             {
                 if (downloadData == null && MainViewModel.Instance.IsAuthenticated)
+                {
                     downloadData = MainViewModel.Instance.AppSettings.DownloadItems.FirstOrDefault(n => n.Id.Equals(Id) && n.OwnerId.Equals(MainViewModel.Instance.AuthenticatedUser.XUID));
+                }
+
                 if (downloadData == null)
                 {
                     downloadData = new DownloadModel();
