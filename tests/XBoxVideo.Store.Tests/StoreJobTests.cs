@@ -38,7 +38,8 @@ namespace XBoxVideo.Store.Tests
 
             // See all, for the viewer who owns the free short: his list, without it; then for Fresh Newcomer, signed in after
             // him while his list, asked for again, is on its way (held): her own list, fetched again with her token (without
-            // the series of the free episode she orders, with the short); then signed out, as below.
+            // the series of the free episode she orders, with the short); then his again, through the kept request, idle now;
+            // then signed out, as below.
             StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
             SignIn();
             var slow = new TaskCompletionSource<bool>();
@@ -47,7 +48,8 @@ namespace XBoxVideo.Store.Tests
                 OrderFree(new MovieDetailsRequest(string.Format(ServiceRequestIds.MovieDetailsRequest, "59d9a4f0-480e-509d-adc3-165b867853cb"), null) { VideoId = "59d9a4f0-480e-509d-adc3-165b867853cb" });
                 HomePage home = BackHome();
                 BasePage viewer = Open(() => TapVideo(home, Main.GetStringResource("WP8_VIDEO_SeeAllText")));
-                Wait(() => OnUI(() => Shown(viewer.View).Count > 0 && !Shown(viewer.View).Contains("Harbour Lights (Short)")));
+                Wait(() => !((ServiceRequestBase)viewer.Service).IsBusy && OnUI(() => Shown(viewer.View).Count > 0 && !Shown(viewer.View).Contains("Harbour Lights (Short)")));
+                var his = OnUI(() => Shown(viewer.View).OrderBy(n => n).ToList());
                 StandInServer.Hold("/eds.xboxlive.com/media/en-us/recommendations", slow.Task);
                 home = BackHome();
                 var held = (ServiceRequestBase)Open(() => TapVideo(home, Main.GetStringResource("WP8_VIDEO_SeeAllText"))).Service;
@@ -63,6 +65,17 @@ namespace XBoxVideo.Store.Tests
                 Wait(() => !held.IsBusy && !((ServiceRequestBase)newcomer.Service).IsBusy);
                 Assert.Equal(new[] { "A Quiet Orbit", "Harbour Lights (Short)", "Iron Meadow", "Kitchen Rivals", "Paper Kites", "Signal Lost", "Starfall Academy", "The Long Harbour" }, OnUI(() => Shown(newcomer.View).OrderBy(n => n)));
                 Assert.Equal(Main.GetStringResource("WP8_VIDEO_StoreRecommendedText"), OnUI(() => Texts(newcomer.View).First()));
+
+                // The viewer again: the kept request, idle now (hers), fetches his list with his token: without the short, with
+                // Harbour Patrol unless he owns its episode (the collection search test orders it when it runs first).
+                SignOut();
+                StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
+                SignIn();
+                home = BackHome();
+                BasePage again = Open(() => TapVideo(home, Main.GetStringResource("WP8_VIDEO_SeeAllText")));
+                Assert.Same(newcomer.Service, again.Service);
+                Wait(() => !((ServiceRequestBase)again.Service).IsBusy);
+                Assert.Equal(his, OnUI(() => Shown(again.View).OrderBy(n => n)));
             }
             finally
             {
