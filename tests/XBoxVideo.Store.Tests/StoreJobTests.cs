@@ -273,8 +273,12 @@ namespace XBoxVideo.Store.Tests
 
             OnUI(() => ((ApplicationBarIconButton)home.ApplicationBar.Buttons[0]).PerformClick());
             Assert.Equal(Visibility.Visible, OnUI(() => panel.Visibility));
+            // Typed once an earlier test's suggestions are in (a busy suggestion request takes no new text), and read once
+            // its own are.
+            System.Func<bool> idle = () => !(Main.ServiceFactory.GetService(ServiceRequestIds.SuggestedSearchRequest) is ServiceRequestBase { IsBusy: true });
+            Wait(idle);
             OnUI(() => ((TextBox)home.FindName("SearchBox")).Text = "Har");
-            Wait(() => OnUI(() => suggestions.Items.Count) == 3);
+            Wait(() => idle() && OnUI(() => suggestions.Items.Count) == 3);
             Assert.Equal(new[] { "Harbour Lights (Short)", "Harbour Patrol", "The Long Harbour" }, OnUI(() => suggestions.Items.Cast<string>().OrderBy(s => s)));
 
             BasePage page = Open(() => suggestions.SelectedItem = "The Long Harbour");
