@@ -17,7 +17,8 @@ namespace XBoxVideo.Account.Tests
     /// <summary>
     /// Downloads as the details page starts them: its download button asks for the title's
     /// offline licence first, which the licensing stand-in refuses, and the page reopened cancels
-    /// its running download; and the active downloads page from the home page's menu.
+    /// its running download, which another account's page does not offer; and the active downloads
+    /// page from the home page's menu.
     /// </summary>
     [Collection("app")]
     public class DownloadTests
@@ -53,8 +54,31 @@ namespace XBoxVideo.Account.Tests
             });
             Assert.True(System.IO.File.Exists(running.ExternalFilePath));
 
-            // Reopened from the collection (its series, then the episode), the page holds that download: its Cancel ends
-            // the transfer, unlists the download and deletes the partial file.
+            // Another account on the phone, signing in and out on the home page: Fresh Newcomer owns the episode too, and its
+            // page, on the details the app kept from his (not her order's fresh ones), offers her Download, not his Cancel.
+            BackHome();
+            var details = Main.ServiceFactory.GetService(string.Format(ServiceRequestIds.EpisodeDetailsRequest, LowWater));
+            SignOut();
+            StandInServer.SetKeyboardLogin("newcomer@example.com", "stand-in-pass-2");
+            try
+            {
+                OwnLowWater();
+                page = Open(() => Main.AddServiceAndNavigate(details));
+                BarButton(page, Main.GetStringResource("WP8_VIDEO_PinText"));
+                var bar = OnUI(() => page.ApplicationBar.Buttons.OfType<ApplicationBarIconButton>().Select(b => b.Text).ToList());
+                Assert.Contains(Main.GetStringResource("WP8_VIDEO_DownloadText"), bar);
+                Assert.DoesNotContain(Main.GetStringResource("WP8_VIDEO_CancelText"), bar);
+                BackHome();
+            }
+            finally
+            {
+                SignOut();
+                StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
+            }
+
+            // Back as Harbour Viewer and reopened from the collection (its series, then the episode) right after her, the
+            // page holds his download: its Cancel ends the transfer, unlists the download and deletes the partial file.
+            SignIn();
             HomePage home = BackHome();
             var collection = Open(() => Tap(home, "CollectionButton"));
             LongListSelector list = null;

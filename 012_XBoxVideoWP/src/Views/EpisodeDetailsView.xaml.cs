@@ -145,6 +145,8 @@ namespace XBoxVideo.WP.Views
                 }
             }
 
+            this.dataContext.UpdatePurchaseHistoryUIState();
+
             // When signed in, the app bar waits for the purchase history, because IsPurchased and
             // the download status come from it. If the history is not ready yet,
             // PurchaseHistoryHelper_DownloadCompleted arranges the bar later.
@@ -171,8 +173,6 @@ namespace XBoxVideo.WP.Views
 
             //// Attach ItemDownloadCompleted event on this page, for hadling ArrangeAppBar  ////
             this.dataContext.DownloadData.ItemDownloadCompleted += new EventHandler(this.DownloadData_ItemDownloadCompleted);
-
-            this.dataContext.UpdatePurchaseHistoryUIState();
 
             //// set IsOverlayOpen false and License acquiring false while tombstoning coming back
             if (BrataLio.ViewModel.MainVMBase.IsFromTombStoning)

@@ -210,6 +210,7 @@ namespace XBoxVideo.WP.Views
                 MainPivot.SelectedIndex = 0;
             }
 
+            dataContext.UpdatePurchaseHistoryUIState();
             // When signed in but the purchase history is still downloading, the bar is arranged
             // later in PurchaseHistoryHelper_DownloadCompleted.
             if (MainViewModel.Instance.IsAuthenticated)
@@ -232,7 +233,6 @@ namespace XBoxVideo.WP.Views
             MainViewModel.Instance.DownloadInitiationChanged += this.Instance_DownloadInitiationChanged;
             dataContext.DownloadData.ItemDownloadCompleted += new EventHandler(this.DownloadData_ItemDownloadCompleted);
             dataContext.DownloadData.AttachProgressListener();
-            dataContext.UpdatePurchaseHistoryUIState();
             // Reset on every load so the first visit to Reviews animates again.
             animatedTomatoMeter = false;
 
