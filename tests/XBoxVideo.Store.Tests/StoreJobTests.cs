@@ -279,7 +279,7 @@ namespace XBoxVideo.Store.Tests
             Wait(idle);
             OnUI(() => ((TextBox)home.FindName("SearchBox")).Text = "Har");
             Wait(() => idle() && OnUI(() => suggestions.Items.Count) == 3);
-            Assert.Equal(new[] { "Harbour Lights (Short)", "Harbour Patrol", "The Long Harbour" }, OnUI(() => suggestions.Items.Cast<string>().OrderBy(s => s)));
+            Assert.Equal(new[] { "Harbour Lights (Short)", "Harbour Patrol", "The Long Harbour" }, OnUI(() => suggestions.Items.Cast<string>().OrderBy(s => s).ToList()));
 
             BasePage page = Open(() => suggestions.SelectedItem = "The Long Harbour");
             Assert.IsType<SearchResultsPage>(page.View);
