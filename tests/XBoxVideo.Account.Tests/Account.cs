@@ -6,6 +6,7 @@ namespace XBoxVideo.Tests
     using System.Windows;
     using BrataLio.ViewModel;
     using Microsoft.Phone.Shell;
+    using ServiceStandIn;
     using XBoxVideo.ViewModel;
     using XBoxVideo.Views;
     using XBoxVideo.WP;
@@ -110,6 +111,27 @@ namespace XBoxVideo.Tests
                 PhoneApplicationService.Current.RaiseActivated(false);
                 frame.SwitchBackTombstoned();
             });
+        }
+
+        /// <summary>Another account on the phone: signs out, runs the steps signed in as Fresh Newcomer, then signs her out and
+        /// the viewer in again.</summary>
+        public static void AsNewcomer(Action steps)
+        {
+            SignOut();
+            StandInServer.SetKeyboardLogin("newcomer@example.com", "stand-in-pass-2");
+            try
+            {
+                SignIn();
+                Assert.Equal("Fresh Newcomer", Main.AuthenticatedUser.UserName);
+                steps();
+            }
+            finally
+            {
+                SignOut();
+                StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
+            }
+
+            SignIn();
         }
 
         /// <summary>Waits for the page's application bar to show a button with that text, and returns it.</summary>

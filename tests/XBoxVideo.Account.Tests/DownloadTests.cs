@@ -58,9 +58,7 @@ namespace XBoxVideo.Account.Tests
             // page, on the details the app kept from his (not her order's fresh ones), offers her Download, not his Cancel.
             BackHome();
             var details = Main.ServiceFactory.GetService(string.Format(ServiceRequestIds.EpisodeDetailsRequest, LowWater));
-            SignOut();
-            StandInServer.SetKeyboardLogin("newcomer@example.com", "stand-in-pass-2");
-            try
+            AsNewcomer(() =>
             {
                 OwnLowWater();
                 page = Open(() => Main.AddServiceAndNavigate(details));
@@ -69,16 +67,10 @@ namespace XBoxVideo.Account.Tests
                 Assert.Contains(Main.GetStringResource("WP8_VIDEO_DownloadText"), bar);
                 Assert.DoesNotContain(Main.GetStringResource("WP8_VIDEO_CancelText"), bar);
                 BackHome();
-            }
-            finally
-            {
-                SignOut();
-                StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
-            }
+            });
 
             // Back as Harbour Viewer and reopened from the collection (its series, then the episode) right after her, the
             // page holds his download: its Cancel ends the transfer, unlists the download and deletes the partial file.
-            SignIn();
             HomePage home = BackHome();
             var collection = Open(() => Tap(home, "CollectionButton"));
             LongListSelector list = null;
@@ -172,12 +164,8 @@ namespace XBoxVideo.Account.Tests
 
                 return running.Status == DownloadStatus.Paused;
             }));
-            SignOut();
-            StandInServer.SetKeyboardLogin("newcomer@example.com", "stand-in-pass-2");
-            try
+            AsNewcomer(() =>
             {
-                SignIn();
-                Assert.Equal("Fresh Newcomer", Main.AuthenticatedUser.UserName);
                 page = Menu(FirstPage(), Main.GetStringResource("WP8_VIDEO_DownloadsText"));
                 list = (FrameworkElement)page.View.FindName("DownloadsLongListSelector");
                 cancelBar = (FrameworkElement)page.View.FindName("CancelDownloadsGrid");
@@ -186,15 +174,9 @@ namespace XBoxVideo.Account.Tests
                 OnUI(() => Find<Button>(cancelBar).Single().PerformClick());
                 Wait(() => OnUI(() => cancelBar.Visibility) == Visibility.Collapsed);
                 Assert.Contains(running, Main.AppSettings.DownloadItems);
-            }
-            finally
-            {
-                SignOut();
-                StandInServer.SetKeyboardLogin("viewer@example.com", "stand-in-pass-1");
-            }
+            });
 
             // Back as Harbour Viewer, his download is still his; he cancels it.
-            SignIn();
             Assert.Equal(1, service.ActiveDownloads);
             OnUI(() => running.CancelDownloadCommand.Execute(null));
             Wait(() => service.ActiveDownloads == 0);
