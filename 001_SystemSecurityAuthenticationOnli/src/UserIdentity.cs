@@ -37,7 +37,19 @@ namespace System.Security.Authentication.OnlineId
         {
             // Each read builds a new read-only copy, so later cache changes do not show in a list
             // already returned.
-            get { return (this.ticketsCache != null) ? this.ticketsCache.Cast<OnlineIdServiceTicket>().ToList().AsReadOnly() : EmptyTicketsCache; }
+            get
+            {
+                if (this.ticketsCache == null)
+                {
+                    return EmptyTicketsCache;
+                }
+
+                // The copy is made under the same lock as UpdateServiceTicket.
+                lock (this.ticketsCache)
+                {
+                    return this.ticketsCache.Cast<OnlineIdServiceTicket>().ToList().AsReadOnly();
+                }
+            }
         }
 
         /// <summary>
@@ -111,14 +123,17 @@ namespace System.Security.Authentication.OnlineId
         {
             try
             {
-                // No lock is taken here or in the lookup, unlike UpdateServiceTicket.
-                IEnumerable<OnlineIdServiceTicketInternal> existingTickets = this.ticketsCache.Where(ticket => ticket.Request == request);
-                if (existingTickets.Count() == 1)
+                // The same lock as UpdateServiceTicket is taken here and in the lookup.
+                lock (this.ticketsCache)
                 {
-                    // The entry is marked expired before removal so anyone still holding it sees
-                    // it as stale.
-                    existingTickets.FirstOrDefault().ExpiresIn = -100;
-                    this.ticketsCache.Remove(existingTickets.FirstOrDefault());
+                    IEnumerable<OnlineIdServiceTicketInternal> existingTickets = this.ticketsCache.Where(ticket => ticket.Request == request);
+                    if (existingTickets.Count() == 1)
+                    {
+                        // The entry is marked expired before removal so anyone still holding it sees
+                        // it as stale.
+                        existingTickets.FirstOrDefault().ExpiresIn = -100;
+                        this.ticketsCache.Remove(existingTickets.FirstOrDefault());
+                    }
                 }
             }
             catch (Exception ex)
@@ -129,19 +144,22 @@ namespace System.Security.Authentication.OnlineId
 
         public OnlineIdServiceTicketInternal GetServiceTicketFromCache(OnlineIdServiceTicketRequest request)
         {
-            IEnumerable<OnlineIdServiceTicketInternal> existingTickets = this.ticketsCache.Where(ticket => ticket.Request == request);
+            lock (this.ticketsCache)
+            {
+                IEnumerable<OnlineIdServiceTicketInternal> existingTickets = this.ticketsCache.Where(ticket => ticket.Request == request);
 
-            if (existingTickets.Count() == 0)
-            {
-                return null;
-            }
-            else if (existingTickets.Count() == 1)
-            {
-                return existingTickets.First();
-            }
-            else
-            {
-                throw new Exception("Cache corrupt");
+                if (existingTickets.Count() == 0)
+                {
+                    return null;
+                }
+                else if (existingTickets.Count() == 1)
+                {
+                    return existingTickets.First();
+                }
+                else
+                {
+                    throw new Exception("Cache corrupt");
+                }
             }
         }
     }
