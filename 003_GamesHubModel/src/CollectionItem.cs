@@ -208,16 +208,22 @@ namespace GamesHub.Model
             string fileToken = string.Empty;
 
             bool isLoaded = false;
-            // A package without a thumbnail token leaves isLoaded false, and that false is what
-            // later callers receive.
-            if (this.GetFileName(ref iconFileName, ref fileToken))
+            try
             {
-                isLoaded = await this.LoadIcon(iconFileName, fileToken);
+                // A package without a thumbnail token leaves isLoaded false, and that false is what
+                // later callers receive.
+                if (this.GetFileName(ref iconFileName, ref fileToken))
+                {
+                    isLoaded = await this.LoadIcon(iconFileName, fileToken);
+                }
+            }
+            finally
+            {
+                // If LoadIcon throws, the source still completes with false so later callers do
+                // not wait forever.
+                this.iconLoadSource.TrySetResult(isLoaded);
             }
 
-            // If LoadIcon throws, this line is never reached, so the source never completes and
-            // later callers wait forever.
-            this.iconLoadSource.TrySetResult(isLoaded);
             return isLoaded;
         }
 
