@@ -55,9 +55,11 @@ namespace GamesHub.Model
                     responseString = sr.ReadToEnd();
 
                     // Rewinds the stream so other readers can still read the body from the start;
-                    // a stream that cannot seek throws here, and the catch then returns null
-                    // before parsing.
-                    responseStream.Seek(0, SeekOrigin.Begin);
+                    // a stream that cannot seek is left as it is.
+                    if (responseStream.CanSeek)
+                    {
+                        responseStream.Seek(0, SeekOrigin.Begin);
+                    }
                 }
 
                 if (!string.IsNullOrEmpty(responseString))
