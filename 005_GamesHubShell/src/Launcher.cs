@@ -336,29 +336,34 @@ namespace GamesHub.Shell
             // Need a blocking wait while we wait for the account status to propagate to the manager.
             Contracts.ContainerExtensions.UIInterruptService(Container.Instance).ShowBlockingWait(Resource.NetworkStatusIndicator_Loading, 0);
 
-            // Wait with limiting loop iterations, otherwise we could potentially wait forever.
-            int i = 0;
-            ITokenManager tm = Contracts.ContainerExtensions.TokenManager(Container.Instance);
-            IInitializationManager im = Contracts.ContainerExtensions.InitializationManager(Container.Instance);
-            XboxAccountStatus status = tm.AccountStatus;
-            // Polls at most AccountStatusQueryingLimit times, one second apart plus each
-            // ReAuthenticate, so the blocking wait lasts roughly 15 seconds or more. It stops
-            // early once the status leaves LegalDocsRequired and NoProfileToken; other states end
-            // the loop at once and are handled by the caller.
-            while (i++ < AccountStatusQueryingLimit
-                && (status == XboxAccountStatus.LegalDocsRequired 
-                    || status == XboxAccountStatus.NoProfileToken))
+            try
             {
-                // Wait some ms before retrying, as to not obstruct propagation
-                await Task.Delay(AccountStatusWaitingDelayInMilliseconds);
+                // Wait with limiting loop iterations, otherwise we could potentially wait forever.
+                int i = 0;
+                ITokenManager tm = Contracts.ContainerExtensions.TokenManager(Container.Instance);
+                IInitializationManager im = Contracts.ContainerExtensions.InitializationManager(Container.Instance);
+                XboxAccountStatus status = tm.AccountStatus;
+                // Polls at most AccountStatusQueryingLimit times, one second apart plus each
+                // ReAuthenticate, so the blocking wait lasts roughly 15 seconds or more. It stops
+                // early once the status leaves LegalDocsRequired and NoProfileToken; other states end
+                // the loop at once and are handled by the caller.
+                while (i++ < AccountStatusQueryingLimit
+                    && (status == XboxAccountStatus.LegalDocsRequired 
+                        || status == XboxAccountStatus.NoProfileToken))
+                {
+                    // Wait some ms before retrying, as to not obstruct propagation
+                    await Task.Delay(AccountStatusWaitingDelayInMilliseconds);
 
-                await im.ReAuthenticate();
-                status = tm.AccountStatus;
+                    await im.ReAuthenticate();
+                    status = tm.AccountStatus;
+                }
             }
-
-            // Runs whether the loop ends early or on the limit, so the blocking wait shown above
-            // is always hidden on this path; an exception from ReAuthenticate would skip it.
-            Contracts.ContainerExtensions.UIInterruptService(Container.Instance).HideBlockingWait();
+            finally
+            {
+                // Runs whether the loop ends early, on the limit or by an exception from
+                // ReAuthenticate, so the blocking wait shown above is always hidden on this path.
+                Contracts.ContainerExtensions.UIInterruptService(Container.Instance).HideBlockingWait();
+            }
         }
 
         private static Task ShowGameNotAvailableMessage()
