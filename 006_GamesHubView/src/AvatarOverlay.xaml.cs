@@ -119,7 +119,7 @@ namespace GamesHub.View
             // This is async void, so setup resumes only after this task completes, when the setter
             // or Loaded handler has already returned.
             await Container.Instance.InitializationManager().GameFoundationReady;
-            string cachePath = string.Empty;
+            string cachePath = await this.GetCachePath();
 
             // Exceptions are swallowed because one escaping an async void method would be raised
             // on the UI thread; on failure the surface is left without content.
