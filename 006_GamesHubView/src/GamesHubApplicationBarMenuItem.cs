@@ -4,10 +4,10 @@ namespace GamesHub.View
     using Microsoft.Phone.Shell;
 
     /// <summary>
-    /// Subclasses the icon button class but is added to MenuItems; it records Click twice, like the
-    /// icon button, so PerformClick works.
+    /// Subclasses the menu item class and is added to MenuItems; it records Click twice
+    /// so PerformClick works.
     /// </summary>
-    public class GamesHubApplicationBarMenuItem : ApplicationBarIconButton, IGamesHubApplicationBarMenuItem
+    public class GamesHubApplicationBarMenuItem : ApplicationBarMenuItem, IGamesHubApplicationBarMenuItem
     {
         public event EventHandler Click
         {
