@@ -152,7 +152,7 @@ namespace GamesHub.View
 					{
 						break;
 					}
-					num--;
+					num = i - 1;
 				}
 				i--;
 			}
