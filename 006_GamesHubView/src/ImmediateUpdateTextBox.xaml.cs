@@ -129,12 +129,12 @@ namespace GamesHub.View
         {
             get
             {
-                return (Style)GetValue(FrameworkElement.StyleProperty);
+                return (Style)GetValue(TextBoxStyleProperty);
             }
 
             set
             {
-                this.SetValue(FrameworkElement.StyleProperty, value);
+                this.SetValue(TextBoxStyleProperty, value);
             }
         }
 
@@ -184,9 +184,8 @@ namespace GamesHub.View
                 this.ContentTextBox.Text = this.Text;
             }
 
-            // Style is stored in FrameworkElement.StyleProperty, which has no callback here, so a
-            // new Style reaches the inner box only on the next Configure call; it also applies to
-            // this control itself.
+            // Style is stored in TextBoxStyleProperty, whose callback calls Configure, so a new
+            // Style reaches the inner box at once; it does not apply to this control itself.
             if (this.Style != null)
             {
                 this.ContentTextBox.Style = this.Style;
