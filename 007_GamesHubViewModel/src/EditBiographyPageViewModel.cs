@@ -430,7 +430,7 @@ namespace GamesHub.ViewModel
             get
             {
                 // Only display privacy settings if the child or teen is not parentally contolled with communication settings disabled, since the only place they are able to be changed is via the XBox console.
-                return !Gamer.IsParentallyControlled || Gamer.ParentalControlGroup == ParentalControlGroup.Child;
+                return !Gamer.IsParentallyControlled || Gamer.ParentalControlGroup != ParentalControlGroup.Child;
             }
         }
 
@@ -856,12 +856,12 @@ namespace GamesHub.ViewModel
         private XmlSerializableDictionary<ProfileProperty, object> GetProfileUpdates()
         {
             var updates = new XmlSerializableDictionary<ProfileProperty, object>();
-            // All four fields are always sent, changed or not, and in their raw form. The display
+            // All four fields are always sent, changed or not, in their sanitized form. The display
             // name goes under the UniqueModernGamertag key.
-            updates.Add(ProfileProperty.UniqueModernGamertag, this.DisplayName);
-            updates.Add(ProfileProperty.MottoModerated, this.Motto);
-            updates.Add(ProfileProperty.Location, this.Location);
-            updates.Add(ProfileProperty.Bio, this.Bio);
+            updates.Add(ProfileProperty.UniqueModernGamertag, SanitizeText(this.DisplayName));
+            updates.Add(ProfileProperty.MottoModerated, SanitizeText(this.Motto));
+            updates.Add(ProfileProperty.Location, SanitizeText(this.Location));
+            updates.Add(ProfileProperty.Bio, SanitizeText(this.Bio));
 
             return updates;
         }
