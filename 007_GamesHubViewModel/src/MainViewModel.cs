@@ -356,6 +356,11 @@ namespace GamesHub.ViewModel
             await Container.Instance.InitializationManager().GameFoundationReady;
             await this.WaitForAccountStatusToUpdate();
 
+            if (!this.enabled)
+            {
+                return;
+            }
+
             // This must be called after the initial 'waiting for account status update' 
             // otherwise we run the risk of displaying the contoso who? screen.
             this.socialViewModel.Enable();
@@ -376,6 +381,7 @@ namespace GamesHub.ViewModel
             // Unsubscribes before the children are deactivated, so a region update cannot reach
             // children that are already inactive.
             Container.Instance.LocalizationService().XblSupportedCountriesUpdated -= this.OnXblSupportedCountriesUpdated;
+            this.enabled = false;
 
             this.collectionsViewModel.DeActivate();
             this.notificationsViewModel.DeActivate();
@@ -475,11 +481,17 @@ namespace GamesHub.ViewModel
 
                 if (!tokenManager.IsXboxAccountSetUpAndSignedIn)
                 {
-                    // The blocking wait must be hidden after the await; an exception from
-                    // WaitForSignedInStateAsync would skip HideBlockingWait.
+                    // The blocking wait is hidden after the await, even when
+                    // WaitForSignedInStateAsync throws.
                     Container.Instance.UIInterruptService().ShowBlockingWait(GamesHub.Resource.Resource.NetworkStatusIndicator_Loading, 0);
-                    await this.WaitForSignedInStateAsync();
-                    Container.Instance.UIInterruptService().HideBlockingWait();
+                    try
+                    {
+                        await this.WaitForSignedInStateAsync();
+                    }
+                    finally
+                    {
+                        Container.Instance.UIInterruptService().HideBlockingWait();
+                    }
                 }
             }
             else
