@@ -77,7 +77,7 @@ namespace GamesHub.ViewModel
         {
             // Also blocks reentry while a load is running, so repeated taps cannot request the
             // same page twice.
-            get { return this.AvailablePages < this.TotalPages && !this.IsLoadingMoreData; }
+            get { return (this.DisplayedPages < this.AvailablePages || this.AvailablePages < this.TotalPages) && !this.IsLoadingMoreData; }
         }
 
         [SuppressMessage("Microsoft.Design", "CA1024:UsePropertiesWhereAppropriate", Justification = "Cannot await properties")]
