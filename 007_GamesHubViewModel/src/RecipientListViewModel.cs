@@ -303,7 +303,11 @@ namespace GamesHub.ViewModel
             {
                 // The callback gets the gamer tag before navigating back, so the previous page
                 // already holds the recipient when it shows again.
-                this.newRecipientCallBack.Invoke(profileEx.GamerTag);
+                if (this.newRecipientCallBack != null)
+                {
+                    this.newRecipientCallBack.Invoke(profileEx.GamerTag);
+                }
+
                 Container.Instance.Conductor().GoBack();
             }
         }
