@@ -113,7 +113,7 @@ namespace GamesHub.ViewModel
                 return;
             }
 
-            var recipientList = this.RecipientList;
+            var recipientList = this.Recipients == null ? new List<string>() : this.RecipientList;
             newGamerTag = newGamerTag.Trim();
 
             if (!recipientList.Contains(newGamerTag))
