@@ -494,11 +494,12 @@ namespace BrataLio.BaseUI
                 // A positive drag means the finger moved right, which selects the previous item.
                 // The threshold is a drag of at least _swipeThreshold pixels, or a horizontal
                 // velocity greater than the control's width. Without EnableRepeating, a step that
-                // would wrap around snaps back instead.
+                // would wrap around snaps back instead, and so does a step that stays on the same
+                // item (a single item).
                 if (_dragHorizontal >= _swipeThreshold || e.HorizontalVelocity > ActualWidth)
                 {
                     int selectedIndex = GetPreviousIndex(SelectedIndex);
-                    if (EnableRepeating || selectedIndex < SelectedIndex)
+                    if (selectedIndex != SelectedIndex && (EnableRepeating || selectedIndex < SelectedIndex))
                         SelectedIndex = selectedIndex;
                     else
                         ResetTranslateValue();
@@ -506,7 +507,7 @@ namespace BrataLio.BaseUI
                 else if (_dragHorizontal <= -_swipeThreshold || e.HorizontalVelocity < -ActualWidth)
                 {
                     int selectedIndex = GetNextIndex(SelectedIndex);
-                    if (EnableRepeating || selectedIndex > SelectedIndex)
+                    if (selectedIndex != SelectedIndex && (EnableRepeating || selectedIndex > SelectedIndex))
                         SelectedIndex = GetNextIndex(SelectedIndex);
                     else
                         ResetTranslateValue();
