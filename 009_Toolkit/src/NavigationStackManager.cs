@@ -270,9 +270,9 @@ namespace Toolkit
                     }
                 }
 
-                // This also runs when nothing matched. With no match and more than one entry, the
-                // busy flag stays set until the next Navigated event drains the empty queue.
-                if (backPages > 1) // get the busy indicator set up ...
+                // Only a match with more than one entry to go back sets the busy flag; it stays
+                // set until the queued back steps have drained.
+                if (found && backPages > 1) // get the busy indicator set up ...
                     this.ToggleBusy(true);
 
                 if (found)
