@@ -447,7 +447,7 @@ namespace Toolkit
             if (busyNavigationControlFactory != null)
             {
                 // do not override immobilization screen
-                if (this.IsDialogOpen || this.IsOverlayOpen)
+                if (on && (this.IsDialogOpen || this.IsOverlayOpen))
                 {
                     return;
                 }
@@ -739,8 +739,13 @@ namespace Toolkit
 
             if (!result.HasValue)
             {
-                // CurrentPage is dereferenced here, so by this point the frame's content must
-                // implement IApplicationPage whenever no higher layer gave a value.
+                // Content that does not implement IApplicationPage gives no value, so nothing is
+                // applied.
+                if (this.CurrentPage == null)
+                {
+                    return;
+                }
+
                 result = this.CurrentPage.IsSystemTrayVisible;
             }
 
