@@ -179,9 +179,11 @@ namespace Toolkit.Common
             // caller.
             using (await this.asyncLock.LockAsync())
             {
-                var stream = await Container.Instance.IsolatedStorageManager().Load(path);
-                var reader = new StreamReader(stream);
-                text = reader.ReadToEnd();
+                using (var stream = await Container.Instance.IsolatedStorageManager().Load(path))
+                using (var reader = new StreamReader(stream))
+                {
+                    text = reader.ReadToEnd();
+                }
             }
 
             return text;
