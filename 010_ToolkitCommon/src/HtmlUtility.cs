@@ -87,9 +87,8 @@ namespace Toolkit.Common
                     // if it is not key/value pair, continue
                     if (keyValueArray != null && keyValueArray.Length == 2)
                     {
-                        // A duplicate key throws ArgumentException out of this method, because
-                        // only ArgumentOutOfRangeException is caught.
-                        result.Add(keyValueArray[0], keyValueArray[1]);
+                        // A duplicate key keeps the value of its last occurrence.
+                        result[keyValueArray[0]] = keyValueArray[1];
                     }
                 }
             }
