@@ -239,6 +239,12 @@ namespace Toolkit.Common
                     = this.loginCompletionSource.Task;
             }
 
+            // A timeout source left completed by an earlier login is replaced so the timeout applies again.
+            if (this.cancelTimeoutCompletionSource.Task.IsCompleted)
+            {
+                this.cancelTimeoutCompletionSource = new TaskCompletionSource<bool>();
+            }
+
             // Navigate webclient.
             this.webClient.Navigate(loginUri);
 
@@ -329,8 +335,9 @@ namespace Toolkit.Common
                 }
                 else if (path.Contains("signup"))
                 {
-                    // This completes the login without cancelling the timeout wait, so Login still
-                    // blocks until the 30000 ms delay ends and then reports a timeout.
+                    // The timeout wait is cancelled before the login completes, so Login takes the
+                    // result branch rather than the timeout branch.
+                    this.cancelTimeoutCompletionSource.TrySetResult(true);
                     this.OnAuthenticationComplete(new OAuthResult(e.Uri));
                 }
                 else if (path.Contains("oauth20_authorize.srf"))
@@ -428,10 +435,13 @@ namespace Toolkit.Common
         /// <param name="result">Authentication result.</param>
         private void OnAuthenticationComplete(OAuthResult result)
         {
-            // Callers must check loginCompletionSource for null before calling, because it is
-            // dereferenced here without a check.
-            this.loginCompletionSource.TrySetResult(result);
-            this.loginCompletionSource = null;
+            // The login is completed only when one is pending.
+            if (this.loginCompletionSource != null)
+            {
+                this.loginCompletionSource.TrySetResult(result);
+                this.loginCompletionSource = null;
+            }
+
             this.IsVisible = false;
         }
     }
