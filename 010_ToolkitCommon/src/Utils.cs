@@ -51,9 +51,8 @@ namespace Toolkit.Common
             var completedTasks = new Collection<Task>();
             var batch = new Collection<Task>();
             int currentTaskInvokeIdx = 0;
-            // At most two tasks run at once. A slot is freed only by a task that ran to
-            // completion; a faulted or cancelled task keeps its slot, and once both slots are held
-            // that way the loop ends.
+            // At most two tasks run at once. A slot is freed by any task that finishes; only tasks
+            // that ran to completion are kept as results.
             while (batch.Count < MaxTasksToRunConurrently && currentTaskInvokeIdx < tasks.Count)
             {
                 // Fills only the free slots. For example, with 5 delegates and an empty batch this
@@ -71,9 +70,13 @@ namespace Toolkit.Common
                 var newCompleteTasks = new List<Task>();
                 foreach (var task in batch)
                 {
-                    if (task.Status == TaskStatus.RanToCompletion)
+                    if (task.IsCompleted)
                     {
-                        completedTasks.Add(task);
+                        if (task.Status == TaskStatus.RanToCompletion)
+                        {
+                            completedTasks.Add(task);
+                        }
+
                         newCompleteTasks.Add(task);
                     }
                 }
@@ -86,18 +89,27 @@ namespace Toolkit.Common
                 }
             }
 
-            // WhenAll rethrows if any leftover task faulted or was cancelled. That means the loop
-            // below only runs when every leftover task succeeded.
+            // WhenAll rethrows if any leftover task faulted or was cancelled, so that exception is
+            // caught and only the leftover tasks that succeeded are kept.
             if (batch.Count > 0)
             {
                 // For uncompleted tasks waiting for them to complete and deal with results, if any.
-                // Not catching or flagging exceptions here. Exceptions are already being
+                // Not flagging exceptions here. Exceptions are already being
                 // logged at the source.
-                await Task.WhenAll(batch);
+                try
+                {
+                    await Task.WhenAll(batch);
+                }
+                catch (Exception)
+                {
+                }
 
                 foreach (var task in batch)
                 {
-                    completedTasks.Add(task);
+                    if (task.Status == TaskStatus.RanToCompletion)
+                    {
+                        completedTasks.Add(task);
+                    }
                 }
             }
 
@@ -124,16 +136,23 @@ namespace Toolkit.Common
             {
                 Func<Task> f = async delegate
                 {
-                    await taskFactory();
-                    // The event is set only after the awaited task finishes, so the caller stays
-                    // blocked until then.
-                    done.Set();
+                    try
+                    {
+                        await taskFactory();
+                    }
+                    finally
+                    {
+                        // The event is set only after the awaited task finishes, so the caller stays
+                        // blocked until then.
+                        done.Set();
+                    }
                 };
 
                 // Task.Run starts the delegate on a pool thread, so its awaits do not resume on
                 // the blocked caller's synchronization context.
-                Task.Run(f);
+                var runTask = Task.Run(f);
                 done.WaitOne();
+                runTask.GetAwaiter().GetResult();
             }
         }
     }
