@@ -554,7 +554,7 @@ namespace XBoxVideo.ViewModel
                     {
                         JObject videoAttributes = item["VideoAttributes"] as JObject;
                         long sizeInBytes = item["SizeInBytes"].JsonValueToLong();
-                        bool closedCaptioning = videoAttributes["ClosedCaptioning"].JsonValueToBool();
+                        bool closedCaptioning = videoAttributes != null && videoAttributes["ClosedCaptioning"].JsonValueToBool();
                         var providerContent = new ProviderContent
                         {
                             MediaInstanceID = item["MediaInstanceID"].JsonValueToString(),
