@@ -763,9 +763,12 @@ namespace XBoxVideo.ViewModel
                     DurationInSeconds = PlaybackHelper.ConvertDurationtoSeconds(item.JsonValueToString("Duration"));
                     DisplayDuration = PlaybackHelper.ConvertToDurationFormat(DurationInSeconds, true);  
                     ParentalRating = item.JsonValueToString("ParentalRating");
-                    // FirstOrDefault on Studios returns null when the array is empty, and the
-                    // exception is caught by the handler at the end of the item loop.
-                    Studio.Name = item["Studios"].FirstOrDefault().JsonValueToString("Name");
+                    // The studio name is read only when the Studios array has an entry.
+                    JToken studioToken = item["Studios"] != null ? item["Studios"].FirstOrDefault() : null;
+                    if (studioToken != null)
+                    {
+                        Studio.Name = studioToken.JsonValueToString("Name");
+                    }
                     Description = item.JsonValueToString("Description");
                     // Only the year of the release date is kept.
                     ReleaseDate = item.JsonValueToDateTime("ReleaseDate").Year.ToString();
