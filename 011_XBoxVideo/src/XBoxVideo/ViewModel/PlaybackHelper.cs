@@ -105,8 +105,8 @@ namespace XBoxVideo.ViewModel
 
         /// <summary>
         /// Fractional seconds are dropped by the int casts. For example, 5405 gives 1 h, 30 min, 5
-        /// s. Without showTwoFields, hours are never shown, so 5405 renders only as the minutes
-        /// count (90 is not shown; minutes is 30 after the modulo).
+        /// s. Without showTwoFields, hours are folded into the minutes count, so 5405 renders as
+        /// 90 minutes.
         /// </summary>
         public static string ConvertToDurationFormat(double duration, bool showTwoFields = false)
         {
@@ -125,9 +125,9 @@ namespace XBoxVideo.ViewModel
             {
                 return string.Format(MainViewModel.Instance.GetStringResource("WP8_VIDEO_DurationText_MinutesAndSeconds"), minutes, seconds);
             }
-            else if (minutes > 0)
+            else if (minutes > 0 || hours > 0)
             {
-                return string.Format(MainViewModel.Instance.GetStringResource("WP8_VIDEO_DurationText_MinutesCount"), minutes);
+                return string.Format(MainViewModel.Instance.GetStringResource("WP8_VIDEO_DurationText_MinutesCount"), hours * 60 + minutes);
             }
             else
             {
