@@ -79,16 +79,16 @@ namespace XBoxVideo.ViewModel
 
                 // A missing token is stored as an empty string rather than null, because
                 // BinaryWrite writes ContinueToken directly.
-                if (json["pagingInfo"].SelectToken("continuationToken") != null)
+                if (json.SelectToken("pagingInfo.continuationToken") != null)
                 {
-                    ContinueToken = json["pagingInfo"].SelectToken("continuationToken").JsonValueToString();
+                    ContinueToken = json.SelectToken("pagingInfo.continuationToken").JsonValueToString();
                 }
                 else
                 {
                     ContinueToken = string.Empty;
                 }
 
-                TotalItems = json["pagingInfo"].SelectToken("totalItems").JsonValueToInt();
+                TotalItems = json.SelectToken("pagingInfo.totalItems").JsonValueToInt();
 
                 if (jItems != null)
                 {
