@@ -35,12 +35,12 @@ namespace XBoxVideo.ViewModel
             // SelectedStudio after construction can switch the request to the network query.
             if (Id.Equals(string.Format(ServiceRequestIds.StudiosRequest, SelectedStudio)))
             {
-                // SelectedStudio goes into the address without URL-encoding, and ArrangeBy is
+                // SelectedStudio goes into the address URL-encoded, and ArrangeBy is
                 // written as its enum name.
                 Request = string.Format("{0}{1}/browse?studio={2}&orderBy={3}&desiredMediaItemTypes=Movie&firstPartyOnly=true&maxItems={4}&skipItems={5}&targetDevices=WindowsPC",
                     MainViewModel.Instance.EdsBaseUrl,
                     MainViewModel.Instance.AppSettings.CurrentRegionCultureString,
-                    SelectedStudio,
+                    System.Uri.EscapeDataString(SelectedStudio ?? string.Empty),
                     ArrangeBy,
                     MaxResult,
                     Offset);
@@ -50,7 +50,7 @@ namespace XBoxVideo.ViewModel
                 Request = string.Format("{0}{1}/browse?network={2}&orderBy={3}&desiredMediaItemTypes=TVSeries&firstPartyOnly=true&maxItems={4}&skipItems={5}&targetDevices=WindowsPC",
                     MainViewModel.Instance.EdsBaseUrl,
                     MainViewModel.Instance.AppSettings.CurrentRegionCultureString,
-                    SelectedStudio,
+                    System.Uri.EscapeDataString(SelectedStudio ?? string.Empty),
                     ArrangeBy,
                     MaxResult,
                     Offset);
