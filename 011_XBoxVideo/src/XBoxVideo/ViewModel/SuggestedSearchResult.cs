@@ -85,11 +85,12 @@ namespace XBoxVideo.ViewModel
                 // cleared and ends up empty.
                 if (jResult["AS"].SelectToken("Results") != null)
                 {
-                    var array = jResult["AS"].SelectToken("Results")[0].SelectToken("Suggests") as JArray;
+                    var first = jResult["AS"].SelectToken("Results").FirstOrDefault();
+                    var array = (first == null ? null : first.SelectToken("Suggests")) as JArray;
 
                     // Contains keeps the first occurrence of each text, so repeated suggestions
                     // appear once in their original order.
-                    foreach (var c in array)
+                    foreach (var c in array ?? new JArray())
                     {
                         if (!records.Contains(c.SelectToken("Txt").JsonValueToString()))
                             records.Add(c.SelectToken("Txt").JsonValueToString());
