@@ -1055,10 +1055,15 @@ namespace XBoxVideo.ViewModel
 
             MainVMBase.InstanceBase.Dispatcher.BeginInvoke((Action<string>)((s) =>
             {
-                // Runs even when parsing produced nothing, so this assumes RecentlyPlayedEpisode
-                // is still non-null; each run prefixes the name again.
-                RecentlyPlayedEpisode.DisplayName = DisplayName;
-                RecentlyPlayedEpisode.Name = string.Format("S{0}: Ep. {1} - {2}", RecentlyPlayedEpisode.SeasonNumber, RecentlyPlayedEpisode.EpisodeNumber, RecentlyPlayedEpisode.Name);
+                // Runs even when parsing produced nothing, so RecentlyPlayedEpisode may be null
+                // here; each run prefixes the name again.
+                Episode recentlyPlayedEpisode = RecentlyPlayedEpisode;
+                if (recentlyPlayedEpisode == null)
+                {
+                    return;
+                }
+                recentlyPlayedEpisode.DisplayName = DisplayName;
+                recentlyPlayedEpisode.Name = string.Format("S{0}: Ep. {1} - {2}", recentlyPlayedEpisode.SeasonNumber, recentlyPlayedEpisode.EpisodeNumber, recentlyPlayedEpisode.Name);
             }), "");
         }
 
