@@ -510,7 +510,7 @@ namespace XBoxVideo.ViewModel
                 PartBData.Add("AcquisitionContext", MainViewModel.Instance.IsAuthenticated ? video.IsPurchased ? "Collection" : "Store" : "Store");
                 PartBData.Add("AcquisitionContextType", video.MediaType == VideoType.VideoMarketplaceMovie ? "Movie" : "TVEpisode");
                 PartBData.Add("AcquisitionContextId", video.MediaId);
-                PartBData.Add("PlaybackIsStream", video.OfflineUrl == null ? "0" : "1");
+                PartBData.Add("PlaybackIsStream", video.OfflineUrl == null && video.MediaType != VideoType.LocalVideo ? "1" : "0");
                 PartBData.Add("PlaybackIsTethered", "-1");
             }
             PartBData.Add("MediaControlAction", action.ToString());
