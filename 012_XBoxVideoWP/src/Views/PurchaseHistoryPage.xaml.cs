@@ -219,8 +219,8 @@ namespace XBoxVideo.WP.Views
             {
                 var request = MainViewModel.Instance.ServiceFactory.GetService(datacontext.Id) as CollectionRequest;
 
-                // The "movie" and "tv" pivot names map to 0 and 1, and any other name maps to 2.
-                // These indices match the full three-item XAML order.
+                // The "movie" and "tv" pivot names map to 0 and 1, matching the full three-item
+                // XAML order; any other name selects the local pivot wherever trimming left it.
                 if (request.PivotName == "movie")
                 {
                     this.MovieStorePivot.SelectedIndex = 0;            
@@ -231,7 +231,11 @@ namespace XBoxVideo.WP.Views
                 }
                 else
                 {
-                  this.MovieStorePivot.SelectedIndex = 2;                 
+                  var localItem = this.MovieStorePivot.Items.OfType<Microsoft.Phone.Controls.PivotItem>().FirstOrDefault(p => p.Name == "pivotItemLocal");
+                  if (localItem != null)
+                  {
+                      this.MovieStorePivot.SelectedIndex = this.MovieStorePivot.Items.IndexOf(localItem);
+                  }
                 }
             }
             base.OnResultUserControlLoaded(basePage, isBack);
