@@ -261,12 +261,8 @@ namespace XBoxVideo.UI.Helper
                                     }
                                     return;
                                 }
-                                // A second failure shows the box again, but its callback is
-                                // LoginCommand, not the caller's callback.
-                                NetworkAvailabilityCheck(caption, message, () =>
-                                {
-                                    MainViewModel.Instance.LoginCommand.Execute(null);
-                                });
+                                // A second failure shows the box again with the caller's callback.
+                                NetworkAvailabilityCheck(caption, message, callback);
                             });
                         }
                         else if (arg1.Result == CustomMessageBoxResult.RightButton)
