@@ -30,13 +30,22 @@ namespace XBoxVideo.UI.Helpers
         private static ResourceDictionary LoadResourceDictionaryFromManager(ResourceManager manager, CultureInfo cultureInfo)
         {
             var resourceDictionary = new ResourceDictionary();
-            // With tryParents true this returns the set of the first culture up the parent chain
-            // that has resources. Keys that exist only in a parent culture are not merged into it.
-            var resourceSet = manager.GetResourceSet(cultureInfo, true, true);
-            foreach (System.Collections.DictionaryEntry entry in resourceSet)
+            // Walk the culture and each parent up to the invariant culture. A key found in a more
+            // specific culture is kept, and keys that exist only in a parent culture are added too.
+            for (var culture = cultureInfo; ; culture = culture.Parent)
             {
-                // Values are added as stored, so a non-string resource goes in as its own object.
-                resourceDictionary.Add(entry.Key, entry.Value);
+                var resourceSet = manager.GetResourceSet(culture, true, false);
+                if (resourceSet != null)
+                {
+                    foreach (System.Collections.DictionaryEntry entry in resourceSet)
+                    {
+                        // Values are added as stored, so a non-string resource goes in as its own object.
+                        if (!resourceDictionary.Contains(entry.Key))
+                            resourceDictionary.Add(entry.Key, entry.Value);
+                    }
+                }
+                if (culture.Equals(CultureInfo.InvariantCulture))
+                    break;
             }
             return resourceDictionary;
         }
