@@ -1,5 +1,7 @@
 namespace GamesHub.Model.Tests
 {
+    using System;
+    using System.IO;
     using System.Linq;
     using System.Threading.Tasks;
     using GamesHub.Contracts;
@@ -104,6 +106,37 @@ namespace GamesHub.Model.Tests
                 Assert.EndsWith("gamertags=me&gameId=42", host.Server.Requests.Last().Query);
                 Assert.Equal("Halo", (await Phone.OnUI(() => achievements.GetCurrentData("me", 42))).UserAchievementsCollection[0].AchievementList[0].GameTitle);
                 Assert.Null(await Phone.OnUI(() => achievements.GetCurrentData("me", 43)));
+            }
+        }
+
+        [Fact]
+        public async Task AnIconLoadAfterAFailedOneCompletesWithNoIcon()
+        {
+            // An installed game whose thumbnail file is empty: the first load of its icon fails.
+            string folder = Path.Combine(Path.GetTempPath(), "ModelTests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllBytes(Path.Combine(folder, "empty-icon.png"), new byte[0]);
+            File.WriteAllText(
+                Path.Combine(folder, "installed-packages.json"),
+                "{ \"CurrentAppId\": \"0c1f7a52-3b9e-4d6a-8f2c-5e4d3c2b1a00\", \"Packages\": [ { \"ProductId\": \"" + Guid.NewGuid() + "\", \"Name\": \"Blank Icon\", \"Thumbnail\": \"empty-icon.png\" } ] }");
+            string packages = Environment.GetEnvironmentVariable("GAMESHUB_INSTALLED_PACKAGES");
+            Environment.SetEnvironmentVariable("GAMESHUB_INSTALLED_PACKAGES", Path.Combine(folder, "installed-packages.json"));
+            try
+            {
+                using (var host = new ModelTestHost())
+                {
+                    CollectionItem game = (await Phone.OnUI(() => host.Models.CollectionItemManager.GetCurrentData())).Single();
+                    await Assert.ThrowsAnyAsync<Exception>(() => Phone.OnUI(() => game.LoadIcon()));
+
+                    // A later load, as the invitation page or the hub's next read of the icon makes, ends.
+                    Assert.False(await Phone.Within(Phone.OnUI(() => game.LoadIcon())));
+                    Assert.Null(game.Icon);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("GAMESHUB_INSTALLED_PACKAGES", packages);
+                Directory.Delete(folder, true);
             }
         }
 
