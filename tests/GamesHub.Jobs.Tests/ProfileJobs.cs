@@ -145,6 +145,23 @@ namespace GamesHub.Jobs.Tests
             await Phone.OnUI(() => Assert.Equal(Resource.AchievementsList_NoAchievements, Phone.Texts(achievements, "NoAchievementsText").Single()));
         }
 
+        [Fact]
+        public async Task RecentGamesFetchedBeforeAreAllShownAgainOnTheProfileOpenedAnew()
+        {
+            MainViewModel main = await Phone.Start();
+            await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "GamesHubPlayer", "the gamer is loaded");
+            GameAchievementsViewModel games = (await Phone.Open<ProfilePageViewModel>(c => Tap("AchievementsButton"))).GameAchievementsViewModel;
+            await Phone.Until(() => games.Games.Count == 20, "the first page of games is shown");
+            await Phone.Until(() => { games.ShowMoreData(); return games.Games.Count == 24; }, "the second page of games is shown");
+
+            // Back on the hub and in again: both pages are kept, the list shows the first and the
+            // second at its end.
+            await Phone.Open(() => Phone.Conductor.GoBack());
+            games = (await Phone.Open<ProfilePageViewModel>(c => Tap("AchievementsButton"))).GameAchievementsViewModel;
+            await Phone.Until(() => games.Games.Count == 20, "the first page of games is shown again");
+            await Phone.Until(() => { games.ShowMoreData(); return games.Games.Count == 24; }, "the second page of games is shown again");
+        }
+
         /// <summary>Taps the button of the page shown (on the UI thread).</summary>
         internal static void Tap(string button)
         {
