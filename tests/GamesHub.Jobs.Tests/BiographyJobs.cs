@@ -81,6 +81,20 @@ namespace GamesHub.Jobs.Tests
         }
 
         [Fact]
+        public async Task AParentallyControlledChildCannotEditPrivacySettings()
+        {
+            PageBase hub = await Phone.StartAt(GamesHub.Shell.PageUri.Main, gamertag: "Little Comet");
+            MainViewModel main = await Phone.OnUI(() => Assert.IsType<MainViewModel>(hub.DataContext));
+            await Phone.Until(() => main.SocialViewModel.CurrentGamer?.GamerTag == "Little Comet" && EditBiographyPageViewModel.Gamer.IsParentallyControlled, "the signed-in child is loaded");
+            await Phone.Open<BiographyPageViewModel>(c => c.NavigateToBiographyDetails("Little Comet"));
+
+            PageBase page = await Phone.Open(() => BiographyPageViewModel.NavigateToEditBiographyPage());
+            EditBiographyPageViewModel edit = await Phone.OnUI(() => Assert.IsType<EditBiographyPageViewModel>(page.DataContext));
+            await Phone.Until(() => edit.IsActive && edit.CurrentState == ViewModelState.ValidContentState, "the profile is shown");
+            await Phone.OnUI(() => Assert.False(((Button)((TextBlock)page.FindName("PrivacySettingsSectionDescription")).Parent).IsEnabled));
+        }
+
+        [Fact]
         public async Task SettingsShowTheAppVersion()
         {
             await Phone.Start();
