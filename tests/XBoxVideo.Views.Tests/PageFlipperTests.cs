@@ -78,6 +78,26 @@ namespace XBoxVideo.Views.Tests
         }
 
         /// <summary>
+        /// With EnableRepeating and a single page there is no other page to turn to: a finger
+        /// dragged left or right past the swipe threshold lets the page slide back onto the screen.
+        /// </summary>
+        [Fact]
+        public void WithOnePageAndRepeatingASwipeSlidesThePageBack()
+        {
+            PageFlipper flipper = null;
+            OnUI(() =>
+            {
+                flipper = new PageFlipper { EnableRepeating = true };
+                new Popup { Child = flipper, IsOpen = true };
+                flipper.Collection = new[] { "One" };
+            });
+            Wait(() => OnUI(() => Slots(flipper)) == "-1:One 0:One 1:One");
+
+            SwipeBack(flipper, -150, "-1:One 0:One 1:One");
+            SwipeBack(flipper, 150, "-1:One 0:One 1:One");
+        }
+
+        /// <summary>
         /// A PageFlipper with three pages, shown in a popup as a page shows it and opened at the
         /// second page (once its SelectionChanged is raised).
         /// </summary>
@@ -105,6 +125,26 @@ namespace XBoxVideo.Views.Tests
             OnUI(() => GestureService.GetGestureListener(flipper).Drag(x, 0));
             Assert.True(changed.Wait(20000), "no SelectionChanged after a drag of " + x);
             OnUI(() => Assert.Equal(slots, Slots(flipper)));
+        }
+
+        /// <summary>
+        /// Drags a finger by <paramref name="x"/> (again while the pages still slide, which takes no
+        /// drag) until the drag moves the pages, and waits for them to settle as
+        /// <paramref name="slots"/>.
+        /// </summary>
+        private static void SwipeBack(PageFlipper flipper, double x, string slots)
+        {
+            GestureListener gestures = OnUI(() => GestureService.GetGestureListener(flipper));
+            string dragged = null;
+            EventHandler<DragDeltaGestureEventArgs> moved = (sender, e) => dragged = Slots(flipper);
+            OnUI(() => gestures.DragDelta += moved);
+            Wait(() => OnUI(() =>
+            {
+                gestures.Drag(x, 0);
+                return dragged != null && dragged != slots;
+            }));
+            OnUI(() => gestures.DragDelta -= moved);
+            Wait(() => OnUI(() => Slots(flipper)) == slots);
         }
 
         /// <summary>
