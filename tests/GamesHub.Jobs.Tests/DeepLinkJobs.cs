@@ -8,15 +8,17 @@ namespace GamesHub.Jobs.Tests
     using Xunit;
 
     /// <summary>
-    /// Links the phone opens the app with (UriMapper, set on App's frame): a gamercard, the
-    /// messages, and an xbls: game launch.
+    /// Links the phone opens the app with (UriMapper, set on App's frame): a gamercard (also one
+    /// naming its gamertag twice), the messages, and an xbls: game launch.
     /// </summary>
     public class DeepLinkJobs
     {
-        [Fact]
-        public async Task AGamercardLinkOpensThatGamersProfile()
+        [Theory]
+        [InlineData("xboxgames://gamercard?gamertag=Coral%20Queen")]
+        [InlineData("xboxgames://gamercard?gamertag=Coral%20Queen&gamertag=Coral%20Queen")]
+        public async Task AGamercardLinkOpensThatGamersProfile(string launchUri)
         {
-            PageBase loading = await Phone.StartAt(Link("xboxgames://gamercard?gamertag=Coral%20Queen"));
+            PageBase loading = await Phone.StartAt(Link(launchUri));
             Assert.IsType<ProfileLoadPageViewModel>(loading.DataContext);
 
             YouProfilePageViewModel profile = await Phone.Next<YouProfilePageViewModel>();
