@@ -209,6 +209,13 @@ namespace XBoxVideo.Store.Tests
             Wait(() => OnUI(() => Shown(page.View.FindName("RelatedVideosListingControl")).Count) > 0);
             Assert.Contains("Iron Meadow", OnUI(() => Shown(page.View.FindName("RelatedVideosListingControl"))));
             Assert.DoesNotContain("The Long Harbour", OnUI(() => Shown(page.View.FindName("RelatedVideosListingControl"))));
+
+            // A movie the catalogue sends without studios (Signal Lost) still shows its description, price and cast.
+            home = BackHome();
+            BasePage lost = Open(() => TapVideo(home, "Signal Lost"));
+            Wait(() => OnUI(() => Texts(lost.View.FindName("DetailsScrollViewer"))).Contains("A radio astronomer hears a message that should not exist."));
+            Assert.Equal(new[] { "RENT SD", "$4.99" }, OnUI(() => Texts(lost.View.FindName("RentButton"))));
+            Assert.NotEmpty(((MovieDetailsViewModel)lost.Service.Result).Actors);
         }
 
         [Fact]
@@ -255,6 +262,17 @@ namespace XBoxVideo.Store.Tests
             OnUI(() => quality.PerformClick());
             Assert.Equal(new[] { "BUY HD", "$2.99" }, OnUI(() => Texts(view.FindName("BuyButton"))));
             Assert.Equal(Main.GetStringResource("WP8_VIDEO_SwitchToSDText"), OnUI(() => quality.Content));
+
+            // An episode whose contents come without their video attributes (Kitchen Rivals' last) still opens with its series.
+            home = BackHome();
+            BasePage rivals = Open(() => TapVideo(home, "Kitchen Rivals"));
+            var rivalsEpisodes = (LongListSelector)rivals.View.FindName("EpisodesList");
+            Wait(() => ((TVDetailsViewModel)rivals.Service.Result).IsLoadCompleted && !Main.IsAppBusy && OnUI(() => rivalsEpisodes.Items.Count) == 5);
+            BasePage last = Open(() => rivalsEpisodes.SelectedItem = rivalsEpisodes.Items.Cast<Episode>().Single(x => x.EpisodeName == "Final Service"));
+            var final = (EpisodeDetailsViewModel)last.Service.Result;
+            Wait(() => final.TVSeriesName != null);
+            Assert.Equal("Kitchen Rivals", final.TVSeriesName);
+            Assert.Equal("S1: Ep. 5 - Final Service", final.Name);
         }
 
         [Fact]
