@@ -2,11 +2,14 @@ namespace XBoxVideo.Account.Tests
 {
     using System;
     using System.Linq;
+    using System.Threading;
     using System.Windows;
     using System.Windows.Controls;
     using DaldaVan.WP.Views;
     using Microsoft.Phone.Controls;
+    using Microsoft.Phone.Net.NetworkInformation;
     using ServiceStandIn;
+    using XBoxVideo.UI.Helper;
     using XBoxVideo.Views;
     using XBoxVideo.ViewModel;
     using XBoxVideo.WP.UserControls;
@@ -72,6 +75,47 @@ namespace XBoxVideo.Account.Tests
 
             // The tap is reported as an action of the page it was made on.
             Wait(() => StandInServer.TelemetryEvents().Any(e => e.Contains("PageAction") && e.Contains("PageName:MovieDetails")));
+        }
+
+        [Fact]
+        public void Buy_TappedOffline_GoesOnWhenARetryFindsTheNetworkBack()
+        {
+            SignIn();
+            HomePage home = BackHome();
+            Open(() => TapVideo(home, "Iron Meadow"));
+            var page = Shows<MovieDetailsPage>();
+            var details = (MovieDetailsViewModel)page.DataContext;
+            Wait(() => details.OfferInstanceDetails != null && details.PriceVisibility);
+            Wait(() => OnUI(() => ((Button)page.FindName("BuyButton")).Visibility == Visibility.Visible));
+
+            // No network: the box's Retry (each box's answer here) finds none twice; the network is back for the next.
+            int retries = 0;
+            EventHandler<DismissedEventArgs> retried = (sender, e) =>
+            {
+                if (Interlocked.Increment(ref retries) == 2)
+                {
+                    DeviceNetworkInformation.SetNetworkAvailable(true);
+                }
+            };
+            UIHelper.DismissedEvent += retried;
+            DeviceNetworkInformation.SetNetworkAvailable(false);
+            try
+            {
+                // The buy the user asked for goes on (the purchase page, unpaid), and the user stays signed in.
+                ShowsMessage(Main.GetStringResource("WP8_VIDEO_ErrorMessage_C101A002"), () =>
+                {
+                    OnUI(() => Tap(page, "BuyButton"));
+                    Shows<PurchasePage>();
+                });
+            }
+            finally
+            {
+                UIHelper.DismissedEvent -= retried;
+                DeviceNetworkInformation.SetNetworkAvailable(true);
+            }
+
+            Assert.Equal(2, Volatile.Read(ref retries));
+            Assert.True(Main.IsAuthenticated);
         }
 
         [Fact]
