@@ -1083,7 +1083,13 @@ namespace XBoxVideo.ViewModel
             string currentlyPlayingItem = string.Empty;
 
             // The streamed media instance decides which provider content supplies closed captions.
-            MediaInstance currentlyPlayingMediaInstance = PurchaseHistoryHelper.GetStreamingMediaInstance(this.RecentlyPlayedEpisode.Id);
+            // After a season switch there is no recently played episode, so nothing to fill.
+            Episode recentlyPlayedEpisode = this.RecentlyPlayedEpisode;
+            if (recentlyPlayedEpisode == null)
+            {
+                return;
+            }
+            MediaInstance currentlyPlayingMediaInstance = PurchaseHistoryHelper.GetStreamingMediaInstance(recentlyPlayedEpisode.Id);
             if (currentlyPlayingMediaInstance != null)
             {
                 streamedInstanceId = currentlyPlayingMediaInstance.MediaInstanceId;
