@@ -4,6 +4,8 @@ namespace XBoxVideo.Account.Tests
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
+    using System.Threading;
+    using System.Threading.Tasks;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Navigation;
@@ -128,6 +130,60 @@ namespace XBoxVideo.Account.Tests
                 frame.Navigated -= terms;
                 SignOut();
                 StandInServer.Reset();
+            }
+        }
+
+        [Fact]
+        public void TVDetails_AnOwnedEpisodeWithAResumePoint_SeasonTappedAsItsDetailsArrive_StaysUp()
+        {
+            var episode = OwnLowWater();
+            // What the player page wrote when the viewer left Low Water ten minutes in.
+            var played = new PlayBack { Id = episode.Id, MediaId = episode.MediaId, MediaType = VideoType.VideoMarketplaceEpisode, IsPurchased = true, DurationinSeconds = 2640 };
+            played.WriteToPlaybackHistory(TimeSpan.FromMinutes(10), false);
+            int errors = UIErrors.Count;
+            var slow = new TaskCompletionSource<bool>();
+            var busy = new ManualResetEventSlim();
+            try
+            {
+                // The owned series, from the home page's collection: season 1, with the episode to resume.
+                var collection = ((Panorama)BackHome().FindName("MainPano")).Items[0];
+                Wait(() => OnUI(() => Shown(collection)).Contains("Harbour Patrol"));
+                var owned = OnUI(() => Find<LongListSelector>((DependencyObject)collection).First(l => l.Items.Cast<Video>().Any(v => v.Name == "Harbour Patrol")));
+                BasePage page = Open(() => owned.SelectedItem = owned.Items.Cast<Video>().First(v => v.Name == "Harbour Patrol"));
+                var tv = (TVDetailsViewModel)page.Service.Result;
+                var seasons = (ListBox)page.View.FindName("SeasonsList");
+                var episodes = (LongListSelector)page.View.FindName("EpisodesList");
+                Wait(() => tv.IsLoadCompleted && !Main.IsAppBusy && OnUI(() => episodes.Items.Count) == 4);
+
+                // Season 1 tapped on a slow network: its episodes come, the details of the episode to resume are on their way.
+                StandInServer.Hold("/eds.xboxlive.com/media/en-us/details", slow.Task);
+                SeasonDetails shown = tv.SelectedSeason;
+                OnUI(() => seasons.SelectedIndex = 0);
+                Wait(() => tv.SelectedSeason != shown && tv.IsSeasonDetailsLoaded && tv.SelectedSeason.Episodes.Count == 4);
+                Episode resume = tv.RecentlyPlayedEpisode;
+                Assert.Equal("Low Water", resume.Name);
+                var contents = resume.ProviderContents;
+
+                // The phone's part: the UI thread is busy when the user taps season 2 and the details come in.
+                Main.Dispatcher.BeginInvoke(() => busy.Wait());
+                Main.Dispatcher.BeginInvoke(() => seasons.SelectedIndex = 1);
+                slow.SetResult(true);
+                // (Not Wait: it would wait for the busy UI thread too.)
+                Assert.True(SpinWait.SpinUntil(() => resume.ProviderContents != contents, TimeSpan.FromSeconds(20)), "the details did not come");
+                busy.Set();
+
+                Wait(() => tv.IsSeasonDetailsLoaded && !Main.IsAppBusy && tv.SelectedSeason.SeasonNumber == 2 && OnUI(() => episodes.Items.Count) > 0);
+                Assert.True(errors == UIErrors.Count, string.Join("\n", UIErrors.Skip(errors)));
+
+                // Back on season 1 (where the series opens next), the episode to resume is named with its season and number.
+                OnUI(() => seasons.SelectedIndex = 0);
+                Wait(() => tv.SelectedSeason.SeasonNumber == 1 && tv.RecentlyPlayedEpisode?.Name == "S1: Ep. 1 - Low Water");
+            }
+            finally
+            {
+                busy.Set();
+                slow.TrySetResult(true);
+                played.WriteToPlaybackHistory(TimeSpan.Zero, true);
             }
         }
 
