@@ -28,14 +28,14 @@ namespace GamesHub.View
 				return dateTime.ToString("h:mmt", culture).ToLower(culture);
 			}
 			DayOfWeek firstDayOfWeek = culture.DateTimeFormat.FirstDayOfWeek;
-			DateTime dateTime2;
+			DateTime weekStart;
 			// Steps back from now to the latest first day of the week, keeping the current time of
 			// day. For example, at Wed 10:00 with Sunday first, the start is Sun 10:00, so Sun
 			// 09:00 falls through to the date form.
-			for (dateTime2 = DateTime.Now; dateTime2.DayOfWeek != firstDayOfWeek; dateTime2 = dateTime2.AddDays(-1.0))
+			for (weekStart = DateTime.Now; weekStart.DayOfWeek != firstDayOfWeek; weekStart = weekStart.AddDays(-1.0))
 			{
 			}
-			if (dateTime2 < dateTime)
+			if (weekStart < dateTime)
 			{
 				return dateTime.ToString("ddd", culture);
 			}
@@ -52,10 +52,10 @@ namespace GamesHub.View
 			if (string.IsNullOrWhiteSpace(DateTimeShortDateConverter.shortDatePattern))
 			{
 				DateTimeFormatInfo dateTimeFormat = culture.DateTimeFormat;
-				int num = dateTimeFormat.ShortDatePattern.IndexOf('M');
-				int num2 = dateTimeFormat.ShortDatePattern.IndexOf('d');
+				int monthIndex = dateTimeFormat.ShortDatePattern.IndexOf('M');
+				int dayIndex = dateTimeFormat.ShortDatePattern.IndexOf('d');
 				// Day before month in the short pattern, as in "dd/MM/yyyy", gives "d/M".
-				if (num > num2)
+				if (monthIndex > dayIndex)
 				{
 					DateTimeShortDateConverter.shortDatePattern = "d/M";
 				}
