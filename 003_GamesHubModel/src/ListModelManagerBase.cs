@@ -198,9 +198,7 @@ namespace GamesHub.Model
 
                     TValue mergedData = await this.MergeDataInternal(refreshedData, key, mergeParams);
 
-                    TValue data = mergedData;
-
-                    CacheItem<TValue> cachedItem = new CacheItem<TValue>(data, this.lifeTime);
+                    CacheItem<TValue> cachedItem = new CacheItem<TValue>(mergedData, this.lifeTime);
 
                     // The lock keeps the store and the save from interleaving with readers, the
                     // file load or another key's refresh, so the file is written from a consistent

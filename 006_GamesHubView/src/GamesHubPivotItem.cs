@@ -147,8 +147,7 @@ namespace GamesHub.View
 				GamesHubPivotItem gamesHubPivotItem = itemCollection[i - 1] as GamesHubPivotItem;
 				if (gamesHubPivotItem != null)
 				{
-					bool flag = gamesHubPivotItem.Position <= this.Position;
-					if (flag)
+					if (gamesHubPivotItem.Position <= this.Position)
 					{
 						break;
 					}

@@ -348,15 +348,13 @@ namespace GamesHub.ViewModel
         {
             if (IsNetworkAvailable)
             {
-                bool result = await Container.Instance.MessageBoxManager().Show(
+                bool block = await Container.Instance.MessageBoxManager().Show(
                     Resource.Resource.MessageDetailPage_BlockUser_Msg_Body,
                     Resource.Resource.MessageDetailPage_BlockUser_Msg_Title,
                     Resource.Resource.AppBar_BlockMenuItem,
                     Resource.Resource.AppBar_CancelIconText);
                 // Only the confirming button, the block item, makes the result true. Cancel, or
                 // dismissing the box, leaves the sender unblocked.
-                bool block = result;
-
                 if (block)
                 {
                     bool success = await MessageDetailViewModel.BlockSender(this.MessageId);
@@ -590,8 +588,7 @@ namespace GamesHub.ViewModel
 
                 string locale = await GamerContextManager.GetAccountLocale();
 
-                string currentLocale = locale;
-                Task<ResponseWithErrorCode> request = serviceMethod(messageId, currentLocale);
+                Task<ResponseWithErrorCode> request = serviceMethod(messageId, locale);
 
                 // Wait for this task to finish, or time-out after configured interval.
                 Task firstCompleted = await Task.WhenAny(request, Task.Delay(MessageDetailViewModel.ServiceCallTimeoutWindow));

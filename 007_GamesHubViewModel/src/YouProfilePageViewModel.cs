@@ -513,13 +513,12 @@ namespace GamesHub.ViewModel
                 // Also check this profile's friendship status with the gamer.
                 var allFriendList = await ModelContainerExtensions.ModelManagerService(Container.Instance).FullFriendListManager.GetCurrentData();
 
-                List<Friend> customFriends = allFriendList;
                 Friend youGamerFriend = null;
-                if (customFriends != null)
+                if (allFriendList != null)
                 {
                     // A null friend list leaves the gamer unmatched, which sets the status to
                     // None.
-                    youGamerFriend = customFriends.Find(predicate ?? (predicate = this.EqualsYouGamerTag));
+                    youGamerFriend = allFriendList.Find(predicate ?? (predicate = this.EqualsYouGamerTag));
                 }
 
                 if (youGamerFriend != null)
