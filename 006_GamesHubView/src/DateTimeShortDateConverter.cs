@@ -57,11 +57,11 @@ namespace GamesHub.View
 				// Day before month in the short pattern, as in "dd/MM/yyyy", gives "d/M".
 				if (monthIndex > dayIndex)
 				{
-					DateTimeShortDateConverter.shortDatePattern = "d/M";
+					DateTimeShortDateConverter.shortDatePattern = DayMonthPattern;
 				}
 				else
 				{
-					DateTimeShortDateConverter.shortDatePattern = "M/d";
+					DateTimeShortDateConverter.shortDatePattern = MonthDayPattern;
 				}
 			}
 			return date.ToString(DateTimeShortDateConverter.shortDatePattern, culture);

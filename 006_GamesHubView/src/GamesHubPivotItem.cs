@@ -63,7 +63,7 @@ namespace GamesHub.View
 		public GamesHubPivotItem()
 		{
 			// -1 means Position was never set; hiding throws in that state.
-			this.position = -1;
+			this.position = DefaultPosition;
 			base.Loaded += new RoutedEventHandler(this.GamesHubPivotItem_Loaded);
 		}
 		private Pivot FindPivotParent(Control parent)
@@ -119,7 +119,7 @@ namespace GamesHub.View
 					return;
 				}
 				// Checked only when hiding, because reinsertion needs Position to find its slot.
-				if (this.Position == -1)
+				if (this.Position == DefaultPosition)
 				{
 					throw new InvalidOperationException("Position must be set from XAML to enable hiding.");
 				}
