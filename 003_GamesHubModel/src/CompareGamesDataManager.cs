@@ -58,7 +58,7 @@ namespace GamesHub.Model
             var gamesRefreshData = refreshParams as GamesRefreshData;
             // Pages are numbered from zero; when no games refresh parameters are given, the first
             // page is fetched.
-            uint pageNumber = (uint)(gamesRefreshData == null ? 0 : gamesRefreshData.PageNumber);
+            uint pageNumber = gamesRefreshData == null ? 0 : gamesRefreshData.PageNumber;
             // The current gamer's tag is sent along with the key so the service returns both
             // players' collections for comparison.
             string myTag = Container.Instance.CurrentGamer().Gamer.GamerTag;

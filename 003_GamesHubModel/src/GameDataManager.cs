@@ -75,7 +75,7 @@ namespace GamesHub.Model
             var gamesRefreshData = refreshParams as GamesRefreshData;
             // Pages are numbered from zero; without games refresh parameters the first page is
             // requested.
-            uint pageNumber = (uint)(gamesRefreshData == null ? 0 : gamesRefreshData.PageNumber);
+            uint pageNumber = gamesRefreshData == null ? 0 : gamesRefreshData.PageNumber;
             return Container.Instance.XboxLiveServiceManager().GetGames(key, pageNumber, serviceLocale);
         }
 

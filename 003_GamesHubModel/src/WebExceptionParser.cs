@@ -4,7 +4,6 @@ namespace GamesHub.Model
     using System.Diagnostics.CodeAnalysis;
     using System.IO;
     using System.Net;
-    using System.Text;
     using GamesHub.Contracts;
     using Toolkit.Common;
 
@@ -67,7 +66,7 @@ namespace GamesHub.Model
                     var parser = new XmlParser<ServiceErrorMessage>();
                     // A body that fails to parse gives null through the catch below, so this
                     // method returns null instead of throwing on read or parse errors.
-                    serviceErrorMessage = parser.Parse(responseString, (Encoding)null);
+                    serviceErrorMessage = parser.Parse(responseString, null);
                 }
             }
             catch (Exception)

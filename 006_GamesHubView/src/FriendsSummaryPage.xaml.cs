@@ -81,9 +81,9 @@ namespace GamesHub.View
                 throw new InvalidOperationException("DataContext must be of type FriendsSummaryPageViewModel");
             }
 
-            // Casting to uint together with the Count check keeps the index within the existing
-            // pivot items. The value is cast back to int only after that check.
-            var pivot = (uint)viewModel.ShowingPivot;
+            // ShowingPivot is a uint, so together with the Count check the index stays within the
+            // existing pivot items. The value is cast to int only after that check.
+            var pivot = viewModel.ShowingPivot;
             // If the saved pivot does not exist yet, the pivot's current selection is left
             // unchanged.
             if (this.FriendsSummaryPivot.Items.Count > pivot)

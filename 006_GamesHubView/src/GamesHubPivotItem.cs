@@ -76,7 +76,7 @@ namespace GamesHub.View
 			// search with null. A parent that is found is cached.
 			while (parent != null && !(parent is Pivot))
 			{
-				parent = (((FrameworkElement)parent).Parent as Control);
+				parent = (parent.Parent as Control);
 			}
 			if (parent != null)
 			{

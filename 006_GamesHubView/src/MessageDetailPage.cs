@@ -48,7 +48,7 @@ namespace GamesHub.View
 			this.ApplicationBarContainer = defaultApplicationBar;
 			// The spacer takes the full bar height so the content below isn't hidden under the
 			// application bar.
-			this.AppBarSpacer.Height = (double)defaultApplicationBar.CurrentAppBar.DefaultSize;
+			this.AppBarSpacer.Height = defaultApplicationBar.CurrentAppBar.DefaultSize;
 		}
 
 		protected override void OnViewmodelBaseActivated()

@@ -547,7 +547,7 @@ namespace GamesHub.View
                             if (this.ApplicationBarContainer != null)
                             {
                                 this.ApplicationBarContainer.AppBarChangedEvent += this.ApplicationBarContainer_AppBarChangedEvent;
-                                this.ApplicationBar = (IApplicationBar)this.ApplicationBarContainer.CurrentAppBar;
+                                this.ApplicationBar = this.ApplicationBarContainer.CurrentAppBar;
                             }
                         }
                     }
@@ -572,7 +572,7 @@ namespace GamesHub.View
                 this.ApplicationBar.StateChanged -= this.ApplicationBar_StateChanged;
             }
 
-            this.ApplicationBar = (IApplicationBar)this.ApplicationBarContainer.CurrentAppBar;
+            this.ApplicationBar = this.ApplicationBarContainer.CurrentAppBar;
 
             if (this.ApplicationBar != null)
             {

@@ -134,7 +134,7 @@ namespace GamesHub.View
                 dataContext = this.DataContext as ProfilePageViewModel;
                 if (dataContext != null)
                 {
-                    viewmodel = dataContext.GameAchievementsViewModel as IPageableViewModel;
+                    viewmodel = dataContext.GameAchievementsViewModel;
 
                     if (viewmodel != null)
                     {

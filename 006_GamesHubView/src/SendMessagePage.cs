@@ -41,7 +41,7 @@ namespace GamesHub.View
 				SendMessageViewModel.Cancel();
 			}, null, null);
 			this.ApplicationBarContainer = defaultApplicationBar;
-			this.AppBarSpacer.Height = (double)defaultApplicationBar.CurrentAppBar.DefaultSize;
+			this.AppBarSpacer.Height = defaultApplicationBar.CurrentAppBar.DefaultSize;
 		}
 
         protected override void OnLeavingPage()

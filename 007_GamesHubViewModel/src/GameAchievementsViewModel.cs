@@ -61,7 +61,7 @@ namespace GamesHub.ViewModel
             }
 
             GameDataManager gameDataManager = Container.Instance.ModelManagerService().GameDataManager;
-            Games data = await ((ListModelManagerBase<string, Games>)gameDataManager).GetCurrentData(this.gamerTag);
+            Games data = await gameDataManager.GetCurrentData(this.gamerTag);
             // An empty result counts as no data, so the base class neither displays it nor sets
             // page counts.
             return data != null && data.TotalUniqueGames != 0 && data.UserGamesCollection.Count != 0 ? data : null;
