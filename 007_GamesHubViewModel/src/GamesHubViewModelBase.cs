@@ -229,7 +229,7 @@ namespace GamesHub.ViewModel
                     }
                 }
 
-                // At this point, if network is not available, we still wanted to check that we could have had valid data in cache (see issue #730).
+                // At this point, if network is not available, we still wanted to check that we could have had valid data in cache.
                 // This is what did the Populate just before checking network. Now that this is done, we can check the network.
                 if (this.AwaitGameFoundation)
                 {
