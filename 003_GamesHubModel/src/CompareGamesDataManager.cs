@@ -63,14 +63,14 @@ namespace GamesHub.Model
             // players' collections for comparison.
             string myTag = Container.Instance.CurrentGamer().Gamer.GamerTag;
             Games games = await Container.Instance.XboxLiveServiceManager().GetGames(key, myTag, pageNumber, serviceLocale);
-            GamesComparison gamesDetailsListViewModel = ConvertToGamesComparison(games);
-            return gamesDetailsListViewModel;
+            GamesComparison gamesComparison = ConvertToGamesComparison(games);
+            return gamesComparison;
         }
 
         private static GamesComparison ConvertToGamesComparison(Games games)
         {
             // A null service result gives a null comparison rather than an exception.
-            GamesComparison gamesDetailsListViewModel = null;
+            GamesComparison gamesComparison = null;
             if (games != null)
             {
                 // Exactly two collections are required: index 0 is the friend and index 1 is the
@@ -81,13 +81,13 @@ namespace GamesHub.Model
                     throw new ArgumentException(msg);
                 }
 
-                gamesDetailsListViewModel = new GamesComparison(
+                gamesComparison = new GamesComparison(
                     games.TotalUniqueGames,
                     games.UserGamesCollection[FriendIndex],
                     games.UserGamesCollection[MeIndex]);
             }
 
-            return gamesDetailsListViewModel;
+            return gamesComparison;
         }
 
         private static GamesComparison MergeGamesComparisonData(GamesComparison data, GamesComparison existingData, uint lastLoadedPage)
