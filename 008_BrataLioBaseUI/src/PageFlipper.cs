@@ -315,36 +315,36 @@ namespace BrataLio.BaseUI
             // added to the group.
             if (PART_Content1 != null)
             {
-                TransformGroup t1g = new TransformGroup();
-                t1g.Children.Add(_translateTransform1);
-                t1g.Children.Add(_scaleTransform1);
-                PART_Content1.RenderTransform = t1g;
+                TransformGroup transformGroup = new TransformGroup();
+                transformGroup.Children.Add(_translateTransform1);
+                transformGroup.Children.Add(_scaleTransform1);
+                PART_Content1.RenderTransform = transformGroup;
             }
 
             if (PART_Content2 != null)
             {
-                TransformGroup t1g = new TransformGroup();
-                t1g.Children.Add(_translateTransform2);
-                t1g.Children.Add(_scaleTransform2);
-                PART_Content2.RenderTransform = t1g;
+                TransformGroup transformGroup = new TransformGroup();
+                transformGroup.Children.Add(_translateTransform2);
+                transformGroup.Children.Add(_scaleTransform2);
+                PART_Content2.RenderTransform = transformGroup;
             }
 
             if (PART_Content3 != null)
             {
-                TransformGroup t1g = new TransformGroup();
-                t1g.Children.Add(_translateTransform3);
-                t1g.Children.Add(_scaleTransform3);
-                PART_Content3.RenderTransform = t1g;
+                TransformGroup transformGroup = new TransformGroup();
+                transformGroup.Children.Add(_translateTransform3);
+                transformGroup.Children.Add(_scaleTransform3);
+                PART_Content3.RenderTransform = transformGroup;
             }
 
             // The scale copy scales first and then translates, so pan offsets stay in screen
             // pixels whatever the zoom level.
             if (PART_ScaleContent != null)
             {
-                TransformGroup t1g = new TransformGroup();
-                t1g.Children.Add(_selectedScaleTransform);
-                t1g.Children.Add(_selectedTranslateTransform);
-                PART_ScaleContent.RenderTransform = t1g;
+                TransformGroup transformGroup = new TransformGroup();
+                transformGroup.Children.Add(_selectedScaleTransform);
+                transformGroup.Children.Add(_selectedTranslateTransform);
+                PART_ScaleContent.RenderTransform = transformGroup;
                 PART_ScaleContent.RenderTransformOrigin = new Point(0.5, 0.5);
             }
 
@@ -600,18 +600,18 @@ namespace BrataLio.BaseUI
 
             //Need to fade out _selectedContentControl and put js some other content that will show the correct scaled item. 
             Storyboard sb = new Storyboard();
-            DoubleAnimation essa = new DoubleAnimation();
-            Storyboard.SetTarget(essa, PART_ScaleContent);
-            Storyboard.SetTargetProperty(essa, new PropertyPath(ContentControl.OpacityProperty));
-            essa.To = 1.0;
-            essa.Duration = new Duration(TimeSpan.FromMilliseconds(100));
-            sb.Children.Add(essa);
-            DoubleAnimation essa2 = new DoubleAnimation();
-            Storyboard.SetTarget(essa2, _selectedContentControl);
-            Storyboard.SetTargetProperty(essa2, new PropertyPath(ContentControl.OpacityProperty));
-            essa2.To = 0.0;
-            essa2.Duration = new Duration(TimeSpan.FromMilliseconds(100));
-            sb.Children.Add(essa2);
+            DoubleAnimation scaleContentFade = new DoubleAnimation();
+            Storyboard.SetTarget(scaleContentFade, PART_ScaleContent);
+            Storyboard.SetTargetProperty(scaleContentFade, new PropertyPath(ContentControl.OpacityProperty));
+            scaleContentFade.To = 1.0;
+            scaleContentFade.Duration = new Duration(TimeSpan.FromMilliseconds(100));
+            sb.Children.Add(scaleContentFade);
+            DoubleAnimation selectedContentFade = new DoubleAnimation();
+            Storyboard.SetTarget(selectedContentFade, _selectedContentControl);
+            Storyboard.SetTargetProperty(selectedContentFade, new PropertyPath(ContentControl.OpacityProperty));
+            selectedContentFade.To = 0.0;
+            selectedContentFade.Duration = new Duration(TimeSpan.FromMilliseconds(100));
+            sb.Children.Add(selectedContentFade);
             sb.Begin();
             IsScaled = true;
             return transformOrigin;
@@ -682,8 +682,8 @@ namespace BrataLio.BaseUI
         {
             Storyboard sb = new Storyboard();
 
-            double October = 0; // x translation
-            double November = 0;// y translation
+            double translateX = 0;
+            double translateY = 0;
 
             UpdateLeftMaxTranslateX();
             UpdateRightMaxTranslateX();
@@ -692,38 +692,38 @@ namespace BrataLio.BaseUI
             {
                 if (_selectedScaleTransform.ScaleX <= 1.05)
                 {
-                    October = 0;
+                    translateX = 0;
                 }
                 else if (_selectedTranslateTransform.X <= -_leftMaxTranslateX)
                 {
-                    October = -_leftMaxTranslateX;
+                    translateX = -_leftMaxTranslateX;
                 }
                 else if (_selectedTranslateTransform.X >= _rightMaxTranslateX)
                 {
-                    October = _rightMaxTranslateX;
+                    translateX = _rightMaxTranslateX;
                 }
                 else
                 {
-                    October = _selectedTranslateTransform.X;
+                    translateX = _selectedTranslateTransform.X;
                 }
 
                 UpdateTopMaxTranslateY();
                 UpdateBottomMaxTranslateY();
                 if (_selectedScaleTransform.ScaleY <= 1.05)
                 {
-                    November = 0;
+                    translateY = 0;
                 }
                 else if (_selectedTranslateTransform.Y <= -_topMaxTranslateY)
                 {
-                    November = -_topMaxTranslateY;
+                    translateY = -_topMaxTranslateY;
                 }
                 else if (_selectedTranslateTransform.Y >= _bottomMaxTranslateY)
                 {
-                    November = _bottomMaxTranslateY;
+                    translateY = _bottomMaxTranslateY;
                 }
                 else
                 {
-                    November = _selectedTranslateTransform.Y;
+                    translateY = _selectedTranslateTransform.Y;
                 }
 
                 duration = duration.Add(new Duration(TimeSpan.FromMilliseconds(300)));
@@ -749,7 +749,7 @@ namespace BrataLio.BaseUI
             DoubleAnimation da3 = new DoubleAnimation();
             Storyboard.SetTarget(da3, _selectedTranslateTransform);
             Storyboard.SetTargetProperty(da3, new PropertyPath(TranslateTransform.XProperty));
-            da3.To = October;
+            da3.To = translateX;
 
             da3.Duration = duration;
             da3.EasingFunction = GetEasingToAnimation();
@@ -758,28 +758,28 @@ namespace BrataLio.BaseUI
             DoubleAnimation da4 = new DoubleAnimation();
             Storyboard.SetTarget(da4, _selectedTranslateTransform);
             Storyboard.SetTargetProperty(da4, new PropertyPath(TranslateTransform.YProperty));
-            da4.To = November;
+            da4.To = translateY;
             da4.Duration = duration;
             da4.EasingFunction = GetEasingToAnimation();
             sb.Children.Add(da4);
 
             if (hideScaleTemplate)
             {
-                DoubleAnimation essa = new DoubleAnimation();
-                Storyboard.SetTarget(essa, PART_ScaleContent);
-                Storyboard.SetTargetProperty(essa, new PropertyPath(ContentControl.OpacityProperty));
-                essa.To = 0.0;
-                essa.BeginTime = duration.TimeSpan;
-                essa.Duration = new Duration(TimeSpan.FromMilliseconds(100));
-                sb.Children.Add(essa);
+                DoubleAnimation scaleContentFade = new DoubleAnimation();
+                Storyboard.SetTarget(scaleContentFade, PART_ScaleContent);
+                Storyboard.SetTargetProperty(scaleContentFade, new PropertyPath(ContentControl.OpacityProperty));
+                scaleContentFade.To = 0.0;
+                scaleContentFade.BeginTime = duration.TimeSpan;
+                scaleContentFade.Duration = new Duration(TimeSpan.FromMilliseconds(100));
+                sb.Children.Add(scaleContentFade);
 
-                DoubleAnimation essa2 = new DoubleAnimation();
-                Storyboard.SetTarget(essa2, _selectedContentControl);
-                Storyboard.SetTargetProperty(essa2, new PropertyPath(ContentControl.OpacityProperty));
-                essa2.To = 1.0;
-                essa2.BeginTime = duration.TimeSpan;
-                essa2.Duration = new Duration(TimeSpan.FromMilliseconds(100));
-                sb.Children.Add(essa2);
+                DoubleAnimation selectedContentFade = new DoubleAnimation();
+                Storyboard.SetTarget(selectedContentFade, _selectedContentControl);
+                Storyboard.SetTargetProperty(selectedContentFade, new PropertyPath(ContentControl.OpacityProperty));
+                selectedContentFade.To = 1.0;
+                selectedContentFade.BeginTime = duration.TimeSpan;
+                selectedContentFade.Duration = new Duration(TimeSpan.FromMilliseconds(100));
+                sb.Children.Add(selectedContentFade);
 
                 // IsScaled becomes false at the moment the animation starts, not when it finishes.
                 IsScaled = false;
@@ -971,12 +971,12 @@ namespace BrataLio.BaseUI
                 {
                     if (sb != null)
                     {
-                        DoubleAnimation daEssa = new DoubleAnimation();
-                        Storyboard.SetTarget(daEssa, cTransform);
-                        Storyboard.SetTargetProperty(daEssa, new PropertyPath(TranslateTransform.XProperty));
-                        daEssa.To = to;
-                        daEssa.Duration = new Duration(new TimeSpan(0, 0, 0, 0, 300));
-                        sb.Children.Add(daEssa);
+                        DoubleAnimation slideAnimation = new DoubleAnimation();
+                        Storyboard.SetTarget(slideAnimation, cTransform);
+                        Storyboard.SetTargetProperty(slideAnimation, new PropertyPath(TranslateTransform.XProperty));
+                        slideAnimation.To = to;
+                        slideAnimation.Duration = new Duration(new TimeSpan(0, 0, 0, 0, 300));
+                        sb.Children.Add(slideAnimation);
                     }
                 }
             }
