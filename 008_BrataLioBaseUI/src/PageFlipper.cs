@@ -71,11 +71,11 @@ namespace BrataLio.BaseUI
         public EventHandler<EventArgs> OnSartScaling;
 
 
-        private void SetSelectedIndexFromItem(object p)
+        private void SetSelectedIndexFromItem(object item)
         {
             if (Collection != null && Collection.Count > 0)
             {
-                SelectedIndex = Collection.IndexOf(p);
+                SelectedIndex = Collection.IndexOf(item);
                 SetContents();
             }
         }
@@ -385,18 +385,18 @@ namespace BrataLio.BaseUI
             DissableContentScaling();
             if (!EnableScaling)
                 return;
-            GestureListener _gestureService = GestureService.GetGestureListener(this);
-            _gestureService.PinchStarted += PinchStartedHandler;
-            _gestureService.PinchDelta += PinchDeltaHandler;
-            _gestureService.PinchCompleted += PinchCompletedHandler;
-            _gestureService.DoubleTap += DoubleTapHandler;
-            _gestureService.Tap += _gestureService_Tap;
+            GestureListener gestureListener = GestureService.GetGestureListener(this);
+            gestureListener.PinchStarted += PinchStartedHandler;
+            gestureListener.PinchDelta += PinchDeltaHandler;
+            gestureListener.PinchCompleted += PinchCompletedHandler;
+            gestureListener.DoubleTap += DoubleTapHandler;
+            gestureListener.Tap += GestureListener_Tap;
         }
 
         /// <summary>
         /// A tap zooms around the centre only when no drag, zoom or slide is in progress.
         /// </summary>
-        private void _gestureService_Tap(object sender, GestureEventArgs e)
+        private void GestureListener_Tap(object sender, GestureEventArgs e)
         {
             if (!_isTranslating && !this.IsScaled && !animationStarted)
             {
@@ -407,12 +407,12 @@ namespace BrataLio.BaseUI
 
         private void DissableContentScaling()
         {
-            GestureListener _gestureService = GestureService.GetGestureListener(this);
-            _gestureService.PinchStarted -= PinchStartedHandler;
-            _gestureService.PinchDelta -= PinchDeltaHandler;
-            _gestureService.PinchCompleted -= PinchCompletedHandler;
-            _gestureService.DoubleTap -= DoubleTapHandler;
-            _gestureService.Tap -= _gestureService_Tap;
+            GestureListener gestureListener = GestureService.GetGestureListener(this);
+            gestureListener.PinchStarted -= PinchStartedHandler;
+            gestureListener.PinchDelta -= PinchDeltaHandler;
+            gestureListener.PinchCompleted -= PinchCompletedHandler;
+            gestureListener.DoubleTap -= DoubleTapHandler;
+            gestureListener.Tap -= GestureListener_Tap;
         }
 
         /// <summary>
