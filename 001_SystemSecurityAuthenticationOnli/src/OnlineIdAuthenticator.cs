@@ -141,21 +141,21 @@ namespace System.Security.Authentication.OnlineId
         /// Works on the instance passed in, not on this. Does nothing if that instance has no
         /// signed-in user.
         /// </summary>
-        public Task SignOutUserAsync(OnlineIdAuthenticator obj)
+        public Task SignOutUserAsync(OnlineIdAuthenticator authenticator)
         {
             var task = Task.Run(() =>
             {
-                if (obj.userIdentity != null)
+                if (authenticator.userIdentity != null)
                 {
-                    obj.userIdentity.Dispose();
-                    obj.userIdentity = null;
+                    authenticator.userIdentity.Dispose();
+                    authenticator.userIdentity = null;
 
                     // after the identity is set to null explicitly clear the user identity in the credential store
-                    obj.credentialStore.ClearUserIdentity();
+                    authenticator.credentialStore.ClearUserIdentity();
 
                     // Clears the broker's cookies so the next authorization prompt cannot sign the
                     // same account in silently.
-                    obj.webAuthBroker.DisposeCookies();
+                    authenticator.webAuthBroker.DisposeCookies();
                 }
             });
 

@@ -96,22 +96,22 @@ namespace System.Security.Authentication.OnlineId
             // present.
             if (destinationType == typeof(String))
             {
-                OnlineIdServiceTicketRequest r = value as OnlineIdServiceTicketRequest;
-                if (r == null)
+                OnlineIdServiceTicketRequest request = value as OnlineIdServiceTicketRequest;
+                if (request == null)
                 {
                     return null;
                 }
 
                 StringBuilder sb = new StringBuilder();
                 sb.Append("service::");
-                sb.Append(r.Service);
+                sb.Append(request.Service);
 
                 // A null or whitespace policy is left out, so it reads back as an empty policy. A
                 // whitespace policy therefore does not round-trip to an equal request.
-                if (!String.IsNullOrWhiteSpace(r.Policy))
+                if (!String.IsNullOrWhiteSpace(request.Policy))
                 {
                     sb.Append("::");
-                    sb.Append(r.Policy);
+                    sb.Append(request.Policy);
                 }
 
                 return sb.ToString();
