@@ -305,9 +305,9 @@ namespace Toolkit
         {
             // Without a shell the busy flag never changes, so navigation requests are never
             // blocked as busy.
-            var manager = Container.Instance.Resolve<IShell>() as IShellInternal;
+            var shell = Container.Instance.Resolve<IShell>() as IShellInternal;
 
-            if (manager == null)
+            if (shell == null)
                 return;
 
             if (on)
@@ -317,12 +317,12 @@ namespace Toolkit
                 if (isBusyNavigating == false)
                 {
                     isBusyNavigating = true;
-                    manager.ToggleBusyNavigation(true);
+                    shell.ToggleBusyNavigation(true);
                 }
             }
             else if (isBusyNavigating)
             {
-                manager.ToggleBusyNavigation(false);
+                shell.ToggleBusyNavigation(false);
                 isBusyNavigating = false;
             }
         }

@@ -228,10 +228,10 @@ namespace Toolkit
 
                // start the async request cycle
 #pragma warning disable CA2000
-                using (var responseReadStream = await webRequest.GetRequestStreamAsync())
+                using (var requestStream = await webRequest.GetRequestStreamAsync())
                 {
                     // write what we need to the request
-                    await responseReadStream.WriteAsync(requestData, 0, requestData.Length);
+                    await requestStream.WriteAsync(requestData, 0, requestData.Length);
                 }
 
                 var responseTask = webRequest.GetResponseAsync();
