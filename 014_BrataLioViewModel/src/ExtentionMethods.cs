@@ -182,8 +182,8 @@ namespace BrataLio.ViewModel
 
         private static JToken Child(JToken token, string key)
         {
-            JObject obj = token as JObject;
-            return obj != null ? obj[key] : null;
+            JObject jsonObject = token as JObject;
+            return jsonObject != null ? jsonObject[key] : null;
         }
 
         /// <summary>
