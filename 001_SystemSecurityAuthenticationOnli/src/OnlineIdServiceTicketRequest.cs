@@ -162,9 +162,7 @@ namespace System.Security.Authentication.OnlineId
         public override Boolean Equals(Object obj)
         {
             OnlineIdServiceTicketRequest request = obj as OnlineIdServiceTicketRequest;
-            // The cast routes this null check through the overloaded operator rather than a
-            // reference comparison.
-            if (request == (OnlineIdServiceTicketRequest)null)
+            if (request == null)
                 return false;
 
             return Equals(request);

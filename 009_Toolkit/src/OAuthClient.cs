@@ -50,7 +50,7 @@ namespace Toolkit
             Container.Instance.ThreadManager().UIThread.AssertIsCurrentThread();
 
             // Hide the webview for the AAD login
-            ((IShell<UserControl>)ContainerExtensions.Shell(Container.Instance)).CloseOverlay();
+            ContainerExtensions.Shell(Container.Instance).CloseOverlay();
 
             // Cancel any pending login requests.
             if (this.loginCompletionSource != null)
@@ -100,7 +100,7 @@ namespace Toolkit
             // open find it and join it.
             this.loginCompletionSource = new TaskCompletionSource<OAuthResult>();
             var oAuthPane = new OAuthPane();
-            ((IShell<UserControl>)ContainerExtensions.Shell(Container.Instance)).ShowOverlay(oAuthPane);
+            ContainerExtensions.Shell(Container.Instance).ShowOverlay(oAuthPane);
             OAuthResult result = null;
 
             // Copy the reference so that it is not cleared inside Cancel
@@ -114,7 +114,7 @@ namespace Toolkit
             }
             finally
             {
-                ((IShell<UserControl>)ContainerExtensions.Shell(Container.Instance)).CloseOverlay();
+                ContainerExtensions.Shell(Container.Instance).CloseOverlay();
                 if (this.loginCompletionSource != null)
                 {
                     this.loginCompletionSource = null;
@@ -165,7 +165,7 @@ namespace Toolkit
 
             this.signoutCompletionSource = new TaskCompletionSource<bool>();
             var oAuthPane = new OAuthPane();
-            ((IShell<UserControl>)ContainerExtensions.Shell(Container.Instance)).ShowOverlay(oAuthPane);
+            ContainerExtensions.Shell(Container.Instance).ShowOverlay(oAuthPane);
             bool result = false;
 
             // Copy the reference so that it is not cleared inside Cancel
@@ -177,7 +177,7 @@ namespace Toolkit
             }
             finally
             {
-                ((IShell<UserControl>)ContainerExtensions.Shell(Container.Instance)).CloseOverlay();
+                ContainerExtensions.Shell(Container.Instance).CloseOverlay();
                 if (this.signoutCompletionSource != null)
                 {
                     this.signoutCompletionSource = null;

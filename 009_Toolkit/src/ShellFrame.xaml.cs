@@ -67,7 +67,7 @@ namespace Toolkit
 
         public object DrawerContent
         {
-            get { return (object)this.GetValue(DrawerContentProperty); }
+            get { return this.GetValue(DrawerContentProperty); }
             set { this.SetValue(DrawerContentProperty, value); }
         }
 
@@ -75,7 +75,7 @@ namespace Toolkit
         {
             get
             {
-                return (object)this.GetValue(AppBarContentProperty);
+                return this.GetValue(AppBarContentProperty);
             }
 
             set
@@ -88,7 +88,7 @@ namespace Toolkit
         {
             get
             {
-                return (object)this.GetValue(UtilityBarContentProperty);
+                return this.GetValue(UtilityBarContentProperty);
             }
 
             set
