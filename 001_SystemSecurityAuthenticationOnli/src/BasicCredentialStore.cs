@@ -78,8 +78,7 @@ namespace System.Security.Authentication.OnlineId
                                  };
             // Only the first stored identity is returned. With no items, First throws and the
             // caller gets null.
-            var result = userIdentities.First();
-            return result;
+            return userIdentities.First();
           }
         }
       }

@@ -143,7 +143,7 @@ namespace System.Security.Authentication.OnlineId
         /// </summary>
         public Task SignOutUserAsync(OnlineIdAuthenticator authenticator)
         {
-            var task = Task.Run(() =>
+            return Task.Run(() =>
             {
                 if (authenticator.userIdentity != null)
                 {
@@ -158,8 +158,6 @@ namespace System.Security.Authentication.OnlineId
                     authenticator.webAuthBroker.DisposeCookies();
                 }
             });
-
-            return task;
         }
 
         /// <summary>

@@ -269,9 +269,7 @@ namespace System.Security.Authentication.OnlineId
             }
 
             // The response data is parsed only after the broker reported success.
-            OnlineIdServiceTicketResponse ticketResponse = this.ProcessAuthorizationResponse(context, webAuthResult);
-
-            return ticketResponse;
+            return this.ProcessAuthorizationResponse(context, webAuthResult);
         }
 
         /// <summary>
@@ -401,9 +399,7 @@ namespace System.Security.Authentication.OnlineId
                 headerError = we.Response.Headers[OAUTH2_ERROR_WLIDERROR];
             }            
 
-            OnlineIdServiceTicketResponse ticketResponse = this.ProcessTokenResponse(context, responseData, headerError);
-
-            return ticketResponse;
+            return this.ProcessTokenResponse(context, responseData, headerError);
         }
        
         /// <summary>

@@ -966,8 +966,7 @@ namespace Toolkit
 
         private T GetTemplateChild<T>(string childName) where T : FrameworkElement
         {
-            var child = this.GetTemplateChild(childName);
-            return child as T;
+            return this.GetTemplateChild(childName) as T;
         }
 
         private T GetTemplateResource<T>(string resourceName) where T : DependencyObject

@@ -259,9 +259,7 @@ namespace Toolkit.Common
             {
                 // The timeout wait ended because the page reached a known state or was cancelled,
                 // so the login task now decides the outcome.
-                OAuthResult result = await loginCompletionTask;
-
-                return result;
+                return await loginCompletionTask;
             }
         }
 
@@ -310,9 +308,7 @@ namespace Toolkit.Common
             // Navigate web client.
             this.webClient.Navigate(logoutUri);
 
-            bool ret = await this.logoutCompletionSource.Task;
-
-            return ret;
+            return await this.logoutCompletionSource.Task;
         }
 
         /// <summary>
