@@ -48,7 +48,7 @@ namespace XBoxVideo.WP.Views
             MainViewModel.Instance.AuthenticationChanged += Instance_AuthenticationChanged;
             MainViewModel.Instance.OverlayVisibilityChanged += Instance_OverlayVisibilityChanged;
             localVideosPollingTimer = new DispatcherTimer();
-            localVideosPollingTimer.Interval = TimeSpan.FromSeconds(120);
+            localVideosPollingTimer.Interval = TimeSpan.FromSeconds(Constants.PersonalVideosPollingInterval_Seconds);
         }
 
         #endregion
@@ -64,7 +64,7 @@ namespace XBoxVideo.WP.Views
             if (localVideosPollingTimer == null)
             {
                 localVideosPollingTimer = new DispatcherTimer();
-                localVideosPollingTimer.Interval = TimeSpan.FromSeconds(120);
+                localVideosPollingTimer.Interval = TimeSpan.FromSeconds(Constants.PersonalVideosPollingInterval_Seconds);
             }
             localVideosPollingTimer.Start();
             // Detached again in OnNavigatedFrom, so a load followed by a leave adds no extra

@@ -41,7 +41,7 @@ namespace XBoxVideo.WP.Views
             CreateApplicationBarItems();
             localVideosPollingTimer = new DispatcherTimer();
             // 120 seconds, so local videos are reloaded every two minutes.
-            localVideosPollingTimer.Interval = new TimeSpan(0, 0, 120);
+            localVideosPollingTimer.Interval = new TimeSpan(0, 0, Constants.PersonalVideosPollingInterval_Seconds);
         }
 
         void PurchaseHistoryPage_Loaded(object sender, RoutedEventArgs e)
@@ -55,7 +55,7 @@ namespace XBoxVideo.WP.Views
             if (localVideosPollingTimer == null)
             {
                 localVideosPollingTimer = new DispatcherTimer();
-                localVideosPollingTimer.Interval = new TimeSpan(0, 0, 120);
+                localVideosPollingTimer.Interval = new TimeSpan(0, 0, Constants.PersonalVideosPollingInterval_Seconds);
             }
             localVideosPollingTimer.Start();
             localVideosPollingTimer.Tick += localVideosPollingTimer_Tick;
