@@ -42,8 +42,7 @@ namespace XBoxVideo.ViewModel
 
         public override StateInfo WriteToState()
         {
-            StateInfo stateInfo = base.WriteToState();            
-            return stateInfo;
+            return base.WriteToState();
         }
     }
 }

@@ -49,8 +49,7 @@ namespace XBoxVideo.ViewModel
 
         public override StateInfo WriteToState()
         {
-            StateInfo stateInfo = base.WriteToState();
-            return stateInfo;
+            return base.WriteToState();
         }
     }
 }

@@ -214,8 +214,7 @@ namespace XBoxVideo.ViewModel
         {
             WebRequestHelper wrh = new WebRequestHelper(RequestMethod.GET);
             wrh.Request = url;
-            var ret = FormatCaptions(await wrh.CallWebServiceAsync());
-            return ret;
+            return FormatCaptions(await wrh.CallWebServiceAsync());
         }
 
         /// <summary>

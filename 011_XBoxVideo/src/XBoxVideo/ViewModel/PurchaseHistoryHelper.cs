@@ -910,21 +910,18 @@ namespace XBoxVideo.ViewModel
         public static ProviderContent GetPhoneSupportedStreamingContent(List<ProviderContent> providerContents)
         {
             // Only H.264 encodings are treated as playable on the phone; the first match is taken.
-            var item = providerContents.Where(p => p.VideoEncoding == "H.264").FirstOrDefault();
-            return item;
+            return providerContents.Where(p => p.VideoEncoding == "H.264").FirstOrDefault();
         }
 
         public static List<ProviderContent> GetPhoneSupportedStreamingContents(List<ProviderContent> providerContents)
         {
-            var items = providerContents.Where(p => p.VideoEncoding == "H.264").ToList();
-            return items;
+            return providerContents.Where(p => p.VideoEncoding == "H.264").ToList();
         }
 
         public static List<ProviderContent> GetPhoneSupportedDownloadContents(List<ProviderContent> providerContents)
         {
             // SD and Progressive download only.
-            var items = providerContents.Where(p => p.ResolutionFormat == "SD" && p.OfferInstances.Any(c => c.DeliveryFormat == "Progressive")).ToList();
-            return items;
+            return providerContents.Where(p => p.ResolutionFormat == "SD" && p.OfferInstances.Any(c => c.DeliveryFormat == "Progressive")).ToList();
         }
 
     }

@@ -200,8 +200,7 @@ namespace XBoxVideo.ViewModel
             }
             // This drops the trailing pipe left by the last Append. It cannot go below zero
             // because the base constructor always fills Part A.
-            string result = sb.ToString().Substring(0, sb.Length - 1);
-            return result;
+            return sb.ToString().Substring(0, sb.Length - 1);
         }
 
         public static string CreatePageURI()

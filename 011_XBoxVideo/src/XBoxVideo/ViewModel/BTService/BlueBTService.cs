@@ -283,8 +283,7 @@ namespace XBoxVideo.ViewModel.BTService
 
         public async Task<IReadOnlyList<DownloadOperation>> GetActiveDownloads(string groupName)
         {
-            IReadOnlyList<DownloadOperation> downloads = await BackgroundDownloader.GetCurrentDownloadsForTransferGroupAsync(BTGroup);
-            return downloads;
+            return await BackgroundDownloader.GetCurrentDownloadsForTransferGroupAsync(BTGroup);
         }
 
         public async Task CheckForCompletionAsync(DownloadOperation downloadItem) //download complete, write to isolated storage
