@@ -88,21 +88,21 @@ namespace XBoxVideo.WP.Views
                 // removing Movie moves TV to index 0.
                 if (!MainViewModel.Instance.AppSettings.IsSupportingMovieStore && !MainViewModel.Instance.AppSettings.IsSupportingTVStore && this.MovieStorePivot.Items.Count >= 2)
                 {
-                	var item1 = this.MovieStorePivot.Items[0] as Microsoft.Phone.Controls.PivotItem;
-                    if (item1.Name.Equals("pivotItemMovie"))
+                	var pivotItem = this.MovieStorePivot.Items[0] as Microsoft.Phone.Controls.PivotItem;
+                    if (pivotItem.Name.Equals("pivotItemMovie"))
                     {
                         this.MovieStorePivot.Items.RemoveAt(0);
                     }
-                    item1 = this.MovieStorePivot.Items[0] as Microsoft.Phone.Controls.PivotItem;
-                    if (item1.Name.Equals("pivotItemTV"))
+                    pivotItem = this.MovieStorePivot.Items[0] as Microsoft.Phone.Controls.PivotItem;
+                    if (pivotItem.Name.Equals("pivotItemTV"))
                     {
                     	this.MovieStorePivot.Items.RemoveAt(0);
                     }
                 }
                 else if (!MainViewModel.Instance.AppSettings.IsSupportingMovieStore)
                 {
-                    var item1 = this.MovieStorePivot.Items[0] as Microsoft.Phone.Controls.PivotItem;
-                    if (item1.Name.Equals("pivotItemMovie"))
+                    var pivotItem = this.MovieStorePivot.Items[0] as Microsoft.Phone.Controls.PivotItem;
+                    if (pivotItem.Name.Equals("pivotItemMovie"))
                     {
                         this.MovieStorePivot.Items.RemoveAt(0);
                     }
@@ -111,8 +111,8 @@ namespace XBoxVideo.WP.Views
                 {
                     // This branch runs only when the movie store is supported, so TV is expected
                     // at index 1, right after Movie.
-                    var item1 = this.MovieStorePivot.Items[1] as Microsoft.Phone.Controls.PivotItem;
-                    if (item1.Name.Equals("pivotItemTV"))
+                    var pivotItem = this.MovieStorePivot.Items[1] as Microsoft.Phone.Controls.PivotItem;
+                    if (pivotItem.Name.Equals("pivotItemTV"))
                     {
                         this.MovieStorePivot.Items.RemoveAt(1);
                     }

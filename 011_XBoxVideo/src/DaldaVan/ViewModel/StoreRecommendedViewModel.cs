@@ -83,12 +83,12 @@ namespace DaldaVan.ViewModel
             var videosList = new System.Collections.Generic.List<Video>();
             // Each item is loaded twice so the combined list gets its own Video instances,
             // separate from the ones in the movie and TV lists.
-            Video item, item1;
+            Video item, combinedItem;
             int count = 0;
-            JObject obj = null;
+            JObject json = null;
             try
             {
-                obj = JObject.Parse(data);
+                json = JObject.Parse(data);
             }
             catch (Exception ex)
             {
@@ -98,9 +98,9 @@ namespace DaldaVan.ViewModel
                 return;
             }
 
-            if (obj != null)
+            if (json != null)
             {
-                var jsonData = obj["Items"] as JArray;
+                var jsonData = json["Items"] as JArray;
                 if (jsonData != null)
                     foreach (var token in jsonData)
                     {
@@ -114,11 +114,11 @@ namespace DaldaVan.ViewModel
                             else
                                 tvSeriesList.Add(item);
                             //AllVideos
-                            item1 = this.LoadDetails(token);
-                            if (item1.VideoType != VideoType.VideoMarketplaceSeries)
-                                videosList.Add(item1);
+                            combinedItem = this.LoadDetails(token);
+                            if (combinedItem.VideoType != VideoType.VideoMarketplaceSeries)
+                                videosList.Add(combinedItem);
                             else if (MainViewModel.Instance.AppSettings.IsSupportingTVStore)
-                                videosList.Add(item1);
+                                videosList.Add(combinedItem);
 
                             // Only items that load without throwing are counted toward
                             // TotalRecords.

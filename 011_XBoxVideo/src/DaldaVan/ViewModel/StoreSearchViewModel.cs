@@ -58,25 +58,25 @@ namespace DaldaVan.ViewModel
             var tvSeriesList = new System.Collections.Generic.List<Video>();
             var allVideosList = new System.Collections.Generic.List<Video>();
             var totalCount = 0;
-            JObject obj = null;
+            JObject json = null;
             try
             {
-                obj = JObject.Parse(data);
+                json = JObject.Parse(data);
             }
             catch (Exception ex)
             {
                 ex.Unhandled();
             }
-            if (obj != null)
+            if (json != null)
             {
                 JArray jsonData;
                 Video item;
-                Video item1;
+                Video combinedItem;
                 string mediaGroup;
                 // The total count is read from the first Totals entry, so a reply without Totals
                 // throws here and isn't caught.
-                totalCount = obj["Totals"].FirstOrDefault()["Count"].JsonValueToInt();
-                jsonData = obj.SelectToken("Items") as JArray;
+                totalCount = json["Totals"].FirstOrDefault()["Count"].JsonValueToInt();
+                jsonData = json.SelectToken("Items") as JArray;
                 if (jsonData != null)
                     foreach (var token in jsonData)
                     {
@@ -88,11 +88,11 @@ namespace DaldaVan.ViewModel
                             else
                                 tvSeriesList.Add(item);
 
-                            LoadDetails(token, out mediaGroup, out item1);
+                            LoadDetails(token, out mediaGroup, out combinedItem);
                             // Only the combined-list copies have their isolated images loaded
                             // here.
-                            item1.LoadIsoImages();
-                            allVideosList.Add(item1);
+                            combinedItem.LoadIsoImages();
+                            allVideosList.Add(combinedItem);
                         }
                         catch (Exception ex)
                         {
