@@ -80,8 +80,7 @@ namespace XBoxVideo.ViewModel.Helpers
                     data.Headers.Add(header.Key, header.Value);
                 }
 
-                var response = await data.CallWebServiceAsync();
-                var strResponse = response as string;
+                var strResponse = await data.CallWebServiceAsync();
                 if (!string.IsNullOrEmpty(strResponse))
                 {
                     if (type == RatingUrlType.ReadAll)
@@ -212,8 +211,7 @@ namespace XBoxVideo.ViewModel.Helpers
                 req.Request = string.Format("https://signals-ratings.xboxlive.com/users/xuid({0})/ratings?locale={1}&MaxItems=100&deviceType=XblWinClient",
                     MainViewModel.Instance.AuthenticatedUser.XUID, MainViewModel.Instance.AppSettings.CurrentLanguage.ToUpper());
 
-                var data = await req.CallWebServiceAsync();
-                var response = data as string;
+                var response = await req.CallWebServiceAsync();
                 var jsonData = JObject.Parse(response);
                 string mediaId = string.Empty, rating = string.Empty;
                 if (jsonData != null)
