@@ -140,7 +140,7 @@ namespace GamesHub.View
 			{
 				throw new ArgumentNullException("itemCollection");
 			}
-			int num = itemCollection.Count;
+			int insertIndex = itemCollection.Count;
 			int i = itemCollection.Count;
 			while (i > 0)
 			{
@@ -151,11 +151,11 @@ namespace GamesHub.View
 					{
 						break;
 					}
-					num = i - 1;
+					insertIndex = i - 1;
 				}
 				i--;
 			}
-			return num;
+			return insertIndex;
 		}
 	}
 }
