@@ -1,5 +1,5 @@
 // Stand-in for the phone's browser sign-in broker (WindowsPhoneOnlineIdWebAuthenticationBroker in
-// 001's OnlineIdWebAuthenticationBroker.Phone.cs: a Popup holding a WebBrowser). There is no window:
+// OnlineId's OnlineIdWebAuthenticationBroker.Phone.cs: a Popup holding a WebBrowser). There is no window:
 // it requests the start address (mapped through SERVICE_ROOT), follows the server's redirects and
 // reports each address to the base class as the browser's Navigating/Navigated events would, until
 // the redirect_uri of the start address is reached. A chain that ends anywhere else counts as the

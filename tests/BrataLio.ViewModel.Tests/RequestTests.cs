@@ -11,7 +11,7 @@ namespace BrataLio.ViewModel.Tests
     using Xunit;
 
     /// <summary>
-    /// The request rules the XBoxVideo jobs rest on, through 011's own request classes over a
+    /// The request rules the XBoxVideo jobs rest on, through XBoxVideo.ViewModel's own request classes over a
     /// loopback server.
     /// </summary>
     public class RequestTests : IClassFixture<LoopbackService>

@@ -9,7 +9,7 @@ namespace OnlineId.Tests
     using Xunit;
 
     /// <summary>
-    /// 001's sign-in rules through OnlineIdAuthenticator and the base broker, with a broker whose
+    /// OnlineId's sign-in rules through OnlineIdAuthenticator and the base broker, with a broker whose
     /// "browser" lands on an address the test gives (no server).
     /// </summary>
     public class SignInTests

@@ -14,7 +14,7 @@ namespace XBoxVideo.Account.Tests
     using static XBoxVideo.Tests.VideoApp;
 
     /// <summary>
-    /// Sign-in and sign-out through the account page's LoginCommand: 001 with the stand-in
+    /// Sign-in and sign-out through the account page's LoginCommand: OnlineId with the stand-in
     /// broker, the user and XSTS tokens and the profile; then the collection page the sign-in fills.
     /// </summary>
     [Collection("app")]
