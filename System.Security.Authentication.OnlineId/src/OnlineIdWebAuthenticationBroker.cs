@@ -222,9 +222,8 @@ namespace System.Security.Authentication.OnlineId
         /// </summary>
         public void OnBackNavigation()
         {
-            // Resetting without setting leaves a pending AuthenticateAsync waiting until a later
-            // signal.
-            this.resetEvent.Reset();
+            // Signals a pending AuthenticateAsync as cancelled, so its caller is not left waiting.
+            this.CancelNavigation();
             this.ToggleAuthWindow(false);
             this.ToggleProgressBar(false);
             this.IsAuthenticating = false;

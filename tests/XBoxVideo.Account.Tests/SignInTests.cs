@@ -83,7 +83,8 @@ namespace XBoxVideo.Account.Tests
                 Thread.Sleep(500);
                 Assert.True(Main.IsSigningIn);
 
-                Assert.True(Main.AuthenticationHelper.OnBackKeyPress());
+                // The cancelled window ends the pending sign-in, which fails as any failed sign-in does.
+                ShowsMessage(Main.GetStringResource("WP8_VIDEO_UnexpectedErrorMessageText"), () => Assert.True(Main.AuthenticationHelper.OnBackKeyPress()));
                 Assert.False(Main.IsSigningIn);
                 Assert.False(Main.IsAuthenticated);
             }

@@ -374,9 +374,10 @@ namespace XBoxVideo.ViewModel
             {
                 userIdentity = await authenticator.AuthenticateUserAsync(new OnlineIdServiceTicketRequest[] { request });
             }
-            catch (OnlineIdAuthenticator.AuthorizationFailedException e)
+            catch (Exception e)
             {
-                // A wrong password or unknown account: the sign-in fails like a missing ticket.
+                // A wrong password or unknown account, a cancelled window or no network: the
+                // sign-in fails like a missing ticket.
                 e.Unhandled();
             }
 
