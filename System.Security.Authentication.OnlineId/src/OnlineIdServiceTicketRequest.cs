@@ -387,10 +387,11 @@ namespace System.Security.Authentication.OnlineId
 
                 headerError = webResponse.Headers[OAUTH2_ERROR_WLIDERROR];
             }
-            catch (WebException we)
+            catch (WebException we) when (we.Response != null)
             {
                 // Error status codes arrive as a WebException. Their body still holds the JSON
-                // error fields, so it is read the same way as a success body.
+                // error fields, so it is read the same way as a success body. With no reply at
+                // all (no network, a timeout) the WebException itself reaches the caller.
                 using (StreamReader sr = new StreamReader(we.Response.GetResponseStream()))
                 {
                     responseData = sr.ReadToEnd();

@@ -4,6 +4,7 @@ namespace OnlineId.Tests
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
+    using System.Net;
     using System.Security.Authentication.OnlineId;
     using System.Threading.Tasks;
     using Xunit;
@@ -98,6 +99,27 @@ namespace OnlineId.Tests
 
             OnlineIdException error = await Assert.ThrowsAsync<OnlineIdException>(() => authenticator.AuthenticateUserAsync(XboxRequest()));
             Assert.Equal(OnlineIdWebAuthenticationResult.ERR_ONL_AUTHRS_USER_CANCELLED, error.Message);
+        }
+
+        [Fact]
+        public async Task TicketRefresh_WithNoServerAnswer_FailsWithTheNetworkError()
+        {
+            // A ticket within the refresh window is fetched again with its refresh token, by a direct POST.
+            var broker = new LandingBroker(start => "https://login.live.com/oauth20_desktop.srf" + Fragment.Replace("expires_in=86400", "expires_in=60"));
+            var authenticator = new OnlineIdAuthenticator(Guid.NewGuid().ToString("N"), broker);
+            await authenticator.AuthenticateUserAsync(XboxRequest());
+            string root = Environment.GetEnvironmentVariable("SERVICE_ROOT");
+            Environment.SetEnvironmentVariable("SERVICE_ROOT", "http://127.0.0.1:9");
+            try
+            {
+                await Assert.ThrowsAsync<WebException>(() => authenticator.AuthenticateUserAsync(XboxRequest()));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("SERVICE_ROOT", root);
+            }
+
+            await authenticator.SignOutUserAsync(authenticator);
         }
 
         [Fact]
