@@ -302,10 +302,10 @@ namespace XBoxVideo.ViewModel.BTService
                 {
                     if(currentItem.DownloadLocation==DownloadLocation.PhoneStorage)
                     {
-                        // The folder is created from UserDirectoryName, the current signed-in
-                        // user, while the move target uses ownerId from the group name; both must
-                        // match for MoveFile to find its directory.
-                        await CreateFolderStructureAsync();
+                        // The folder is created for ownerId from the group name, the user who
+                        // started the download, which the move target uses too, whoever is signed
+                        // in now.
+                        await CreateFolderStructureAsync(ownerId);
                         UpdateActiveDownloadsFlag();
                         string inFileName = currentItem.Id;
                         using (IsolatedStorageFile isf = IsolatedStorageFile.GetUserStoreForApplication())
@@ -356,7 +356,7 @@ namespace XBoxVideo.ViewModel.BTService
             }
         }
 
-        private async Task CreateFolderStructureAsync()
+        private async Task CreateFolderStructureAsync(string ownerId)
         {
             using (IsolatedStorageFile isf = IsolatedStorageFile.GetUserStoreForApplication())
             {
@@ -365,7 +365,7 @@ namespace XBoxVideo.ViewModel.BTService
                     isf.CreateDirectory(dataDirectory);
                 }
 
-                string fullPath = string.Format("{0}/{1}", dataDirectory, UserDirectoryName);
+                string fullPath = string.Format("{0}/{1}", dataDirectory, ownerId);
                 if (!isf.DirectoryExists(fullPath))
                 {
                     isf.CreateDirectory(fullPath);
