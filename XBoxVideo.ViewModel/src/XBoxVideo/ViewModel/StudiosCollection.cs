@@ -124,12 +124,11 @@ namespace XBoxVideo.ViewModel
             if (xmlStudios != null)
             {
                 // Expects the first Response, then MediaQueryRefiners, then MediaQueryRefiner,
-                // then Refiners. If any is missing a NullReferenceException escapes, since nothing
-                // catches it.
-                XElement mediaQueryRefiners = xmlStudios.Element(xmlNamespace + "Response").Element(xmlNamespace + "MediaQueryRefiners");
-                XElement mediaQueryRefiner = mediaQueryRefiners.Element(xmlNamespace + "MediaQueryRefiner");
-                XElement refinersArr = mediaQueryRefiner.Element(xmlNamespace + "Refiners");
-                IEnumerable<XElement> refinerToken = refinersArr.Descendants(xmlNamespace + "Refiner");
+                // then Refiners. If any is missing no studio is read, as on the JSON path.
+                XElement mediaQueryRefiners = xmlStudios.Element(xmlNamespace + "Response")?.Element(xmlNamespace + "MediaQueryRefiners");
+                XElement mediaQueryRefiner = mediaQueryRefiners?.Element(xmlNamespace + "MediaQueryRefiner");
+                XElement refinersArr = mediaQueryRefiner?.Element(xmlNamespace + "Refiners");
+                IEnumerable<XElement> refinerToken = refinersArr?.Descendants(xmlNamespace + "Refiner") ?? Enumerable.Empty<XElement>();
 
                 foreach (XElement token in refinerToken)
                 {
